@@ -1,0 +1,18 @@
+using System;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"AddPkLimit")]
+    public partial class AddPkLimit : global::ProtoBuf.IExtensible
+    {
+
+
+        /// <summary>
+        /// Carries no fields; only its message type identifies the request.
+        /// </summary>
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

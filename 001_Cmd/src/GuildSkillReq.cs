@@ -1,0 +1,23 @@
+using System;
+using System.ComponentModel;
+
+using ProtoBuf;
+
+namespace Cmd {
+    /// <summary>
+    /// Skill list request; the single type field reads zero when not sent.
+    /// </summary>
+    [global::System.Serializable, ProtoContract(Name = @"GuildSkillReq")]
+    public class GuildSkillReq : IExtensible {
+        private IExtension extensionObject;
+
+        private int _type = default(int);
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        [ProtoMember(1, IsRequired = false, Name = @"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int type {
+            get { return _type; }
+            set { _type = value; }
+        }
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

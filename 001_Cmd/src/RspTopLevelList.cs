@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"RspTopLevelList")]
+    public partial class RspTopLevelList : global::ProtoBuf.IExtensible
+    {
+        /// <summary>
+        /// No setter; deserialization adds items to this list, which is empty, not null, when none
+        /// are sent.
+        /// </summary>
+        private readonly System.Collections.Generic.List<CharacterShow> _list = new System.Collections.Generic.List<CharacterShow>();
+        [global::ProtoBuf.ProtoMember(1, Name = @"list", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public System.Collections.Generic.List<CharacterShow> list
+        {
+            get { return _list; }
+        }
+
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

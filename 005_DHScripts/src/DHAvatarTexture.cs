@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty behaviour with no fields or methods.
+/// </summary>
+public class DHAvatarTexture : MonoBehaviour
+{
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// 切换到主人公1：重新穿上所有装备，切换回布鲁克的动画
+/// 任务步骤1
+/// </summary>
+public class DHTutorialPlayerChange1 : DHTutorialBase {
+
+    void Start()
+    {
+    }
+
+    void Update()
+    { 
+    }
+
+    public override void begin()
+    {
+        // Calls base.Start here, not base.begin.
+        base.Start();
+
+        // 装备切换为布鲁克
+        DHTutorial01.RevertPlayer();
+        
+        // 通知任务系统，本步骤完成
+        SendFinished();
+    }
+
+    /// <summary>
+    /// Reports the step as done and then removes this object; it must run after the look change.
+    /// </summary>
+    void SendFinished()
+    {
+        DHTaskManager.delegateCurrentStepDone();
+        Destroy(gameObject);
+    }
+}

@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// 新功能开启：回收
+/// </summary>
+public class DHTutorialRecycleOpen : DHTutorialBase {
+
+    public static DHTutorialRecycleOpen instance;
+
+    void Start()
+    {
+        base.Start();
+        instance = this;
+    }
+
+    public override void begin()
+    {
+        // Opened before the position of salvageBtn is read for the effect.
+        DHBattleHallUI.shared().OpenSalvageBtn();
+        base.begin();
+        instance = this;
+
+        //建立突出显示按钮
+        DHBattleHallUI uis = FindObjectOfType(typeof(DHBattleHallUI)) as DHBattleHallUI;
+        if (uis != null)
+        {
+            if (uis.foldBtn.isChecked)
+            {
+                uis.foldBtn.isChecked = false;
+            }
+        }
+        else return;
+        GameObject go = Instantiate(Resources.Load("Prefabs/ui/tutorials/Panel_NewFoldBtn")) as GameObject;
+
+        go.transform.parent = transform;
+        go.transform.localPosition = Vector3.zero;
+        go.transform.localScale = Vector3.one;
+
+        DHTutorialNewFoldBtnEffect effect = go.GetComponent<DHTutorialNewFoldBtnEffect>();
+        effect.onFinished += delegateNewFoldBtnFinished;
+
+        // The effect target is turned into this object's local space, because the effect is a
+        // child of it.
+        effect.StartEffect(Localization.instance.Get("Task_System_New_FoldBtn_Salvage"), "btn_salvage", transform.InverseTransformPoint(DHBattleHallUI.shared().salvageBtn.transform.position));
+    }
+
+    void delegateNewFoldBtnFinished()
+    {
+        DHTaskManager.delegateCurrentStepDone();
+        Destroy(instance.gameObject);
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+using DHScripts;
+using HighlightingSystem;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Slot that never lets a dropped item replace its contents.
+/// </summary>
+public class DHUIBaseItemSlot : DHUIItemSlot
+{
+	protected override DHBaseItem observedItem
+	{
+		get
+		{
+			return null;
+		}
+	}
+
+	void Awake()
+	{
+        mCannotReplace = true;
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// This button has no click handling.
+/// </summary>
+public class IMWFriendTeamBtn : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnClick () {
+	}
+}
