@@ -5,6 +5,11 @@ namespace Cmd {
   /// </summary>
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CharAttention")]
   public class CharAttention : global::ProtoBuf.IExtensible {
+    /// <summary>
+    /// relation values: 0 none, 1 friend (the social windows set and test these).
+    /// </summary>
+    public const int RELATION_NULL = 0;
+    public const int RELATION_FRIEND = 1;
     private global::ProtoBuf.IExtension extensionObject;
     private long _cid = default(long);
     private int _pid = default(int);

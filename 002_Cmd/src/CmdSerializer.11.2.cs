@@ -114,7 +114,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int num = instance.itemCount;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);

@@ -48,7 +48,7 @@ public sealed partial class CmdSerializer : TypeModel
         int num1 = obj.remain_amount;
         if (num1 != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             // An int32 varint takes 7 bits per byte, so 300 costs 2 bytes. A negative value is
             // sign-extended to 64 bits and always costs 10 bytes.
             ProtoWriter.WriteInt32(num1, writer);
@@ -57,7 +57,7 @@ public sealed partial class CmdSerializer : TypeModel
         // Only true is written, as a single varint byte 1. False produces no bytes at all.
         if (flag1)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(flag1, writer);
         }
         // Unknown fields that the reader's default branch captured are appended after the known
@@ -190,7 +190,7 @@ public sealed partial class CmdSerializer : TypeModel
         int num1 = obj.success;
         if (num1 != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(num1, writer);
         }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -246,7 +246,7 @@ public sealed partial class CmdSerializer : TypeModel
         long num1 = obj.charId;
         if (num1 != 0L)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             // An int64 varint costs 1 byte for values 1 to 127, 2 bytes for 128 to 16383, and 10
             // bytes for any negative value.
             ProtoWriter.WriteInt64(num1, writer);
@@ -307,7 +307,7 @@ public sealed partial class CmdSerializer : TypeModel
         int num1 = obj.index;
         if (num1 != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(num1, writer);
         }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -377,7 +377,7 @@ public sealed partial class CmdSerializer : TypeModel
         int num1 = obj.oneFreeTime;
         if (num1 != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(num1, writer);
         }
         if (obj.onePirce != null)
@@ -725,7 +725,7 @@ public sealed partial class CmdSerializer : TypeModel
         long num1 = obj.serId;
         if (num1 != 0L)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt64(num1, writer);
         }
         string text1 = obj.name;

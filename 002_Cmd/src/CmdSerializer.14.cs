@@ -23,7 +23,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         if(((global::Cmd.CombatAttr)a).hp != default(long))    {
             // Longs go out as Varint; a negative hp is sign-extended to 64 bits and takes the full
             // 10 bytes, whereas hp = 300 takes 2 bytes.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt64(((global::Cmd.CombatAttr)a).hp, b);
         }
         if(((global::Cmd.CombatAttr)a).strength != default(float))    {
@@ -95,7 +95,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.WriteSingle(((global::Cmd.CombatAttr)a).dps, b);
         }
         if(((global::Cmd.CombatAttr)a).maxHp != default(long))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt64(((global::Cmd.CombatAttr)a).maxHp, b);
         }
         if (((global::Cmd.CombatAttr)a).buffStatus != null)
@@ -137,15 +137,15 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.WriteSingle(((global::Cmd.CombatAttr)a).baseAttackMax, b);
         }
         if(((global::Cmd.CombatAttr)a).bindMoney != default(long))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt64(((global::Cmd.CombatAttr)a).bindMoney, b);
         }
         if(((global::Cmd.CombatAttr)a).actionPoint != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(29, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(29, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatAttr)a).actionPoint, b);
         }
         if(((global::Cmd.CombatAttr)a).maxActionPoint != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(30, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(30, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatAttr)a).maxActionPoint, b);
         }
         if(((global::Cmd.CombatAttr)a).chcResistance != default(float))    {
@@ -539,57 +539,57 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)a).GetType() != typeof(global::Cmd.CombatPowerResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::Cmd.CombatPowerResponse), ((object)a).GetType());
         if(((global::Cmd.CombatPowerResponse)a).fullCombatPower != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
             // A negative int is sign-extended before Varint encoding, so for example -1 occupies
             // 10 bytes on the wire.
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).fullCombatPower, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).currentLevel != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).currentLevel, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).fullLevel != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).fullLevel, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).currentSkill != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).currentSkill, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).fullSkill != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).fullSkill, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).currentEquipment != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).currentEquipment, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).fullEquipment != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).fullEquipment, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).currentStrength != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).currentStrength, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).fullStrength != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).fullStrength, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).currentClean != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).currentClean, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).fullClean != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).fullClean, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).currentInlay != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).currentInlay, b);
         }
         if(((global::Cmd.CombatPowerResponse)a).fullInlay != default(int))    {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteInt32(((global::Cmd.CombatPowerResponse)a).fullInlay, b);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)(global::Cmd.CombatPowerResponse)a, b);

@@ -43,13 +43,13 @@ global::Cmd.DifficultyAction __writer__=(global::Cmd.DifficultyAction)instance;
 int val_difficulty_;
 val_difficulty_=__writer__.difficulty;
 // The tag byte is (field << 3) | wire type, so field 1 as Varint is 0x08.
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 // A negative int32 is sign-extended to 64 bits before encoding, so -1 takes 10 bytes while 300
 // takes 2 (0xAC 0x02).
 ProtoBuf.ProtoWriter.WriteInt32(val_difficulty_, writer);
 int val_actionPointConsume_;
 val_actionPointConsume_=__writer__.actionPointConsume;
-ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(val_actionPointConsume_, writer);
 // Extension data is appended after the known fields, so fields kept from an earlier read go out
 // again.
@@ -115,11 +115,11 @@ ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Cmd.DifficultyInfo), insta
 global::Cmd.DifficultyInfo __writer__=(global::Cmd.DifficultyInfo)instance;
 int val_difficulty_;
 val_difficulty_=__writer__.difficulty;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(val_difficulty_, writer);
 int val_openInstance_;
 val_openInstance_=__writer__.openInstance;
-ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(val_openInstance_, writer);
 ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)instance, writer);
 }
@@ -179,7 +179,7 @@ global::Cmd.DonateInfoRsp __writer__=(global::Cmd.DonateInfoRsp)instance;
 int val_donateType_;
 val_donateType_=__writer__.donateType;
 if (val_donateType_!=default(int)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(val_donateType_, writer);
 }
 global::Cmd.BagItem val_bagItem;
@@ -197,20 +197,20 @@ ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 long val_addContribute_;
 val_addContribute_=__writer__.addContribute;
 if (val_addContribute_!=default(long)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 // A negative long is written as a full 10-byte varint.
 ProtoBuf.ProtoWriter.WriteInt64(val_addContribute_, writer);
 }
 long val_addExp_;
 val_addExp_=__writer__.addExp;
 if (val_addExp_!=default(long)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt64(val_addExp_, writer);
 }
 long val_addFund_;
 val_addFund_=__writer__.addFund;
 if (val_addFund_!=default(long)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt64(val_addFund_, writer);
 }
 ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)instance, writer);
@@ -423,13 +423,13 @@ global::Cmd.EmailContent __writer__=(global::Cmd.EmailContent)instance;
 long val_id_;
 val_id_=__writer__.id;
 if (val_id_!=default(long)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt64(val_id_, writer);
 }
 long val_cid_;
 val_cid_=__writer__.cid;
 if (val_cid_!=default(long)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt64(val_cid_, writer);
 }
 string val_sendName_;
@@ -462,13 +462,13 @@ bool val_received_;
 val_received_=__writer__.received;
 // False is never written; true is the single varint byte 0x01.
 if (val_received_!=default(bool)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteBoolean(val_received_, writer);
 }
 long val_sendTime_;
 val_sendTime_=__writer__.sendTime;
 if (val_sendTime_!=default(long)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt64(val_sendTime_, writer);
 }
 System.Collections.Generic.List<global::Cmd.BagItem> val_bagItem_;
@@ -617,13 +617,13 @@ global::Cmd.EmailInfo __writer__=(global::Cmd.EmailInfo)instance;
 long val_id_;
 val_id_=__writer__.id;
 if (val_id_!=default(long)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt64(val_id_, writer);
 }
 long val_cid_;
 val_cid_=__writer__.cid;
 if (val_cid_!=default(long)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt64(val_cid_, writer);
 }
 string val_sendName_;
@@ -655,7 +655,7 @@ ProtoBuf.ProtoWriter.WriteString(val_title__, writer);
 bool val_read_;
 val_read_=__writer__.read;
 if (val_read_!=default(bool)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteBoolean(val_read_, writer);
 }
 // leftTime is sent as a string and is skipped when null or empty, like the other strings.
@@ -675,7 +675,7 @@ ProtoBuf.ProtoWriter.WriteString(val_leftTime__, writer);
 bool val_attachment_;
 val_attachment_=__writer__.attachment;
 if (val_attachment_!=default(bool)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteBoolean(val_attachment_, writer);
 }
 ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)instance, writer);
@@ -797,25 +797,25 @@ global::Cmd.EquipmentShow __writer__=(global::Cmd.EquipmentShow)instance;
 int val_partId_;
 val_partId_=__writer__.partId;
 if (val_partId_!=default(int)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(val_partId_, writer);
 }
 int val_meshId_;
 val_meshId_=__writer__.meshId;
 if (val_meshId_!=default(int)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(val_meshId_, writer);
 }
 int val_matId_;
 val_matId_=__writer__.matId;
 if (val_matId_!=default(int)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(val_matId_, writer);
 }
 int val_strength_lv_;
 val_strength_lv_=__writer__.strength_lv;
 if (val_strength_lv_!=default(int)) {
-ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(val_strength_lv_, writer);
 }
 ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)instance, writer);
@@ -894,7 +894,7 @@ ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Cmd.ExchangeHonorTreasureB
 global::Cmd.ExchangeHonorTreasureBox __writer__=(global::Cmd.ExchangeHonorTreasureBox)instance;
 int val_costHonor_;
 val_costHonor_=__writer__.costHonor;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 ProtoBuf.ProtoWriter.WriteInt32(val_costHonor_, writer);
 ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)instance, writer);
 }

@@ -203,13 +203,13 @@ public sealed partial class CmdSerializer : TypeModel
 		int num = instance.activityId;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		num = instance.exchangeId;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		ProtoWriter.AppendExtensionData(instance, writer);
@@ -279,13 +279,13 @@ public sealed partial class CmdSerializer : TypeModel
 		int num = instance.folliType;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		num = instance.folliId;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		ProtoWriter.AppendExtensionData(instance, writer);
@@ -348,7 +348,7 @@ public sealed partial class CmdSerializer : TypeModel
 		// Unlike the other int fields, rewardId is written even when it is 0, so field 1 is always
 		// present on the wire for this message.
 		int rewardId = instance.rewardId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		// A negative int32 is sign-extended to 64 bits as a varint, so a value such as -1 takes
 		// ten bytes on the wire.
 		ProtoWriter.WriteInt32(rewardId, writer);
@@ -503,7 +503,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int num = instance.unread_mail_amount;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		ProtoWriter.AppendExtensionData(instance, writer);
@@ -559,13 +559,13 @@ public sealed partial class CmdSerializer : TypeModel
 		long num = instance.uid;
 		if (num != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num, writer);
 		}
 		int num2 = instance.pid;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 		string name = instance.name;
@@ -714,13 +714,13 @@ public sealed partial class CmdSerializer : TypeModel
 		long num = instance.cid;
 		if (num != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num, writer);
 		}
 		num = instance.userId;
 		if (num != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num, writer);
 		}
 		string version = instance.version;
@@ -815,7 +815,7 @@ public sealed partial class CmdSerializer : TypeModel
 		long num = instance.cid;
 		if (num != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num, writer);
 		}
 		string version = instance.version;
@@ -925,7 +925,7 @@ public sealed partial class CmdSerializer : TypeModel
 		long num = instance.cid;
 		if (num != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num, writer);
 		}
 		ProtoWriter.AppendExtensionData(instance, writer);
@@ -979,7 +979,7 @@ public sealed partial class CmdSerializer : TypeModel
 		long num = instance.uid;
 		if (num != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num, writer);
 		}
 		string version = instance.version;

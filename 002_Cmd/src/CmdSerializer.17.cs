@@ -89,7 +89,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		num = instance.state;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			// A negative int32 is sign-extended to 64 bits as a varint. For example, -1 takes 10
 			// bytes on the wire, while 1 takes a single byte.
 			ProtoWriter.WriteInt32(num, dest);
@@ -181,7 +181,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		num = instance.uid;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(num, dest);
 		}
 		text = instance.version;
@@ -195,13 +195,13 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		num2 = instance.sessionId;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num2, dest);
 		}
 		num3 = instance.serverId;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num3, dest);
 		}
 		text2 = instance.characterIdentity;
@@ -374,7 +374,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		num = instance.canUseHero;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -449,7 +449,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		num = instance.result;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		Cmd.Message msg = instance.msg;
@@ -535,14 +535,14 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		sceneId = instance.sceneId;
 		if (sceneId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(sceneId, dest);
 		}
 		int sceneType;
 		sceneType = instance.sceneType;
 		if (sceneType != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(sceneType, dest);
 		}
 		Cmd.MapInfo mapInfo = instance.mapInfo;
@@ -588,7 +588,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		guideNumberLimit = instance.guideNumberLimit;
 		if (guideNumberLimit != 0)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(guideNumberLimit, dest);
 		}
 		// A float uses the Fixed32 wire type, so it always takes 4 bytes. The tag for field 10 is
@@ -612,7 +612,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 				while (enumerator2.MoveNext())
 				{
 					long current = enumerator2.Current;
-					ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+					ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 					ProtoWriter.WriteInt64(current, dest);
 				}
 			}
@@ -665,7 +665,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		drinkBloodBottleCD = instance.drinkBloodBottleCD;
 		if (drinkBloodBottleCD != 0)
 		{
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(drinkBloodBottleCD, dest);
 		}
 		List<Cmd.DifficultyAction> difficultyAction = instance.difficultyAction;
@@ -700,7 +700,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 				while (enumerator6.MoveNext())
 				{
 					int current5 = enumerator6.Current;
-					ProtoWriter.WriteFieldHeader(16, WireType.Varint, dest);
+					ProtoWriter.WriteFieldHeader(16, WireType.Variant, dest);
 					ProtoWriter.WriteInt32(current5, dest);
 				}
 			}
@@ -713,42 +713,42 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		firstRechargeStatus = instance.firstRechargeStatus;
 		if (firstRechargeStatus != 0)
 		{
-			ProtoWriter.WriteFieldHeader(17, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(17, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(firstRechargeStatus, dest);
 		}
 		int actionpointRecoverMinute;
 		actionpointRecoverMinute = instance.actionpointRecoverMinute;
 		if (actionpointRecoverMinute != 0)
 		{
-			ProtoWriter.WriteFieldHeader(18, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(18, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(actionpointRecoverMinute, dest);
 		}
 		int lastActionpointRecoverTime;
 		lastActionpointRecoverTime = instance.lastActionpointRecoverTime;
 		if (lastActionpointRecoverTime != 0)
 		{
-			ProtoWriter.WriteFieldHeader(19, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(19, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(lastActionpointRecoverTime, dest);
 		}
 		int actionpointExpRate;
 		actionpointExpRate = instance.actionpointExpRate;
 		if (actionpointExpRate != 0)
 		{
-			ProtoWriter.WriteFieldHeader(20, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(20, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(actionpointExpRate, dest);
 		}
 		int actionpointItemRate;
 		actionpointItemRate = instance.actionpointItemRate;
 		if (actionpointItemRate != 0)
 		{
-			ProtoWriter.WriteFieldHeader(21, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(21, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(actionpointItemRate, dest);
 		}
 		int hookTimeRemain;
 		hookTimeRemain = instance.hookTimeRemain;
 		if (hookTimeRemain != 0)
 		{
-			ProtoWriter.WriteFieldHeader(22, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(22, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(hookTimeRemain, dest);
 		}
 		List<Cmd.HookTimeItem> hookTimePrice = instance.hookTimePrice;
@@ -775,21 +775,21 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		disableRecharge = instance.disableRecharge;
 		if (disableRecharge != 0)
 		{
-			ProtoWriter.WriteFieldHeader(24, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(24, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(disableRecharge, dest);
 		}
 		int maxEquipmentLv;
 		maxEquipmentLv = instance.maxEquipmentLv;
 		if (maxEquipmentLv != 0)
 		{
-			ProtoWriter.WriteFieldHeader(25, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(25, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(maxEquipmentLv, dest);
 		}
 		int maxEquipmentQuality;
 		maxEquipmentQuality = instance.maxEquipmentQuality;
 		if (maxEquipmentQuality != 0)
 		{
-			ProtoWriter.WriteFieldHeader(26, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(26, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(maxEquipmentQuality, dest);
 		}
 		List<int> functionList = instance.functionList;
@@ -803,7 +803,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 				while (enumerator6.MoveNext())
 				{
 					int current7 = enumerator6.Current;
-					ProtoWriter.WriteFieldHeader(27, WireType.Varint, dest);
+					ProtoWriter.WriteFieldHeader(27, WireType.Variant, dest);
 					ProtoWriter.WriteInt32(current7, dest);
 				}
 			}
@@ -818,14 +818,14 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		// field is absent.
 		if (carnivalFlag)
 		{
-			ProtoWriter.WriteFieldHeader(28, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(28, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(carnivalFlag, dest);
 		}
 		int selectStoneOpen;
 		selectStoneOpen = instance.selectStoneOpen;
 		if (selectStoneOpen != 0)
 		{
-			ProtoWriter.WriteFieldHeader(29, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(29, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(selectStoneOpen, dest);
 		}
 		// Extension data from a previous decode is appended last, after field 29.

@@ -253,7 +253,7 @@ using TypeModel = ProtoBuf.Meta.TypeModel;
             // gives back 0 only while that initial value is 0.
             if (guildId != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 // WriteInt32 encodes a negative value as a 10-byte varint, so -1 takes ten bytes
                 // while 1 takes one.
                 ProtoWriter.WriteInt32(guildId, writer);
@@ -269,7 +269,7 @@ using TypeModel = ProtoBuf.Meta.TypeModel;
             int guildLevel = obj.guildLevel;
             if (guildLevel != 0)
             {
-                ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(guildLevel, writer);
             }
             // Int64 fields use the same Varint wire type as the int fields. The matching case
@@ -278,31 +278,31 @@ using TypeModel = ProtoBuf.Meta.TypeModel;
             long curExp = obj.curExp;
             if (curExp != 0L)
             {
-                ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt64(curExp, writer);
             }
             long upgradeExp = obj.upgradeExp;
             if (upgradeExp != 0L)
             {
-                ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt64(upgradeExp, writer);
             }
             int curNum = obj.curNum;
             if (curNum != 0)
             {
-                ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(curNum, writer);
             }
             int limitNum = obj.limitNum;
             if (limitNum != 0)
             {
-                ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(limitNum, writer);
             }
             long fund = obj.fund;
             if (fund != 0L)
             {
-                ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt64(fund, writer);
             }
             string notice = obj.notice;
@@ -360,7 +360,7 @@ using TypeModel = ProtoBuf.Meta.TypeModel;
             int punishTime = obj.punishTime;
             if (punishTime != 0)
             {
-                ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(punishTime, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -620,7 +620,7 @@ using TypeModel = ProtoBuf.Meta.TypeModel;
             int bossType = obj.type;
             if (bossType != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(bossType, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -708,25 +708,25 @@ using TypeModel = ProtoBuf.Meta.TypeModel;
             int guildLevel = obj.guildLevel;
             if (guildLevel != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(guildLevel, writer);
             }
             long guildFund = obj.guildFund;
             if (guildFund != 0L)
             {
-                ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt64(guildFund, writer);
             }
             long upgradeFund = obj.upgradeFund;
             if (upgradeFund != 0L)
             {
-                ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt64(upgradeFund, writer);
             }
             int permission = obj.permission;
             if (permission != 0)
             {
-                ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(permission, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -862,19 +862,19 @@ using TypeModel = ProtoBuf.Meta.TypeModel;
             int status = obj.status;
             if (status != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(status, writer);
             }
             int needGuildLevel = obj.needGuildLevel;
             if (needGuildLevel != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(needGuildLevel, writer);
             }
             int instanceId = obj.instanceId;
             if (instanceId != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(instanceId, writer);
             }
             string bossName = obj.bossName;
@@ -887,25 +887,25 @@ using TypeModel = ProtoBuf.Meta.TypeModel;
             int bossRes = obj.bossRes;
             if (bossRes != 0)
             {
-                ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(bossRes, writer);
             }
             int matId = obj.matId;
             if (matId != 0)
             {
-                ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(matId, writer);
             }
             int enter = obj.enter;
             if (enter != 0)
             {
-                ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(enter, writer);
             }
             int blood = obj.blood;
             if (blood != 0)
             {
-                ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(blood, writer);
             }
             List<Cmd.GuildBossReward> rewards = obj.rewards;
@@ -957,7 +957,7 @@ using TypeModel = ProtoBuf.Meta.TypeModel;
             int resetMoney = obj.resetMoney;
             if (resetMoney != 0)
             {
-                ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(resetMoney, writer);
             }
             // Extension data is written after resetMoney, the last known field, which keeps all

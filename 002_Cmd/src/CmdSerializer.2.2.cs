@@ -19,7 +19,7 @@ public sealed partial class CmdSerializer : TypeModel
 		long num = instance.serId;
 		if (num != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(num, dest);
 		}
 		global::Cmd.Player player = instance.player;

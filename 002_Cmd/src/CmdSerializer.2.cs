@@ -17,7 +17,7 @@ public sealed partial class CmdSerializer : TypeModel
             // serialized BattleBroadcastMsg always carries field 1. With waveId 0 that is the two
             // bytes 0x08 0x00: header (1 << 3) | 0, then varint 0.
             int val = obj.waveId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); //field = "waveId"
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); //field = "waveId"
             ProtoWriter.WriteInt32(val, writer);
             //interpolated 'IF' condition x2
             string val2 = obj.msg;
@@ -91,13 +91,13 @@ public sealed partial class CmdSerializer : TypeModel
             long val = obj.cid;
             if(val != default(long))
             {
-                  ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); //field = "cid"
+                  ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); //field = "cid"
                   ProtoWriter.WriteInt64(val, writer);
             }
             long val2 = obj.hpChange;
             if(val2 != default(long))
             {
-                  ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); //field = "hpChange"
+                  ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); //field = "hpChange"
                   // hpChange is a plain varint, not zigzag. A negative change such as -50 is
                   // sign-extended to ten bytes after the 0x10 header, while positive values below
                   // 128 take one byte.
@@ -172,7 +172,7 @@ public sealed partial class CmdSerializer : TypeModel
             // retained unknown fields serializes to zero bytes.
             if(val != default(int))
             {
-                  ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); //field = "change"
+                  ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); //field = "change"
                   ProtoWriter.WriteInt32(val, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -206,7 +206,7 @@ public sealed partial class CmdSerializer : TypeModel
             long val = obj.cid;
             if(val != default(long))
             {
-                  ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); //field = "cid"
+                  ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); //field = "cid"
                   // cid is a 64-bit varint. Values up to 127 take one byte after the 0x08 header,
                   // and each further 7 bits add a byte.
                   ProtoWriter.WriteInt64(val, writer);
@@ -216,7 +216,7 @@ public sealed partial class CmdSerializer : TypeModel
             int val2 = obj.deadType;
             if(val2 != default(int))
             {
-                  ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); //field = "deadType"
+                  ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); //field = "deadType"
                   ProtoWriter.WriteInt32(val2, writer);
             }
             global::Cmd.Position val3 = obj.deadPos;
@@ -243,13 +243,13 @@ public sealed partial class CmdSerializer : TypeModel
             int val5 = obj.exp;
             if(val5 != default(int))
             {
-                  ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer); //field = "exp"
+                  ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); //field = "exp"
                   ProtoWriter.WriteInt32(val5, writer);
             }
             int val6 = obj.suckHp;
             if(val6 != default(int))
             {
-                  ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer); //field = "suckHp"
+                  ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer); //field = "suckHp"
                   ProtoWriter.WriteInt32(val6, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -337,7 +337,7 @@ public sealed partial class CmdSerializer : TypeModel
             int val = obj.dropType;
             if(val != default(int))
             {
-                  ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); //field = "dropType"
+                  ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); //field = "dropType"
                   ProtoWriter.WriteInt32(val, writer);
             }
             global::Cmd.BagItem val2 = obj.item;
@@ -392,7 +392,7 @@ public sealed partial class CmdSerializer : TypeModel
             long val = obj.cid;
             if(val != default(long))
             {
-                  ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); //field = "cid"
+                  ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); //field = "cid"
                   ProtoWriter.WriteInt64(val, writer);
             }
             global::Cmd.Position val2 = obj.pos;
@@ -445,13 +445,13 @@ public sealed partial class CmdSerializer : TypeModel
             long val = obj.cid;
             if(val != default(long))
             {
-                  ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); //field = "cid"
+                  ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); //field = "cid"
                   ProtoWriter.WriteInt64(val, writer);
             }
             long val2 = obj.hp;
             if(val2 != default(long))
             {
-                  ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); //field = "hp"
+                  ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); //field = "hp"
                   ProtoWriter.WriteInt64(val2, writer);
             }
             float val3 = obj.mp;
@@ -499,7 +499,7 @@ public sealed partial class CmdSerializer : TypeModel
             int val8 = obj.ctype;
             if(val8 != default(int))
             {
-                  ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer); //field = "ctype"
+                  ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer); //field = "ctype"
                   ProtoWriter.WriteInt32(val8, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);
@@ -600,13 +600,13 @@ public sealed partial class CmdSerializer : TypeModel
             int val = obj.sid;
             if(val != default(int))
             {
-                  ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); //field = "sid"
+                  ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); //field = "sid"
                   ProtoWriter.WriteInt32(val, writer);
             }
             int val2 = obj.combo_count;
             if(val2 != default(int))
             {
-                  ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); //field = "combo_count"
+                  ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); //field = "combo_count"
                   ProtoWriter.WriteInt32(val2, writer);
             }
             System.Collections.Generic.List<global::Cmd.BeHitInfo> lst = obj.beHitInfo;
@@ -674,7 +674,7 @@ public sealed partial class CmdSerializer : TypeModel
             // As with BattleChangeRoom, act 0 writes nothing, so the message body can be empty.
             if(val != default(int))
             {
-                  ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); //field = "act"
+                  ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); //field = "act"
                   ProtoWriter.WriteInt32(val, writer);
             }
             ProtoWriter.AppendExtensionData(obj, writer);

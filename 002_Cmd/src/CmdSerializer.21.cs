@@ -18,7 +18,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		// arrives as whatever value the receiving object already had.
 		if (0 != type)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			// Int32 varint sizes: 300 takes two bytes (0xAC 0x02), while any negative value is
 			// sign-extended and takes ten bytes.
 			ProtoBuf.ProtoWriter.WriteInt32(type, writer);
@@ -26,13 +26,13 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		int donateType = instance.donateType;
 		if (0 != donateType)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(donateType, writer);
 		}
 		int useMoney = instance.useMoney;
 		if (0 != useMoney)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(useMoney, writer);
 		}
 		// Unknown fields captured by an earlier read are emitted after the known fields. A message
@@ -132,19 +132,19 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		long curExp = instance.curExp;
 		if (0L != curExp)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt64(curExp, writer);
 		}
 		long upgradeExp = instance.upgradeExp;
 		if (0L != upgradeExp)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt64(upgradeExp, writer);
 		}
 		long fund = instance.fund;
 		if (0L != fund)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt64(fund, writer);
 		}
 		List<Cmd.DonateInfoRsp> donateList = instance.donateList;
@@ -187,7 +187,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		int level = instance.level;
 		if (0 != level)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(level, writer);
 		}
 		Cmd.Player player = instance.player;
@@ -201,7 +201,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		long sumContribute = instance.sumContribute;
 		if (0L != sumContribute)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt64(sumContribute, writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -501,7 +501,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		int guildId = instance.guildId;
 		if (0 != guildId)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(guildId, writer);
 		}
 		string guildName = instance.guildName;
@@ -518,25 +518,25 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		int guildNumberLimit = instance.guildNumberLimit;
 		if (0 != guildNumberLimit)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(guildNumberLimit, writer);
 		}
 		long guildPower = instance.guildPower;
 		if (0L != guildPower)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt64(guildPower, writer);
 		}
 		int guildBilling = instance.guildBilling;
 		if (0 != guildBilling)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(guildBilling, writer);
 		}
 		int pid = instance.pid;
 		if (0 != pid)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(pid, writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -642,7 +642,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		int guildId = instance.guildId;
 		if (0 != guildId)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(guildId, writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -693,7 +693,7 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		// A zero cid is omitted, so the reader cannot tell it apart from an absent cid.
 		if (0L != cid)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt64(cid, writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -817,25 +817,25 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		int createLevel = instance.createLevel;
 		if (0 != createLevel)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(createLevel, writer);
 		}
 		int createMoney = instance.createMoney;
 		if (0 != createMoney)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(createMoney, writer);
 		}
 		int curRank = instance.curRank;
 		if (0 != curRank)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(curRank, writer);
 		}
 		int guildNameLength = instance.guildNameLength;
 		if (0 != guildNameLength)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(guildNameLength, writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -945,12 +945,12 @@ public sealed partial class CmdSerializer : ProtoBuf.Meta.TypeModel
 		// Field 1 is written even when type is 0, unlike every other scalar in this file. The
 		// receiver therefore always gets an explicit type: header byte 0x08 ((1 << 3) | Varint)
 		// followed by a zero varint, two bytes in all.
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(type, writer);
 		long cid = instance.cid;
 		if (0L != cid)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt64(cid, writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);

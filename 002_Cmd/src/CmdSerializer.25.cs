@@ -16,7 +16,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         {
             // Field 1 and the varint wire type are the wire contract with the peer. Renumbering a
             // field or changing its type breaks compatibility with older or newer builds.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             // A negative int32 is sign-extended to 64 bits as a varint, so -1 costs ten bytes
             // while 1 costs one.
             global::ProtoBuf.ProtoWriter.WriteInt32(num, writer);
@@ -86,7 +86,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         int num = instance.action;
         if(num != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         }
         else {} //optimized zero
@@ -136,7 +136,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         int num = instance.action;
         if(num != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         }
         else {} //optimized zero
@@ -186,7 +186,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         int num = instance.action;
         if(num != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         }
         else {} //optimized zero
@@ -236,7 +236,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         int num = instance.action;
         if(num != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         }
         else {} //optimized zero
@@ -288,7 +288,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         // indistinguishable on the wire from one that was never set.
         if(num != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             // Int64 goes out as a plain varint, not zigzag. Negative ids always take ten bytes,
             // while small positive ones stay short.
             global::ProtoBuf.ProtoWriter.WriteInt64(num, writer);
@@ -297,7 +297,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         int num2 = instance.mission_id;
         if(num2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
         else {} //optimized zero
@@ -364,14 +364,14 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         // mode set, or with nothing at all.
         if(num != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(num, writer);
         }
         else {} //optimized zero
         int num2 = instance.mode;
         if(num2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
         else {} //optimized zero
@@ -433,21 +433,21 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         // set to 3 encodes as a single field 5 entry: two bytes, header 0x28 and value 0x03.
         if(num != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(num, writer);
         }
         else {} //optimized zero
         int from = instance.from;
         if(from != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(from, writer);
         }
         else {} //optimized zero
         int method = instance.method;
         if(method != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(method, writer);
         }
         else {} //optimized zero
@@ -456,14 +456,14 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         // reduced to 0 or 1.
         if(autoSupplyImprStone != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(autoSupplyImprStone, writer);
         }
         else {} //optimized zero
         int stoneNum = instance.stoneNum;
         if(stoneNum != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(stoneNum, writer);
         }
         else {} //optimized zero
@@ -553,14 +553,14 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         long num = instance.fromSerId;
         if(num != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(num, writer);
         }
         else {} //optimized zero
         int from = instance.from;
         if(from != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(from, writer);
         }
         else {} //optimized zero
@@ -570,14 +570,14 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         // target.
         if(targetSerId != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(targetSerId, writer);
         }
         else {} //optimized zero
         int target = instance.target;
         if(target != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(target, writer);
         }
         else {} //optimized zero
@@ -748,7 +748,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         long num = instance.eqSerId;
         if(num != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(num, writer);
         }
         else {} //optimized zero
@@ -757,28 +757,28 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         // absent, so a reader filling an existing instance keeps that slot's old value.
         if(gem1SerId != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(gem1SerId, writer);
         }
         else {} //optimized zero
         long gem2SerId = instance.gem2SerId;
         if(gem2SerId != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(gem2SerId, writer);
         }
         else {} //optimized zero
         long gem3SerId = instance.gem3SerId;
         if(gem3SerId != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(gem3SerId, writer);
         }
         else {} //optimized zero
         long gem4SerId = instance.gem4SerId;
         if(gem4SerId != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(gem4SerId, writer);
         }
         else {} //optimized zero
@@ -787,7 +787,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         int from = instance.from;
         if(from != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(from, writer);
         }
         else {} //optimized zero
@@ -889,7 +889,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         long num = instance.itemSerId;
         if(num != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(num, writer);
         }
         else {} //optimized zero
@@ -898,7 +898,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         // property at its current value.
         if(target != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(target, writer);
         }
         else {} //optimized zero
@@ -960,7 +960,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         int num = instance.action;
         if(num != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         }
         else {} //optimized zero

@@ -19,13 +19,13 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         // constructor value.
         if (tmp_rewardType != (int)0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp_rewardType, dest);
         }
         var tmp_typeValue = instance.typeValue;
         if (tmp_typeValue != (int)0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp_typeValue, dest);
         }
         // Unknown fields collected by Read are re-emitted after the known ones. This lets a
@@ -82,7 +82,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         var tmp_rewardId = instance.rewardId;
         // There is no zero check here, so rewardId = 0 still costs two bytes on the wire, 0x08
         // then 0x00. A receiver always sees the field as present.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp_rewardId, dest);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
@@ -125,7 +125,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             {
                 // For example, the list [5, 7] becomes bytes 08 05 08 07. Each 0x08 is (1 << 3) |
                 // 0, meaning field 1 with varint wire type.
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt64(item, dest);
             }
         }
@@ -170,7 +170,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
                             // HasSubValue then becomes false exactly at the block's end, and
                             // EndSubItem checks that the whole block was consumed.
                             var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source))
+                            while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
                             {
                                 tmp.Add(source.ReadInt64());
                             }
@@ -285,13 +285,13 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         var tmp_goodId = instance.goodId;
         if (tmp_goodId != (int)0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp_goodId, dest);
         }
         var tmp_buyCount = instance.buyCount;
         if (tmp_buyCount != (int)0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp_buyCount, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -372,7 +372,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         // takes ten bytes on the wire, while 0 takes none because it is skipped.
         if (tmp_price != (long)0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(tmp_price, dest);
         }
         if (instance.msg != null)
@@ -672,7 +672,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         var tmp_part_id = instance.part_id;
         if (tmp_part_id != (int)0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp_part_id, dest);
         }
         var tmp_bag_index = instance.bag_index;
@@ -680,7 +680,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
         // its own default, never from the wire.
         if (tmp_bag_index != (int)0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp_bag_index, dest);
         }
         if (instance.bag != null)

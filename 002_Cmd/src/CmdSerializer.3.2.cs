@@ -17,7 +17,7 @@ public sealed partial class CmdSerializer : TypeModel
 		long num = instance.cid;
 		if (num != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(num, dest);
 		}
 		// Writes out again the fields that Read did not recognise.

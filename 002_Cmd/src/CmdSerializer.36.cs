@@ -20,7 +20,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             // (1 << 3) | 0 = 0x08.
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 // Int32 values are written as plain varints. 300 takes two bytes (0xAC 0x02), but
                 // a negative value such as -1 is sign-extended and takes ten.
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
@@ -47,7 +47,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.type;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -55,7 +55,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.kind;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -63,7 +63,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             long tmp = obj.cid;
             if(tmp != default(long))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
                 // WriteInt64 here must stay paired with ReadInt64 in the reader. If one side reads
                 // field 6 as Int32, values beyond the int range would not fit.
                 global::ProtoBuf.ProtoWriter.WriteInt64(tmp, dest);
@@ -73,7 +73,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.targetScene;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -81,7 +81,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.talkType;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -89,7 +89,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.state;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -97,7 +97,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.difficulty;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -363,7 +363,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.id;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -403,7 +403,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.moZunId;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -419,7 +419,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.moZunMonster;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -427,7 +427,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.moZunModel;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -435,7 +435,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.mozunMap;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -443,7 +443,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.moZunQuality;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -451,7 +451,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.moZunOrder;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -461,7 +461,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.isHas;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -469,7 +469,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.isAttack;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -477,7 +477,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.moZunAttack;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -485,7 +485,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.moZunSkillId;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -517,7 +517,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.moZunPieceId;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -525,7 +525,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.moZunPieceNum;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -555,7 +555,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.time;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -571,7 +571,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.moZunChangeCostId;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -579,7 +579,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             int tmp = obj.moZunChangeCostNum;
             if(tmp != default(int))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }

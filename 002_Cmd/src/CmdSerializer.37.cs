@@ -19,7 +19,7 @@ public sealed partial class CmdSerializer : TypeModel
 		bool flag = value.open;
 		if (flag)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(flag, writer);
 		}
 		// Unknown fields captured on read are written back after the known ones, so a message
@@ -99,7 +99,7 @@ public sealed partial class CmdSerializer : TypeModel
 		// absent are indistinguishable on the wire.
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		ProtoWriter.AppendExtensionData(value, writer);
@@ -188,7 +188,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int num = value.result;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		CharacterShow characterShow = value.characterShow;
@@ -204,7 +204,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int num2 = value.billingChange;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 		ProtoWriter.AppendExtensionData(value, writer);
@@ -311,7 +311,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int num = value.index;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		CarnivalItemInfo itemInfo = value.itemInfo;
@@ -485,7 +485,7 @@ public sealed partial class CmdSerializer : TypeModel
 		// open_type is written even when zero, unlike the other scalar fields here, so the
 		// receiver always sees field 1 on the wire and a zero is sent explicitly rather than left
 		// to the default.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(openType, writer);
 		ProtoWriter.AppendExtensionData(value, writer);
 	}
@@ -540,7 +540,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int id = value.id;
 		if (id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(id, writer);
 		}
 		string title = value.title;

@@ -24,7 +24,7 @@ public sealed partial class CmdSerializer : TypeModel
 		{
 			// Field 1, varint. An int32 is written as a varint, so a negative state takes ten
 			// bytes on the wire.
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num, b);
 		}
 		else
@@ -34,7 +34,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int num2 = a.livenessRequired;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			ProtoWriter.WriteInt32(num2, b);
 		}
 		else
@@ -377,7 +377,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int lvLimit = a.lvLimit;
 		if (lvLimit != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			ProtoWriter.WriteInt32(lvLimit, b);
 		}
 		else

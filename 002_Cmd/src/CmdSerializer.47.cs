@@ -342,7 +342,7 @@ public sealed partial class CmdSerializer : TypeModel
 		{
 			// Int32 goes out as a plain varint. A value of 300 takes two bytes, while a negative
 			// value such as -1 takes ten.
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(freeTota, writer);
 		}
 		string detail = message.detail;
@@ -507,49 +507,49 @@ public sealed partial class CmdSerializer : TypeModel
 		int currentBilling = message.currentBilling;
 		if (currentBilling != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(currentBilling, writer);
 		}
 		int honorIncome = message.honorIncome;
 		if (honorIncome != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(honorIncome, writer);
 		}
 		int challengeAccount = message.challengeAccount;
 		if (challengeAccount != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(challengeAccount, writer);
 		}
 		int challengeLimit = message.challengeLimit;
 		if (challengeLimit != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(challengeLimit, writer);
 		}
 		int price = message.price;
 		if (price != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(price, writer);
 		}
 		int priceType = message.priceType;
 		if (priceType != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(priceType, writer);
 		}
 		int addLimit = message.addLimit;
 		if (addLimit != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(addLimit, writer);
 		}
 		int challengeTotal = message.challengeTotal;
 		if (challengeTotal != 0)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(challengeTotal, writer);
 		}
 		float challengeWinRate = message.challengeWinRate;
@@ -564,7 +564,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int beChallengedTotal = message.beChallengedTotal;
 		if (beChallengedTotal != 0)
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(beChallengedTotal, writer);
 		}
 		float beChallengedWinRate = message.beChallengedWinRate;
@@ -576,13 +576,13 @@ public sealed partial class CmdSerializer : TypeModel
 		int bestBilling = message.bestBilling;
 		if (bestBilling != 0)
 		{
-			ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(bestBilling, writer);
 		}
 		int resetNum = message.resetNum;
 		if (resetNum != 0)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(resetNum, writer);
 		}
 		ProtoWriter.AppendExtensionData(message, writer);
@@ -890,7 +890,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int challengeTotal = message.challengeTotal;
 		if (challengeTotal != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(challengeTotal, writer);
 		}
 		float challengeWinRate = message.challengeWinRate;
@@ -918,7 +918,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int beChallengedTotal = message.beChallengedTotal;
 		if (beChallengedTotal != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(beChallengedTotal, writer);
 		}
 		float beChallengedWinRate = message.beChallengedWinRate;

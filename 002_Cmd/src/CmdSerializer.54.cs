@@ -74,7 +74,7 @@
                             token = ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each element is read into a fresh BagItem (null target), never
                             // merged into an existing entry.
-                            global::Cmd.BagItem item = Read(null, source);
+                            global::Cmd.BagItem item = Read((global::Cmd.BagItem)null, source);
                             ProtoBuf.ProtoReader.EndSubItem(token, source);
                             __value.Add(item);
                         } while(source.TryReadFieldHeader(num2));
@@ -158,10 +158,10 @@
             int num = instance.timeup;
             // Both fields are written even when zero, so a reader always sees timeup and
             // activityId explicitly.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             int num2 = instance.activityId;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
             // Extension data kept from an earlier Read is emitted after the known fields, which
             // lets unrecognised fields pass through unchanged.
@@ -217,7 +217,7 @@
         /// <summary>
         /// Returns the type's position in knownTypes, or -1 when the type is not listed there.
         /// </summary>
-        protected int GetKeyImpl(System.Type type)
+        protected override int GetKeyImpl(System.Type type)
         {
             return System.Array.IndexOf(knownTypes, type);
         }

@@ -7,7 +7,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
     /// non-null value of a different type makes the cast throw InvalidCastException before any
     /// bytes are read. A key with no case reads nothing and returns null.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source)
+    protected override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source)
     {
         // Keys run without gaps from 0 to 575. They follow the type names in alphabetical order,
         // ignoring case: babelResultInfo (32) sits between Award (31) and BagItem (33). Adding or

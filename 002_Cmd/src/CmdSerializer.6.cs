@@ -18,13 +18,13 @@ public sealed partial class CmdSerializer : TypeModel
 		{
 			// The header byte is (field << 3) | wire type. Field 1 as Varint gives (1 << 3) | 0 =
 			// 0x08.
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		num = obj.count;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		// Preserved unknown fields are appended after all known fields. Removing this call would
@@ -198,13 +198,13 @@ public sealed partial class CmdSerializer : TypeModel
 		// id is the only member in these messages written even when it is 0, so a zero id is
 		// distinguishable from an absent one on the wire.
 		int num = obj.id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num, writer);
 		// Unlike id, resTypeId and status follow the skip-when-zero rule.
 		num = obj.resTypeId;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		global::Cmd.Position position = obj.position;
@@ -218,7 +218,7 @@ public sealed partial class CmdSerializer : TypeModel
 		num = obj.status;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		ProtoWriter.AppendExtensionData(obj, writer);
@@ -313,13 +313,13 @@ public sealed partial class CmdSerializer : TypeModel
 		long num = obj.cid;
 		if (num != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(num, writer);
 		}
 		int num2 = obj.agree;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 		ProtoWriter.AppendExtensionData(obj, writer);
@@ -382,13 +382,13 @@ public sealed partial class CmdSerializer : TypeModel
 		int num = obj.gateId;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		num = obj.stars;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		ProtoWriter.AppendExtensionData(obj, writer);
@@ -459,7 +459,7 @@ public sealed partial class CmdSerializer : TypeModel
 					int current = enumerator.Current;
 					// newStars is written unpacked, one header per value. Three values cost three
 					// header bytes (0x08 each) plus their varints.
-					ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+					ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 					ProtoWriter.WriteInt32(current, writer);
 				}
 			}
@@ -499,7 +499,7 @@ public sealed partial class CmdSerializer : TypeModel
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// HasSubValue stops at the end of the packed block's declared length, so a
 					// packed block of 0 bytes adds no items.
-					while (ProtoReader.HasSubValue(WireType.Varint, reader))
+					while (ProtoReader.HasSubValue(WireType.Variant, reader))
 					{
 						newStars.Add(reader.ReadInt32());
 					}

@@ -328,19 +328,19 @@ public sealed partial class CmdSerializer : TypeModel
 		int num = instance.gateId;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		int num1 = instance.times;
 		if (num1 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num1, dest);
 		}
 		int num2 = instance.difficulty;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num2, dest);
 		}
 		List<int> ints = instance.starGot;
@@ -350,7 +350,7 @@ public sealed partial class CmdSerializer : TypeModel
 			// so list length and order survive. An empty list writes nothing.
 			foreach (int current in ints)
 			{
-				ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 				ProtoWriter.WriteInt32(current, dest);
 			}
 		}
@@ -428,7 +428,7 @@ public sealed partial class CmdSerializer : TypeModel
 						// In packed form the block length bounds the loop. HasSubValue stops at
 						// the end of the block, so values are read until the block is used up.
 						SubItemToken subItemToken = ProtoReader.StartSubItem(source);
-						while (ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+						while (ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 						{
 							ints.Add(source.ReadInt32());
 						}
@@ -472,7 +472,7 @@ public sealed partial class CmdSerializer : TypeModel
 		num = instance.cid;
 		if (num != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt64(num, dest);
 		}
 		Position hitterPos = instance.hitterPos;
@@ -743,7 +743,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int num = instance.status;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		CombatAttr combatAttr = instance.combatAttr;
@@ -757,7 +757,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int num1 = instance.standUpSuperTime;
 		if (num1 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num1, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -862,7 +862,7 @@ public sealed partial class CmdSerializer : TypeModel
 		int num = instance.scene_id;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -916,31 +916,31 @@ public sealed partial class CmdSerializer : TypeModel
 		int num = instance.id;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		int num1 = instance.range;
 		if (num1 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num1, dest);
 		}
 		int num2 = instance.limit;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num2, dest);
 		}
 		int num3 = instance.cd;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num3, dest);
 		}
 		int num4 = instance.rsp;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num4, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);

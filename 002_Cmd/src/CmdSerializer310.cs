@@ -87,7 +87,7 @@ if (val != default(int))
 {
 // Field 1 as varint gives the header byte (1 << 3) | 0 = 8. For example, activityId 300 is then
 // written as the two varint bytes 0xAC 0x02.
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 }
 // Retained unknown fields go after the known ones, so the output ends with whatever was not
@@ -123,7 +123,7 @@ return obj;
 int val = obj.id;
 if (val != default(int))
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 }
 Cmd.Player player = obj.player;
@@ -209,7 +209,7 @@ return obj;
 int val = obj.id;
 if (val != default(int))
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 }
 ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -322,7 +322,7 @@ return obj;
 int val = obj.id;
 if (val != default(int))
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 }
 string name = obj.name;
@@ -385,13 +385,13 @@ return obj;
 int val = obj.id;
 if (val != default(int))
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 }
 int status = obj.status;
 if (status != default(int))
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 // A negative status is written as a 10-byte varint, because int32 values are sign-extended to 64
 // bits. For example, -1 takes 10 bytes, while 1 takes 1.
 ProtoBuf.ProtoWriter.WriteInt32(status, dest);
@@ -434,7 +434,7 @@ return obj;
 int val = obj.currentCount;
 if (val != default(int))
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 }
 Cmd.Price price = obj.price;
@@ -456,13 +456,13 @@ ProtoBuf.ProtoWriter.EndSubItem(tok, dest);
 int addPoint = obj.addPoint;
 if (addPoint != default(int))
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(addPoint, dest);
 }
 int buyCount = obj.buyCount;
 if (buyCount != default(int))
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(buyCount, dest);
 }
 ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -527,7 +527,7 @@ return obj;
 int val = obj.activityId;
 if (val != default(int))
 {
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 }
 ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);

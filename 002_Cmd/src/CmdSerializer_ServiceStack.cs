@@ -148,7 +148,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             {
                 // The tag is (field << 3) | wire type. For field 1 as a varint that is (1 << 3) |
                 // 0 = 8, a single byte.
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 // Varint size depends on the value: 5 takes 1 byte and 300 takes 2. Any negative
                 // int takes 10 bytes, because it is sign-extended to 64 bits before encoding.
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
@@ -158,7 +158,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.highestRecord;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -166,7 +166,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.currLayer;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -174,7 +174,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.quickLayer;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -182,7 +182,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.resetNumber;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -207,7 +207,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.canBuyReset;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -215,7 +215,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.resetNumberPerBuy;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -260,7 +260,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.fightForce;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -496,7 +496,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.currLayer;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -504,7 +504,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.resetNumber;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -604,7 +604,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.rest;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -733,7 +733,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.freeTota;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -906,7 +906,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.remainTime;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -1009,7 +1009,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.reqStars;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }
@@ -1029,7 +1029,7 @@ public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
             var tmp = source.isGot;
             if (tmp != 0)
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
             }
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-namespace Cmd
-{
 	public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
 	{
 		/// <summary>
@@ -26,21 +24,21 @@ namespace Cmd
 				// StartSubItem must be closed by EndSubItem with its own token before the next
 				// field header, or the lengths on the wire no longer match.
 				global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object)obj.msg, writer);
-				global::Cmd.CmdSerializer.Write(obj.msg, writer);
+				global::CmdSerializer.Write(obj.msg, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
 			}
 			if (obj.player != null)
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
 				global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object)obj.player, writer);
-				global::Cmd.CmdSerializer.Write(obj.player, writer);
+				global::CmdSerializer.Write(obj.player, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
 			}
 			if (obj.bag != null)
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
 				global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object)obj.bag, writer);
-				global::Cmd.CmdSerializer.Write(obj.bag, writer);
+				global::CmdSerializer.Write(obj.bag, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
 			}
 			if (obj.itemArr != null)
@@ -54,7 +52,7 @@ namespace Cmd
 					// write nothing, so the reader cannot tell them apart.
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
 					global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object)current, writer);
-					global::Cmd.CmdSerializer.Write(current, writer);
+					global::CmdSerializer.Write(current, writer);
 					global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
 				}
 			}
@@ -90,7 +88,7 @@ namespace Cmd
 					// The current msg is passed in so that a second occurrence of field 1 merges
 					// into the same object, following protobuf's rule that a repeated singular
 					// message field is merged rather than replaced.
-					global::Cmd.Message value = global::Cmd.CmdSerializer.Read(existing, reader);
+					global::Cmd.Message value = global::CmdSerializer.Read(existing, reader);
 					global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
 					// A null result leaves the existing msg in place.
 					if (value != null)
@@ -109,7 +107,7 @@ namespace Cmd
 					global::Cmd.HallUseItemRsp target = obj;
 					global::Cmd.Player existing = obj.player;
 					global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-					global::Cmd.Player value = global::Cmd.CmdSerializer.Read(existing, reader);
+					global::Cmd.Player value = global::CmdSerializer.Read(existing, reader);
 					global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
 					if (value != null)
 					{
@@ -127,7 +125,7 @@ namespace Cmd
 					global::Cmd.HallUseItemRsp target = obj;
 					global::Cmd.HallRspForOpenBag existing = obj.bag;
 					global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-					global::Cmd.HallRspForOpenBag value = global::Cmd.CmdSerializer.Read(existing, reader);
+					global::Cmd.HallRspForOpenBag value = global::CmdSerializer.Read(existing, reader);
 					global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
 					if (value != null)
 					{
@@ -158,7 +156,7 @@ namespace Cmd
 						// Each repeated entry is read with a null existing value, so every entry
 						// becomes a new Award rather than merging into an earlier one. Duplicates
 						// are kept, in wire order.
-						global::Cmd.Award item = global::Cmd.CmdSerializer.Read((global::Cmd.Award)null, reader);
+						global::Cmd.Award item = global::CmdSerializer.Read((global::Cmd.Award)null, reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
 						items.Add(item);
 					}
@@ -323,7 +321,7 @@ namespace Cmd
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
 				global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object)obj.characterShow, writer);
-				global::Cmd.CmdSerializer.Write(obj.characterShow, writer);
+				global::CmdSerializer.Write(obj.characterShow, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
 			}
 			// Because a rank of 0 is not sent, a reader cannot distinguish it from a missing rank.
@@ -355,7 +353,7 @@ namespace Cmd
 					global::Cmd.HeroBattleBillingInfo target = obj;
 					global::Cmd.CharacterShow existing = obj.characterShow;
 					global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-					global::Cmd.CharacterShow value = global::Cmd.CmdSerializer.Read(existing, reader);
+					global::Cmd.CharacterShow value = global::CmdSerializer.Read(existing, reader);
 					global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
 					if (value != null)
 					{
@@ -425,7 +423,7 @@ namespace Cmd
 					global::Cmd.HeroBattleBillingInfo current = enumerator.Current;
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
 					global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object)current, writer);
-					global::Cmd.CmdSerializer.Write(current, writer);
+					global::CmdSerializer.Write(current, writer);
 					global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
 				}
 			}
@@ -433,7 +431,7 @@ namespace Cmd
 			{
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
 				global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object)obj.billing, writer);
-				global::Cmd.CmdSerializer.Write(obj.billing, writer);
+				global::CmdSerializer.Write(obj.billing, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
 			}
 			// Null and empty titles are both left off the wire. A reader that sees no field 4
@@ -478,7 +476,7 @@ namespace Cmd
 					{
 						List<global::Cmd.HeroBattleBillingInfo> items = list;
 						global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-						global::Cmd.HeroBattleBillingInfo item = global::Cmd.CmdSerializer.Read((global::Cmd.HeroBattleBillingInfo)null, reader);
+						global::Cmd.HeroBattleBillingInfo item = global::CmdSerializer.Read((global::Cmd.HeroBattleBillingInfo)null, reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
 						items.Add(item);
 					}
@@ -497,7 +495,7 @@ namespace Cmd
 					// merges into the existing object, whereas each infos entry is read fresh.
 					global::Cmd.HeroBattleBillingInfo existing = obj.billing;
 					global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-					global::Cmd.HeroBattleBillingInfo value = global::Cmd.CmdSerializer.Read(existing, reader);
+					global::Cmd.HeroBattleBillingInfo value = global::CmdSerializer.Read(existing, reader);
 					global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
 					if (value != null)
 					{
@@ -590,7 +588,7 @@ namespace Cmd
 					global::Cmd.HeroBattleBillingInfoLable current = enumerator.Current;
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
 					global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object)current, writer);
-					global::Cmd.CmdSerializer.Write(current, writer);
+					global::CmdSerializer.Write(current, writer);
 					global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
 				}
 			}
@@ -621,7 +619,7 @@ namespace Cmd
 						global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Each label is read fresh, and in turn reads its own infos list and
 						// billing entry.
-						global::Cmd.HeroBattleBillingInfoLable item = global::Cmd.CmdSerializer.Read((global::Cmd.HeroBattleBillingInfoLable)null, reader);
+						global::Cmd.HeroBattleBillingInfoLable item = global::CmdSerializer.Read((global::Cmd.HeroBattleBillingInfoLable)null, reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
 						items.Add(item);
 					}
@@ -738,7 +736,7 @@ namespace Cmd
 					global::Cmd.BagItem current = enumerator.Current;
 					global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
 					global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object)current, writer);
-					global::Cmd.CmdSerializer.Write(current, writer);
+					global::CmdSerializer.Write(current, writer);
 					global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, writer);
 				}
 			}
@@ -809,7 +807,7 @@ namespace Cmd
 						global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Rewards are appended in wire order, so they come back in the order the
 						// writer enumerated them.
-						global::Cmd.BagItem item = global::Cmd.CmdSerializer.Read((global::Cmd.BagItem)null, reader);
+						global::Cmd.BagItem item = global::CmdSerializer.Read((global::Cmd.BagItem)null, reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, reader);
 						items.Add(item);
 					}
@@ -887,4 +885,3 @@ namespace Cmd
 			return obj;
 		}
 	}
-}

@@ -1,6 +1,4 @@
 #pragma warning disable 1591, 0612, 3021
-namespace Cmd
-{
     using pb = global::ProtoBuf;
     using pbm = global::ProtoBuf.Meta;
     
@@ -779,5 +777,4 @@ namespace Cmd
             pb::ProtoWriter.AppendExtensionData(instance, dest);
         }
     }
-}
 #pragma warning restore 1591, 0612, 3021

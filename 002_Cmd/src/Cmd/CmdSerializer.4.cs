@@ -1,8 +1,6 @@
 #pragma warning disable CS1591, CS0612, NullableHackInternal
 using global::System;
 
-namespace Cmd
-{
     public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -698,6 +696,5 @@ namespace Cmd
             global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)instance, writer);
         }
     }
-}
 
 #pragma warning restore CS1591, CS0612, NullableHackInternal

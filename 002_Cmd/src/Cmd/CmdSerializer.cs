@@ -1,6 +1,4 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace Cmd
-{
     public sealed partial class CmdSerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -42,7 +40,7 @@ namespace Cmd
                             // exactly that many bytes. EndSubItem must pair with it, or the outer
                             // loop would go on reading inside the child's bytes.
                             token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                            global::Cmd.Message value2 = global::Cmd.CmdSerializer.Read(value, reader);
+                            global::Cmd.Message value2 = global::CmdSerializer.Read(value, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             // The result replaces the field only when it is not null, so an
                             // existing value is never cleared by a read.
@@ -64,7 +62,7 @@ namespace Cmd
                             // obj2.bag is reference-type
                             global::Cmd.HallRspForOpenBag value3 = instance.bag;
                             token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                            global::Cmd.HallRspForOpenBag value4 = global::Cmd.CmdSerializer.Read(value3, reader);
+                            global::Cmd.HallRspForOpenBag value4 = global::CmdSerializer.Read(value3, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             if ((object)value4 != null)
                             {
@@ -84,7 +82,7 @@ namespace Cmd
                             // obj3.player is reference-type
                             global::Cmd.Player value5 = instance.player;
                             token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                            global::Cmd.Player value6 = global::Cmd.CmdSerializer.Read(value5, reader);
+                            global::Cmd.Player value6 = global::CmdSerializer.Read(value5, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             if ((object)value6 != null)
                             {
@@ -119,7 +117,7 @@ namespace Cmd
                                 token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                 // Each award is read from null, so every list element is a new
                                 // object rather than a merge into an earlier one.
-                                global::Cmd.Award value7 = global::Cmd.CmdSerializer.Read((global::Cmd.Award)null, reader);
+                                global::Cmd.Award value7 = global::CmdSerializer.Read((global::Cmd.Award)null, reader);
                                 global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                                 list2.Add(value7);
                             }
@@ -173,7 +171,7 @@ namespace Cmd
                 // the child's size is known. Nothing else may be written between the two except
                 // the child itself.
                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)msg, writer);
-                global::Cmd.CmdSerializer.Write(msg, writer);
+                global::CmdSerializer.Write(msg, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             string attr = instance.attr;
@@ -201,7 +199,7 @@ namespace Cmd
                         // consecutive headers with the same number.
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
                         global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoWriter.StartSubItem((object)current, writer);
-                        global::Cmd.CmdSerializer.Write(current, writer);
+                        global::CmdSerializer.Write(current, writer);
                         global::ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
                     }
                 }
@@ -217,7 +215,7 @@ namespace Cmd
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoWriter.StartSubItem((object)lockPrice, writer);
-                global::Cmd.CmdSerializer.Write(lockPrice, writer);
+                global::CmdSerializer.Write(lockPrice, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token3, writer);
             }
             // Writes back any unknown fields that Read kept, after the known fields, so data from
@@ -250,7 +248,7 @@ namespace Cmd
                             // obj.msg is reference-type
                             global::Cmd.Message value = instance.msg;
                             token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                            global::Cmd.Message value2 = global::Cmd.CmdSerializer.Read(value, reader);
+                            global::Cmd.Message value2 = global::CmdSerializer.Read(value, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             if ((object)value2 != null)
                             {
@@ -298,7 +296,7 @@ namespace Cmd
                             {
                                 global::System.Collections.Generic.List<global::Cmd.Price> list2 = list;
                                 token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                                global::Cmd.Price value3 = global::Cmd.CmdSerializer.Read((global::Cmd.Price)null, reader);
+                                global::Cmd.Price value3 = global::CmdSerializer.Read((global::Cmd.Price)null, reader);
                                 global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                                 list2.Add(value3);
                             }
@@ -317,7 +315,7 @@ namespace Cmd
                             // obj3.lockPrice is reference-type
                             global::Cmd.Price value4 = instance.lockPrice;
                             token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                            global::Cmd.Price value5 = global::Cmd.CmdSerializer.Read(value4, reader);
+                            global::Cmd.Price value5 = global::CmdSerializer.Read(value4, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             if ((object)value5 != null)
                             {
@@ -359,7 +357,7 @@ namespace Cmd
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)msg, writer);
-                global::Cmd.CmdSerializer.Write(msg, writer);
+                global::CmdSerializer.Write(msg, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             string attr = instance.attr;
@@ -457,7 +455,7 @@ namespace Cmd
                             // obj.msg is reference-type
                             global::Cmd.Message value = instance.msg;
                             token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                            global::Cmd.Message value2 = global::Cmd.CmdSerializer.Read(value, reader);
+                            global::Cmd.Message value2 = global::CmdSerializer.Read(value, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             if ((object)value2 != null)
                             {
@@ -619,7 +617,7 @@ namespace Cmd
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)msg, writer);
-                global::Cmd.CmdSerializer.Write(msg, writer);
+                global::CmdSerializer.Write(msg, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             string fromAttr = instance.fromAttr;
@@ -689,7 +687,7 @@ namespace Cmd
                             // obj.msg is reference-type
                             global::Cmd.Message value = instance.msg;
                             token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                            global::Cmd.Message value2 = global::Cmd.CmdSerializer.Read(value, reader);
+                            global::Cmd.Message value2 = global::CmdSerializer.Read(value, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             if ((object)value2 != null)
                             {
@@ -808,7 +806,7 @@ namespace Cmd
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)msg, writer);
-                global::Cmd.CmdSerializer.Write(msg, writer);
+                global::CmdSerializer.Write(msg, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             // The inlay and withdraw prices and their price types are four separate integer fields
@@ -882,7 +880,7 @@ namespace Cmd
                             // obj.msg is reference-type
                             global::Cmd.Message value = instance.msg;
                             token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                            global::Cmd.Message value2 = global::Cmd.CmdSerializer.Read(value, reader);
+                            global::Cmd.Message value2 = global::CmdSerializer.Read(value, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             if ((object)value2 != null)
                             {
@@ -992,5 +990,4 @@ namespace Cmd
             return instance;
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

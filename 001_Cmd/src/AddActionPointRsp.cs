@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"AddActionPointRsp")]
+    public class AddActionPointRsp : IExtensible
+    {
+        private Player _player = null;
+        [ProtoMember(1, IsRequired = false, Name = @"player", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public Player player
+        {
+            get { return _player; }
+            set { _player = value; }
+        }
+        private Message _msg = null;
+        [ProtoMember(2, IsRequired = false, Name = @"msg", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public Message msg
+        {
+            get { return _msg; }
+            set { _msg = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    /// <summary>
+    /// The serializer carries no layout for this message; members are those the client uses,
+    /// numbered in member order.
+    /// </summary>
+    [Serializable, ProtoContract(Name = @"AttackMoZunSuccess")]
+    public class AttackMoZunSuccess : IExtensible
+    {
+        private int _success = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"success", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int success
+        {
+            get { return _success; }
+            set { _success = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"ChatReceive")]
+    public class ChatReceive : IExtensible
+    {
+        private CharacterShow _characterShow = null;
+        [ProtoMember(1, IsRequired = false, Name = @"characterShow", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public CharacterShow characterShow
+        {
+            get { return _characterShow; }
+            set { _characterShow = value; }
+        }
+        private int _type = default(int);
+        [ProtoMember(2, IsRequired = false, Name = @"type", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int type
+        {
+            get { return _type; }
+            set { _type = value; }
+        }
+        private string _msg = "";
+        [ProtoMember(3, IsRequired = false, Name = @"msg", DataFormat = DataFormat.Default)]
+        [DefaultValue("")]
+        public string msg
+        {
+            get { return _msg; }
+            set { _msg = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"CombatActivity")]
+    public class CombatActivity : IExtensible
+    {
+        private int _activityId = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"activityId", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int activityId
+        {
+            get { return _activityId; }
+            set { _activityId = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

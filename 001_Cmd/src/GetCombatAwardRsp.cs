@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"GetCombatAwardRsp")]
+    public class GetCombatAwardRsp : IExtensible
+    {
+        private Message _msg = null;
+        [ProtoMember(1, IsRequired = false, Name = @"msg", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public Message msg
+        {
+            get { return _msg; }
+            set { _msg = value; }
+        }
+        private Player _player = null;
+        [ProtoMember(2, IsRequired = false, Name = @"player", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public Player player
+        {
+            get { return _player; }
+            set { _player = value; }
+        }
+        private HallRspForOpenBag _bag = null;
+        [ProtoMember(3, IsRequired = false, Name = @"bag", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public HallRspForOpenBag bag
+        {
+            get { return _bag; }
+            set { _bag = value; }
+        }
+        private RspCombatActivity _combatActivity = null;
+        [ProtoMember(4, IsRequired = false, Name = @"combatActivity", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public RspCombatActivity combatActivity
+        {
+            get { return _combatActivity; }
+            set { _combatActivity = value; }
+        }
+        private RspActivityInfo _activity = null;
+        [ProtoMember(5, IsRequired = false, Name = @"activity", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public RspActivityInfo activity
+        {
+            get { return _activity; }
+            set { _activity = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

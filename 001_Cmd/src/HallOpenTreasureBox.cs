@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"HallOpenTreasureBox")]
+    public class HallOpenTreasureBox : IExtensible
+    {
+        private long _serId = default(long);
+        [ProtoMember(1, IsRequired = false, Name = @"serId", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long serId
+        {
+            get { return _serId; }
+            set { _serId = value; }
+        }
+        private int _itemIndex = default(int);
+        [ProtoMember(2, IsRequired = false, Name = @"itemIndex", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int itemIndex
+        {
+            get { return _itemIndex; }
+            set { _itemIndex = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"HallRspForGetNormalRewardInfo")]
+    public class HallRspForGetNormalRewardInfo : IExtensible
+    {
+        private readonly List<RewardInfo> _infoArr = new List<RewardInfo>();
+        [ProtoMember(1, Name = @"infoArr", DataFormat = DataFormat.Default)]
+        public List<RewardInfo> infoArr
+        {
+            get { return _infoArr; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"HallSkillLevelUp")]
+    public class HallSkillLevelUp : IExtensible
+    {
+        private int _skillId = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"skillId", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int skillId
+        {
+            get { return _skillId; }
+            set { _skillId = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"HallUpdateOthers")]
+    public class HallUpdateOthers : IExtensible
+    {
+        private readonly List<CharacterShow> _character_arr = new List<CharacterShow>();
+        [ProtoMember(1, Name = @"character_arr", DataFormat = DataFormat.Default)]
+        public List<CharacterShow> character_arr
+        {
+            get { return _character_arr; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

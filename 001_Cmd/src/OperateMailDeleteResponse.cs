@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"OperateMailDeleteResponse")]
+    public class OperateMailDeleteResponse : IExtensible
+    {
+        private Message _msg = null;
+        [ProtoMember(1, IsRequired = false, Name = @"msg", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public Message msg
+        {
+            get { return _msg; }
+            set { _msg = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"OperateMailOpenResponse")]
+    public class OperateMailOpenResponse : IExtensible
+    {
+        private EmailContent _emailContent = null;
+        [ProtoMember(1, IsRequired = false, Name = @"emailContent", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public EmailContent emailContent
+        {
+            get { return _emailContent; }
+            set { _emailContent = value; }
+        }
+        private Message _msg = null;
+        [ProtoMember(2, IsRequired = false, Name = @"msg", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public Message msg
+        {
+            get { return _msg; }
+            set { _msg = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"OperateMailReceiveRewardResponse")]
+    public class OperateMailReceiveRewardResponse : IExtensible
+    {
+        private EmailContent _emailContent = null;
+        [ProtoMember(1, IsRequired = false, Name = @"emailContent", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public EmailContent emailContent
+        {
+            get { return _emailContent; }
+            set { _emailContent = value; }
+        }
+        private Message _msg = null;
+        [ProtoMember(2, IsRequired = false, Name = @"msg", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public Message msg
+        {
+            get { return _msg; }
+            set { _msg = value; }
+        }
+        private Player _player = null;
+        [ProtoMember(3, IsRequired = false, Name = @"player", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public Player player
+        {
+            get { return _player; }
+            set { _player = value; }
+        }
+        private HallRspForOpenBag _bag = null;
+        [ProtoMember(4, IsRequired = false, Name = @"bag", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public HallRspForOpenBag bag
+        {
+            get { return _bag; }
+            set { _bag = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"ReceiveRechargeActivityRewardReq")]
+    public class ReceiveRechargeActivityRewardReq : IExtensible
+    {
+        private int _actId = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"actId", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int actId
+        {
+            get { return _actId; }
+            set { _actId = value; }
+        }
+        private int _rewardId = default(int);
+        [ProtoMember(2, IsRequired = false, Name = @"rewardId", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int rewardId
+        {
+            get { return _rewardId; }
+            set { _rewardId = value; }
+        }
+        private int _rewardType = default(int);
+        [ProtoMember(3, IsRequired = false, Name = @"rewardType", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int rewardType
+        {
+            get { return _rewardType; }
+            set { _rewardType = value; }
+        }
+        private int _typeValue = default(int);
+        [ProtoMember(4, IsRequired = false, Name = @"typeValue", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int typeValue
+        {
+            get { return _typeValue; }
+            set { _typeValue = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

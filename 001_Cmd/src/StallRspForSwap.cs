@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"StallRspForSwap")]
+    public class StallRspForSwap : IExtensible
+    {
+        private Message _msg = null;
+        [ProtoMember(1, IsRequired = false, Name = @"msg", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public Message msg
+        {
+            get { return _msg; }
+            set { _msg = value; }
+        }
+        private HallRspForOpenBag _bag = null;
+        [ProtoMember(2, IsRequired = false, Name = @"bag", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public HallRspForOpenBag bag
+        {
+            get { return _bag; }
+            set { _bag = value; }
+        }
+        private readonly List<BagItem> _itemArr = new List<BagItem>();
+        [ProtoMember(3, Name = @"itemArr", DataFormat = DataFormat.Default)]
+        public List<BagItem> itemArr
+        {
+            get { return _itemArr; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

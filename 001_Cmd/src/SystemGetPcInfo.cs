@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"SystemGetPcInfo")]
+    public class SystemGetPcInfo : IExtensible
+    {
+        private long _cid = default(long);
+        [ProtoMember(1, IsRequired = false, Name = @"cid", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long cid
+        {
+            get { return _cid; }
+            set { _cid = value; }
+        }
+        private int _isNeedRelation = default(int);
+        [ProtoMember(2, IsRequired = false, Name = @"isNeedRelation", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int isNeedRelation
+        {
+            get { return _isNeedRelation; }
+            set { _isNeedRelation = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

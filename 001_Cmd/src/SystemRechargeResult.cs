@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    [Serializable, ProtoContract(Name = @"SystemRechargeResult")]
+    public class SystemRechargeResult : IExtensible
+    {
+        private Message _msg = null;
+        [ProtoMember(1, IsRequired = false, Name = @"msg", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public Message msg
+        {
+            get { return _msg; }
+            set { _msg = value; }
+        }
+        private Player _player = null;
+        [ProtoMember(2, IsRequired = false, Name = @"player", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public Player player
+        {
+            get { return _player; }
+            set { _player = value; }
+        }
+        private long _totalMoney = default(long);
+        [ProtoMember(3, IsRequired = false, Name = @"totalMoney", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long totalMoney
+        {
+            get { return _totalMoney; }
+            set { _totalMoney = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

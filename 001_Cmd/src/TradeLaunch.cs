@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    /// <summary>
+    /// The serializer carries no layout for this message; members are those the client uses,
+    /// numbered in member order.
+    /// </summary>
+    [Serializable, ProtoContract(Name = @"TradeLaunch")]
+    public class TradeLaunch : IExtensible
+    {
+        private long _cid = default(long);
+        [ProtoMember(1, IsRequired = false, Name = @"cid", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long cid
+        {
+            get { return _cid; }
+            set { _cid = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace Cmd
+{
+    /// <summary>
+    /// The serializer carries no layout for this message; members are those the client uses,
+    /// numbered in member order.
+    /// </summary>
+    [Serializable, ProtoContract(Name = @"TradeLaunchNotice")]
+    public class TradeLaunchNotice : IExtensible
+    {
+        private CharacterShow _characterShow = null;
+        [ProtoMember(1, IsRequired = false, Name = @"characterShow", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public CharacterShow characterShow
+        {
+            get { return _characterShow; }
+            set { _characterShow = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}
