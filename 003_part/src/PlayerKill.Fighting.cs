@@ -3,9 +3,9 @@ using System.Reflection;
 using Behave.Runtime;
 
 /// <summary>
-/// Behaviour tree for the fighting state. The root is a sequence of four steps: the escape
-/// decorator, then skill (id 3), attack (id 4) and tracking (id 5). Each tick advances at most one
-/// step, so a full pass needs at least four ticks.
+/// Behaviour tree for the fighting state. The root is a selector of four children: the escape
+/// decorator, then skill (id 3), attack (id 4) and tracking (id 5). Each tick moves past at most one
+/// failed child, so reaching tracking takes at least four ticks.
 /// </summary>
 public class PlayerKillFightingTree : Tree
 {
@@ -1398,7 +1398,7 @@ public class PlayerKillFightingTree : Tree
 	}
 	
 	/// <summary>
-	/// idx0 is the current step of the root sequence (0 to 3). Each initN is true when node N must
+	/// idx0 is the current child of the root selector (0 to 3). Each initN is true when node N must
 	/// run its init on the next tick. Each rstN is true when node N has run since its last reset.
 	/// </summary>
 	int idx0;
@@ -1410,10 +1410,10 @@ public class PlayerKillFightingTree : Tree
 	bool rst0, rst1, rst2, rst3, rst4, rst5;
 	
 	/// <summary>
-	/// Root sequence. A Failure from any step resets all steps and fails the whole tree. A Success
-	/// moves to the next step and returns Running. Success from step 3 makes idx0 4, which resets
-	/// the tree and returns Success. For example, with each step succeeding at once, the tree
-	/// returns Running, Running, Running and then Success on the fourth tick.
+	/// Root selector. A Success from any child resets all children and ends the whole tree with
+	/// Success. A Failure moves to the next child and returns Running. Failure from child 3 makes
+	/// idx0 4, which resets the tree and returns Failure. For example, with each child failing at
+	/// once, the tree returns Running, Running, Running and then Failure on the fourth tick.
 	/// </summary>
 	private BehaveResult Tick0(IAgent agent, Tree sender, object data)
 	{
@@ -1421,10 +1421,10 @@ public class PlayerKillFightingTree : Tree
 		SetActiveComponent(0);
 		switch (idx0)
 		{
-			case 0: switch (Tick5(agent, sender, data)) { case BehaveResult.Failure: Reset0(agent, sender, data); return BehaveResult.Failure; case BehaveResult.Success: idx0++; if (idx0 >= 4) { Reset0(agent, sender, data); return BehaveResult.Success; } else return BehaveResult.Running; } break;
-			case 1: switch (Tick1(agent, sender, data)) { case BehaveResult.Failure: Reset0(agent, sender, data); return BehaveResult.Failure; case BehaveResult.Success: idx0++; if (idx0 >= 4) { Reset0(agent, sender, data); return BehaveResult.Success; } else return BehaveResult.Running; } break;
-			case 2: switch (Tick2(agent, sender, data)) { case BehaveResult.Failure: Reset0(agent, sender, data); return BehaveResult.Failure; case BehaveResult.Success: idx0++; if (idx0 >= 4) { Reset0(agent, sender, data); return BehaveResult.Success; } else return BehaveResult.Running; } break;
-			case 3: switch (Tick3(agent, sender, data)) { case BehaveResult.Failure: Reset0(agent, sender, data); return BehaveResult.Failure; case BehaveResult.Success: idx0++; if (idx0 >= 4) { Reset0(agent, sender, data); return BehaveResult.Success; } else return BehaveResult.Running; } break;
+			case 0: switch (Tick5(agent, sender, data)) { case BehaveResult.Success: Reset0(agent, sender, data); return BehaveResult.Success; case BehaveResult.Failure: idx0++; if (idx0 >= 4) { Reset0(agent, sender, data); return BehaveResult.Failure; } else return BehaveResult.Running; } break;
+			case 1: switch (Tick1(agent, sender, data)) { case BehaveResult.Success: Reset0(agent, sender, data); return BehaveResult.Success; case BehaveResult.Failure: idx0++; if (idx0 >= 4) { Reset0(agent, sender, data); return BehaveResult.Failure; } else return BehaveResult.Running; } break;
+			case 2: switch (Tick2(agent, sender, data)) { case BehaveResult.Success: Reset0(agent, sender, data); return BehaveResult.Success; case BehaveResult.Failure: idx0++; if (idx0 >= 4) { Reset0(agent, sender, data); return BehaveResult.Failure; } else return BehaveResult.Running; } break;
+			case 3: switch (Tick3(agent, sender, data)) { case BehaveResult.Success: Reset0(agent, sender, data); return BehaveResult.Success; case BehaveResult.Failure: idx0++; if (idx0 >= 4) { Reset0(agent, sender, data); return BehaveResult.Failure; } else return BehaveResult.Running; } break;
 			// Only reached if idx0 is 4 or more on entry, which the reset in the cases above
 			// normally prevents.
 			default: Reset0(agent, sender, data); return BehaveResult.Success;
@@ -1541,7 +1541,7 @@ public class PlayerKillFightingTree : Tree
 	
 	/// <summary>
 	/// The escape action. Only Tick5 ticks it, and only while the decorator does not return
-	/// Success.
+	/// Failure.
 	/// </summary>
 	private BehaveResult Tick4(IAgent agent, Tree sender, object data)
 	{
@@ -1571,9 +1571,9 @@ public class PlayerKillFightingTree : Tree
 	}
 	
 	/// <summary>
-	/// The escape decorator, step 0 of the root. A decorator Success is turned into Failure, which
-	/// fails the whole root sequence. A decorator Failure runs escape and passes escape's result
-	/// up. A decorator Running also runs escape, but always reports Running; if escape finishes, it
+	/// The escape decorator, child 0 of the root. A decorator Failure is turned into Success, which
+	/// ends the root selector without escaping. A decorator Success runs escape and passes escape's
+	/// result up. A decorator Running also runs escape, but always reports Running; if escape finishes, it
 	/// is reset so it can start again on the next tick.
 	/// </summary>
 	private BehaveResult Tick5(IAgent agent, Tree sender, object data)
@@ -1586,7 +1586,7 @@ public class PlayerKillFightingTree : Tree
 		// after any finished result.
 		switch (result)
 		{
-			case BehaveResult.Failure:
+			case BehaveResult.Success:
 				switch (Tick4(agent, sender, data))
 				{
 					case BehaveResult.Failure:
@@ -1601,9 +1601,9 @@ public class PlayerKillFightingTree : Tree
 				}
 			// The escape action is not ticked on this path. Reset5 still resets it if it ran
 			// earlier.
-			case BehaveResult.Success:
+			case BehaveResult.Failure:
 				Reset5(agent, sender, data);
-				return BehaveResult.Failure;
+				return BehaveResult.Success;
 			default:
 				switch (Tick4(agent, sender, data))
 				{
