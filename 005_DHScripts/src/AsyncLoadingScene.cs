@@ -3,7 +3,6 @@ using System.Collections;
 using DHScripts;
 using Cmd;
 
-using LuaInterface;
 
 /// <summary>
 /// Loading screen that loads m_staScene asynchronously and shows a random tip and the progress.

@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 using DHScripts;
 using Behave.Runtime;
-using Cmd.TaskNPC;
+using static Cmd.TaskNPC;
 using System.Collections.Generic;
 using System;
 using Tree = Behave.Runtime.Tree;

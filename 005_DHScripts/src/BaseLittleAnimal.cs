@@ -27,7 +27,7 @@ public class BaseLittleAnimal : BaseGameEntity
     /// Stateless singleton shared by every animal. Per-animal data lives on the entity passed into
     /// each call, never in the state object.
     /// </summary>
-    protected class BaseLittleAnimal_GlobalState : State<BaseLittleAnimal>
+    protected class BaseLittleAnimal_GlobalState : MyStateMachine.State<BaseLittleAnimal>
     {
         static private BaseLittleAnimal_GlobalState mSelf;
 
@@ -64,7 +64,7 @@ public class BaseLittleAnimal : BaseGameEntity
         }
     };
 
-    protected class BaseLittleAnimal_IdleState : State<BaseLittleAnimal>
+    protected class BaseLittleAnimal_IdleState : MyStateMachine.State<BaseLittleAnimal>
     {
         static private BaseLittleAnimal_IdleState mSelf;
 
@@ -105,7 +105,7 @@ public class BaseLittleAnimal : BaseGameEntity
         }
     };
 
-    protected class BaseLittleAnimal_WalkState : State<BaseLittleAnimal>
+    protected class BaseLittleAnimal_WalkState : MyStateMachine.State<BaseLittleAnimal>
     {
         static private BaseLittleAnimal_WalkState mSelf;
 
@@ -142,7 +142,7 @@ public class BaseLittleAnimal : BaseGameEntity
         }
     };
 
-    protected class BaseLittleAnimal_SpwaitState : State<BaseLittleAnimal>
+    protected class BaseLittleAnimal_SpwaitState : MyStateMachine.State<BaseLittleAnimal>
     {
         static private BaseLittleAnimal_SpwaitState mSelf;
 
@@ -183,7 +183,7 @@ public class BaseLittleAnimal : BaseGameEntity
         }
     };
 
-    protected class BaseLittleAnimal_RunState : State<BaseLittleAnimal>
+    protected class BaseLittleAnimal_RunState : MyStateMachine.State<BaseLittleAnimal>
     {
         static private BaseLittleAnimal_RunState mSelf;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using DHScripts;
 using Cmd;
 
-using LuaInterface;
 
 /// <summary>
 /// Battle win or loss dialog. The static flag tells other code whether it is showing.

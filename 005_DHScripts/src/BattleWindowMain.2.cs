@@ -1,8 +1,5 @@
 using UnityEngine;
 using DHScripts;
-using TypeMatch;
-using DragonHallModel;
-using AssetBundles;
 using System.Collections.Generic;
 using System;
 

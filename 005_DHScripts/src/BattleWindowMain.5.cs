@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Cmd;
-using MsgNode;
+using static MsgNode;
 using DHScripts;
 
 public partial class BattleWindowMain : MonoBehaviour

@@ -2,7 +2,6 @@ using UnityEngine;
 using Cmd;
 using Cmd.ExtraBuff;
 using System.Collections.Generic;
-using SQLite4Unity3d;
 using DHScripts;
 
 

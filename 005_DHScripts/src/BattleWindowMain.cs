@@ -736,7 +736,7 @@ public partial class BattleWindowMain : MonoBehaviour {
         tempSys.key = DHMain.roomKey;
         tempSys.targetCid = DHMain.roomTargetCid;
 
-        DHMain.App.SendNetworkMsg<Cmd.SystemEnteredScene>((Cmd.MsgNode.E_CMD)Cmd.REQ.SYSTEM_ENTERED_SCENE, tempSys);
+        DHMain.App.SendNetworkMsg<Cmd.SystemEnteredScene>(MsgNode.E_CMD.E_LC_MSG_SYSTEM_ENTERED_SCENE, tempSys);
 
         DHBattleMainPanel.UnactiveNpcChatBtn();
         //is activityScene
@@ -950,7 +950,7 @@ public partial class BattleWindowMain : MonoBehaviour {
         sendReq.d_lv = 1;
         sendReq.mode = (int)ROOM_MODE.ROOM_MODE_SINGLE;
 
-        DHMain.App.SendNetworkMsg<Cmd.SystemEnterPortal>((Cmd.MsgNode.E_CMD)Cmd.REQ.SYSTEM_ENTER_PORTAL, sendReq);
+        DHMain.App.SendNetworkMsg<Cmd.SystemEnterPortal>(MsgNode.E_CMD.SYSTEM_ENTER_PORTAL, sendReq);
 
         DHMain.playerFunction.IsTaskNavi = false;
         DHMain.enterLastTown();

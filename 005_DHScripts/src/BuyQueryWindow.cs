@@ -1,7 +1,6 @@
 using UnityEngine;
 using Cmd;
 
-using LuaInterface;
 
 /// <summary>
 /// Purchase confirmation dialog for one item stack. Confirm checks the player's funds before

@@ -673,7 +673,7 @@ public class DHAction
         bulletInfo.cid = cid;
         bulletInfo.actionId = m_id;
         Debug.Log("sendBulletsInfo, cid=" +cid + ",m_id=" + m_id);
-        DHMain.App.SendNetworkMsg((MsgNode.E_CMD)NTFS2CBattleMsg.BULLET_INFO_RES, bulletInfo);
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.DH_BULLET_INFO, bulletInfo);
     }
 
     private void BulletsCreate()

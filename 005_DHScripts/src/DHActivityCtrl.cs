@@ -187,7 +187,7 @@ public class DHActivityCtrl : MonoBehaviour
         if (!CheckIfModelsDataValid())
         {
             DHUtils.OpenHalfWaitingWindow(string.Empty,null,null,15f);
-            DHMain.App.SendNetworkMsg<int>((MsgNode.E_CMD)Cmd.Cmd.CMD_REQ_ACTIVITY_INFO, 0);
+            DHMain.App.SendNetworkMsg<int>(MsgNode.E_CMD.CMD_REQ_ACTIVITY_INFO, 0);
         }
         else
         {
@@ -264,7 +264,7 @@ public class DHActivityCtrl : MonoBehaviour
 
         // Asks for a fresh list after closing, so executeData can broadcast an updated free-times
         // count even while the window is hidden.
-        DHMain.App.SendNetworkMsg<int>((MsgNode.E_CMD)Cmd.Cmd.CMD_REQ_ACTIVITY_INFO, 0);
+        DHMain.App.SendNetworkMsg<int>(MsgNode.E_CMD.CMD_REQ_ACTIVITY_INFO, 0);
     }
     void OnModelActivate(GameObject go, bool isChecked)
     {
@@ -680,7 +680,7 @@ public class DHActivityCtrl : MonoBehaviour
             DHMain.playerFunction.BagPlayerListUpdate(pAward.bag, pAward.player);
         
             
-            DHMain.App.SendNetworkMsg<int>((MsgNode.E_CMD)Cmd.Cmd.CMD_REQ_ACTIVITY_INFO, 0);
+            DHMain.App.SendNetworkMsg<int>(MsgNode.E_CMD.CMD_REQ_ACTIVITY_INFO, 0);
         }
         // The card page always receives the outcome. On error it receives null, so it can drop
         // whatever it was waiting for.
@@ -761,7 +761,7 @@ public class DHActivityCtrl : MonoBehaviour
             DHMain.playerFunction.BagPlayerListUpdate(pAward.bag, pAward.player);
 
 
-            DHMain.App.SendNetworkMsg<int>((MsgNode.E_CMD)Cmd.Cmd.CMD_REQ_ACTIVITY_INFO, 0);
+            DHMain.App.SendNetworkMsg<int>(MsgNode.E_CMD.CMD_REQ_ACTIVITY_INFO, 0);
             // On success the cached festival data is patched with the new exchange info. Passing
             // it back through executeData refreshes both the timestamp and the page. This path
             // needs data already cached for the current activity.
@@ -936,7 +936,7 @@ public class DHActivityCtrl : MonoBehaviour
             {
                 DHMain.playerFunction.BagListUpdate(pResult.bag);
             }
-            DHMain.App.SendNetworkMsg<int>((MsgNode.E_CMD)Cmd.Cmd.CMD_REQ_ACTIVITY_INFO, 0);
+            DHMain.App.SendNetworkMsg<int>(MsgNode.E_CMD.CMD_REQ_ACTIVITY_INFO, 0);
             
             // The window is hidden before entering the portal. Because this is a team battle, it
             // stays alive but moved out of view, and OnLevelWasLoaded brings it back in town.

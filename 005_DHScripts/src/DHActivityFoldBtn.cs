@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SQLite4Unity3d;
 using DHScripts;
 using Cmd;
 
@@ -408,7 +407,7 @@ public class DHActivityFoldBtn : MonoBehaviour
         {
             mIsNeedRefreshFolli = false;
             // One follis data request is sent on the first Update after each enable.
-            DHMain.App.SendNetworkMsg<int>((MsgNode.E_CMD)ServerOpenNode.FOLLI_DATA, 0);
+            DHMain.App.SendNetworkMsg<int>(MsgNode.E_CMD.E_LC_MSG_HALL_REQ_FOLLIS_INFO, 0);
         }
         if (m_updateTimer > 1)
         {

@@ -38,7 +38,7 @@ public class DHAppInfo
         /// <summary>
         /// Read once when the object is built.
         /// </summary>
-        public string clientVersion = DHAppManager.mStaGameVer;
+        public string clientVersion = DHAppManager.SOFT_VERSION;
         public string accountName = "";
         public string accountChannel = mAccountChannel ;
 		public string uid = "";
@@ -126,7 +126,7 @@ public class DHAppInfo
             characterIdentity = OP_ADBaseRechargeMgr.GetGameKey();
             accountName = OP_ADBaseRechargeMgr.GetUserName();
             uid = OP_ADBaseRechargeMgr.GetUserId() ;
-            clientVersion = DHAppManager.mStaGameVer;
+            clientVersion = DHAppManager.SOFT_VERSION;
             accountChannel = mAccountChannel ;
         }
     }

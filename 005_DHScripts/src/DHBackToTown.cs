@@ -83,7 +83,7 @@ public class DHBackToTown : MonoBehaviour
 		param.scene_type = 2;// town
 		param.d_lv = 1;
 		param.mode = 1;
-		DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.eCmd.CS_CMD_BACK_TOWN, param);
+		DHMain.App.SendNetworkMsg(MsgNode.E_CMD.SYSTEM_ENTER_PORTAL, param);
 
 		DHMain.playerFunction.IsTaskNavi = false;
 		
@@ -123,10 +123,10 @@ public class DHBackToTown : MonoBehaviour
 				result.cid = DHMain.PKEnemyId;
 				result.result = -1;
 				if (DHLandLordWindow.IsLandLordFight)
-					DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.eCmd.CS_CMD_LAND_LORD_PK_RESULT, result);
+					DHMain.App.SendNetworkMsg(MsgNode.E_CMD.PK_CORE_LAND_RANK_PK_RESULT_REQUEST, result);
 				else
 				{
-					DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.eCmd.CS_CMD_PK_RESULT, result);
+					DHMain.App.SendNetworkMsg(MsgNode.E_CMD.PK_RESULT_REQUEST, result);
 					DHJJCWindowCtrl.Self.PkResult = result;
 				}
 				
@@ -149,7 +149,7 @@ public class DHBackToTown : MonoBehaviour
 			
 			Cmd.HeroBatthleQuit packet = new Cmd.HeroBatthleQuit();
 			packet.cid = DHMain.playerFunction.cid;
-			DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.eCmd.CS_CMD_HERO_QUIT, packet);
+			DHMain.App.SendNetworkMsg(MsgNode.E_CMD.HERO_BATTLE_QUIT, packet);
 			DHUtils.OpenHalfWaitingWindow(string.Empty);
 			if(DHHeroBattleWindowCtrl.Self != null)
 			{
@@ -180,7 +180,7 @@ public class DHBackToTown : MonoBehaviour
 			{
 				param.cidArr.Add(cid);
 			}
-			DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.eCmd.CS_CMD_ATTENTION_FRIEND_GROUP,param);
+			DHMain.App.SendNetworkMsg(MsgNode.E_CMD.CS_CMD_ATTENTION_FRIEND_GROUP,param);
 		}
 	}
 

@@ -418,7 +418,7 @@ public class DHBattleHallUI : MonoBehaviour
 		yield return null;
 		yield return null;
 
-        DHMain.App.SendNetworkMsg<int>((MsgNode.E_CMD)StaCmdType.STA_CMD_GET_ACTIVITY_FREE_TIMES, 0);
+        DHMain.App.SendNetworkMsg<int>(MsgNode.E_CMD.STA_CMD_GET_ACTIVITY_FREE_TIMES, 0);
     }
 
 	public List<DHBattleUIBtn> ActivityButtonList

@@ -1310,7 +1310,7 @@ public class DHBattleMainPanel : MonoBehaviour {
         m_cancelExchangeByUser = false;
         m_exchangeMode = true;
         DHUtils.OpenHalfWaitingWindow(null, CancelExchangeWindowReq);
-        DHMain.App.SendNetworkMsg((MsgNode.E_CMD)MsgNode.RetObjCmd.eCmdRqestExchangeList, 0);
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.eCmdRqestExchangeList, 0);
     }
 
     /// <summary>
@@ -2086,7 +2086,7 @@ public class DHBattleMainPanel : MonoBehaviour {
     private void CreateCarnivalWindowReq()
     {
         DHUtils.OpenHalfWaitingWindow(null);
-        DHMain.App.SendNetworkMsg((MsgNode.E_CMD)MsgNode.RetObjCmd.eCmdRequestCarnivalActivity, 0);
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.eCmdRequestCarnivalActivity, 0);
     }
     #endregion
 

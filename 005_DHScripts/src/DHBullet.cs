@@ -878,7 +878,7 @@ public class DHBullet : MonoBehaviour
 			m_bulletInfo.size.z = 0f;
 		}
 		
-		DHMain.App.SendNetworkMsg<Cmd.BulletInfo>((MsgNode.E_CMD)MsgNode.CMD.DH_BULLET_INFO, m_bulletInfo);
+		DHMain.App.SendNetworkMsg<Cmd.BulletInfo>(MsgNode.E_CMD.DH_BULLET_INFO, m_bulletInfo);
 	}
 	
 	void DeactiveCollider()
@@ -1795,7 +1795,7 @@ public class DHBullet : MonoBehaviour
 								}
 							}
 						}
-						DHMain.App.SendNetworkMsg<Cmd.BattlePlayerBeHitted>((MsgNode.E_CMD)MsgNode.CMD.BATTLE_BEING_HIT, beHitted);
+						DHMain.App.SendNetworkMsg<Cmd.BattlePlayerBeHitted>(MsgNode.E_CMD.BATTLE_BEING_HIT, beHitted);
 
 						DHMain.startHitLegalTest = true;
 					}
@@ -1806,7 +1806,7 @@ public class DHBullet : MonoBehaviour
 			
 			if(clientSkillHitted.beHitInfo.Count > 0)
 			{
-				DHMain.App.SendNetworkMsg<Cmd.BattleClientSkillHitted>((MsgNode.E_CMD)MsgNode.CMD.BATTLE_CLIENT_SKILL_HITTED, clientSkillHitted);
+				DHMain.App.SendNetworkMsg<Cmd.BattleClientSkillHitted>(MsgNode.E_CMD.BATTLE_CLIENT_SKILL_HITTED, clientSkillHitted);
 			
 				DHMain.startHitLegalTest = true;
 			}

@@ -533,7 +533,7 @@ public class DHCharPanel : MonoBehaviour
 			m_battleTimerTime = Time.time;
 			// Every activation also reports the dungeon start to the server, not just the first
 			// one.
-			DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.Config.SingleDungeonBegin, 0);
+			DHMain.App.SendNetworkMsg(MsgNode.E_CMD.SingleDungeonBegin, 0);
 		}
 		else
 		{
@@ -811,7 +811,7 @@ public class DHCharPanel : MonoBehaviour
     private void FirstPayBtnReq()
     {
         DHUtils.OpenHalfWaitingWindow(null);
-        DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.Config.FirstPayReq, 0);
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.FirstPayReq, 0);
     }
 
     // 促销

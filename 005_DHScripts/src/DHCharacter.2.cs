@@ -1,13 +1,11 @@
 using System;
 using System.IO;
 using Behave.Runtime;
-using Mono.Xml;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Cmd;
 using DHScripts;
-using TableTool;
 
 /// <summary>
 /// 游戏角色对象类，基类。

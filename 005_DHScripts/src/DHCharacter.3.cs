@@ -1,8 +1,6 @@
 using UnityEngine;
 using DHScripts;
-using AssetBundles;
 using Cmd;
-using LitJson;
 
 public abstract partial class DHCharacter : MonoBehaviour
 {

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using MemberOp = System.Func<string, object, object>;
 using MemberOp2 = System.Func<string, object, DHBaseplayer, object>;
-using ProtoErrorCode;
 
 public abstract partial class DHCharacter : MonoBehaviour
 {
@@ -197,7 +196,7 @@ public abstract partial class DHCharacter : MonoBehaviour
 
     public void walkToPositionFinish()
     {
-        if (this == DHMain.playerFunction && DHMain.ControlMode == ControlType.eTouchScreen)
+        if (this == DHMain.playerFunction && DHMain.ControlMode == DH_CONTROL_MODE.DH_CONTROL_TOUCH_MODE)
         {
             DHSceneTouch[] m_sceneTouch = NGUITools.FindActive<DHSceneTouch>();
             if (m_sceneTouch != null && m_sceneTouch.Length > 0)
@@ -211,7 +210,7 @@ public abstract partial class DHCharacter : MonoBehaviour
 
     public void moveToPositionFinish()
     {
-        if (this == DHMain.playerFunction && DHMain.ControlMode == ControlType.eTouchScreen)
+        if (this == DHMain.playerFunction && DHMain.ControlMode == DH_CONTROL_MODE.DH_CONTROL_TOUCH_MODE)
         {
             DHSceneTouch[] m_sceneTouch = NGUITools.FindActive<DHSceneTouch>();
             if (m_sceneTouch != null && m_sceneTouch.Length > 0)
@@ -380,7 +379,7 @@ public abstract partial class DHCharacter : MonoBehaviour
         {
             m_hitForce = Vector3.zero;
             MoveType = DH_MOVE_TYPE.kMoveNone;
-            if (m_flyType == DHFlyType.kFlyZ)
+            if (m_flyType == DH_FLY_TYPE.kNormal)
             {
                 DHSoundEffect.PlaySoundEffectClip(DHSoundClipType.eGround);
             }

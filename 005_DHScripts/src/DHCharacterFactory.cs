@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using AssetBundles;
 using System.Collections.Generic;
 using Cmd;
 using DHScripts;

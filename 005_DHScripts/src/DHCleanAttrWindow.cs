@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Cmd;
 
-using LuaInterface;
 
 /// <summary>
 /// Window for rerolling an equipment item's bonus attributes. The server first returns prices and

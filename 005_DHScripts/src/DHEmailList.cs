@@ -1,6 +1,5 @@
 using UnityEngine;
 using Cmd;
-using ZyGames;
 
 /// <summary>
 /// 邮件管理

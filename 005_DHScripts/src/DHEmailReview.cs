@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Cmd;
 using UnityEngine;
-using ZyGames;
 
 /// <summary>
 /// Popup preview of the reward items from a quick-collect.

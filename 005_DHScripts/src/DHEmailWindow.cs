@@ -1,5 +1,4 @@
 using UnityEngine;
-using AppUtils;
 
 /// <summary>
 /// Mail window; only one instance is reachable through Self, and closing it destroys the whole

@@ -1,8 +1,7 @@
 using DHScripts;
 using Behave.Runtime;
 using Cmd;
-using Network;
-using MsgNode;
+using static MsgNode;
 using UnityEngine;
 public class DHEnemy:DHCharacter {
     public DHEnemy() {		

@@ -1,4 +1,3 @@
-using AppUtils;
 using UnityEngine;
 
 /// <summary>

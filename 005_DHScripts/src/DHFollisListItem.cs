@@ -139,7 +139,7 @@ public class DHFollisListItem : MonoBehaviour
             GetFolliReward msg = new GetFolliReward();
             msg.rewardId = cachedData.rewardId;
 			DHUtils.OpenHalfWaitingWindow( string.Empty, null, null, 15 );
-            DHMain.App.SendNetworkMsg<GetFolliReward>((MsgNode.E_CMD)(short)S_CMD.CMD_FOLLI_REWARD, msg);
+            DHMain.App.SendNetworkMsg<GetFolliReward>(MsgNode.E_CMD.CMD_FOLLI_REWARD, msg);
 		}
 	}
 

@@ -66,7 +66,7 @@ public class DHFollisModelBtn : MonoBehaviour
 			msg.folliType = data.folliType;
 			msg.folliId	  = data.folliId;
 			DHUtils.OpenHalfWaitingWindow( string.Empty, null, null, 15 );			
-            DHMain.App.SendNetworkMsg<Cmd.GetFolliInfo>((MsgNode.E_CMD)(short)S_CMD.CMD_GET_FOLLI_INFO, msg);
+            DHMain.App.SendNetworkMsg<Cmd.GetFolliInfo>(MsgNode.E_CMD.CMD_GET_FOLLI_INFO, msg);
 			// Set after sending, so current already points to this tab when the reply fills the
 			// page.
 			DHFollisModelBtn.current = this;

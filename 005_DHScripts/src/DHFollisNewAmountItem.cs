@@ -37,7 +37,7 @@ public class DHFollisNewAmountItem : MonoBehaviour
 		if( mIsNeedGetInfo && Time.realtimeSinceStartup - mPreGetInfoTime > 0.5f )
 		{
 			mIsNeedGetInfo = false;
-            DHMain.App.SendNetworkMsg<int>((MsgNode.E_CMD)(short)S_CMD.CMD_GET_FOLLI_FEETIMES_INFO, 0);
+            DHMain.App.SendNetworkMsg<int>(MsgNode.E_CMD.CMD_GET_FOLLI_FEETIMES_INFO, 0);
 		}
 	}
 

@@ -128,7 +128,7 @@ public class DHFriendsWindow : MonoBehaviour {
                 //这里让服务器给信息
                 AttentionGetlist msg = new AttentionGetlist();
                 msg.target = (int)GetAttentionTarget.Self;
-                DHMain.App.SendNetworkMsg<AttentionGetlist>((short)MsgNode.E_CMD.AttentionGetlist, msg);
+                DHMain.App.SendNetworkMsg<AttentionGetlist>(MsgNode.E_CMD.AttentionGetlist, msg);
                 if(!isWithDepth) {
                     DHUtils.OpenHalfWaitingWindow(null);
                 }
@@ -140,7 +140,7 @@ public class DHFriendsWindow : MonoBehaviour {
                         //这里让服务器给信息
                         AttentionGetlist msg = new AttentionGetlist();
                         msg.target = (int)GetAttentionTarget.Self;
-                        DHMain.App.SendNetworkMsg<AttentionGetlist>((short)MsgNode.E_CMD.AttentionGetlist, msg);
+                        DHMain.App.SendNetworkMsg<AttentionGetlist>(MsgNode.E_CMD.AttentionGetlist, msg);
                         if(!isWithDepth) {
                             DHUtils.OpenHalfWaitingWindow(null);
                         }
@@ -176,7 +176,7 @@ public class DHFriendsWindow : MonoBehaviour {
                         GuildMemberGetList msg = new GuildMemberGetList();
                         msg.guildId = DHMain.playerFunction.GuildInfo.guildId;
                         DHSocialDataController.instance.curWannaGetGuildDetailGID = msg.guildId;
-                        DHMain.App.SendNetworkMsg<GuildMemberGetList>((short)MsgNode.E_CMD.GuildMemberGetList, msg);
+                        DHMain.App.SendNetworkMsg<GuildMemberGetList>(MsgNode.E_CMD.GuildMemberGetList, msg);
                         DHUtils.OpenHalfWaitingWindow(string.Empty);
                     } else {
                         StartCoroutine(delayRefresh());
@@ -215,7 +215,7 @@ public class DHFriendsWindow : MonoBehaviour {
             if(draggablePanelOfFriends.verticalScrollBar.scrollValue >= 1.0f && draggablePanelOfFriends.verticalScrollBar.barSize <= (barsize * 0.7f)) {
                 AttentionGetlist msg = new AttentionGetlist();
                 msg.target = (int)GetAttentionTarget.Self;
-                DHMain.App.SendNetworkMsg<AttentionGetlist>((short)MsgNode.E_CMD.AttentionGetlist, msg);
+                DHMain.App.SendNetworkMsg<AttentionGetlist>(MsgNode.E_CMD.AttentionGetlist, msg);
                 DHUtils.OpenHalfWaitingWindow(null);
                 isRunningCheckingUpdateOnlines = false;
             }

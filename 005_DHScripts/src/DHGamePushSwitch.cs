@@ -1,5 +1,4 @@
 using UnityEngine;
-using MsgNodeInner;
 
 /// <summary>
 /// Toggles game push notifications; it works like the auction switch but with action id 1 and its

@@ -45,7 +45,7 @@ public class DHGuildApplyListItem : MonoBehaviour
         msg.cid = m_memberCid;                                      //请求入会者的ID
         msg.type = 1;           // 1:同意 2:拒绝
 
-        DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.CMD.GUILD_ADDMEMBER_AGREE, msg);
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.UNION_JOIN_ACK_APPROVED, msg);
     }
 
     /// <summary>
@@ -60,6 +60,6 @@ public class DHGuildApplyListItem : MonoBehaviour
         msg.cid = m_memberCid;                                      //请求入会者的ID
         msg.type = 2;           // 1:同意 2:拒绝
 
-        DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.CMD.GUILD_ADDMEMBER_AGREE, msg);
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.UNION_JOIN_ACK_APPROVED, msg);
     }
 }

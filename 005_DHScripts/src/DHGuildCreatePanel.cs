@@ -95,7 +95,7 @@ public class DHGuildCreatePanel : MonoBehaviour
         // The stripped name from OnConfirm is sent, not the raw input text.
         Cmd.GuildCreate guildCreate = new Cmd.GuildCreate();
         guildCreate.guildName = m_guildName;
-        DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.CMD.GUILD_CREATE, guildCreate);
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.GUILD_CREATE, guildCreate);
 
         OnClose();
 

@@ -231,7 +231,7 @@ public class DHGuildDonatePanel : MonoBehaviour
         Cmd.GuildDonateReq msg = new Cmd.GuildDonateReq();
         // Type 1 asks only for info; type 2 performs a donation.
         msg.type = 1;
-        DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.CMD.GUILD_DONATE, msg);
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.GUILD_DONATE, msg);
     }
 
     /// <summary>
@@ -311,7 +311,7 @@ public class DHGuildDonatePanel : MonoBehaviour
             }
         }
 
-        DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.CMD.GUILD_DONATE, msg);
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.GUILD_DONATE, msg);
     }
 
     void OnDonateTwo()
@@ -337,7 +337,7 @@ public class DHGuildDonatePanel : MonoBehaviour
             }
         }
 
-        DHMain.App.SendNetworkMsg((MsgNode.E_CMD)Cmd.CMD.GUILD_DONATE, msg);
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.GUILD_DONATE, msg);
     }
 
     /// <summary>

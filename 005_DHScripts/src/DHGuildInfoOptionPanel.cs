@@ -147,7 +147,7 @@ public class DHGuildInfoOptionPanel : MonoBehaviour
         Cmd.GuildManageReq req = new Cmd.GuildManageReq();
         req.type = 1;
         req.cid = m_targetCid;
-        DHMain.App.SendNetworkMsg<Cmd.GuildManageReq>((MsgNode.E_CMD)Cmd.CMD.CMD_GUILD_MANAGE_REQ, req);
+        DHMain.App.SendNetworkMsg<Cmd.GuildManageReq>(MsgNode.E_CMD.CMD_GUILD_MANAGE_REQ, req);
         DHUtils.OpenHalfWaitingWindow();
     }
 
@@ -158,7 +158,7 @@ public class DHGuildInfoOptionPanel : MonoBehaviour
         Cmd.GuildManageReq req = new Cmd.GuildManageReq();
         req.type = 2;
         req.cid = m_targetCid;
-        DHMain.App.SendNetworkMsg<Cmd.GuildManageReq>((MsgNode.E_CMD)Cmd.CMD.CMD_GUILD_MANAGE_REQ, req);
+        DHMain.App.SendNetworkMsg<Cmd.GuildManageReq>(MsgNode.E_CMD.CMD_GUILD_MANAGE_REQ, req);
         DHUtils.OpenHalfWaitingWindow();
     }
 
@@ -169,7 +169,7 @@ public class DHGuildInfoOptionPanel : MonoBehaviour
         Cmd.GuildManageReq req = new Cmd.GuildManageReq();
         req.type = 3;
         req.cid = m_targetCid;
-        DHMain.App.SendNetworkMsg<Cmd.GuildManageReq>((MsgNode.E_CMD)Cmd.CMD.CMD_GUILD_MANAGE_REQ, req);
+        DHMain.App.SendNetworkMsg<Cmd.GuildManageReq>(MsgNode.E_CMD.CMD_GUILD_MANAGE_REQ, req);
         DHUtils.OpenHalfWaitingWindow();
     }
 
@@ -180,7 +180,7 @@ public class DHGuildInfoOptionPanel : MonoBehaviour
         Cmd.GuildManageReq req = new Cmd.GuildManageReq();
         req.type = 4;
         req.cid = m_targetCid;
-        DHMain.App.SendNetworkMsg<Cmd.GuildManageReq>((MsgNode.E_CMD)Cmd.CMD.CMD_GUILD_MANAGE_REQ, req);
+        DHMain.App.SendNetworkMsg<Cmd.GuildManageReq>(MsgNode.E_CMD.CMD_GUILD_MANAGE_REQ, req);
         DHUtils.OpenHalfWaitingWindow();
     }
 
@@ -191,7 +191,7 @@ public class DHGuildInfoOptionPanel : MonoBehaviour
         Cmd.GuildManageReq req = new Cmd.GuildManageReq();
         req.type = 5;
         req.cid = m_targetCid;
-        DHMain.App.SendNetworkMsg<Cmd.GuildManageReq>((MsgNode.E_CMD)Cmd.CMD.CMD_GUILD_MANAGE_REQ, req);
+        DHMain.App.SendNetworkMsg<Cmd.GuildManageReq>(MsgNode.E_CMD.CMD_GUILD_MANAGE_REQ, req);
         DHUtils.OpenHalfWaitingWindow();
     }
 

@@ -294,7 +294,7 @@ public class DHGuildInfoPanel : MonoBehaviour
        // list is shown.
        if(DHGuildListPanel.Self == null || DHGuildListPanel.Self.ListData == null)
        {
-            DHMain.App.SendNetworkMsg<Int32>((MsgNode.E_CMD)Cmd.CMD.CMD_GUILD_BOSSINFO_LIST_REQ, 0);
+            DHMain.App.SendNetworkMsg<Int32>(MsgNode.E_CMD.CMD_GUILD_BOSSINFO_LIST_REQ, 0);
             DHUtils.OpenHalfWaitingWindow();
        }
        else
@@ -306,7 +306,7 @@ public class DHGuildInfoPanel : MonoBehaviour
     void SendDismissMsg()
     {
         DHUtils.CloseQueryWindow();
-        DHMain.App.SendNetworkMsg<Int32>((MsgNode.E_CMD)Cmd.CMD.CMD_GUILD_DISMISS_REQ, 0);
+        DHMain.App.SendNetworkMsg<Int32>(MsgNode.E_CMD.CMD_GUILD_DISMISS_REQ, 0);
         DHUtils.OpenHalfWaitingWindow(msg: null);
     }
 
@@ -324,7 +324,7 @@ public class DHGuildInfoPanel : MonoBehaviour
     void SendExitMsg()
     {
         DHUtils.CloseQueryWindow();
-        DHMain.App.SendNetworkMsg<Int32>((MsgNode.E_CMD)Cmd.CMD.CMD_GUILD_LEAVE_OUT_REQ, 0);
+        DHMain.App.SendNetworkMsg<Int32>(MsgNode.E_CMD.CMD_GUILD_LEAVE_OUT_REQ, 0);
         DHUtils.OpenHalfWaitingWindow();
     }
     void OnExitGuild()

@@ -63,7 +63,7 @@ public class DHGuildListItem : MonoBehaviour
     {
         Cmd.GuildAddMember req = new Cmd.GuildAddMember();
         req.guildId = m_guildId;
-        DHMain.App.SendNetworkMsg<Cmd.GuildAddMember>((MsgNode.E_CMD)Cmd.CMD.CMD_GUILD_REQ_ADD_MEMBER_REQ, req);
+        DHMain.App.SendNetworkMsg<Cmd.GuildAddMember>(MsgNode.E_CMD.CMD_GUILD_REQ_ADD_MEMBER_REQ, req);
 
         DHUtils.OpenHalfWaitingWindow();
         Debug.LogError("OnApply");

@@ -25,7 +25,7 @@ public class DHGuildNoticePanel : MonoBehaviour
 
         Cmd.GuildNoticeReq req = new Cmd.GuildNoticeReq();
         req.notice = m_input.text;
-        DHMain.App.SendNetworkMsg<Cmd.GuildNoticeReq>((MsgNode.E_CMD)Cmd.CMD.CMD_GUILD_NOTICE_REQ, req);
+        DHMain.App.SendNetworkMsg<Cmd.GuildNoticeReq>(MsgNode.E_CMD.CMD_GUILD_NOTICE_REQ, req);
 
         //be keep this for case server no response
         //and when receve rsponse should update the text

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GemsGUIDS;
 
 /// <summary>
 /// Settings panel for idle play: mirrors DHHookLoop flags into checkboxes and writes each change

@@ -1,7 +1,5 @@
 using UnityEngine;
-using HookTool;
 
-using GemsGUIDS;
 
 public class DHHookTimePrice : MonoBehaviour
 {

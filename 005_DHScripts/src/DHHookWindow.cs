@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using HookTool;
 
 /// <summary>
 /// On-screen idle countdown shown in the battle HUD while the hook loop runs.

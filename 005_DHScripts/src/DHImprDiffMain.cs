@@ -2,7 +2,6 @@ using UnityEngine;
 
 using Cmd;
 using ProtoBuf;
-using StrengthenData;
 
 public class DHImprDiffMain : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Cmd;
-using StrengthenData;
 
 public class DHImprovementSlotItem : DHUIItemSlot
 {

@@ -103,7 +103,7 @@ public class DHInstanceMapItem : MonoBehaviour
 
         BattleGetSenceInfo obj = new BattleGetSenceInfo();
         obj.gateId = mInstanceInfo.mId;
-        DHMain.App. SendNetworkMsg<BattleGetSenceInfo>((MsgNode.E_CMD)CmdDef.battleGetSenceInfo, obj);
+        DHMain.App. SendNetworkMsg<BattleGetSenceInfo>(MsgNode.E_CMD.battleGetSenceInfo, obj);
     }
 
     void EnterTown()

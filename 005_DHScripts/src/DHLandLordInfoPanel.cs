@@ -197,7 +197,7 @@ public class DHLandLordInfoPanel : MonoBehaviour
             DHUtils.OpenHalfWaitingWindow(string.Empty);
             gameObject.SetActive(false);
             
-            DHMain.App.SendNetworkMsg<Cmd.TerritoryViewReq>((MsgNode.E_CMD)(short)MsgNode.E_CS.TerritoryViewMsg, msg);
+            DHMain.App.SendNetworkMsg<Cmd.TerritoryViewReq>(MsgNode.E_CMD.TerritoryViewMsg, msg);
         }
     }
     

@@ -199,6 +199,6 @@ public class DHLandLordMyLand : MonoBehaviour
 	private void GetOutPutButton()
 	{
         DHUtils.OpenHalfWaitingWindow(string.Empty);
-        DHMain.App.SendNetworkMsg<int>((MsgNode.E_CMD)(short)MsgNode.E_CS.TerritoryOutMsg, 0);
+        DHMain.App.SendNetworkMsg<int>(MsgNode.E_CMD.TerritoryOutMsg, 0);
 	}	
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityExtension;
 
 public class DHLoginUpdatePanel : MonoBehaviour 
 {

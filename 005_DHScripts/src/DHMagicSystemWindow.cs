@@ -809,7 +809,7 @@ public class DHMagicSystemWindow : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		
 		Cmd.UnlockMoZun 	bag 	= new Cmd.UnlockMoZun();
-		DHMain.App.SendNetworkMsg<Cmd.UnlockMoZun>(Cmd.MsgNode.E_CMD.E_LC_MSG_OPEN_MOZUN_WINDOW, bag);
+		DHMain.App.SendNetworkMsg<Cmd.UnlockMoZun>(MsgNode.E_CMD.E_LC_MSG_OPEN_MOZUN_WINDOW, bag);
 	}
 	
 	/// <summary>
@@ -821,14 +821,14 @@ public class DHMagicSystemWindow : MonoBehaviour
 		MyLog ("UnlockOrUpLevelMozunHandle!");
 		
 		Cmd.MoZunUnit mo = mozunSortedlist[currIndex];
-		Cmd.MsgNode.E_CMD cmd = Cmd.MsgNode.E_CMD.E_LC_MSG_UNLOCK_MOZUN;
+		MsgNode.E_CMD cmd = MsgNode.E_CMD.E_LC_MSG_UNLOCK_MOZUN;
 		
 		Cmd.UnlockMoZun 	bag 	= new Cmd.UnlockMoZun();
 		bag.moZunId = mo.moZunId;
 		
 		if (mo.isHas == 1)
 		{
-			cmd = Cmd.MsgNode.E_CMD.E_LC_MSG_UPLEVEL_MOZUN;
+			cmd = MsgNode.E_CMD.E_LC_MSG_UPLEVEL_MOZUN;
 		}
 		DHMain.App.SendNetworkMsg<Cmd.UnlockMoZun>(cmd, bag);
 		
@@ -839,7 +839,7 @@ public class DHMagicSystemWindow : MonoBehaviour
 	/// Handles the server reply for both unlock and upgrade. msg tells which one it was, so the
 	/// right follow-up effect is played.
 	/// </summary>
-	void OnMozunUnlockOrUpLevelRsp(Cmd.MsgNode.E_CMD msg, Cmd.MoZunUnit mo, Cmd.Message failed_msg)
+	void OnMozunUnlockOrUpLevelRsp(MsgNode.E_CMD msg, Cmd.MoZunUnit mo, Cmd.Message failed_msg)
 	{	
 		DHUtils.CloseHalfWaitingWindow();
 		
@@ -870,14 +870,14 @@ public class DHMagicSystemWindow : MonoBehaviour
 			//移动滚动条，并使当前选项被选中
 			SwitchItemChecked(currIndex, prev);
 			
-			if (msg == Cmd.MsgNode.E_CMD.E_LC_MSG_UNLOCK_MOZUN)
+			if (msg == MsgNode.E_CMD.E_LC_MSG_UNLOCK_MOZUN)
 			{
 				//开启图腾的解锁蒙版
 				UpdateUnlockEffectUI(true);
 				//开启图腾模型动画
 				ShowMozunModel(mo);
 			}
-			else if (msg == Cmd.MsgNode.E_CMD.E_LC_MSG_UPLEVEL_MOZUN)
+			else if (msg == MsgNode.E_CMD.E_LC_MSG_UPLEVEL_MOZUN)
 			{
 				// Keeps the fighting-slot copy in DHMagicSystem in step with the upgraded stats;
 				// the changeMozun copy is left as it is here.
@@ -900,14 +900,14 @@ public class DHMagicSystemWindow : MonoBehaviour
 	{
 		MyLog("MozunAttackButtonClick!");
 		
-		Cmd.MsgNode.E_CMD 	cmd 	= Cmd.MsgNode.E_CMD.E_LC_MSG_ATTACK_MOZUN;
+		MsgNode.E_CMD 	cmd 	= MsgNode.E_CMD.E_LC_MSG_ATTACK_MOZUN;
 		Cmd.AttackMoZun 	bag 	= new Cmd.AttackMoZun();
 		bag.moZunId = mozunSortedlist[currIndex].moZunId;
 		
 		//当已装备图腾时取消装备，否则设置图腾到装备位
 		if (DHMagicSystem.attackMozun.moZunId == bag.moZunId)
 		{
-			cmd = Cmd.MsgNode.E_CMD.E_LC_MSG_CANCEL_ATTACK_MOZUN;
+			cmd = MsgNode.E_CMD.E_LC_MSG_CANCEL_ATTACK_MOZUN;
 		}
 		DHMain.App.SendNetworkMsg<Cmd.AttackMoZun>(cmd, bag);
 		
@@ -918,17 +918,17 @@ public class DHMagicSystemWindow : MonoBehaviour
 	/// On success the currently selected row's entry is copied into the fighting slot. Cancelling
 	/// clears only its id and model.
 	/// </summary>
-	void OnMozunAttackRsp(Cmd.MsgNode.E_CMD msg, int success)
+	void OnMozunAttackRsp(MsgNode.E_CMD msg, int success)
 	{		
 		DHUtils.CloseHalfWaitingWindow();
 		
 		if (success == 1)
 		{	//操作成功
-			if (msg == Cmd.MsgNode.E_CMD.E_LC_MSG_ATTACK_MOZUN)
+			if (msg == MsgNode.E_CMD.E_LC_MSG_ATTACK_MOZUN)
 			{	//复制图腾信息
 				DHMagicSystem.CopyMozunUnitInfo(mozunSortedlist[currIndex], DHMagicSystem.attackMozun);
 			}
-			else if (msg == Cmd.MsgNode.E_CMD.E_LC_MSG_CANCEL_ATTACK_MOZUN)
+			else if (msg == MsgNode.E_CMD.E_LC_MSG_CANCEL_ATTACK_MOZUN)
 			{	//清空图腾装备位
 				DHMagicSystem.attackMozun.moZunId = 0;
 				DHMagicSystem.attackMozun.moZunModel = 0;
@@ -946,13 +946,13 @@ public class DHMagicSystemWindow : MonoBehaviour
 	{
 		MyLog ("MozunChangeButtonClick!");
 		
-		Cmd.MsgNode.E_CMD 	cmd 	= Cmd.MsgNode.E_CMD.E_LC_MSG_MY_MOZUN_CHANGE;
+		MsgNode.E_CMD 	cmd 	= MsgNode.E_CMD.E_LC_MSG_MY_MOZUN_CHANGE;
 		Cmd.ChangeToMoZun 	bag 	= new Cmd.ChangeToMoZun();
 		bag.moZunId = mozunSortedlist[currIndex].moZunId;
 		
 		if (DHMagicSystem.changeMozun.moZunId == mozunSortedlist[currIndex].moZunId)
 		{	//已上阵的图腾再被点击时，取消上阵的图腾
-			cmd = Cmd.MsgNode.E_CMD.E_LC_MSG_MOZUN_CHANGE_OVER;
+			cmd = MsgNode.E_CMD.E_LC_MSG_MOZUN_CHANGE_OVER;
 		}
 		DHMain.App.SendNetworkMsg<Cmd.ChangeToMoZun>(cmd, bag);
 
@@ -964,20 +964,20 @@ public class DHMagicSystemWindow : MonoBehaviour
 	/// On success, equipping copies the selected entry and transforms the player; cancelling clears
 	/// the slot and restores the normal player. Labels are refreshed either way.
 	/// </summary>
-	void OnMozunChangeRsp(Cmd.MsgNode.E_CMD msg, int success)
+	void OnMozunChangeRsp(MsgNode.E_CMD msg, int success)
 	{
 		//关闭等待提示
 		DHUtils.CloseHalfWaitingWindow();
 		
 		if (success == 1)
 		{	//操作成功，回复联机或单机状态的玩家模型和相关数据
-			if (msg == Cmd.MsgNode.E_CMD.E_LC_MSG_MY_MOZUN_CHANGE)
+			if (msg == MsgNode.E_CMD.E_LC_MSG_MY_MOZUN_CHANGE)
 			{	//上阵图腾，变身上阵的图腾模型
 				//复制图腾信息
 				DHMagicSystem.CopyMozunUnitInfo(mozunSortedlist[currIndex], DHMagicSystem.changeMozun);
 				DHMagicSystem.ChangeToMagicPlayer(false);
 			}
-			else if (msg == Cmd.MsgNode.E_CMD.E_LC_MSG_MOZUN_CHANGE_OVER)
+			else if (msg == MsgNode.E_CMD.E_LC_MSG_MOZUN_CHANGE_OVER)
 			{	//取消上阵图腾，变回原来玩家模型
 				//清空图腾上阵位
 				DHMagicSystem.changeMozun.moZunId = 0;
@@ -1017,13 +1017,13 @@ public class DHMagicSystemWindow : MonoBehaviour
 	//收取网络消息回调函数
 	void NetworkMsgProc(MsgNode node)
 	{
-		Cmd.MsgNode.E_CMD cmd = (Cmd.MsgNode.E_CMD)node.msgType;
+		MsgNode.E_CMD cmd = (MsgNode.E_CMD)node.msgType;
 		
 		MyLog("DHMagicSystemWindow, cmd=" + cmd);
 		
 		switch (cmd)
 		{
-		case Cmd.MsgNode.E_CMD.E_LC_MSG_OPEN_MOZUN_WINDOW:
+		case MsgNode.E_CMD.E_LC_MSG_OPEN_MOZUN_WINDOW:
 		{
 			DHUtils.CloseHalfWaitingWindow();
 			
@@ -1040,8 +1040,8 @@ public class DHMagicSystemWindow : MonoBehaviour
 		}
 		break;
 		
-		case Cmd.MsgNode.E_CMD.E_LC_MSG_UNLOCK_MOZUN:
-		case Cmd.MsgNode.E_CMD.E_LC_MSG_UPLEVEL_MOZUN:
+		case MsgNode.E_CMD.E_LC_MSG_UNLOCK_MOZUN:
+		case MsgNode.E_CMD.E_LC_MSG_UPLEVEL_MOZUN:
 		{
 			DHUtils.CloseHalfWaitingWindow();
 			
@@ -1051,8 +1051,8 @@ public class DHMagicSystemWindow : MonoBehaviour
 		}
 		break;
 		
-		case Cmd.MsgNode.E_CMD.E_LC_MSG_ATTACK_MOZUN:
-		case Cmd.MsgNode.E_CMD.E_LC_MSG_CANCEL_ATTACK_MOZUN:
+		case MsgNode.E_CMD.E_LC_MSG_ATTACK_MOZUN:
+		case MsgNode.E_CMD.E_LC_MSG_CANCEL_ATTACK_MOZUN:
 		{
 			Cmd.AttackMoZunSuccess temp = new Cmd.AttackMoZunSuccess();
 			DHAppManager.ProtoBufDeserialize<Cmd.AttackMoZunSuccess>(temp, node.msg);
@@ -1061,8 +1061,8 @@ public class DHMagicSystemWindow : MonoBehaviour
 		}
 		break;
 		
-		case Cmd.MsgNode.E_CMD.E_LC_MSG_MY_MOZUN_CHANGE:
-		case Cmd.MsgNode.E_CMD.E_LC_MSG_MOZUN_CHANGE_OVER:
+		case MsgNode.E_CMD.E_LC_MSG_MY_MOZUN_CHANGE:
+		case MsgNode.E_CMD.E_LC_MSG_MOZUN_CHANGE_OVER:
 		{
 			Cmd.ChangeToMoZunSuccess temp = new Cmd.ChangeToMoZunSuccess();
 			DHAppManager.ProtoBufDeserialize<Cmd.ChangeToMoZunSuccess>(temp, node.msg);
@@ -1071,7 +1071,7 @@ public class DHMagicSystemWindow : MonoBehaviour
 		}
 		break;
 		
-		case Cmd.MsgNode.E_CMD.E_LC_MSG_MOZUN_PLAYER_UPDATE:
+		case MsgNode.E_CMD.E_LC_MSG_MOZUN_PLAYER_UPDATE:
 		{
 			Cmd.Player temp = new Cmd.Player();
             DHAppManager.ProtoBufDeserialize<Cmd.Player>(temp, node.msg);

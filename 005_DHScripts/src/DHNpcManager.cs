@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Cmd; 
 using DHScripts;
-using DHSkill;
 using UnityEngine;
 
 public class DHNpcManager

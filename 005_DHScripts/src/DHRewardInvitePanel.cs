@@ -271,7 +271,7 @@ public class DHRewardInvitePanel : MonoBehaviour
 		
 		Cmd.RequestInviteCode inviteCode = new Cmd.RequestInviteCode();
 		inviteCode.inviteCode = m_inviteInput.text;
-        DHMain.App.SendNetworkMsg<Cmd.RequestInviteCode>((MsgNode.E_CMD)Cmd.ID.E_LH_MSG_HALL_REQUEST_FOR_HALL_REQUEST_INVITE_CODE_5742, inviteCode);
+        DHMain.App.SendNetworkMsg<Cmd.RequestInviteCode>(MsgNode.E_CMD.E_LH_MSG_HALL_REQUEST_FOR_HALL_REQUEST_INVITE_CODE_5742, inviteCode);
 		
 	}
 

@@ -47,7 +47,7 @@ public class DHRewardInviteSlotItem : MonoBehaviour
             DHUtils.OpenHalfWaitingWindow();
 			Cmd.RequestShareReward getReward = new Cmd.RequestShareReward();
 			getReward.rewardId = m_rewardId;
-            DHMain.App.SendNetworkMsg<Cmd.RequestShareReward>((MsgNode.E_CMD)Cmd.ID.E_LH_MSG_HALL_REQUEST_FOR_HALL_REQUEST_INVITE_SHARE_REWARD_5744, getReward);
+            DHMain.App.SendNetworkMsg<Cmd.RequestShareReward>(MsgNode.E_CMD.E_LH_MSG_HALL_REQUEST_FOR_HALL_REQUEST_INVITE_SHARE_REWARD_5744, getReward);
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using MsgNodeInner;
 
 /// <summary>
 /// About panel that asks the server for group numbers each time it is enabled.

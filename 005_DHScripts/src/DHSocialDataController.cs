@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System;
 using Cmd;
 using DHScripts;
-using SmartLocalization;
 
 public class DHSocialDataController {
 	#region Singleton Method

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using ProtoBuf;
 using Cmd;
-using CMD;
 
 public class DHSocialTradeWindowCtr : MonoBehaviour {
     #region parameters

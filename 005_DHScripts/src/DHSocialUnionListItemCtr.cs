@@ -1,7 +1,6 @@
 using UnityEngine;
 using ProtoBuf;
 using Cmd;
-using CMD;
 
 public class DHSocialUnionListItemCtr : MonoBehaviour, IDynamicDraggableItem
 {

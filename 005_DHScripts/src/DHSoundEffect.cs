@@ -1,7 +1,6 @@
 using System.IO;
 using System.Collections.Generic;
 using UnityEngine;
-using ScriptResource;
 using Behave.Runtime;
 using DHScripts;
 using System.Xml;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using DHScripts;
-using ScriptResource;
 
 /// <summary>
 /// Keeps the running special effects and calls Update on each once per call to updateEffect.

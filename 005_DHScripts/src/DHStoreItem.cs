@@ -27,6 +27,6 @@ public class DHStoreItem : MonoBehaviour {
         buyReq.item_id = mStoreSlotCS.Item.m_bagItem.ser_id;
         buyReq.npc_id = storeClassContent.mNpcCid;
         buyReq.amount = mStoreSlotCS.Item.m_bagItem.amount;
-		DHMain.App.SendNetworkMsg<Cmd.HallBuy>((MsgNode.E_CMD)(short)Cmd.CmdHall.buy, buyReq);
+		DHMain.App.SendNetworkMsg<Cmd.HallBuy>(MsgNode.E_CMD.PLAYER_BUY, buyReq);
     }
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Cmd;
-using MsgNodeInner;
 using DHScripts;
 
 /// <summary>

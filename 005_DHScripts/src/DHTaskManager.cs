@@ -3,10 +3,7 @@ using System;
 using System.Collections.Generic;
 using Cmd;
 using DHScripts;
-using Interpolation;
 using ProtoBuf;
-using PlayerKill;
-using PlayerFunction;
 
 public class DHTaskManager
 {

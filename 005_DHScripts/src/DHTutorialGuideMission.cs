@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using DHScripts;
-using Cmd.MissionInfo;
+using static Cmd.MissionInfo;
 using Cmd;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 using DHScripts;
-using Cmd.MissionInfo;
+using static Cmd.MissionInfo;
 
 // 结点: 传送阵-指引
 public class DHTutorialGuidePortal : DHTutorialBase

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataPool;
 using Cmd;
 using Cmd.SearchEquip;
 using System;

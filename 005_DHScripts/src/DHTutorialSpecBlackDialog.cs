@@ -1,5 +1,4 @@
 using UnityEngine;
-using DarkTonic.MasterAudio;
 
 /// <summary>
 /// Tutorial step that shows a black dialog with the given content and reports the step done once

@@ -1,13 +1,8 @@
 using System;
 using Cmd;
 using UnityEngine;
-using PdSysHelper.Drawer;
-using LCSharpBase.SEnum;
 using Behave.Runtime;
 using Behave.Editor;
-using DH.Social;
-using DH.Asyn;
-using SecuritySocket;
 using DHScripts;
 
 public class DHUIBagSlot : DHUIItemSlot

@@ -1,6 +1,5 @@
 using UnityEngine;
 using DHScripts;
-using HighlightingSystem;
 using System.Runtime.CompilerServices;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using DHScripts;
-using HighlightingSystem;
 using System.Runtime.CompilerServices;
 using Cmd;
 

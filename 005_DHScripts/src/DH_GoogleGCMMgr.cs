@@ -28,7 +28,7 @@ public class DH_GoogleGCMMgr : MonoBehaviour {
 			this.CancelInvoke();
 			Cmd.AppCodeContent msg = new Cmd.AppCodeContent();
 			msg.gcmRegisterID = mRegId;
-			DHMain.App.SendNetworkMsg<Cmd.AppCodeContent>( (MsgNode.E_CMD)(short)S_CMD.CMD_REGISTER_GCM, msg );
+			DHMain.App.SendNetworkMsg<Cmd.AppCodeContent>( MsgNode.E_CMD.CMD_REGISTER_GCM, msg );
 		}
 	}
 

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using Cmd;
-using UI.QueryWindow;
 
 public class InstanceMapWindowMain : MonoBehaviour
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using DHMacro;
+using static DHMacro;
 
 /// <summary>
 /// Chick that trails its hen: it walks back toward her when she moves away and runs in her facing

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using DHMacro;
+using static DHMacro;
 
 /// <summary>
 /// Mouse always flees left to just past the scene's left limit when touched by a non-idle player.

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using DHMacro;
+using static DHMacro;
 
 /// <summary>
 /// Rabbit wanders randomly and flees directly away from the player's x.

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using DHMacro;
+using static DHMacro;
 
 /// <summary>
 /// Scorpion moves like the rabbit but goes straight to idle after a walk.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using DHS.Common.Utils;
 
 /// <summary>
 /// Renders the boss and the top player into a texture and keeps the boss cycling random skills with

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DHDriverGameServer;
 /// <summary>
 /// Death window: mode 0 offers paid or, after the countdown, free revival plus return to town;
 /// other modes only allow return to town.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using DHS.Common.Utils;
 using Cmd;
 
 /// <summary>
