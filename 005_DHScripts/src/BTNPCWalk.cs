@@ -312,7 +312,7 @@ public class BTNPCWalk : MonoBehaviour, IAgent
 
                     Vector3 newPos = AIScript.Master.transform.position + new Vector3((float)tempDoubleZ, 0, tempDoubleX);
 
-                    AIScript.moveToPosition(newPos);
+                    AIScript.moveToPosition(newPos, false);
                     ResetIdleInfo();
                     return true;
                 }

@@ -387,7 +387,7 @@ public class BTTaskEnemy : MonoBehaviour, IAgent
     private IEnumerator DelayPlayerAnimationTask1()
     {
         yield return null;
-        AIScript.PlayTaskAnimation("task1");
+        AIScript.PlayTaskAnimation("task1", false);
     }
 
     private void DoMove() {

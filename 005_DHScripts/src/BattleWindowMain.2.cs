@@ -867,7 +867,7 @@ public partial class BattleWindowMain : MonoBehaviour
 
                 if (isChange)
                 {
-                    pc = DHCharacterFactory.CreateOtherMozunPlayer(role.m_battleShow, resId, matId);
+                    pc = DHCharacterFactory.CreateOtherMozunPlayer(role.m_battleShow, resId, matId, true);
                 }
                 else
                 {

@@ -420,7 +420,7 @@ public partial class BattleWindowMain : MonoBehaviour
 			
 			//刷新基础数值
 			DHEnemy _scr = _obj.GetComponent<DHEnemy>();
-			_scr.pid = (long)npc.ctype;
+			_scr.pid = (int)npc.ctype;
 			_scr.cid = (long)npc.cid;
 			_scr.characterName = npc.name;
 			_scr.HpMax = (long)npc.hp;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Cmd;
-using Cmd.ExtraBuff;
 using System.Collections.Generic;
 using DHScripts;
 

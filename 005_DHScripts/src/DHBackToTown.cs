@@ -91,7 +91,7 @@ public class DHBackToTown : MonoBehaviour
 		// setTownId goes to the last town.
 		if(m_specificTownId && m_townId >= 940000 && m_townId < 950000)
 		{
-			DHMain.switchToTown(m_townId);
+			DHMain.switchToTown(m_townId, DHMain.m_lastTownSceneInfo.mapId);
 		}
 		else
 		{
@@ -219,7 +219,7 @@ public class DHBackToTown : MonoBehaviour
 				GameObject BackToTownWin = (GameObject)GameObject.Instantiate(Resources.Load("Prefabs/CommonUI/BackToTownQueryWindow_UI Root (2D)"));
 				BackToTownWin.transform.localPosition = new Vector3(0f, -999f, -4f);
 				DHBackToTownQueryWindow backToTown = BackToTownWin.GetComponent<DHBackToTownQueryWindow>();
-				backToTown.SetDelegates(OnCheckProc,BackToTownAndAddFriends);
+				backToTown.SetDelegates(OnCheckProc,BackToTownAndAddFriends, null);
 			}
 		}
 	}

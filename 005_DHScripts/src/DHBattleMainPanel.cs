@@ -98,7 +98,7 @@ public class DHBattleMainPanel : MonoBehaviour {
     /// instead of hiding it. Because the array is static, a flag set here stays set for later
     /// panels too.
     /// </summary>
-    public static bool[] m_windowCloseDestroy = new bool[(int)HallWindowMain.E_BagWindow.E_COUNT];
+    public static bool[] m_windowCloseDestroy = new bool[(int)HallWindowMain.E_BagWindow.E_BAG_MAX];
 
     bool m_waitForUnload = false;
 
@@ -693,7 +693,7 @@ public class DHBattleMainPanel : MonoBehaviour {
         {
             OpenWindowReq();
         }
-        else if (DHMain.playerFunction.MoveType == DHCharacter.MOVE_TYPE.EIdle)
+        else if (DHMain.playerFunction.MoveType == DHScripts.DH_MOVE_TYPE.kMoveNone)
         {
             DHMain.playerFunction.IsTaskNavi = true;
             DHMain.playerFunction.m_taskTargetCid = -1;

@@ -6,7 +6,6 @@ using UnityEngine;
 using Behave.Runtime;
 using BehaveUtils.Runtime;
 using Cmd;
-using Cmd.Battle;
 using ProtoBuf;
 
 /// <summary>

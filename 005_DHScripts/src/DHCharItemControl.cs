@@ -5,7 +5,6 @@ using Cmd;
 using BehaveUtils.Runtime;
 using Behave.Runtime;
 using ProtoBuf;
-using Cmd.Battle;
 
 /// <summary>
 /// One entry in the character select list: either a class to create or an existing character.

@@ -3,7 +3,6 @@ using UnityEngine;
 using Behave.Runtime;
 using BehaveUtils.Runtime;
 using Cmd;
-using Cmd.Battle;
 using ProtoBuf;
 
 public class DHCharNewPanel : MonoBehaviour

@@ -55,7 +55,7 @@ public class DHCharSelectPanel : MonoBehaviour
 	void _RefreshPlayerCharacters()
 	{
 		ClearAllCharacterIcons();		
-		CharacterShow[] charactorList = DHMain.App.getCharacterArr();		
+		CharacterShow[] charactorList = (CharacterShow[])DHMain.App.getCharacterArr().ToArray(typeof(CharacterShow));		
 		
 		int index = 0;
 		foreach(CharacterShow show in charactorList)

@@ -5,7 +5,6 @@ using Cmd;
 using System;
 using System.Collections.Generic;
 using MemberOp = System.Func<string, object, object>;
-using MemberOp2 = System.Func<string, object, DHBaseplayer, object>;
 
 public abstract partial class DHCharacter : MonoBehaviour
 {

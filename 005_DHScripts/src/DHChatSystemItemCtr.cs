@@ -24,8 +24,8 @@ public static class DHChatSystemCreator
 			{pInfoTable["process"] = DHSocialDataController.MSG_PROCESS.CANCLE;}
 			// Buttons stay live only while the request is unanswered; any other process state
 			// greys them out and leaves msgOperator null.
-			if((int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.NONE ||
-			   (int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.WAITING){
+			if((int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.NEW ||
+			   (int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.Old){
 				// The trade operator is built with cid 0, so its open() returns at once and
 				// tapping the row shows no profile.
 				ChatSystemTradeRequest _operator = ChatSystemTradeRequest.create(0);
@@ -41,8 +41,8 @@ public static class DHChatSystemCreator
 			_obj.SetActive(true);
 			DHChatSystemItemCtr _item = _obj.GetComponent<DHChatSystemItemCtr>();
 			
-			if((int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.NONE ||
-			   (int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.WAITING){
+			if((int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.NEW ||
+			   (int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.Old){
 				ChatSystemFriendRequest _operator = ChatSystemFriendRequest.create((long)pInfoTable["cid"]);
 				_item.msgOperator = _operator;
 			}else{_item.SetDisableButton();}
@@ -55,8 +55,8 @@ public static class DHChatSystemCreator
 			_obj.SetActive(true);
 			DHChatSystemItemCtr _item = _obj.GetComponent<DHChatSystemItemCtr>();
 
-			if((int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.NONE ||
-			   (int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.WAITING){
+			if((int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.NEW ||
+			   (int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.Old){
 				ChatSystemUnionApplierRequest _operator = ChatSystemUnionApplierRequest.create((long)pInfoTable["cid"]);
 				_item.msgOperator = _operator;
 			}else{_item.SetDisableButton();}

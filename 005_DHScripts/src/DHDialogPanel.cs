@@ -817,7 +817,7 @@ public class DHDialogPanel : MonoBehaviour {
 		{
 			if( isShowFilmMask == true )
 			{
-				DHUIRootSingleton.hideBattleUI();
+				DHUIRootSingleton.hideBattleUI(false);
 				DHFilmMask.hideMask();
 				isShowFilmMask = false;
 			}

@@ -264,7 +264,7 @@ public class DHEnemy:DHCharacter {
             // skipped.
             float backup=DHMain.playerFunction.Speed*0.65f;
             bool inTeam=TeamWindowMain.m_staTeamerList.Count > 0;
-            if( DHMain.playerFunction.MoveType==DHCharacter.SPEED_TYPE.kVeryLow)
+            if( DHMain.playerFunction.MoveType==DH_MOVE_TYPE.kMoveNone)
                 backup=0.1f;
             if(inTeam || (pp.x>=T_transform.position.x-attackRect.z-attackRect.x-backup && pp.x<=T_transform.position.x+attackRect.z+attackRect.x+backup
                 && pp.z>=T_transform.position.z+attackRect.y-backup && pp.z<=T_transform.position.z+attackRect.w+attackRect.y+backup)) {

@@ -369,7 +369,7 @@ public class DHHookLoop
 		}		
 
 
-		if ( null != BattleWindowMain.Self && BattleWindowMain.Self.ReBornWindowState == BattleWindowMain. E_REBORN_WINDOW_STATE.E_REBORN_NONE )
+		if ( null != BattleWindowMain.Self && BattleWindowMain.Self.ReBornWindowState == -1 )
 		{
 			// Once the revive limit is reached, or a revive would cost something, the player
 			// returns to the hall. m_needBackToBattle marks that the loop should re-enter battle.
@@ -475,7 +475,7 @@ public class DHHookLoop
 				return false;
 			}
 
-			if( DHMain.roomMode != (int)Cmd.GateMode.MODE_PVE)
+			if( DHMain.roomMode != (int)DHInstanceUtils.InstanceMode.E_SINGLE_PLAY)
 			{
 				DHUtils.OpenQueryWindow(null, null, null, Localization.GetValue("ADVANCE_HOOK_ROOMMODE_TIP"), true);
 				return false;

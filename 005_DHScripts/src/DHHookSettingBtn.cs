@@ -97,7 +97,7 @@ public class DHHookSettingBtn : MonoBehaviour
 		{
 			DHUtils.OpenQueryWindow(null, null, null, Localization.GetValue("ADVANCE_HOOK_BATTLETYPE_TIP"), true);
 		}
-		else if( DHMain.roomMode != (int)Cmd.GateMode.MODE_PVE)
+		else if( DHMain.roomMode != (int)DHInstanceUtils.InstanceMode.E_SINGLE_PLAY)
 		{
 			DHUtils.OpenQueryWindow(null, null, null, Localization.GetValue("ADVANCE_HOOK_ROOMMODE_TIP"), true);
 		}

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class DHInstanceUtils
 {
+    public const int DEFAULT_DIFFICULTY = 1;
+
     public enum InstanceMode
     {
         /// <summary>

@@ -70,7 +70,7 @@ public class DHMagicModel : MonoBehaviour
         {
             string effectName = "effect/universally/moshen_back/" + effectBack[(mozunQuality-1)%4];
             Vector3 effectPosition = new Vector3(-0.2f, -3.2f, -2.11f);
-            DHSpecialEffect.AddNewSpecialEffectCustom(effectName, 0f, 36000, bossCharacter.transform, effectPosition);
+            DHSpecialEffect.AddNewSpecialEffectCustom(effectName, 0f, 36000, bossCharacter.transform, effectPosition, false, Vector3.zero);
             isEffecting = true;
         }
     }

@@ -98,14 +98,14 @@ public class DHSSHelpXmlParser
 							
 							item.mSubItemList.Add( subItem );
 							
-							TBXML.TBXMLElement temp = subEle.nextSibling;
-							if( temp == null )
+							TBXML.TBXMLElement tempSub = subEle.nextSibling;
+							if( tempSub == null )
 							{
 								break;
 							}
 							else
 							{
-								subEle = temp;
+								subEle = tempSub;
 							}
 						}
 					}

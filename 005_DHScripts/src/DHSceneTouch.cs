@@ -259,7 +259,7 @@ public class DHSceneTouch : MonoBehaviour
 		// Gamepad input is ignored while a waiting window, a popup, or any bag window other than
 		// the hall or battle bag is open.
 		if (DHUtils.mStaHalfWaitingWindow != null || DHUtils.mStaPopupWindow != null ||
-			HallWindowMain.m_staBagInWitchWindow != HallWindowMain.E_BagWindow.HALL && HallWindowMain.m_staBagInWitchWindow != HallWindowMain.E_BagWindow.NONE &&
+			HallWindowMain.m_staBagInWitchWindow != HallWindowMain.E_BagWindow.HALL && HallWindowMain.m_staBagInWitchWindow != HallWindowMain.E_BagWindow.E_BAG_NONE &&
 			HallWindowMain.m_staBagInWitchWindow != HallWindowMain.E_BagWindow.E_BAG_BATTLE)
 			return;
 

@@ -1,7 +1,6 @@
 using System.Text.RegularExpressions;
 using System.Collections;
 using UnityEngine;
-using Bag = PlayerBagInfoListNtf;
 
 /// <summary>
 /// Info panel for the gem merge slot. A single live instance is reached through static wrappers, so
@@ -155,7 +154,7 @@ public class DHSynthesisGemPanel : MonoBehaviour
                     mWeaponCurrValueLabel.text = string.Format(Localization.instance.Get("GEM_INLAY_AFFIX_WEAPON"), value);
                     // Except on wing items, the weapon value is also written to the wing row. A
                     // 4th attribute overwrites it later in this loop.
-                    if (slot.GetItemPart() != Equipment.WING)
+                    if (slot.GetItemPart() != DHBagUtils.CST_EQUIPMENT_WING_PART)
                     {
                         mWingCurrValueLabel.text = string.Format(Localization.instance.Get("GEM_INLAY_AFFIX_WING"), value);
                     }
@@ -239,7 +238,7 @@ public class DHSynthesisGemPanel : MonoBehaviour
                             }
                             int combatValue = intValue - weapon;
                             mWeaponAfterValueLabel.text = string.Format(Localization.instance.Get("GEM_INLAY_AFFIX_WEAPON"), value);
-                            if (slot.GetItemPart() != Equipment.WING)
+                            if (slot.GetItemPart() != DHBagUtils.CST_EQUIPMENT_WING_PART)
                             {
                                 mWingAfterValueLabel.text = string.Format(Localization.instance.Get("GEM_INLAY_AFFIX_WING"), value);
                             }

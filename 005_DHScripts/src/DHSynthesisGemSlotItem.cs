@@ -1,5 +1,4 @@
 using UnityEngine;
-using Bag = PlayerBagInfoListNtf;
 
 /// <summary>
 /// Slot that accepts a gem stack for merging. It does not observe any bag item, and it only reacts

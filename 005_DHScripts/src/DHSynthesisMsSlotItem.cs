@@ -1,5 +1,4 @@
 using UnityEngine;
-using Bag = PlayerBagInfoListNtf;
 
 /// <summary>
 /// Slot for the magic stone used in equipment merging. The amount label shows "have/1".

@@ -166,7 +166,7 @@ public class DHTipsControl : MonoBehaviour
             {
                 // Compares against whatever is equipped in the same part. If nothing is equipped
                 // there, the comparison panel is hidden.
-                BagItemEx currentItem = DHMain.playerFunction.EquipListFindItemByPart((Cmd.ItemPart)slot.Item.m_bagItem.part);
+                BagItemEx currentItem = DHMain.playerFunction.EquipListFindItemByPart(slot.Item.m_bagItem.part);
                 if (currentItem != null)
                 {
                     m_EquipCmpViewPanel.SetActive(true);

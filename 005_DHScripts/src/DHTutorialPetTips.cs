@@ -1,6 +1,5 @@
 using UnityEngine;
 using Cmd;
-using Cmd.SearchEquip;
 using System;
 
 /// <summary>

@@ -906,7 +906,7 @@ public class DHUIBagSlot : DHUIItemSlot
     {
         // OpenGoldNotEnoughTip returns true when it has shown the shortage tip, and in that case
         // no hatch request is sent.
-        if (!DHBagUtils.OpenGoldNotEnoughTip(DHBagUtils.GetPetEggHatchCost(Item.m_bagItem.attr)))
+        if (!DHBagUtils.OpenGoldNotEnoughTip(DHBagUtils.GetPetEggHatchCost(Item.m_bagItem.attr), 0))
         {
             CostHatchPetEgg();
         }

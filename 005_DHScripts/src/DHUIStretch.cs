@@ -88,7 +88,7 @@ public class DHUIStretch : MonoBehaviour
 			else if (widgetContainer != null)
 			{
 				Transform t = widgetContainer.cachedTransform;
-				Vector3 scale = t.localScale;
+				Vector3 wscale = t.localScale;
 				Vector3 corner = t.localPosition;
 				Vector3 size = widgetContainer.relativeSize;
 				if (isLabel){
@@ -100,12 +100,12 @@ public class DHUIStretch : MonoBehaviour
 				Vector3 offset = widgetContainer.pivotOffset;
 				// Shifts the pivot offset so the rect's y is the widget's bottom edge.
 				offset.y -= 1f;
-				offset.x *= (size.x * scale.x);
-				offset.y *= (size.y * scale.y);
+				offset.x *= (size.x * wscale.x);
+				offset.y *= (size.y * wscale.y);
 				mRect.x      = corner.x + offset.x;
 				mRect.y      = corner.y + offset.y;
-				mRect.width  = size.x * scale.x;
-				mRect.height = size.y * scale.y;
+				mRect.width  = size.x * wscale.x;
+				mRect.height = size.y * wscale.y;
 			}
 			else if (uiCamera != null)
 			{

@@ -394,7 +394,7 @@ public class InstanceMapWindowMain : MonoBehaviour
 								InstanceMissionFlag flagScript   = mCurrentMainTaskFlag.GetComponent<InstanceMissionFlag>();
 								if(flagScript != null)
 								{
-									flagScript.setStyle(InstanceMissionFlag.Style.eMainTask);
+									flagScript.setStyle(InstanceMissionFlag.Style.eMainTask, false);
 								}
 								mCurrentMainTaskFlag.transform.parent        = mapItem.mTitleBtnObj.transform;
 								mCurrentMainTaskFlag.transform.localScale    = Vector3.one;
@@ -484,13 +484,13 @@ public class InstanceMapWindowMain : MonoBehaviour
 								{
 									if(flagScript != null)
 									{
-										flagScript.setStyle(InstanceMissionFlag.Style.eBothTask);
+										flagScript.setStyle(InstanceMissionFlag.Style.eBothTask, false);
 									}
 								}
 								else
 								{
 								    if(flagScript != null)
-    									flagScript.setStyle(InstanceMissionFlag.Style.eBranchTask);
+    									flagScript.setStyle(InstanceMissionFlag.Style.eBranchTask, false);
 	
                                     mCurrentBranchTaskFlag.transform.parent        = mapItem.mTitleBtnObj.transform;
                                     mCurrentBranchTaskFlag.transform.localScale    = Vector3.one;
@@ -850,7 +850,7 @@ public class InstanceMapWindowMain : MonoBehaviour
                                     InstanceMissionFlag flagScript   = mMainTaskDifficultyFlag.GetComponent<InstanceMissionFlag>();
                                     if(flagScript != null)
                                     {
-                                        flagScript.setStyle(InstanceMissionFlag.Style.eMainTaskDifficulty);
+                                        flagScript.setStyle(InstanceMissionFlag.Style.eMainTaskDifficulty, false);
                                     }
                                     
                                     
@@ -881,7 +881,7 @@ public class InstanceMapWindowMain : MonoBehaviour
                                     InstanceMissionFlag flagScript   = mBrachTaskDifficultyFlag.GetComponent<InstanceMissionFlag>();
                                     if(flagScript != null)
                                     {
-                                        flagScript.setStyle(InstanceMissionFlag.Style.eBranchTaskDifficulty);
+                                        flagScript.setStyle(InstanceMissionFlag.Style.eBranchTaskDifficulty, false);
                                     }
                                     
                                     

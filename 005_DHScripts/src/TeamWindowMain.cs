@@ -50,7 +50,6 @@ public class TeamWindowMain : MonoBehaviour {
 	private CharItem m_leaderItem = new CharItem();
 	private int m_leaderCid;
 
-	private LoadingWindowSetPercentCallback m_setPercentCB;
 
 	/// <summary>
 	/// Member characters kept across scene loads; entries are marked DontDestroyOnLoad when added.

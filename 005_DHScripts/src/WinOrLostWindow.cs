@@ -32,6 +32,22 @@ public class WinOrLostWindow : MonoBehaviour
     private int mPrice;
 	public int mMode;
 
+	// setMode: 0 revives with a countdown, 1 has no revival left, 2 cannot revive.
+	public enum Mode
+	{
+		WAIT_TEAMMATE_REVIVE = 0,
+		CONTINUE_NOT_REVIVE = 1,
+		CONTINUE_WAIT_TEAMMATE = 2,
+	}
+
+	// setTitle: 1 the player, 2 the NPC, any other both.
+	public enum TitleType
+	{
+		TITLE_PLAYER_REVIVE_CONFIRM = 1,
+		TITLE_NPC_REVIVE_CONFIRM = 2,
+		TITLE_PLAYER_REVIVE_CONTINUE = 3,
+	}
+
 
     public void SetRebornCD(float cd)
     {

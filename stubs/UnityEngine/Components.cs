@@ -14,7 +14,7 @@ namespace UnityEngine
     {
         // No clip data is loaded: every state is taken to be one second long.
         internal const float DefaultLength = 1f;
-        internal string name;
+        public string name;
         internal bool playing;
         float baseTime, playStart;
         public bool enabled { get; set; }

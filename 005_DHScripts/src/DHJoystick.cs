@@ -1,0 +1,117 @@
+using UnityEngine;
+using DHScripts;
+
+/// <summary>
+/// The on-screen joystick of a battle or town. A touch that goes down, moves and goes up (in
+/// screen pixels) gives a direction from the joystick's centre; while it is held the player walks
+/// that way, and on release the walk stops. In user mode the centre moves to where the touch went
+/// down; otherwise it stays at the joystick's default place.
+/// </summary>
+public class DHJoystick : MonoBehaviour
+{
+    public enum DHTouchEvent
+    {
+        penDown,
+        penMove,
+        penUp,
+    }
+
+    public Callback<Vector2, DHTouchEvent> delegateTouchEvent;
+    public float radius = 80f;
+    public float deadZone = 10f;
+
+    private static bool mStaUserMode = false;
+    private Vector2 mDefaultPos;
+    private Vector2 mCenter;
+    private Vector2 mDirection = Vector2.zero;
+    private bool mPressed;
+    private bool mVisible = true;
+
+    public static void setJoystickUserMode(bool userMode)
+    {
+        mStaUserMode = userMode;
+    }
+
+    public Vector2 Direction
+    {
+        get { return mDirection; }
+    }
+
+    public void Init()
+    {
+        Camera cam = Camera.main;
+        mDefaultPos = (cam != null) ? (Vector2)cam.WorldToScreenPoint(transform.position) : new Vector2(radius * 2f, radius * 2f);
+        mCenter = mDefaultPos;
+        DHMain.m_joyStick = this;
+    }
+
+    public Vector2 DefaultPosition()
+    {
+        return mDefaultPos;
+    }
+
+    public void Refresh(bool visible)
+    {
+        mVisible = visible;
+        gameObject.SetActive(visible);
+        if (!visible)
+        {
+            Release();
+        }
+    }
+
+    public void TouchMessageHandler(Vector2 pos, DHTouchEvent touchEvent)
+    {
+        switch (touchEvent)
+        {
+            case DHTouchEvent.penDown:
+                mPressed = true;
+                mCenter = mStaUserMode ? pos : mDefaultPos;
+                Steer(pos);
+                break;
+            case DHTouchEvent.penMove:
+                if (mPressed)
+                {
+                    Steer(pos);
+                }
+                break;
+            case DHTouchEvent.penUp:
+                Release();
+                break;
+        }
+        if (delegateTouchEvent != null)
+        {
+            delegateTouchEvent(pos, touchEvent);
+        }
+    }
+
+    private void Steer(Vector2 pos)
+    {
+        Vector2 delta = pos - mCenter;
+        float length = Mathf.Sqrt(delta.x * delta.x + delta.y * delta.y);
+        if (length < deadZone)
+        {
+            mDirection = Vector2.zero;
+            return;
+        }
+        mDirection = new Vector2(delta.x / length, delta.y / length);
+        DHPlayer player = DHMain.playerFunction;
+        if (player != null && mVisible)
+        {
+            // One step ahead on the ground plane: screen x is world x, screen y is world z.
+            Vector3 target = player.T_transform.position + new Vector3(mDirection.x, 0f, mDirection.y);
+            player.moveToPosition(target, true, true);
+        }
+    }
+
+    private void Release()
+    {
+        mPressed = false;
+        mDirection = Vector2.zero;
+        mCenter = mDefaultPos;
+        if (DHMain.playerFunction != null)
+        {
+            DHMain.playerFunction.StopMoveByJoystick();
+        }
+    }
+}
