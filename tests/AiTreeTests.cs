@@ -1,127 +1,225 @@
+using System;
 using System.Collections.Generic;
-using Behave.Runtime;
+using System.IO;
+using DHScripts;
+using UnityEngine;
 using Xunit;
-using Tree = Behave.Runtime.Tree;
 
 /// <summary>
-/// The AI trees as BLPlayerOnhook / BLPlayerKill build them for an agent, run through the handlers the
-/// tree binds on the agent by name.
+/// The AI agents of 005 on the stand-in engine: each MonoBehaviour, on the object of the character
+/// it drives, builds its tree through BLPlayerOnhook / BLPlayerKill when the player loop starts it,
+/// ticks it, and its handlers act on the characters; the order of the trees' branches shows in what
+/// the characters do.
 /// </summary>
+[Collection("engine")]
 public class AiTreeTests
 {
-	/// <summary>Records each handler call; a handler returns its scripted results in turn (the last one repeats), else Success.</summary>
-	public class RecordingAgent : IAgent
-	{
-		public readonly List<string> Calls = new List<string>();
-		readonly Dictionary<string, Queue<BehaveResult>> results = new Dictionary<string, Queue<BehaveResult>>();
-		public int Priority;
+    // One normal attack, in the action data the loaders read, converted as the start program does.
+    public static void LoadActions()
+    {
+        string saved = DHMacro.dataPath;
+        string folder = Path.Combine(Path.GetTempPath(), "dh-actions-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(folder, "XML"));
+        File.WriteAllBytes(Path.Combine(folder, "XML", "Actions.rc2"),
+            GameData.Encrypt("<Actions><action id=\"1301001\" name=\"attack1\"><aniAttr name=\"attack1\"/></action></Actions>"));
+        DHMacro.dataPath = folder;
+        DHAction.LoadActionConfig(true);
+        DHMacro.dataPath = saved;
+        Directory.Delete(folder, true);
+    }
 
-		public RecordingAgent Script(string handler, params BehaveResult[] handlerResults)
-		{
-			results[handler] = new Queue<BehaveResult>(handlerResults);
-			return this;
-		}
+    // DHMain's tick of the game's timers, without the rest of the application's start.
+    public class Timers : MonoBehaviour
+    {
+        void Update() { DHMain.m_timerManager.Updates(Time.deltaTime); }
+    }
 
-		BehaveResult Call(string handler)
-		{
-			Calls.Add(handler);
-			Queue<BehaveResult> queue;
-			if (!results.TryGetValue(handler, out queue)) return BehaveResult.Success;
-			return queue.Count > 1 ? queue.Dequeue() : queue.Peek();
-		}
+    // A fresh player loop with a battle scene 40 by 10 units around the origin.
+    static void Scene()
+    {
+        PlayerLoop.Reset();
+        UnityEngine.Random.seed = 1;
+        LoadActions();
+        DHMain.m_timerManager = new DHTimerManager();
+        DHMain.currentSceneType = DHSceneType.eBattle;
+        new GameObject("main").AddComponent<Timers>();
+        DHScene scene = new GameObject("scene").AddComponent<DHScene>();
+        scene.m_sceneLimitMinX = -20f;
+        scene.m_sceneLimitMaxX = 20f;
+        scene.m_sceneLimitMinZ = -5f;
+        scene.m_sceneLimitMaxZ = 5f;
+    }
 
-		public BehaveResult TickDoGameOverAction(Tree sender) { return Call("DoGameOver"); }
-		public BehaveResult TickSceneOverCheckingDecorator(Tree sender) { return Call("SceneOverChecking"); }
-		public BehaveResult TickDoPickItemAction(Tree sender) { return Call("DoPickItem"); }
-		public BehaveResult TickDoFindTargetAction(Tree sender) { return Call("DoFindTarget"); }
-		public BehaveResult TickDoSelfHealingAction(Tree sender) { return Call("DoSelfHealing"); }
-		public BehaveResult TickDoSkillAction(Tree sender) { return Call("DoSkill"); }
-		public BehaveResult TickDoAttackAction(Tree sender) { return Call("DoAttack"); }
-		public BehaveResult TickDoCometoEnemyAction(Tree sender) { return Call("DoCometoEnemy"); }
-		public BehaveResult TickCheckIfTalkDecorator(Tree sender) { return Call("CheckIfTalk"); }
-		public BehaveResult TickDoIdleAction(Tree sender) { return Call("DoIdle"); }
-		public BehaveResult TickDoMoveAction(Tree sender) { return Call("DoMove"); }
-		public BehaveResult TickDoWaitAction(Tree sender) { return Call("DoWait"); }
-		public BehaveResult TickDeDeadDecorator(Tree sender) { return Call("DeDead"); }
-		public BehaveResult TickDoDeadAction(Tree sender) { return Call("DoDead"); }
-		public BehaveResult TickDeIdleDecorator(Tree sender) { return Call("DeIdle"); }
-		public BehaveResult TickDeEscapeDecorator(Tree sender) { return Call("DeEscape"); }
-		public BehaveResult TickDoEscapeAction(Tree sender) { return Call("DoEscape"); }
-		public BehaveResult TickDoTrackingAction(Tree sender) { return Call("DoTracking"); }
+    // The battle window, with the parts of the scene's main panel it shows.
+    static BattleWindowMain Battle()
+    {
+        Scene();
+        DHBattleMainPanel panel = new GameObject("MainPanel").AddComponent<DHBattleMainPanel>();
+        panel.mStageCdTime = new GameObject("cd");
+        panel.mTowerDefendHp = new GameObject("hp");
+        panel.mTowerDefendPg = new GameObject("pg");
+        return new GameObject("battle").AddComponent<BattleWindowMain>();
+    }
 
-		public BehaveResult Tick(Tree sender, bool init) { return Call("Tick" + sender.ActiveID); }
-		public BehaveResult Tick(Tree sender) { return Call("Tick" + sender.ActiveID); }
-		public void Reset(Tree sender) { }
-		public int SelectTopPriority(Tree sender, params int[] IDs) { return IDs[Priority]; }
-	}
+    static T Character<T>(string name, float x) where T : DHCharacter
+    {
+        GameObject go = new GameObject(name);
+        go.AddComponent<Animation>();
+        T c = go.AddComponent<T>();
+        c.SkillInitWith(new List<Cmd.Skill> { new Cmd.Skill { id = 1301001 } });
+        c.Speed = 5f;
+        c.letRoleIdle(0f);
+        go.transform.position = new Vector3(x, 0f, 0f);
+        return c;
+    }
 
-	static BehaveResult RunToEnd(Tree tree)
-	{
-		BehaveResult result = BehaveResult.Running;
-		for (int i = 0; i < 20 && result == BehaveResult.Running; i++) result = tree.Tick();
-		return result;
-	}
+    static DHPlayer Player(float x)
+    {
+        DHPlayer player = Character<DHPlayer>("player", x);
+        DHMain.player = player.gameObject;
+        return player;
+    }
 
-	[Fact]
-	public void NormalTree_ChecksGameOver_ThenPicksAndFinds_ThenTriesHealingSkillAttackComeToEnemy()
-	{
-		RecordingAgent agent = new RecordingAgent { Priority = (int)BLPlayerOnhook.PriorityType.gameOver }
-			.Script("DoGameOver", BehaveResult.Failure).Script("DoSelfHealing", BehaveResult.Failure)
-			.Script("DoSkill", BehaveResult.Failure).Script("DoAttack", BehaveResult.Failure);
-		Tree tree = BLPlayerOnhook.InstantiateTree(BLPlayerOnhook.TreeType.Normal, agent);
+    static DHEnemy Enemy(BattleWindowMain battle, float x)
+    {
+        DHEnemy enemy = Character<DHEnemy>("enemy", x);
+        enemy.type = DH_CHAR_TYPE.kTypeLittle;
+        if (battle != null) battle.AddToEnemyList(enemy);
+        return enemy;
+    }
 
-		Assert.Equal(BehaveResult.Failure, tree.Tick());
-		agent.Priority = (int)BLPlayerOnhook.PriorityType.fight;
-		Assert.Equal(BehaveResult.Success, RunToEnd(tree));
+    // A task step as the server sends it: type 1 walks to x / 100, type 2 fights.
+    static Cmd.TaskNPC.TaskNPCStep Step(int type, int x)
+    {
+        return new Cmd.TaskNPC.TaskNPCStep { type = type, pos = new Cmd.TaskPosition { x = x } };
+    }
 
-		Assert.Equal(new[] { "DoGameOver", "DoPickItem", "DoFindTarget", "DoSelfHealing", "DoSkill", "DoAttack", "DoCometoEnemy" }, agent.Calls);
-	}
+    static void NoAgentFaults()
+    {
+        Assert.DoesNotContain(PlayerLoop.Exceptions, e => e.StackTrace != null && e.StackTrace.Contains("at BT"));
+    }
 
-	[Fact]
-	public void NpcWalkTree_ChecksTalk_ThenTriesIdleMoveWait()
-	{
-		RecordingAgent agent = new RecordingAgent().Script("DoIdle", BehaveResult.Failure).Script("DoMove", BehaveResult.Failure);
-		Tree tree = BLPlayerOnhook.InstantiateTree(BLPlayerOnhook.TreeType.NpcWalk, agent);
+    [Fact]
+    public void OnhookAgent_AttacksInReach_ComesToTheEnemy_HoldsAtGameOver_LooksForTargets()
+    {
+        BattleWindowMain battle = Battle();
+        DHPlayer player = Player(0f);
+        DHEnemy enemy = Enemy(battle, 1.5f);
+        BTPlayerOnhook ai = player.gameObject.AddComponent<BTPlayerOnhook>();
+        PlayerLoop.RunFrames(1);
+        ai.StartAi();
 
-		Assert.Equal(BehaveResult.Success, RunToEnd(tree));
+        // Not over, nothing to pick, no potion or skill: the normal attack.
+        Assert.True(PlayerLoop.RunUntil(() => player.state == DH_CHAR_STATE.kStateAttack, 50));
+        // Out of reach: it comes up to the enemy and attacks again.
+        enemy.transform.position = new Vector3(8f, 0f, 0f);
+        Assert.True(PlayerLoop.RunUntil(() => player.state == DH_CHAR_STATE.kStateWalk, 50));
+        Assert.True(PlayerLoop.RunUntil(() => player.state == DH_CHAR_STATE.kStateAttack, 200));
+        Assert.InRange(player.transform.position.x, 4f, 8f);
 
-		Assert.Equal(new[] { "CheckIfTalk", "DoIdle", "CheckIfTalk", "DoMove", "CheckIfTalk", "DoWait" }, agent.Calls);
-	}
+        // Game over: once the fight in hand ends the tree holds on its game-over node, so a
+        // cleared scene is not reported while the player lies dead.
+        player.doActionDead();
+        PlayerLoop.RunFrames(10);
+        battle.tryRemoveDestroyItem(enemy.gameObject);
+        GameObject.DestroyImmediate(enemy.gameObject);
+        battle.m_endOfLastWave = true;
+        DHHookLoop.m_currentSceneClear = false;
+        PlayerLoop.RunFrames(100);
+        Assert.False(DHHookLoop.m_currentSceneClear);
 
-	[Fact]
-	public void RunningHandler_KeepsTheTreeOnItsNode()
-	{
-		RecordingAgent agent = new RecordingAgent().Script("DoIdle", BehaveResult.Running, BehaveResult.Running, BehaveResult.Success);
-		Tree tree = BLPlayerOnhook.InstantiateTree(BLPlayerOnhook.TreeType.NpcWalk, agent);
+        // Alive again, more waves to come and no enemy in sight: it walks on to find one.
+        player.reborn();
+        battle.m_endOfLastWave = false;
+        float x = player.transform.position.x;
+        Assert.True(PlayerLoop.RunUntil(() => player.transform.position.x > x + 1f, 200));
+        NoAgentFaults();
+    }
 
-		Assert.Equal(BehaveResult.Running, tree.Tick());
-		Assert.Equal(BehaveResult.Running, tree.Tick());
-		Assert.Equal(BehaveResult.Success, tree.Tick());
+    [Fact]
+    public void PkAgent_IdlesUntilTheStart_ThenAttacksOrTracks_AndLiesStillOnceBeaten()
+    {
+        Scene();
+        DHJJCWindowCtrl jjc = new GameObject("jjc").AddComponent<DHJJCWindowCtrl>();
+        DHPlayer player = Player(0f);
+        DHPassiveRole rival = Character<DHPassiveRole>("rival", 2f);
+        rival.m_isAiControlled = true;
+        rival.gameObject.AddComponent<BTPlayerKill>();
+        PlayerLoop.RunFrames(1);
+        jjc.enabled = false;
 
-		Assert.Equal(new[] { "DoIdle", "DoIdle", "DoIdle" }, agent.Calls.FindAll(c => c != "CheckIfTalk"));
-	}
+        // Before the duel starts its idle node runs and keeps the tree on it: no attack though in reach.
+        Assert.False(PlayerLoop.RunUntil(() => rival.state != DH_CHAR_STATE.kStateIdle, 50));
+        // Started: the fighting branch; escape and skill fail (no skill equipped), the attack follows.
+        Messenger.Broadcast("DELEGATE_NAME_PK_START");
+        Assert.True(PlayerLoop.RunUntil(() => rival.state == DH_CHAR_STATE.kStateAttack, 50));
+        // Out of reach: tracking walks it up to the player.
+        player.transform.position = new Vector3(-8f, 0f, 0f);
+        Assert.True(PlayerLoop.RunUntil(() => rival.state == DH_CHAR_STATE.kStateWalk, 50));
+        Assert.True(PlayerLoop.RunUntil(() => rival.state == DH_CHAR_STATE.kStateAttack, 200));
 
-	[Fact]
-	public void PkTree_IdlePriority_RunsTheDeadBranch()
-	{
-		RecordingAgent agent = new RecordingAgent { Priority = (int)BLPlayerKill.PriorityType.Idle };
-		Tree tree = BLPlayerKill.InstantiateTree(BLPlayerKill.TreeType.PK_All, agent);
+        // Beaten: the loss is reported, and the dead branch (not the fighting branch's idle) leaves it lying.
+        rival.doActionDead();
+        Assert.True(PlayerLoop.RunUntil(() => jjc.PkResult != null, 50));
+        Assert.Equal(1, jjc.PkResult.result);
+        PlayerLoop.RunFrames(100);
+        Assert.Equal(DH_CHAR_STATE.kStateDead, rival.state);
+        NoAgentFaults();
+    }
 
-		Assert.Equal(BehaveResult.Success, RunToEnd(tree));
+    [Fact]
+    public void TaskEnemyAgent_RunsItsSteps_ThenClosesInAndAttacks()
+    {
+        Scene();
+        Player(0f);
+        DHEnemy enemy = Enemy(null, 12f);
+        enemy.gameObject.AddComponent<BTTaskEnemy>().SetAISteps(new List<Cmd.TaskNPC.TaskNPCStep>
+            { Step(1, 900), Step(2, 0) });
 
-		Assert.Equal(new[] { "DeDead", "DoDead" }, agent.Calls);
-	}
+        // The walk step takes it to x = 9, the next starts its attack: it closes in on the player and strikes.
+        Assert.True(PlayerLoop.RunUntil(() => enemy.state == DH_CHAR_STATE.kStateWalk, 50));
+        Assert.True(PlayerLoop.RunUntil(() => enemy.state == DH_CHAR_STATE.kStateAttack, 400));
+        Assert.InRange(enemy.transform.position.x, 0f, 5f);
+        NoAgentFaults();
+    }
 
-	[Fact]
-	public void PkTree_EscapePriority_FightsThroughEscapeSkillAttackTracking()
-	{
-		RecordingAgent agent = new RecordingAgent { Priority = (int)BLPlayerKill.PriorityType.Escape }
-			.Script("DoIdle", BehaveResult.Failure).Script("DoEscape", BehaveResult.Failure)
-			.Script("DoSkill", BehaveResult.Failure).Script("DoAttack", BehaveResult.Failure);
-		Tree tree = BLPlayerKill.InstantiateTree(BLPlayerKill.TreeType.PK_All, agent);
+    [Fact]
+    public void TaskNpcAgent_WalksItsStep_ThenAttacksTheEnemyBesideIt()
+    {
+        BattleWindowMain battle = Battle();
+        Player(0f);
+        Enemy(battle, 3.3f);
+        DHNpc npc = Character<DHNpc>("npc", -2f);
+        npc.gameObject.AddComponent<BTTaskNPC>().SetAISteps(new List<Cmd.TaskNPC.TaskNPCStep>
+            { Step(1, 300), Step(2, 0) });
 
-		Assert.Equal(BehaveResult.Success, RunToEnd(tree));
+        // The walk step takes it to x = 3; on the fight step, idle and move fail and it strikes the enemy in reach.
+        Assert.True(PlayerLoop.RunUntil(() => npc.state == DH_CHAR_STATE.kStateWalk, 50));
+        Assert.True(PlayerLoop.RunUntil(() => npc.state == DH_CHAR_STATE.kStateAttack, 400));
+        Assert.Equal(3f, npc.transform.position.x, 3);
+        NoAgentFaults();
+    }
 
-		Assert.Equal(new[] { "DeIdle", "DoIdle", "DeEscape", "DoEscape", "DoSkill", "DoAttack", "DoTracking" }, agent.Calls);
-	}
+    [Fact]
+    public void NpcWalkAgent_IdlesThenWalksOrWaits_AndStaysWhenThePlayerComesToTalk()
+    {
+        Scene();
+        DHMain.currentSceneType = DHSceneType.eTown;
+        DHPlayer player = Player(-15f);
+        DHNpc npc = Character<DHNpc>("npc", 0f);
+        npc.gameObject.AddComponent<BTNPCWalk>();
+
+        // Talk is checked first; idle runs for its 5 to 20 seconds, holding the tree on it; then
+        // the walk near its place or the wait animation.
+        Assert.False(PlayerLoop.RunUntil(() => npc.state != DH_CHAR_STATE.kStateIdle, 250));
+        Assert.True(PlayerLoop.RunUntil(() => npc.state == DH_CHAR_STATE.kStateWalk, 1000));
+        Assert.True(PlayerLoop.RunUntil(() => npc.state == DH_CHAR_STATE.kStateIdle, 200));
+        Assert.InRange(npc.transform.position.x, -1.5f, 1.5f);
+        Assert.True(PlayerLoop.RunUntil(() => npc.m_isSpWait, 3000));
+        Assert.True(PlayerLoop.RunUntil(() => !npc.m_isSpWait, 100));
+        // The player comes up to talk: it neither walks nor waits while the player stays.
+        player.transform.position = npc.transform.position;
+        Assert.False(PlayerLoop.RunUntil(() => npc.state == DH_CHAR_STATE.kStateWalk || npc.m_isSpWait, 1500));
+        NoAgentFaults();
+    }
 }

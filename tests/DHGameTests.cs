@@ -153,11 +153,13 @@ public class DHGameTests
     }
 
     [Fact]
-    public void CharacterGoesFromIdleToWalkToDead()
+    public void CharacterGoesFromIdleToWalkToAttackToDead()
     {
+        AiTreeTests.LoadActions();
         GameObject go = new GameObject("enemy");
         go.AddComponent<Animation>();
         DHEnemy enemy = go.AddComponent<DHEnemy>();
+        enemy.SkillInitWith(new List<Cmd.Skill> { new Cmd.Skill { id = 1301001 } });
 
         enemy.letRoleIdle(0f);
         Assert.Equal(DHScripts.DH_CHAR_STATE.kStateIdle, enemy.state);
@@ -165,6 +167,14 @@ public class DHGameTests
         enemy.moveToPosition(new Vector3(3f, 0f, 0f), false);
         Assert.Equal(DHScripts.DH_CHAR_STATE.kStateWalk, enemy.state);
         Assert.Equal(DHScripts.DH_MOVE_TYPE.kMoveWalk, enemy.MoveType);
+
+        // The attack stops the walk and turns to the target; it can't walk until the attack ends.
+        Assert.True(enemy.wantToAttackTarget(new Vector3(-2f, 0f, 0f), false));
+        Assert.Equal(DHScripts.DH_CHAR_STATE.kStateAttack, enemy.state);
+        Assert.Equal(DHScripts.DH_MOVE_TYPE.kMoveNone, enemy.MoveType);
+        Assert.True(enemy.IsReverse);
+        enemy.moveToPosition(new Vector3(6f, 0f, 0f), false);
+        Assert.Equal(DHScripts.DH_CHAR_STATE.kStateAttack, enemy.state);
 
         // A dead character can't walk; dying from a standing state lies down and then ends dead.
         enemy.m_doNotDestroy = true;

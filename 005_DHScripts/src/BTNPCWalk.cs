@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Behave.Runtime;
+using Tree = Behave.Runtime.Tree;
 
 /// <summary>
 /// Village character behaviour: idles for a random time, then either walks near its start point or

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Behave.Runtime;
+using Tree = Behave.Runtime.Tree;
 
 /// <summary>
 /// Automated duel opponent: chooses among escape, skill, attack, tracking and idle, and sends the

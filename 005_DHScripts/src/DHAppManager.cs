@@ -2120,10 +2120,8 @@ public class DHAppManager
             // connection is not reported for the new one.
             m_socketState = TcpLcClient.NetworkStatus.E_LC_NETWORK_STATE_IDLE;
             m_tcpLc = new TcpLcClient();
-            m_tcpLc.login(ip, port);
-            // The state callback is set after login is started, so a state change reported during
-            // login before this line does not reach m_socketState.
             m_tcpLc.setStateCB(new MyTcpLcStateNotify());
+            m_tcpLc.login(ip, port);
             mNetworkDuration = 0f;
             mHeartBeatTimeElapsed = 0f;
             mLastNetMsgTime = Time.time;

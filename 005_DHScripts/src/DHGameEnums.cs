@@ -125,21 +125,24 @@ public enum TASK_NPC_ID
     ENEMY_TEMP_MAX = 600,
 }
 
+/// <summary>
+/// The step types the server sends, as BTTaskNPC's step list numbers them.
+/// </summary>
 public enum TaskStepType
 {
-    MAKE_FOUCS,
-    NPC_DESTROY,
-    NPC_DISAPPEAR_AT_PLACE,
-    NPC_FOLLOW_TO_HELP,
-    NPC_INSTANCE,
-    NPC_SPECIAL_COME_TO_MASTER,
-    NPC_SPECIAL_DISAPPEAR,
-    NPC_TEAM_FOLLOW,
-    PURE_NPC_IDLE,
-    PURE_PLAYER_GO_TO,
-    PURE_PLAYER_IDLE,
-    PURE_PLAYER_WALK,
-    TASK_SETP_TYPE_WALK_WITH_OUT_CAMERA,
+    PURE_NPC_IDLE = 0,
+    PURE_PLAYER_WALK = 1,
+    PURE_PLAYER_IDLE = 2,
+    NPC_INSTANCE = 3,
+    NPC_DESTROY = 4,
+    PURE_PLAYER_GO_TO = 10,
+    TASK_SETP_TYPE_WALK_WITH_OUT_CAMERA = 11,
+    MAKE_FOUCS = 12,
+    NPC_FOLLOW_TO_HELP = 20,
+    NPC_SPECIAL_COME_TO_MASTER = 21,
+    NPC_SPECIAL_DISAPPEAR = 22,
+    NPC_DISAPPEAR_AT_PLACE = 23,
+    NPC_TEAM_FOLLOW = 31,
 }
 
 public enum eNpcFrom

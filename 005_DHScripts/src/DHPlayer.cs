@@ -95,6 +95,8 @@ public class DHPlayer : DHCharacter
     void Awake()
     {
         mSelf = this;
+        // The local player lives across scene loads (the login window destroys a left-over one).
+        DontDestroyOnLoad(gameObject);
         Init();
     }
 
@@ -291,6 +293,7 @@ public class DHPlayer : DHCharacter
             foreach (BagItem item in player.equipArr)
             {
                 mEquipmentList.Add(new BagItemEx(item));
+                changeEquipment(item.part, item.meshId, item.matId, item.strength_lv);
             }
         }
         if (player.attr != null)

@@ -1036,9 +1036,9 @@ public static class DHUtils
     }
 
     /// <summary>
-    /// The size of the first entry of a zip archive once unpacked.
+    /// The size of a zip archive once unpacked into directoryPath: the sum of its entries.
     /// </summary>
-    public static long GetDecompressedFileSize(string zipPath, string entryName)
+    public static long GetDecompressedFileSize(string zipPath, string directoryPath)
     {
         long size = 0;
         using (FileStream fs = File.OpenRead(zipPath))
@@ -1047,10 +1047,7 @@ public static class DHUtils
             ZipEntry entry;
             while ((entry = zis.GetNextEntry()) != null)
             {
-                if (string.IsNullOrEmpty(entryName) || entry.Name == entryName)
-                {
-                    size += entry.Size;
-                }
+                size += entry.Size;
             }
         }
         return size;

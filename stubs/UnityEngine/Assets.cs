@@ -27,7 +27,13 @@ namespace UnityEngine
                 if (file != null) o = new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileNameWithoutExtension(file) };
             }
             if (o == null && systemTypeInstance != typeof(TextAsset))
+            {
                 o = Blank(path.Substring(path.LastIndexOf('/') + 1), systemTypeInstance);
+                Type[] scripts;
+                GameObject go = o as GameObject ?? (o is Component ? ((Component)o).gameObject : null);
+                if (go != null && PlayerLoop.prefabs.TryGetValue(path, out scripts))
+                    foreach (Type t in scripts) go.GetComponent(t);
+            }
             return cache[key] = o;
         }
 
@@ -38,8 +44,8 @@ namespace UnityEngine
         // A blank asset of the asked type: a GameObject (with the component if one is asked for) kept out of the scene.
         internal static Object Blank(string name, Type type)
         {
-            if (type == typeof(Object) || type == typeof(GameObject)) return new GameObject(name, true);
-            if (typeof(Component).IsAssignableFrom(type)) return Engine.AddComponent(new GameObject(name, true), type, 0);
+            if (type == typeof(Object) || type == typeof(GameObject)) return new GameObject(name, true) { blank = true };
+            if (typeof(Component).IsAssignableFrom(type)) return Engine.AddComponent(new GameObject(name, true) { blank = true }, type, 0);
             return Engine.Placeholder(type, name, null, 0);
         }
 

@@ -124,7 +124,8 @@ namespace UnityEngine
                 if (g.activeInHierarchy) Activate(b);
             }
             // the wired placeholders wake after the script that holds them
-            foreach (GameObject w in wired) w.SetActive(true);
+            // (unless that script has set one active or inactive itself)
+            foreach (GameObject w in wired) if (w.wakePending) { w.wakePending = false; w.SetActive(true); }
             return c;
         }
 
@@ -219,8 +220,15 @@ namespace UnityEngine
             return wired;
         }
 
-        // A blank object of type t: GameObjects and components stand under the owner (as a wired child of a scene would),
-        // made inactive here and activated by the caller once the owner is awake.
+        // A blank placeholder stands for an object of a scene or prefab: asked for a script, it holds it, as that object did.
+        internal static Component Reveal(GameObject g, Type t)
+        {
+            if (!g.blank || g.destroyed || t == null || t.IsAbstract || !typeof(Component).IsAssignableFrom(t)) return null;
+            return AddComponent(g, t, 0);
+        }
+
+        // A blank object of type t: GameObjects and components stand under the owner (as a wired child of a scene would);
+        // a component's object is made inactive here and activated by the caller once the owner is awake.
         internal static Object Placeholder(Type t, string name, GameObject owner, int depth)
         {
             bool isGo = t == typeof(GameObject) || t == typeof(Object);
@@ -228,7 +236,9 @@ namespace UnityEngine
             {
                 if (t.IsAbstract) return null;
                 GameObject g = new GameObject(name, owner != null && owner.isAsset);
-                g.activeSelfField = owner == null;
+                g.blank = true;
+                g.activeSelfField = owner == null || isGo;
+                g.wakePending = owner != null && !isGo;
                 if (owner != null) g.tr.parent = owner.tr;
                 return isGo ? g : AddComponent(g, t, depth);
             }
@@ -393,6 +403,7 @@ namespace UnityEngine
         static GameObject CloneTree(GameObject src, GameObject parent, Dictionary<Object, Object> map)
         {
             GameObject g = new GameObject(src.name, false);
+            g.blank = src.blank;
             g.activeSelfField = src.activeSelfField;
             g.layer = src.layer;
             g.tag = src.tag;

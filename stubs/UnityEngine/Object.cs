@@ -64,6 +64,8 @@ namespace UnityEngine
         internal bool activeSelfField = true;
         internal bool keep;       // DontDestroyOnLoad
         internal bool isAsset;    // a loaded prefab: not in the scene, gets no messages
+        internal bool blank;      // a blank placeholder for an object of a scene or prefab that is not written
+        internal bool wakePending; // a wired placeholder not yet woken by the script that holds it
         string m_tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
@@ -91,6 +93,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            wakePending = false;
             if (activeSelfField == value) return;
             bool was = activeInHierarchy;
             activeSelfField = value;
@@ -112,12 +115,12 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            return null;
+            return Engine.Reveal(this, type);
         }
         public Component GetComponent(string type)
         {
             foreach (Component c in components) if (!c.destroyed && c.GetType().Name == type) return c;
-            return null;
+            return blank ? Engine.Reveal(this, Engine.FindType(type)) : null;
         }
         internal List<Component> GetComponents(Type type)
         {

@@ -22,6 +22,8 @@ namespace UnityEngine
         public static bool HasQuit { get; internal set; }
 
         internal static readonly List<KeyValuePair<string, Type[]>> scenes = new List<KeyValuePair<string, Type[]>>();
+        internal static readonly Dictionary<string, Type[]> prefabs = new Dictionary<string, Type[]>();
+        internal static readonly List<KeyValuePair<string, KeyValuePair<string, Type[]>>> sceneObjects = new List<KeyValuePair<string, KeyValuePair<string, Type[]>>>();
         internal static int pendingLevel = -1;
         internal static AsyncOperation pendingOp;
         static double fixedTime;
@@ -31,6 +33,19 @@ namespace UnityEngine
         public static void RegisterScene(string name, params Type[] rootScripts)
         {
             scenes.Add(new KeyValuePair<string, Type[]>(name, rootScripts));
+        }
+
+        // An object of a scene with the scripts it holds: a wired object of that name (a placeholder the root script's
+        // fields got) or else a further object the code finds by name.
+        public static void RegisterSceneObject(string scene, string objectName, params Type[] scripts)
+        {
+            sceneObjects.Add(new KeyValuePair<string, KeyValuePair<string, Type[]>>(scene, new KeyValuePair<string, Type[]>(objectName, scripts)));
+        }
+
+        // The scripts at the root of a prefab (a Resources path), which its blank placeholder holds.
+        public static void RegisterPrefab(string path, params Type[] rootScripts)
+        {
+            prefabs[path] = rootScripts;
         }
 
         // Loads scene 0 as the player does at start.
@@ -62,6 +77,8 @@ namespace UnityEngine
         {
             Engine.Reset();
             scenes.Clear();
+            prefabs.Clear();
+            sceneObjects.Clear();
             pendingLevel = -1; pendingOp = null; fixedTime = 0.0; HasQuit = false; Application.quitRequested = false;
             Exceptions.Clear();
             Time.Reset();
@@ -117,6 +134,13 @@ namespace UnityEngine
             {
                 GameObject root = new GameObject(scenes[index].Value[0].Name);
                 foreach (Type t in scenes[index].Value) Engine.AddComponent(root, t, 0);
+            }
+            foreach (KeyValuePair<string, KeyValuePair<string, Type[]>> o in sceneObjects)
+            {
+                if (o.Key != scenes[index].Key) continue;
+                GameObject g = Engine.sceneObjects.Find(x => !x.destroyed && !x.keep && x.name == o.Value.Key) ?? new GameObject(o.Value.Key) { blank = true };
+                if (g.name == "Main Camera") g.tag = "MainCamera";   // as Unity tags a scene's default camera
+                foreach (Type t in o.Value.Value) if (g.GetComponent(t) == null) Engine.AddComponent(g, t, 0);
             }
             if (pendingOp != null) { pendingOp.isDoneField = true; pendingOp = null; }
             if (sendLoaded) Engine.SendToAll("OnLevelWasLoaded", index);

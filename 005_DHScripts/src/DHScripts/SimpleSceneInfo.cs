@@ -3,7 +3,7 @@ namespace DHScripts
     /// <summary>
     /// A scene the player is in, goes to or came from: the scene id and the map it uses.
     /// </summary>
-    public class SimpleSceneInfo
+    public struct SimpleSceneInfo
     {
         public int sceneId;
         public int mapId;

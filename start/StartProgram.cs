@@ -1,0 +1,102 @@
+// The start program: does the host's part of the player and no more. It sets the data folders, tells the
+// stand-in engine which script stands at the root of each scene the code loads, signs the platform stand-in
+// in with the account of its setting, loads scene 0 ("Main", DHMain) and runs the player loop until the
+// client quits or the frame limit is reached. What the engine logs goes to the console.
+using System;
+using System.IO;
+using UnityEngine;
+
+public static class StartProgram
+{
+    public class Settings
+    {
+        public string DataFolder = Path.Combine(AppContext.BaseDirectory, "game");
+        public string RunFolder = Path.Combine(Environment.CurrentDirectory, "run");
+        public string Account = "player1";
+        public string CharacterName = string.Empty;
+        public int Frames;
+    }
+
+    // Build order: index 0 is the first scene; the code also moves to the next/previous index. Then the
+    // objects of a scene that hold a script or that the code finds by name, and the scripts of the prefabs it does not ask for by type.
+    public static void RegisterScenes()
+    {
+        PlayerLoop.RegisterScene("Main", typeof(DHMain));
+        PlayerLoop.RegisterScene("loginWindow", typeof(DHLoginWindowMain));
+        PlayerLoop.RegisterScene("serversWindow", typeof(DHServersWindowMain));
+        PlayerLoop.RegisterScene("charSelectWindow", typeof(DHCharSelectWindowMain));
+        PlayerLoop.RegisterScene("town", typeof(HallWindowMain));
+        PlayerLoop.RegisterScene("battle", typeof(BattleWindowMain));
+        PlayerLoop.RegisterScene("teamPlayWaitingWindow", typeof(TeamWindowMain));
+        PlayerLoop.RegisterScene("InstanceMap1", typeof(InstanceMapWindowMain));
+        PlayerLoop.RegisterSceneObject("serversWindow", "ServersPanel");
+        PlayerLoop.RegisterSceneObject("charSelectWindow", "charSelectPanel", typeof(DHCharSelectPanel));
+        PlayerLoop.RegisterSceneObject("charSelectWindow", "charNewPanel", typeof(DHCharNewPanel));
+        PlayerLoop.RegisterSceneObject("town", "Main Camera", typeof(Camera));
+        PlayerLoop.RegisterSceneObject("town", "MainPanel", typeof(DHBattleMainPanel));
+        PlayerLoop.RegisterSceneObject("town", "PromptManager", typeof(DHPromptManager));
+        PlayerLoop.RegisterSceneObject("battle", "Main Camera", typeof(Camera));
+        PlayerLoop.RegisterSceneObject("battle", "MainPanel", typeof(DHBattleMainPanel));
+        PlayerLoop.RegisterSceneObject("battle", "PromptManager", typeof(DHPromptManager));
+        PlayerLoop.RegisterPrefab("Prefabs/CommonUI/AsyncLoadingSceneWin", typeof(AsyncLoadingScene));
+    }
+
+    public static void Setup(Settings settings)
+    {
+        GameData.Prepare(settings.DataFolder, settings.RunFolder);
+        RegisterScenes();
+        OP_ADBaseRechargeMgr.SignInAccount = settings.Account;
+    }
+
+    public static int Main(string[] args)
+    {
+        Settings settings = new Settings();
+        for (int i = 0; i + 1 < args.Length; i += 2)
+        {
+            switch (args[i])
+            {
+                case "--account": settings.Account = args[i + 1]; break;
+                case "--name": settings.CharacterName = args[i + 1]; break;
+                case "--frames": settings.Frames = int.Parse(args[i + 1]); break;
+                case "--run": settings.RunFolder = args[i + 1]; break;
+                case "--data": settings.DataFolder = args[i + 1]; break;
+                default:
+                    Console.Error.WriteLine("usage: Start [--account <sign-in account>] [--name <character name to type>] [--frames <limit>] [--run <folder>] [--data <folder>]");
+                    return 2;
+            }
+        }
+        if (args.Length % 2 != 0)
+        {
+            Console.Error.WriteLine("usage: Start [--account <sign-in account>] [--name <character name to type>] [--frames <limit>] [--run <folder>] [--data <folder>]");
+            return 2;
+        }
+        Setup(settings);
+        Player player = new Player(settings.CharacterName);
+        PlayerLoop.RealTime = true;
+        PlayerLoop.Start();
+        int frame = 0;
+        string scene = null;
+        bool ready = false;
+        while (!PlayerLoop.HasQuit && (settings.Frames <= 0 || frame < settings.Frames))
+        {
+            PlayerLoop.RunFrames(1);
+            if (Application.loadedLevelName != scene)
+            {
+                scene = Application.loadedLevelName;
+                Console.WriteLine("[start] scene " + scene + " loaded");
+            }
+            // the flag the loading screen of town and battle waits for, set by the scene's init handler
+            if (DHAppManager.m_isFinishLoading != ready)
+            {
+                ready = DHAppManager.m_isFinishLoading;
+                Console.WriteLine("[start] scene " + scene + (ready ? " initialised by the server's reply" : " loading"));
+            }
+            player.Act();
+            frame++;
+        }
+        Console.WriteLine(PlayerLoop.HasQuit ? "[start] the client quit after " + frame + " frames" : "[start] frame limit " + frame + " reached");
+        // The player's process ends with its loop, network threads and all.
+        Environment.Exit(0);
+        return 0;
+    }
+}
