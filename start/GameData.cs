@@ -1,7 +1,9 @@
 // The start program's data-folder setup: where the stand-in engine finds the package (Application.dataPath),
 // the app's own data folder (persistentDataPath), external storage and the Resources text assets; and the
 // package itself, built from the plain-text data files: each XML file becomes the .rc2 file the loaders read
-// (RC2 with DHMacro's key), packed as assets/Unzip/Unzip.zip, which the client unpacks on its first start.
+// (RC2 with DHMacro's key), and each path of art.txt an empty placeholder, packed as assets/Unzip/Unzip.zip,
+// which the client unpacks on its first start.
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -26,6 +28,7 @@ public static class GameData
     public static byte[] Package(string dataFolder)
     {
         MemoryStream unzip = new MemoryStream();
+        HashSet<string> folders = new HashSet<string>();
         using (ZipArchive zip = new ZipArchive(unzip, ZipArchiveMode.Create, true))
         {
             // The client creates folders only from folder entries, so each folder comes before its files.
@@ -37,6 +40,7 @@ public static class GameData
                     continue;
                 }
                 zip.CreateEntry(rel + "/");
+                folders.Add(rel + "/");
                 foreach (string xml in Directory.GetFiles(dir, "*.xml").OrderBy(f => f))
                 {
                     using (Stream entry = zip.CreateEntry(rel + "/" + Path.GetFileNameWithoutExtension(xml) + ".rc2").Open())
@@ -45,6 +49,16 @@ public static class GameData
                         entry.Write(rc2, 0, rc2.Length);
                     }
                 }
+            }
+            // Art is a blank placeholder: an empty file where the client opens one.
+            foreach (string art in File.ReadAllLines(Path.Combine(dataFolder, "art.txt")).Where(l => l.Length > 0 && !l.StartsWith("//")).OrderBy(l => l))
+            {
+                string dir = art.Substring(0, art.LastIndexOf('/') + 1);
+                if (folders.Add(dir))
+                {
+                    zip.CreateEntry(dir);
+                }
+                zip.CreateEntry(art);
             }
         }
         MemoryStream package = new MemoryStream();

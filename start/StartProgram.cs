@@ -18,7 +18,8 @@ public static class StartProgram
     }
 
     // Build order: index 0 is the first scene; the code also moves to the next/previous index. Then the
-    // objects of a scene that hold a script or that the code finds by name, and the scripts of the prefabs it does not ask for by type.
+    // objects of a scene that hold a script or that the code finds by name, and the scripts of the prefabs
+    // that the code does not ask for by type.
     public static void RegisterScenes()
     {
         PlayerLoop.RegisterScene("Main", typeof(DHMain));
@@ -51,24 +52,20 @@ public static class StartProgram
     public static int Main(string[] args)
     {
         Settings settings = new Settings();
-        for (int i = 0; i + 1 < args.Length; i += 2)
+        for (int i = 0; i < args.Length; i += 2)
         {
-            switch (args[i])
+            string value = i + 1 < args.Length ? args[i + 1] : null;
+            switch (value == null ? null : args[i])
             {
-                case "--account": settings.Account = args[i + 1]; break;
-                case "--name": settings.CharacterName = args[i + 1]; break;
-                case "--frames": settings.Frames = int.Parse(args[i + 1]); break;
-                case "--run": settings.RunFolder = args[i + 1]; break;
-                case "--data": settings.DataFolder = args[i + 1]; break;
+                case "--account": settings.Account = value; break;
+                case "--name": settings.CharacterName = value; break;
+                case "--frames": settings.Frames = int.Parse(value); break;
+                case "--run": settings.RunFolder = value; break;
+                case "--data": settings.DataFolder = value; break;
                 default:
                     Console.Error.WriteLine("usage: Start [--account <sign-in account>] [--name <character name to type>] [--frames <limit>] [--run <folder>] [--data <folder>]");
                     return 2;
             }
-        }
-        if (args.Length % 2 != 0)
-        {
-            Console.Error.WriteLine("usage: Start [--account <sign-in account>] [--name <character name to type>] [--frames <limit>] [--run <folder>] [--data <folder>]");
-            return 2;
         }
         Setup(settings);
         Player player = new Player(settings.CharacterName);

@@ -1,0 +1,180 @@
+// Stand-in for the game's login server (http://login.game.example:18081/...): the expansion-file
+// URL and download, the update check (launch.jsp), the sign-in servlet with the server list, the
+// recharge order number (getNo), the map-resource list (getMap) and the guest-account bind (modify.jsp).
+using System;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
+using Microsoft.Extensions.Logging;
+
+namespace GameServer
+{
+    public class LoginHttpServer
+    {
+        private readonly Servers mServers;
+        private readonly byte[] mObbFile;
+        private WebApplication mApp;
+        private int mBillNo;
+
+        public LoginHttpServer(Servers servers)
+        {
+            mServers = servers;
+            // The expansion file is a blank placeholder: only its presence is checked by the client.
+            mObbFile = new byte[servers.State.obbSize];
+        }
+
+        public void Start(int port)
+        {
+            WebApplicationBuilder builder = WebApplication.CreateSlimBuilder();
+            builder.Logging.ClearProviders();
+            builder.WebHost.UseUrls("http://127.0.0.1:" + port);
+            mApp = builder.Build();
+            mApp.Run(Handle);
+            mApp.StartAsync().Wait();
+        }
+
+        // Returns when the program is asked to end (Ctrl+C or SIGTERM).
+        public void WaitForShutdown()
+        {
+            mApp.WaitForShutdown();
+        }
+
+        public void Stop()
+        {
+            if (mApp != null)
+            {
+                mApp.StopAsync().Wait();
+                mApp.DisposeAsync().AsTask().Wait();
+                mApp = null;
+            }
+        }
+
+        private async Task Handle(HttpContext ctx)
+        {
+            string path = ctx.Request.Path.Value ?? string.Empty;
+            string page = path.Substring(path.LastIndexOf('/') + 1);
+            string body = await new System.IO.StreamReader(ctx.Request.Body, Encoding.UTF8).ReadToEndAsync();
+            string root = "http://" + ctx.Request.Host.Value + "/game_login/";
+            string reply;
+            lock (mServers)
+            {
+                switch (page)
+                {
+                    case "UpdateResServlet":
+                        reply = string.Format("<file size=\"{0}\" md5=\"{1}\" src=\"{2}obb\"/>",
+                            mObbFile.Length, Convert.ToHexString(MD5.HashData(mObbFile)).ToLowerInvariant(), root);
+                        break;
+                    case "obb":
+                        mServers.Log("login", "GET obb " + (ctx.Request.Headers.Range.ToString() is string r && r.Length > 0 ? r : "whole file"));
+                        reply = null;
+                        break;
+                    case "launch.jsp":
+                        reply = Launch(body, root);
+                        break;
+                    case "login":
+                        reply = Login(ctx.Request.Query["username"], ctx.Request.Query["ver"], root);
+                        break;
+                    case "getNo":
+                        reply = string.Format("<billNo>{0:yyyyMMddHHmmss}{1:D6}</billNo>", DateTime.Now, ++mBillNo);
+                        break;
+                    case "getMap":
+                        // No map resources are offered: the client reports that there is nothing to fetch.
+                        reply = "<map/>";
+                        break;
+                    case "modify.jsp":
+                        reply = Bind(ctx.Request.Query["username"], ctx.Request.Query["password"], ctx.Request.Query["newname"], ctx.Request.Query["newpwd"]);
+                        break;
+                    default:
+                        ctx.Response.StatusCode = 404;
+                        mServers.Log("login", ctx.Request.Method + " " + path + " -> 404");
+                        return;
+                }
+            }
+            if (reply == null)
+            {
+                await Results.Bytes(mObbFile, "application/octet-stream", enableRangeProcessing: true).ExecuteAsync(ctx);
+                return;
+            }
+            mServers.Log("login", ctx.Request.Method + " " + path + " -> " + reply);
+            ctx.Response.ContentType = "text/xml; charset=utf-8";
+            await ctx.Response.WriteAsync(reply);
+        }
+
+        private bool IsOlder(string clientVersion)
+        {
+            Version client;
+            return Version.TryParse(clientVersion, out client) && client < Version.Parse(mServers.State.version);
+        }
+
+        private string Launch(string json, string root)
+        {
+            string clientVersion = null;
+            try
+            {
+                JsonElement info = JsonDocument.Parse(json).RootElement;
+                JsonElement v;
+                if (info.TryGetProperty("clientVersion", out v))
+                {
+                    clientVersion = v.GetString();
+                }
+            }
+            catch (JsonException)
+            {
+            }
+            if (IsOlder(clientVersion))
+            {
+                return string.Format("<launch><loginServerUrl>{0}login</loginServerUrl><versionStatus>2</versionStatus><bulletin>Version {1} is out.</bulletin><updateUrl>{0}update</updateUrl></launch>",
+                    root, mServers.State.version);
+            }
+            return string.Format("<launch><loginServerUrl>{0}login</loginServerUrl><versionStatus>1</versionStatus></launch>", root);
+        }
+
+        private string Login(string userName, string ver, string root)
+        {
+            ServerState state = mServers.State;
+            if (IsOlder(ver))
+            {
+                return string.Format("<login><result>2</result><current_version>{0}</current_version><ver_bulletin>Version {0} is out.</ver_bulletin></login>", state.version);
+            }
+            if (string.IsNullOrEmpty(userName))
+            {
+                return "<login><result>0</result><msg>No account.</msg></login>";
+            }
+            Account account = state.FindAccount(userName) ?? state.AddAccount(userName);
+            long tServer = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            int sessionId = mServers.OpenSession(account.uid, Wire.CheckCode(tServer));
+            GameServerInfo server = state.server;
+            StringBuilder sb = new StringBuilder("<login><result>1</result>");
+            sb.AppendFormat("<userId>{0}</userId><tServer>{1}</tServer><sessionId>{2}</sessionId>", account.uid, tServer, sessionId);
+            sb.AppendFormat("<getNo>{0}getNo</getNo><getMap>{0}getMap</getMap>", root);
+            // serverList must come last: the client reads every following sibling as another server.
+            sb.AppendFormat("<serverList><name>{0}</name><id>{1}</id><charNum>{2}</charNum><ip>127.0.0.1</ip><port>{3}</port><status>{4}</status><rate>0</rate><bulletion></bulletion><new>0</new><hot>0</hot><recommend>1</recommend><default>{5}</default></serverList>",
+                server.name, server.id, account.characters.Count, server.port, server.status, server.isDefault);
+            sb.Append("</login>");
+            return sb.ToString();
+        }
+
+        private string Bind(string userName, string password, string newName, string newPassword)
+        {
+            ServerState state = mServers.State;
+            Account account = state.FindAccount(userName);
+            if (account == null || account.password != (password ?? string.Empty))
+            {
+                return "<bind><result>0</result><msg>Wrong account or password.</msg></bind>";
+            }
+            if (string.IsNullOrEmpty(newName) || state.FindAccount(newName) != null)
+            {
+                return "<bind><result>0</result><msg>That account name is taken.</msg></bind>";
+            }
+            account.name = newName;
+            account.password = newPassword ?? string.Empty;
+            return "<bind><result>1</result></bind>";
+        }
+    }
+}
