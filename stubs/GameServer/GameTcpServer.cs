@@ -12,7 +12,7 @@ using Cmd;
 
 namespace GameServer
 {
-    public class GameTcpServer
+    public partial class GameTcpServer
     {
         public const int MAX_CHARACTERS = 3;
 
@@ -66,8 +66,16 @@ namespace GameServer
             }
         }
 
-        private class Connection
+        private partial class Connection
         {
+            // the linked clients, for the replies that reach another player (relays, notices)
+            private static readonly List<Connection> Live = new List<Connection>();
+            // the requests that the area files (Handlers*.cs) answer: methods (short seq, byte[] body) marked [Handles]
+            private static readonly Dictionary<MsgNode.E_CMD, System.Reflection.MethodInfo> Handlers = typeof(Connection)
+                .GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                .SelectMany(m => m.GetCustomAttributes(typeof(HandlesAttribute), false).Cast<HandlesAttribute>().SelectMany(a => a.Ids).Select(id => new KeyValuePair<MsgNode.E_CMD, System.Reflection.MethodInfo>(id, m)))
+                .ToDictionary(p => p.Key, p => p.Value);
+
             private readonly Servers mServers;
             private readonly TcpClient mClient;
             private NetworkStream mStream;
@@ -104,6 +112,10 @@ namespace GameServer
                     }
                     mKey = Wire.Key(checkCode);
                     Log("client linked, check code " + checkCode);
+                    lock (Live)
+                    {
+                        Live.Add(this);
+                    }
                     byte[] header = new byte[Wire.HEADER_LEN];
                     while (Wire.ReadFully(mStream, header))
                     {
@@ -136,6 +148,10 @@ namespace GameServer
                 }
                 finally
                 {
+                    lock (Live)
+                    {
+                        Live.Remove(this);
+                    }
                     Log("client link closed");
                     mClient.Close();
                 }
@@ -242,6 +258,13 @@ namespace GameServer
                         Log("<- " + id);
                         return;
                     default:
+                        System.Reflection.MethodInfo handler;
+                        if (Handlers.TryGetValue(id, out handler))
+                        {
+                            Log("<- " + id);
+                            handler.Invoke(this, new object[] { seq, body });
+                            return;
+                        }
                         Log("<- " + id + " (" + body.Length + " bytes): the stand-in has no reply for it");
                         return;
                 }
@@ -366,6 +389,18 @@ namespace GameServer
                 bag.item_arr.AddRange(mCharacter.bag);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, bag, 0, mCharacter.bag.Count + " item(s)");
             }
+        }
+    }
+
+    // Marks a Connection method (short seq, byte[] body) that answers these requests.
+    [AttributeUsage(AttributeTargets.Method)]
+    public class HandlesAttribute : Attribute
+    {
+        public readonly MsgNode.E_CMD[] Ids;
+
+        public HandlesAttribute(params MsgNode.E_CMD[] ids)
+        {
+            Ids = ids;
         }
     }
 }

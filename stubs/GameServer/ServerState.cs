@@ -10,7 +10,7 @@ using Cmd;
 
 namespace GameServer
 {
-    public class ServerState
+    public partial class ServerState
     {
         public string version = "1.8.0";
         public GameServerInfo server = new GameServerInfo();
@@ -126,7 +126,7 @@ namespace GameServer
         }
     }
 
-    public class Account
+    public partial class Account
     {
         public string name;
         public long uid;
@@ -134,7 +134,7 @@ namespace GameServer
         public List<Character> characters = new List<Character>();
     }
 
-    public class Character
+    public partial class Character
     {
         public Player player = new Player();
         public List<BagItem> bag = new List<BagItem>();
