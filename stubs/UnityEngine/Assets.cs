@@ -1,6 +1,7 @@
 // Stands in for Unity's engine (UnityEngine): assets — Resources, TextAsset, AssetBundle, materials, shaders and textures.
-// Art is missing: a prefab path loads as a blank GameObject named after its last segment; text data comes from the
-// game's own data files in the folder the start program sets (PlayerLoop.ResourcesPath).
+// Art is missing: a prefab path loads as a blank GameObject named after its last segment, or as the prefab its
+// description builds (Views.cs); text data comes from the game's own data files in the folder the start program sets
+// (PlayerLoop.ResourcesPath).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,7 +22,15 @@ namespace UnityEngine
             var key = (path, systemTypeInstance);
             if (cache.TryGetValue(key, out o) && o) return o;
             o = null;
-            if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset))
+            // a prefab that the game's data describes (a view) is built from its description
+            GameObject view = systemTypeInstance == typeof(TextAsset) ? null : Views.Prefab(path);
+            if (view != null)
+            {
+                if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject)) o = view;
+                else if (systemTypeInstance == typeof(Transform)) o = view.tr;
+                else if (typeof(Component).IsAssignableFrom(systemTypeInstance)) o = view.GetComponent(systemTypeInstance);
+            }
+            if (o == null && (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset)))
             {
                 string file = DataFile(path);
                 if (file != null) o = new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileNameWithoutExtension(file) };
@@ -29,24 +38,24 @@ namespace UnityEngine
             if (o == null && systemTypeInstance != typeof(TextAsset))
             {
                 o = Blank(path.Substring(path.LastIndexOf('/') + 1), systemTypeInstance);
-                Type[] scripts;
-                GameObject go = o as GameObject ?? (o is Component ? ((Component)o).gameObject : null);
-                if (go != null && PlayerLoop.prefabs.TryGetValue(path, out scripts))
-                    foreach (Type t in scripts) go.GetComponent(t);
             }
+            Type[] scripts;
+            GameObject go = o as GameObject ?? (o is Component ? ((Component)o).gameObject : null);
+            if (go != null && PlayerLoop.prefabs.TryGetValue(path, out scripts))
+                foreach (Type t in scripts) go.GetComponent(t);
             return cache[key] = o;
         }
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDoneField = true }; }
 
-        internal static void Reset() { cache.Clear(); }
+        internal static void Reset() { cache.Clear(); Views.Reset(); }
 
         // A blank asset of the asked type: a GameObject (with the component if one is asked for) kept out of the scene.
         internal static Object Blank(string name, Type type)
         {
             if (type == typeof(Object) || type == typeof(GameObject)) return new GameObject(name, true) { blank = true };
             if (typeof(Component).IsAssignableFrom(type)) return Engine.AddComponent(new GameObject(name, true) { blank = true }, type, 0);
-            return Engine.Placeholder(type, name, null, 0);
+            return Engine.Placeholder(type, name, null, null);
         }
 
         static string DataFile(string path)
@@ -58,7 +67,7 @@ namespace UnityEngine
             if (!Directory.Exists(dir)) return null;
             if (File.Exists(full)) return full;
             foreach (string f in Directory.GetFiles(dir, Path.GetFileName(full) + ".*"))
-                if (Path.GetFileNameWithoutExtension(f) == Path.GetFileName(full)) return f;
+                if (Path.GetFileNameWithoutExtension(f) == Path.GetFileName(full) && Path.GetExtension(f) != ".prefab") return f;
             return null;
         }
     }

@@ -15,8 +15,10 @@ namespace UnityEngine
         static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
-        // how deep the stand-in fills fields a scene would have wired (0 = the scene root script's own fields)
-        const int PlaceholderDepth = 2;
+        // While a scene loads, Awake/OnEnable wait until all its objects exist (as in Unity); then they run in order.
+        static bool loading;
+        static readonly List<Action> deferred = new List<Action>();
+        static readonly HashSet<MonoBehaviour> deferredWake = new HashSet<MonoBehaviour>();
 
         class InvokeEntry { public MonoBehaviour owner; public string name; public float due, rate; }
 
@@ -24,6 +26,18 @@ namespace UnityEngine
         {
             foreach (GameObject g in sceneObjects.ToArray()) if (!g.destroyed && g.tr.parentField == null) DestroyNow(g);
             sceneObjects.Clear(); behaviours.Clear(); destroyQueue.Clear(); coroutines.Clear(); invokes.Clear();
+            loading = false; deferred.Clear(); deferredWake.Clear();
+        }
+
+        internal static void BeginLoad() { loading = true; }
+
+        internal static void EndLoad()
+        {
+            loading = false;
+            Action[] list = deferred.ToArray();
+            deferred.Clear();
+            deferredWake.Clear();
+            foreach (Action a in list) a();
         }
 
         // ---------- messages by name ----------
@@ -107,16 +121,22 @@ namespace UnityEngine
         }
 
         // ---------- components and activation ----------
-        internal static Component AddComponent(GameObject g, Type t, int depth)
+        // The chain of components the stand-in wired, from the first (a scene's or prefab's script) down to this one.
+        internal sealed class Wiring { internal Component component; internal Wiring up; }
+
+        // depth 0: the stand-in wires the component's unset Object-typed fields; -1: the code's AddComponent, nothing wired.
+        internal static Component AddComponent(GameObject g, Type t, int depth) { return AddComponent(g, t, depth >= 0, null, null); }
+
+        internal static Component AddComponent(GameObject g, Type t, bool wire, Wiring up, ICollection<string> keepUnwired)
         {
             if (!typeof(Component).IsAssignableFrom(t) || t.IsAbstract) { Debug.LogError("AddComponent: " + t + " is not a component"); return null; }
             if (t == typeof(Transform)) return g.tr;
             foreach (RequireComponent rc in t.GetCustomAttributes(typeof(RequireComponent), true))
-                if (rc.type != null && g.GetComponent(rc.type) == null) AddComponent(g, rc.type, depth);
+                if (rc.type != null && g.GetComponent(rc.type) == null) AddComponent(g, rc.type, wire, up, null);
             Component c = (Component)Activator.CreateInstance(t, true);
             c.go = g;
             g.components.Add(c);
-            List<GameObject> wired = InitFields(c, depth);
+            List<GameObject> wired = InitFields(c, wire ? new Wiring { component = c, up = up } : null, keepUnwired);
             MonoBehaviour b = c as MonoBehaviour;
             if (b != null && !g.isAsset)
             {
@@ -125,12 +145,28 @@ namespace UnityEngine
             }
             // the wired placeholders wake after the script that holds them
             // (unless that script has set one active or inactive itself)
-            foreach (GameObject w in wired) if (w.wakePending) { w.wakePending = false; w.SetActive(true); }
+            WakeWiredLater(wired);
             return c;
+        }
+
+        internal static void WakeWiredLater(List<GameObject> wired)
+        {
+            if (loading) deferred.Add(() => WakeWired(wired));
+            else WakeWired(wired);
+        }
+
+        internal static void WakeWired(List<GameObject> wired)
+        {
+            foreach (GameObject w in wired) if (w.wakePending) { w.wakePending = false; w.SetActive(true); }
         }
 
         static void Activate(MonoBehaviour b)
         {
+            if (loading)
+            {
+                if (deferredWake.Add(b)) deferred.Add(() => { if (!b.destroyed && b.go.activeInHierarchy) Activate(b); });
+                return;
+            }
             if (!b.awoken) { b.awoken = true; Message(b, "Awake"); }
             if (b.enabledField && !b.destroyed && b.go.activeInHierarchy) Message(b, "OnEnable");
         }
@@ -197,7 +233,9 @@ namespace UnityEngine
                 || (!t.IsGenericType && !t.IsArray && t.Assembly != typeof(object).Assembly && t.IsDefined(typeof(SerializableAttribute), false));
         }
 
-        static List<GameObject> InitFields(Component c, int depth)
+        // With a chain (wired by the stand-in), an unset Object-typed field gets a blank placeholder of its type, whose own
+        // fields are wired in turn; a component type already on the chain is not made again: the field references that one.
+        static List<GameObject> InitFields(Component c, Wiring chain, ICollection<string> keepUnwired)
         {
             List<GameObject> wired = new List<GameObject>();
             foreach (FieldInfo f in SerializedFields(c.GetType()))
@@ -208,10 +246,12 @@ namespace UnityEngine
                 if (ft == typeof(string)) v = "";
                 else if (ft.IsArray && ft.GetArrayRank() == 1) v = Array.CreateInstance(ft.GetElementType(), 0);
                 else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(ft);
-                else if (depth >= 0 && depth < PlaceholderDepth && typeof(Object).IsAssignableFrom(ft) && !f.IsDefined(typeof(HideInInspector), false))
+                else if (chain != null && typeof(Object).IsAssignableFrom(ft) && !f.IsDefined(typeof(HideInInspector), false)
+                    && (keepUnwired == null || !keepUnwired.Contains(f.Name)))
                 {
-                    v = Placeholder(ft, f.Name, c.go, depth + 1);
-                    if (v is GameObject) wired.Add((GameObject)v); else if (v is Component) wired.Add(((Component)v).go);
+                    for (Wiring w = chain; w != null && v == null; w = w.up) if (w.component.GetType() == ft) v = w.component;
+                    if (v == null) v = Placeholder(ft, f.Name, c.go, chain);
+                    if (v is GameObject) wired.Add((GameObject)v); else if (v is Component && ((Component)v).go.wakePending) wired.Add(((Component)v).go);
                 }
                 else if (ft.IsClass && !typeof(Object).IsAssignableFrom(ft) && ft.IsDefined(typeof(SerializableAttribute), false) && ft.GetConstructor(Type.EmptyTypes) != null && !ft.IsAbstract)
                     v = Activator.CreateInstance(ft);
@@ -229,7 +269,7 @@ namespace UnityEngine
 
         // A blank object of type t: GameObjects and components stand under the owner (as a wired child of a scene would);
         // a component's object is made inactive here and activated by the caller once the owner is awake.
-        internal static Object Placeholder(Type t, string name, GameObject owner, int depth)
+        internal static Object Placeholder(Type t, string name, GameObject owner, Wiring up)
         {
             bool isGo = t == typeof(GameObject) || t == typeof(Object);
             if (isGo || typeof(Component).IsAssignableFrom(t))
@@ -240,7 +280,7 @@ namespace UnityEngine
                 g.activeSelfField = owner == null || isGo;
                 g.wakePending = owner != null && !isGo;
                 if (owner != null) g.tr.parent = owner.tr;
-                return isGo ? g : AddComponent(g, t, depth);
+                return isGo ? g : AddComponent(g, t, true, up, null);
             }
             if (t.IsAbstract || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
             Object o = (Object)Activator.CreateInstance(t, true);
@@ -272,7 +312,7 @@ namespace UnityEngine
                 if (path.Contains('/'))
                 {
                     if (g.tr.parentField != null || g.name != first) continue;
-                    Transform t = g.tr.Find(path.Substring(first.Length + 1));
+                    Transform t = g.tr.Find(path.Substring(first.Length + 1), false);
                     if (t != null && t.go.activeInHierarchy) return t.go;
                 }
                 else if (g.name == name) return g;

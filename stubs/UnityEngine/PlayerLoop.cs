@@ -23,7 +23,8 @@ namespace UnityEngine
 
         internal static readonly List<KeyValuePair<string, Type[]>> scenes = new List<KeyValuePair<string, Type[]>>();
         internal static readonly Dictionary<string, Type[]> prefabs = new Dictionary<string, Type[]>();
-        internal static readonly List<KeyValuePair<string, KeyValuePair<string, Type[]>>> sceneObjects = new List<KeyValuePair<string, KeyValuePair<string, Type[]>>>();
+        internal sealed class SceneObject { internal string scene, name, view; internal Type[] scripts; }
+        internal static readonly List<SceneObject> sceneObjects = new List<SceneObject>();
         internal static int pendingLevel = -1;
         internal static AsyncOperation pendingOp;
         static double fixedTime;
@@ -39,7 +40,14 @@ namespace UnityEngine
         // fields got) or else a further object the code finds by name.
         public static void RegisterSceneObject(string scene, string objectName, params Type[] scripts)
         {
-            sceneObjects.Add(new KeyValuePair<string, KeyValuePair<string, Type[]>>(scene, new KeyValuePair<string, Type[]>(objectName, scripts)));
+            sceneObjects.Add(new SceneObject { scene = scene, name = objectName, scripts = scripts });
+        }
+
+        // An object of a scene built from a view (a prefab description, see Views.cs) at a Resources path: the described
+        // prefab is instantiated into the scene under that name (onto the wired object of that name if there is one).
+        public static void RegisterSceneView(string scene, string objectName, string resourcesPath)
+        {
+            sceneObjects.Add(new SceneObject { scene = scene, name = objectName, view = resourcesPath });
         }
 
         // The scripts at the root of a prefab (a Resources path), which its blank placeholder holds.
@@ -122,7 +130,8 @@ namespace UnityEngine
             }
         }
 
-        // Destroys what was not kept with DontDestroyOnLoad, then creates the scene's root object with its registered scripts.
+        // Destroys what was not kept with DontDestroyOnLoad, then creates the scene's root object with its registered scripts
+        // and the scene's registered objects; as in Unity they all exist before the first of them wakes.
         static void Load(int index, bool sendLoaded)
         {
             foreach (GameObject g in Engine.sceneObjects.ToArray())
@@ -130,18 +139,24 @@ namespace UnityEngine
             Engine.FlushDestroyQueue();
             Application.loadedLevelField = index;
             Application.loadedLevelNameField = scenes[index].Key;
-            if (scenes[index].Value.Length > 0)
+            Engine.BeginLoad();
+            try
             {
-                GameObject root = new GameObject(scenes[index].Value[0].Name);
-                foreach (Type t in scenes[index].Value) Engine.AddComponent(root, t, 0);
+                if (scenes[index].Value.Length > 0)
+                {
+                    GameObject root = new GameObject(scenes[index].Value[0].Name);
+                    foreach (Type t in scenes[index].Value) Engine.AddComponent(root, t, 0);
+                }
+                foreach (SceneObject o in sceneObjects)
+                {
+                    if (o.scene != scenes[index].Key) continue;
+                    GameObject g = Engine.sceneObjects.Find(x => !x.destroyed && !x.keep && x.name == o.name) ?? new GameObject(o.name) { blank = true };
+                    if (g.name == "Main Camera") g.tag = "MainCamera";   // as Unity tags a scene's default camera
+                    if (o.view != null) Views.Apply(g, o.view);
+                    else foreach (Type t in o.scripts) if (g.GetComponent(t) == null) Engine.AddComponent(g, t, 0);
+                }
             }
-            foreach (KeyValuePair<string, KeyValuePair<string, Type[]>> o in sceneObjects)
-            {
-                if (o.Key != scenes[index].Key) continue;
-                GameObject g = Engine.sceneObjects.Find(x => !x.destroyed && !x.keep && x.name == o.Value.Key) ?? new GameObject(o.Value.Key) { blank = true };
-                if (g.name == "Main Camera") g.tag = "MainCamera";   // as Unity tags a scene's default camera
-                foreach (Type t in o.Value.Value) if (g.GetComponent(t) == null) Engine.AddComponent(g, t, 0);
-            }
+            finally { Engine.EndLoad(); }
             if (pendingOp != null) { pendingOp.isDoneField = true; pendingOp = null; }
             if (sendLoaded) Engine.SendToAll("OnLevelWasLoaded", index);
         }

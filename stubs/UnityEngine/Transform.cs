@@ -81,20 +81,30 @@ namespace UnityEngine
         public Transform GetChild(int index) { return children[index]; }
         public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
 
-        // A path of child names separated by '/', inactive children included.
-        public Transform Find(string name)
+        // A path of child names separated by '/', inactive children included. On a blank placeholder a missing child
+        // stands for one the scene or prefab holds: it is made blank under that name (and found again after).
+        public Transform Find(string name) { return Find(name, true); }
+        public Transform FindChild(string name) { return Find(name, true); }
+
+        internal Transform Find(string name, bool makeOnBlank)
         {
             Transform t = this;
             foreach (string part in name.Split('/'))
             {
                 Transform next = null;
                 foreach (Transform c in t.children) if (!c.destroyed && c.name == part) { next = c; break; }
-                if (next == null) return null;
+                if (next == null)
+                {
+                    if (!makeOnBlank || !t.go.blank || t.destroyed || part.Length == 0) return null;
+                    GameObject g = new GameObject(part, t.go.isAsset) { blank = true };
+                    g.tr.parentField = t;
+                    t.children.Add(g.tr);
+                    next = g.tr;
+                }
                 t = next;
             }
             return t;
         }
-        public Transform FindChild(string name) { return Find(name); }
 
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
     }
