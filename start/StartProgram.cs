@@ -1,7 +1,8 @@
 // The start program: does the host's part of the player and no more. It sets the data folders, tells the
 // stand-in engine which script stands at the root of each scene the code loads, signs the platform stand-in
 // in with the account of its setting, loads scene 0 ("Main", DHMain) and runs the player loop until the
-// client quits or the frame limit is reached. What the engine logs goes to the console.
+// client quits or the frame limit is reached. What the engine logs goes to the console. With --play, the
+// player's steps (Steps.cs) run once the client is in town; the run ends with them, exit code 1 if one fails.
 using System;
 using System.IO;
 using UnityEngine;
@@ -15,6 +16,8 @@ public static class StartProgram
         public string Account = "player1";
         public string CharacterName = string.Empty;
         public int Frames;
+        public string Play;
+        public string ServerLog;
     }
 
     // Build order: index 0 is the first scene; the code also moves to the next/previous index. Then the
@@ -62,12 +65,25 @@ public static class StartProgram
                 case "--frames": settings.Frames = int.Parse(value); break;
                 case "--run": settings.RunFolder = value; break;
                 case "--data": settings.DataFolder = value; break;
+                case "--play": settings.Play = value; break;
+                case "--server-log": settings.ServerLog = value; break;
                 default:
-                    Console.Error.WriteLine("usage: Start [--account <sign-in account>] [--name <character name to type>] [--frames <limit>] [--run <folder>] [--data <folder>]");
+                    Console.Error.WriteLine("usage: Start [--account <sign-in account>] [--name <character name to type>] [--frames <limit>] [--run <folder>] [--data <folder>] [--play <steps file, - for standard input>] [--server-log <file the servers' output goes to>]");
                     return 2;
             }
         }
+        if (settings.Play != null && settings.Play != "-" && !File.Exists(settings.Play))
+        {
+            Console.Error.WriteLine("no steps file " + settings.Play);
+            return 2;
+        }
+        RunOutput.Capture();
+        if (settings.ServerLog != null)
+        {
+            RunOutput.Follow(settings.ServerLog);
+        }
         Setup(settings);
+        Steps steps = null;
         Player player = new Player(settings.CharacterName);
         PlayerLoop.RealTime = true;
         PlayerLoop.Start();
@@ -89,11 +105,35 @@ public static class StartProgram
                 Console.WriteLine("[start] scene " + scene + (ready ? " initialised by the server's reply" : " loading"));
             }
             player.Act();
+            // the player's steps, after the way in
+            if (settings.Play != null && (steps != null || Steps.CanBegin))
+            {
+                steps = steps ?? Steps.FromFile(settings.Play);
+                steps.Act();
+                if (steps.Finished)
+                {
+                    break;
+                }
+            }
             frame++;
         }
-        Console.WriteLine(PlayerLoop.HasQuit ? "[start] the client quit after " + frame + " frames" : "[start] frame limit " + frame + " reached");
+        int exit = 0;
+        if (steps != null && steps.Finished)
+        {
+            exit = steps.Failure == null ? 0 : 1;
+        }
+        else
+        {
+            Console.WriteLine(PlayerLoop.HasQuit ? "[start] the client quit after " + frame + " frames" : "[start] frame limit " + frame + " reached");
+            // steps that began (or should have, at the frame limit) and did not end fail the run
+            if (settings.Play != null && (steps != null || !PlayerLoop.HasQuit))
+            {
+                Console.WriteLine("[player] steps not done");
+                exit = 1;
+            }
+        }
         // The player's process ends with its loop, network threads and all.
-        Environment.Exit(0);
-        return 0;
+        Environment.Exit(exit);
+        return exit;
     }
 }

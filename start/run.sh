@@ -2,7 +2,9 @@
 # Starts the game from a clean clone: adds the hosts entry for the login server's name when it is missing,
 # builds and starts the stand-in servers (stubs/GameServer), then the start program with the given
 # settings (see start/StartProgram.cs). The first start fetches the expansion file, after which the client
-# quits as its code says; the next start goes on to the login window and in.
+# quits as its code says; the next start goes on to the login window and in. The servers' output is shown and
+# also written to run/servers.log, which the start program reads for the steps' `until` (--play); the start
+# program's exit code is the script's (1 when a step fails).
 set -euo pipefail
 cd "$(dirname "$0")/.."
 if ! grep -Eq '^127\.0\.0\.1[[:space:]].*\blogin\.game\.example\b' /etc/hosts; then
@@ -10,11 +12,12 @@ if ! grep -Eq '^127\.0\.0\.1[[:space:]].*\blogin\.game\.example\b' /etc/hosts; t
 fi
 dotnet build stubs/GameServer/GameServer.csproj -v q -nologo
 dotnet build start/Start.csproj -v q -nologo
-dotnet run --no-build --project stubs/GameServer &
+mkdir -p run
+dotnet run --no-build --project stubs/GameServer > >(tee run/servers.log) &
 server=$!
 trap 'kill $server 2>/dev/null || true' EXIT
 until (exec 3<>/dev/tcp/127.0.0.1/18081) 2>/dev/null; do sleep 0.2; done
 if ! ls run/external/Android/obb/*/*.obb >/dev/null 2>&1; then
-    dotnet run --no-build --project start -- "$@"
+    dotnet run --no-build --project start -- --server-log run/servers.log "$@"
 fi
-dotnet run --no-build --project start -- "$@"
+dotnet run --no-build --project start -- --server-log run/servers.log "$@"

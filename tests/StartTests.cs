@@ -1,90 +1,17 @@
 extern alias server;
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Servers = server::GameServer.Servers;
-using ServerState = server::GameServer.ServerState;
 
 // The way in, one step per test: the start program's setup and its player, the client's own classes in the
 // stand-in engine, the stand-in login and game servers on 127.0.0.1 (login.game.example needs the hosts entry).
-public class StartTests : IDisposable
+public class StartTests : Client
 {
-    private readonly List<string> mServerLog = new List<string>();
-    private readonly string mRun = Path.Combine(Path.GetTempPath(), "dh-start-" + Guid.NewGuid().ToString("N"));
-    private readonly ServerState mState = ServerState.Load(Path.Combine(AppContext.BaseDirectory, "state.json"));
-    private Servers mServers;
-    private Player mPlayer;
-
-    public void Dispose()
-    {
-        PlayerLoop.Reset();
-        PlayerLoop.RealTime = false;
-        mServers?.Stop();
-        if (Directory.Exists(mRun))
-        {
-            Directory.Delete(mRun, true);
-        }
-    }
-
-    private bool Logged(string text)
-    {
-        lock (mServerLog)
-        {
-            return mServerLog.Any(l => l.Contains(text));
-        }
-    }
-
-    private void StartServers()
-    {
-        mServers = new Servers(mState, 18081);
-        mServers.Output = line => { lock (mServerLog) { mServerLog.Add(line); } };
-        mServers.Start();
-    }
-
-    // One start of the client as the start program makes it, with the player pressing what it presses.
-    // A start is a new process on a device: what an earlier start left in flight (requests, the link,
-    // Messenger's listeners) goes.
-    private void Launch(string name)
-    {
-        PlayerLoop.Reset();
-        DHMain.App.clearHttpRequest();
-        DHMain.App.CloseLcNetwork();
-        foreach (System.Reflection.FieldInfo f in typeof(DHMain).Assembly.GetType("DownloadMgr").GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
-        {
-            f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-        }
-        ((System.Collections.IDictionary)typeof(Messenger).GetField("eventTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
-        StartProgram.Setup(new StartProgram.Settings { RunFolder = mRun, Account = "tester" });
-        PlayerLoop.RealTime = true;
-        mPlayer = new Player(name);
-        PlayerLoop.Start();
-    }
-
-    private bool RunUntil(Func<bool> condition, int seconds = 30)
-    {
-        return PlayerLoop.RunUntil(() => { mPlayer.Act(); return condition(); }, seconds * 50);
-    }
-
-    private static bool InScene(string scene)
-    {
-        return Application.loadedLevelName == scene;
-    }
-
     private string ExpansionFile
     {
-        get { return Directory.GetFiles(Path.Combine(mRun, "external"), "*.obb", SearchOption.AllDirectories).Single(); }
-    }
-
-    // A start on a device that has the expansion file already (the first test fetches it).
-    private void LaunchPastExpansionFile(string name = "")
-    {
-        StartServers();
-        Launch(name);
-        Assert.True(RunUntil(() => PlayerLoop.HasQuit));
-        Launch(name);
+        get { return Directory.GetFiles(Path.Combine(RunFolder, "external"), "*.obb", SearchOption.AllDirectories).Single(); }
     }
 
     [Fact]
@@ -93,7 +20,7 @@ public class StartTests : IDisposable
         StartServers();
         Launch(string.Empty);
         Assert.True(RunUntil(() => PlayerLoop.HasQuit));
-        Assert.Equal(mState.obbSize, new FileInfo(ExpansionFile).Length);
+        Assert.Equal(State.obbSize, new FileInfo(ExpansionFile).Length);
         Launch(string.Empty);
         Assert.True(RunUntil(() => InScene("loginWindow")));
     }
@@ -109,7 +36,7 @@ public class StartTests : IDisposable
     [Fact]
     public void Update_check_with_a_newer_version_opens_the_update_dialog_and_does_not_sign_in()
     {
-        mState.version = "1.9.0";
+        State.version = "1.9.0";
         LaunchPastExpansionFile();
         DHLoginWindowMain login = null;
         Assert.True(RunUntil(() => (login = (DHLoginWindowMain)UnityEngine.Object.FindObjectOfType(typeof(DHLoginWindowMain))) != null
@@ -126,14 +53,14 @@ public class StartTests : IDisposable
         Assert.True(RunUntil(() => InScene("serversWindow")));
         DHAppManager.DH_GameServerListInfo server = (DHAppManager.DH_GameServerListInfo)DHMain.App.getServerListInfosArr()[0];
         Assert.Equal("127.0.0.1", server.getIP());
-        Assert.Equal(mState.server.port, server.getPort());
+        Assert.Equal(State.server.port, server.getPort());
     }
 
     [Fact]
     public void Server_login_gives_the_character_list()
     {
-        server::GameServer.Account account = mState.AddAccount("tester");
-        mState.NewCharacter(account, 11, "Brisa");
+        server::GameServer.Account account = State.AddAccount("tester");
+        State.NewCharacter(account, 11, "Brisa");
         LaunchPastExpansionFile();
         Assert.True(RunUntil(() => InScene("charSelectWindow")));
         Assert.Equal("Brisa", ((Cmd.CharacterShow)DHMain.App.getCharacterArr()[0]).name);
@@ -144,7 +71,7 @@ public class StartTests : IDisposable
     {
         LaunchPastExpansionFile("Corvin");
         Assert.True(RunUntil(() => InScene("town")));
-        Assert.Equal("Corvin", mState.FindAccount("tester").characters.Single().player.name);
+        Assert.Equal("Corvin", State.FindAccount("tester").characters.Single().player.name);
     }
 
     [Fact]
@@ -163,8 +90,8 @@ public class StartTests : IDisposable
     [Fact]
     public void Entering_town_reaches_init_scene_handled_by_the_hall()
     {
-        server::GameServer.Account account = mState.AddAccount("tester");
-        mState.NewCharacter(account, 11, "Brisa");
+        server::GameServer.Account account = State.AddAccount("tester");
+        State.NewCharacter(account, 11, "Brisa");
         LaunchPastExpansionFile();
         Assert.True(RunUntil(() => InScene("town") && DHAppManager.m_isFinishLoading));
         Assert.True(Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE"));

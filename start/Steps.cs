@@ -1,0 +1,409 @@
+// The player's steps after the way in (--play): one a line, run in order once the client is in town, one step
+// a frame at most:
+//   press <path>           a tap (NGUI's press, release and OnClick) on the live, active object at <path>
+//   type <path> <text>     the text into the UIInput at <path> (a path holding spaces is written in "quotes")
+//   wait <seconds>
+//   until <text>           until a line of the run's output contains <text>, at most 30 s
+// '#' starts a comment; blank lines are skipped. Each step is echoed as a [player] line; a step that can't be
+// done says why and the steps stop (Failure). RunOutput is the run's output that `until` reads.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using UnityEngine;
+
+public class Steps
+{
+    public const float UNTIL_SECONDS = 30f;
+    private const string ECHO = "[player] step ";
+
+    private readonly string mSource;
+    private readonly string[] mLines;
+    private int mNext;
+    private int mLine;
+    private string mStep;
+    private float mStepStart;
+    private int mFrom = -1;
+
+    public bool Done { get; private set; }
+    public string Failure { get; private set; }
+
+    public Steps(string source, IEnumerable<string> lines)
+    {
+        mSource = source;
+        mLines = new List<string>(lines).ToArray();
+    }
+
+    // The steps of a file, "-" for standard input (read when the steps begin).
+    public static Steps FromFile(string path)
+    {
+        return new Steps(path == "-" ? "stdin" : Path.GetFileName(path), path == "-" ? ReadAll(Console.In) : File.ReadAllLines(path));
+    }
+
+    private static IEnumerable<string> ReadAll(TextReader reader)
+    {
+        string line;
+        while ((line = reader.ReadLine()) != null)
+        {
+            yield return line;
+        }
+    }
+
+    // The steps begin once the client is in town, initialised by the server's reply.
+    public static bool CanBegin
+    {
+        get { return Application.loadedLevelName == "town" && DHAppManager.m_isFinishLoading; }
+    }
+
+    public bool Finished
+    {
+        get { return Done || Failure != null; }
+    }
+
+    // Called once a frame: goes on with the current step or takes the next one.
+    public void Act()
+    {
+        if (Finished)
+        {
+            return;
+        }
+        if (mFrom < 0)
+        {
+            mFrom = RunOutput.Count;
+        }
+        RunOutput.Poll();
+        if (mStep == null)
+        {
+            while (mNext < mLines.Length && (mStep = Strip(mLines[mNext])).Length == 0)
+            {
+                mNext++;
+            }
+            if (mNext >= mLines.Length)
+            {
+                mStep = null;
+                Done = true;
+                Console.WriteLine("[player] steps done");
+                return;
+            }
+            mLine = ++mNext;
+            mStepStart = Time.realtimeSinceStartup;
+            Console.WriteLine(ECHO + mSource + ":" + mLine + ": " + mStep);
+        }
+        string why;
+        if (Take(out why))
+        {
+            mStep = null;
+        }
+        else if (why != null)
+        {
+            Failure = mSource + ":" + mLine + ": " + mStep + ": " + why;
+            Console.WriteLine("[player] step failed at " + Failure);
+        }
+    }
+
+    private static string Strip(string line)
+    {
+        int hash = line.IndexOf('#');
+        while (hash > 0 && !char.IsWhiteSpace(line[hash - 1]))
+        {
+            hash = line.IndexOf('#', hash + 1);
+        }
+        return (hash >= 0 ? line.Substring(0, hash) : line).Trim();
+    }
+
+    // True when the step is done; false with why == null while it waits.
+    private bool Take(out string why)
+    {
+        why = null;
+        int space = mStep.IndexOf(' ');
+        string verb = space < 0 ? mStep : mStep.Substring(0, space);
+        string rest = space < 0 ? string.Empty : mStep.Substring(space + 1).Trim();
+        string path, text;
+        GameObject go;
+        switch (verb)
+        {
+            case "press":
+                path = Unquote(rest);
+                if ((go = Find(path, out why)) == null)
+                {
+                    return false;
+                }
+                if (!UICamera.Click(go))
+                {
+                    why = "'" + path + "' takes no tap (its collider is off or its layer is outside the UI camera's mask)";
+                    return false;
+                }
+                return true;
+            case "type":
+                path = Word(rest, out text);
+                if (path.Length == 0)
+                {
+                    why = "usage: type <path> <text>";
+                    return false;
+                }
+                if ((go = Find(path, out why)) == null)
+                {
+                    return false;
+                }
+                UIInput input = go.GetComponentInChildren<UIInput>();
+                if (input == null)
+                {
+                    why = "no UIInput at '" + path + "'";
+                    return false;
+                }
+                input.text = text;
+                return true;
+            case "wait":
+                float seconds;
+                if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                {
+                    why = "usage: wait <seconds>";
+                    return false;
+                }
+                return Time.realtimeSinceStartup - mStepStart >= seconds;
+            case "until":
+                if (rest.Length == 0)
+                {
+                    why = "usage: until <text>";
+                    return false;
+                }
+                int at = RunOutput.IndexOf(rest, mFrom, ECHO);
+                if (at >= 0)
+                {
+                    mFrom = at + 1;
+                    return true;
+                }
+                if (Time.realtimeSinceStartup - mStepStart >= UNTIL_SECONDS)
+                {
+                    why = "no line with \"" + rest + "\" in " + UNTIL_SECONDS + " s";
+                }
+                return false;
+            default:
+                why = "no such step (press, type, wait, until)";
+                return false;
+        }
+    }
+
+    private static string Unquote(string text)
+    {
+        return text.Length >= 2 && text[0] == '"' && text[text.Length - 1] == '"' ? text.Substring(1, text.Length - 2) : text;
+    }
+
+    // The first word (or "quoted words") of text, and the rest.
+    private static string Word(string text, out string rest)
+    {
+        int end = text.StartsWith("\"") ? text.IndexOf('"', 1) : text.IndexOf(' ');
+        if (end < 0)
+        {
+            rest = string.Empty;
+            return Unquote(text);
+        }
+        rest = text.Substring(end + 1).Trim();
+        return text.StartsWith("\"") ? text.Substring(1, end - 1) : text.Substring(0, end);
+    }
+
+    // The live, active object at path, as GameObject.Find takes it; else why not: what part is missing or hidden.
+    private static GameObject Find(string path, out string why)
+    {
+        why = null;
+        GameObject go = GameObject.Find(path);
+        if (go != null)
+        {
+            return go;
+        }
+        string[] parts = path.TrimStart('/').Split('/');
+        GameObject found = null;
+        int n = parts.Length - 1;
+        for (; n > 0 && (found = GameObject.Find(string.Join("/", parts, 0, n))) == null; n--)
+        {
+        }
+        if (found == null)
+        {
+            why = "no active object '" + parts[0] + "'";
+            return null;
+        }
+        foreach (Transform child in found.transform)
+        {
+            if (child.name == parts[n])
+            {
+                why = "'" + string.Join("/", parts, 0, n + 1) + "' is hidden";
+                return null;
+            }
+        }
+        why = "'" + string.Join("/", parts, 0, n) + "' has no child '" + parts[n] + "'";
+        return null;
+    }
+}
+
+// The run's output as lines: what the console shows (the client's logs, [start] and [player] lines, and the
+// stand-in servers' lines when they run in this process) and the lines added to a followed file (the servers'
+// output that run.sh writes to a file).
+public static class RunOutput
+{
+    private static readonly List<string> sLines = new List<string>();
+    private static bool sCaptured;
+    private static string sFollowed;
+    private static long sFollowedAt;
+    private static readonly StringBuilder sFollowedPart = new StringBuilder();
+
+    public static int Count
+    {
+        get { lock (sLines) { return sLines.Count; } }
+    }
+
+    // The console's output is shown as before and kept as lines.
+    public static void Capture()
+    {
+        lock (sLines)
+        {
+            if (sCaptured)
+            {
+                return;
+            }
+            sCaptured = true;
+        }
+        Console.SetOut(new LineWriter(Console.Out));
+        Console.SetError(new LineWriter(Console.Error));
+    }
+
+    public static void Add(string line)
+    {
+        lock (sLines)
+        {
+            sLines.Add(line);
+        }
+    }
+
+    // The first line from index from on that contains text, skipping lines that begin with skip; -1 if none.
+    public static int IndexOf(string text, int from, string skip = null)
+    {
+        lock (sLines)
+        {
+            for (int i = Math.Max(from, 0); i < sLines.Count; i++)
+            {
+                if (sLines[i].Contains(text) && (skip == null || !sLines[i].StartsWith(skip)))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+    }
+
+    // The lines written to the file from now on count as output (read on Poll).
+    public static void Follow(string path)
+    {
+        sFollowed = path;
+        sFollowedAt = File.Exists(path) ? new FileInfo(path).Length : 0;
+    }
+
+    public static void Poll()
+    {
+        if (sFollowed == null || !File.Exists(sFollowed))
+        {
+            return;
+        }
+        using (FileStream f = new FileStream(sFollowed, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+        {
+            if (f.Length < sFollowedAt)
+            {
+                sFollowedAt = 0;
+            }
+            f.Position = sFollowedAt;
+            byte[] bytes = new byte[f.Length - sFollowedAt];
+            int read = f.Read(bytes, 0, bytes.Length);
+            sFollowedAt += read;
+            sFollowedPart.Append(Encoding.UTF8.GetString(bytes, 0, read));
+        }
+        string text = sFollowedPart.ToString();
+        int end = text.LastIndexOf('\n');
+        if (end < 0)
+        {
+            return;
+        }
+        foreach (string line in text.Substring(0, end).Split('\n'))
+        {
+            Add(line.TrimEnd('\r'));
+        }
+        sFollowedPart.Remove(0, end + 1);
+    }
+
+    // Writes through to the console and keeps each finished line.
+    private class LineWriter : TextWriter
+    {
+        private readonly TextWriter mInner;
+        private readonly StringBuilder mPart = new StringBuilder();
+
+        public LineWriter(TextWriter inner)
+        {
+            mInner = inner;
+        }
+
+        public override Encoding Encoding
+        {
+            get { return mInner.Encoding; }
+        }
+
+        public override void Write(char value)
+        {
+            lock (mPart)
+            {
+                mInner.Write(value);
+                Keep(value.ToString());
+            }
+        }
+
+        public override void Write(char[] buffer, int index, int count)
+        {
+            lock (mPart)
+            {
+                mInner.Write(buffer, index, count);
+                Keep(new string(buffer, index, count));
+            }
+        }
+
+        public override void Write(string value)
+        {
+            lock (mPart)
+            {
+                mInner.Write(value);
+                Keep(value);
+            }
+        }
+
+        public override void WriteLine(string value)
+        {
+            lock (mPart)
+            {
+                mInner.WriteLine(value);
+                Keep(value + "\n");
+            }
+        }
+
+        public override void Flush()
+        {
+            mInner.Flush();
+        }
+
+        private void Keep(string text)
+        {
+            if (text == null)
+            {
+                return;
+            }
+            foreach (char c in text)
+            {
+                if (c == '\n')
+                {
+                    Add(mPart.ToString().TrimEnd('\r'));
+                    mPart.Clear();
+                }
+                else
+                {
+                    mPart.Append(c);
+                }
+            }
+        }
+    }
+}
