@@ -68,11 +68,11 @@ public class Steps
         {
             return;
         }
+        RunOutput.Poll();
         if (mFrom < 0)
         {
             mFrom = RunOutput.Count;
         }
-        RunOutput.Poll();
         if (mStep == null)
         {
             while (mNext < mLines.Length && (mStep = Strip(mLines[mNext])).Length == 0)
