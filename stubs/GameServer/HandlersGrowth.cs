@@ -1154,7 +1154,9 @@ namespace GameServer
                 unit.artifact_model = def.model;
                 foreach (ArtifactMaterial m in def.materials)
                 {
-                    unit.item.Add(new Item { id = m.id, num = m.num * Math.Max(1, level), price = m.price, itemName = m.name });
+                    BagItem shown = MaterialStacks(m.id).FirstOrDefault();
+                    unit.item.Add(new Item { id = m.id, num = m.num * Math.Max(1, level), price = m.price, itemName = m.name,
+                        bagItem = shown ?? new BagItem { part = 45, iconId = (m.id % 1000000) * 100, name = m.name, quality = 1 } });
                 }
                 return unit;
             }
