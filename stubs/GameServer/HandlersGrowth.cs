@@ -1,5 +1,5 @@
 // Stand-in for the game server's equipment and growth services: skills (list, level up, keys),
-// improve (strengthen), combat power, another player's detail, and the forge's services; each
+// improve (strengthen), combat power, the forge's services, artifacts and Mozun; each
 // reply is computed from the request, the character's state and the prices of the "growth" block
 // of the player state, by the plainest rule (a price from the data, one level up, the item moved).
 using System;
@@ -450,27 +450,6 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_COMBAT_POWER, rsp, seq, "combat power " + rsp.fullCombatPower);
             }
 
-
-            // ---------- another player's detail (job 70) ----------
-
-            [Handles(MsgNode.E_CMD.SYSTEM_REQ_GET_PC_INFO)]
-            private void PcInfo(short seq, byte[] body)
-            {
-                SystemGetPcInfo req = Wire.Read<SystemGetPcInfo>(body);
-                Character other = mServers.State.AllCharacters().FirstOrDefault(c => c.player.cid == req.cid);
-                SystemRspForGetPcInfo rsp = new SystemRspForGetPcInfo();
-                if (other != null)
-                {
-                    rsp.characterShow = other.Show();
-                    rsp.combatAttr = other.player.attr;
-                    rsp.bodyItem.AddRange(other.player.equipArr);
-                    rsp.skill.AddRange(other.player.skill);
-                    rsp.sceneId = other.scene;
-                    rsp.combatPower = other.player.combatPower;
-                    rsp.offline = Live.Any(c => c.mCharacter == other) ? 0 : 1;
-                }
-                Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_GET_PC_INFO, rsp, seq, other == null ? "no such character" : "\"" + other.player.name + "\"");
-            }
 
             // ---------- bag helpers of the forge ----------
 
