@@ -262,6 +262,15 @@ public class DHPlayer : DHCharacter
         mfriendShip = player.friendShip;
         mBagCapacity = player.bag_capacity;
         mStorageCapacity = player.storage_capacity;
+        // the rows of the bag and the storage that are open (the others show their unlock button)
+        if (mBagCapacity > 0)
+        {
+            DHBagUtils.m_staCurrMaxUsableBagRowCount = mBagCapacity / DHBagUtils.mStaBagPanelCol;
+        }
+        if (mStorageCapacity > 0)
+        {
+            DHUIStoragePanel.m_staCurrMaxUsabelRowCount = mStorageCapacity / DHBagUtils.mStaStoragePanelCol;
+        }
         CurrAcPoint = player.actionPoint;
         MaxAcPoint = player.maxActionPoint;
         LivenessPoint = player.livenessPoint;
@@ -292,6 +301,11 @@ public class DHPlayer : DHCharacter
             mEquipmentList.Clear();
             foreach (BagItem item in player.equipArr)
             {
+                // a piece taken off comes with a negative amount
+                if (item.amount < 0)
+                {
+                    continue;
+                }
                 mEquipmentList.Add(new BagItemEx(item));
                 changeEquipment(item.part, item.meshId, item.matId, item.strength_lv);
             }
