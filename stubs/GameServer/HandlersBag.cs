@@ -516,7 +516,7 @@ namespace GameServer
             }
 
             // The plainest rule for what gear gives: its S/D/I/V affixes add to strength, dexterity,
-            // intelligence and vitality, its A affix to armour.
+            // intelligence and vitality (strength also to the attack), its A affix to armour.
             private static void AddAttr(Player p, string attr, int sign)
             {
                 if (p.attr == null)
@@ -528,6 +528,8 @@ namespace GameServer
                 p.attr.intelligence += sign * Affix(attr, "I");
                 p.attr.vitality += sign * Affix(attr, "V");
                 p.attr.ac += sign * Affix(attr, "A");
+                p.attr.attackMin += sign * Affix(attr, "S");
+                p.attr.attackMax += sign * Affix(attr, "S");
             }
 
             private static Player Copy(Player p)
@@ -907,7 +909,7 @@ namespace GameServer
                 {
                     rsp.msg = Code(240);
                 }
-                else if (req.mode == 1 && !Pay(cost, 0))
+                else if (req.mode == 1 && !Pay(cost, 1))
                 {
                     rsp.msg = Code(241);
                 }
@@ -928,7 +930,7 @@ namespace GameServer
                 rsp.bag = Changes(Copy(pet), Gone(egg));
                 rsp.player = PlayerShow();
                 rsp.msg = Code(0);
-                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_HATCH_PET_EGG_5710, rsp, seq, egg.name + " hatched " + (req.mode == 1 ? "for " + cost + " gold" : "free") + ": " + pet.name);
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_HATCH_PET_EGG_5710, rsp, seq, egg.name + " hatched " + (req.mode == 1 ? "for " + cost + " crystals" : "free") + ": " + pet.name);
             }
 
             // ---- job 68: action points ----
@@ -1031,11 +1033,11 @@ namespace GameServer
                 // 961: no rename card; 101: the name is empty or taken (as at creation)
                 if (card == null || card.part != 5601)
                 {
-                    rsp.msg = Code(961);
+                    rsp.msg = Code(961, "No rename card.");
                 }
                 else if (name.Length == 0 || mServers.State.AllCharacters().Any(c => c.player.name == name))
                 {
-                    rsp.msg = Code(101);
+                    rsp.msg = Code(101, "That name cannot be used.");
                 }
                 if (rsp.msg != null)
                 {
