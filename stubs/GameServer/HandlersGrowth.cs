@@ -173,8 +173,11 @@ namespace GameServer
         {
             // Codes the client's handlers compare or show.
             private const int SKILL_LEVEL_UP_OK = 243;
-            private const int NOT_ENOUGH_GOLD = 238;
-            private const int NOT_ENOUGH_CRYSTAL = 239;
+            // the bag area's codes (shown as Localization of the code); the clean window shows 238/239 as "<code>_CLEAN"
+            private const int NOT_ENOUGH_GOLD = 235;
+            private const int NOT_ENOUGH_CRYSTAL = 241;
+            private const int CLEAN_NOT_ENOUGH_GOLD = 238;
+            private const int CLEAN_NOT_ENOUGH_CRYSTAL = 239;
             private const int SKILL_LEVEL_TOO_LOW = 244;
             private const int SKILL_MAX_LEVEL = 245;
             private const int IMPROVE_OK = 1031;           // MessageID ERR_HALL_IMPROVE_EQUIPMENT_OK
@@ -1058,11 +1061,11 @@ namespace GameServer
                 }
                 else if (p.gold < Growth.clean.price)
                 {
-                    code = NOT_ENOUGH_GOLD;
+                    code = CLEAN_NOT_ENOUGH_GOLD;
                 }
                 else if (p.money + p.bindMoney < lockCost)
                 {
-                    code = NOT_ENOUGH_CRYSTAL;
+                    code = CLEAN_NOT_ENOUGH_CRYSTAL;
                 }
                 rsp.msg = new Message { code = code };
                 if (code == CLEAN_OK)
