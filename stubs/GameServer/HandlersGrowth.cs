@@ -225,7 +225,7 @@ namespace GameServer
                 {
                     code = SKILL_LEVEL_TOO_LOW;
                 }
-                else if (!Pay(def.priceType, (long)def.price * (level + 1)))
+                else if (!GrowthPay(def.priceType, (long)def.price * (level + 1)))
                 {
                     code = def.priceType == 0 ? NOT_ENOUGH_GOLD : NOT_ENOUGH_CRYSTAL;
                 }
@@ -295,7 +295,7 @@ namespace GameServer
             }
 
             // Takes the price from the player's gold (type 0) or crystals (bound ones first); false when short.
-            private bool Pay(int priceType, long price)
+            private bool GrowthPay(int priceType, long price)
             {
                 Player p = mCharacter.player;
                 if (priceType == 0)
@@ -411,7 +411,7 @@ namespace GameServer
                 rsp.msg = new Message { code = code };
                 if (code == IMPROVE_OK)
                 {
-                    Pay(1, (long)missing * d.stonePrice);
+                    GrowthPay(1, (long)missing * d.stonePrice);
                     p.stone += missing;
                     p.stone -= stones;
                     p.gold -= gold;
@@ -461,12 +461,12 @@ namespace GameServer
                 return mCharacter.bag.FirstOrDefault(i => i.ser_id == serId);
             }
 
-            private long NextSerId()
+            private long GrowthNewSerId()
             {
                 return mCharacter.bag.Concat(mCharacter.player.equipArr).Select(i => i.ser_id).DefaultIfEmpty(0).Max() + 1;
             }
 
-            private int FreeBagIndex()
+            private int GrowthFreeBagIndex()
             {
                 int index = 0;
                 while (mCharacter.bag.Any(i => i.bag_index == index))
@@ -506,8 +506,8 @@ namespace GameServer
                     return stack;
                 }
                 BagItem item = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(like));
-                item.ser_id = NextSerId();
-                item.bag_index = FreeBagIndex();
+                item.ser_id = GrowthNewSerId();
+                item.bag_index = GrowthFreeBagIndex();
                 item.amount = amount;
                 mCharacter.bag.Add(item);
                 return item;
@@ -816,7 +816,7 @@ namespace GameServer
                 if (code == SYNTHESIS_EQ_OK)
                 {
                     p.gold -= d.eqPrice;
-                    Pay(1, crystals);
+                    GrowthPay(1, crystals);
                     p.stone -= d.eqStones;
                     // the first piece one quality up; everything put in is used
                     BagItem made = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(pieces[0]));
@@ -1071,7 +1071,7 @@ namespace GameServer
                 if (code == CLEAN_OK)
                 {
                     p.gold -= Growth.clean.price;
-                    Pay(1, lockCost);
+                    GrowthPay(1, lockCost);
                     // the one fixed rule: each unlocked attribute grows by cleanStep, up to twice its value
                     string current;
                     string from = mCharacter.cleanedAttr.TryGetValue(item.ser_id, out current) ? current : BonusAttr(item.attr);
@@ -1200,7 +1200,7 @@ namespace GameServer
                     Send(MsgNode.E_CMD.E_LC_MSG_REQ_IMPROVE_ARTIFACT, rsp, seq, "refused: " + refusal);
                     return;
                 }
-                Pay(1, cover);
+                GrowthPay(1, cover);
                 List<BagItem> changes = new List<BagItem>();
                 foreach (ArtifactMaterial m in def.materials)
                 {
