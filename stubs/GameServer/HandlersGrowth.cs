@@ -198,7 +198,7 @@ namespace GameServer
                 HallRspForSkillList rsp = new HallRspForSkillList();
                 foreach (SkillDef def in Growth.skills)
                 {
-                    (def.act == 0 ? rsp.list : rsp.passiveList).Add(SkillInfoOf(def));
+                    (def.act == 0 ? rsp.list : rsp.passiveList).Add(GrSkillInfoOf(def));
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_SKILL_LIST, rsp, seq, rsp.list.Count + " active, " + rsp.passiveList.Count + " passive skill(s)");
             }
@@ -221,7 +221,7 @@ namespace GameServer
                 {
                     code = SKILL_MAX_LEVEL;
                 }
-                else if (p.p_lv < SkillRequireLv(def, level + 1))
+                else if (p.p_lv < GrSkillRequireLv(def, level + 1))
                 {
                     code = SKILL_LEVEL_TOO_LOW;
                 }
@@ -239,7 +239,7 @@ namespace GameServer
                     }
                     skill.level = level + 1;
                     rsp.player = p;
-                    rsp.skillInfo = SkillInfoOf(def);
+                    rsp.skillInfo = GrSkillInfoOf(def);
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_SKILL_IMPROVE, rsp, seq,
                     code == SKILL_LEVEL_UP_OK ? "skill " + req.skillId + " to level " + (level + 1) + ", gold " + p.gold : "refused, code " + code);
@@ -262,13 +262,13 @@ namespace GameServer
                 }
             }
 
-            private static int SkillRequireLv(SkillDef def, int level)
+            private static int GrSkillRequireLv(SkillDef def, int level)
             {
                 // each further level needs five character levels more
                 return def.requireLv + (level - 1) * 5;
             }
 
-            private SkillInfo SkillInfoOf(SkillDef def)
+            private SkillInfo GrSkillInfoOf(SkillDef def)
             {
                 Skill own = mCharacter.player.skill.FirstOrDefault(s => s.id == def.id);
                 int level = own == null ? 0 : own.level;
@@ -278,11 +278,11 @@ namespace GameServer
                 info.skillDetail = def.detail;
                 info.skillFunc = def.detail;
                 info.skillAct = def.act;
-                info.requireLv = level < def.maxLv ? SkillRequireLv(def, level + 1) : 0;
+                info.requireLv = level < def.maxLv ? GrSkillRequireLv(def, level + 1) : 0;
                 info.requirePrice = level < def.maxLv ? def.price * (level + 1) : 0;
                 info.requirePriceType = def.priceType;
                 int reach = level;
-                while (reach < def.maxLv && SkillRequireLv(def, reach + 1) <= mCharacter.player.p_lv)
+                while (reach < def.maxLv && GrSkillRequireLv(def, reach + 1) <= mCharacter.player.p_lv)
                 {
                     reach++;
                 }
@@ -320,18 +320,18 @@ namespace GameServer
             // ---------- improve (job 22) ----------
 
             // An equipment piece of the character by serial id: worn (equipArr) or in the bag.
-            private BagItem FindEquipment(long serId)
+            private BagItem GrFindEquipment(long serId)
             {
                 return mCharacter.player.equipArr.FirstOrDefault(i => i.ser_id == serId) ?? mCharacter.bag.FirstOrDefault(i => i.ser_id == serId);
             }
 
-            private bool IsWorn(BagItem item)
+            private bool GrIsWorn(BagItem item)
             {
                 return mCharacter.player.equipArr.Contains(item);
             }
 
             // The attribute string one improve step up: every value grows by attrStep.
-            private string ImprovedAttr(string attr)
+            private string GrImprovedAttr(string attr)
             {
                 if (string.IsNullOrEmpty(attr))
                 {
@@ -346,7 +346,7 @@ namespace GameServer
             {
                 HallPreImproveItem req = Wire.Read<HallPreImproveItem>(body);
                 HallRspForPreImproveItem rsp = new HallRspForPreImproveItem();
-                BagItem item = FindEquipment(req.itemSerId);
+                BagItem item = GrFindEquipment(req.itemSerId);
                 ImproveData d = Growth.improve;
                 if (item == null)
                 {
@@ -360,7 +360,7 @@ namespace GameServer
                 else
                 {
                     int next = item.strength_lv + 1;
-                    rsp.attr = ImprovedAttr(item.attr);
+                    rsp.attr = GrImprovedAttr(item.attr);
                     rsp.normalPrice = d.price * next;
                     rsp.normalPriceType = 0;
                     rsp.neededStone = d.stones * next;
@@ -380,7 +380,7 @@ namespace GameServer
             {
                 HallImproveItem req = Wire.Read<HallImproveItem>(body);
                 HallRspForImproveItem rsp = new HallRspForImproveItem();
-                BagItem item = FindEquipment(req.itemSerId);
+                BagItem item = GrFindEquipment(req.itemSerId);
                 ImproveData d = Growth.improve;
                 Player p = mCharacter.player;
                 int code = IMPROVE_OK;
@@ -416,10 +416,10 @@ namespace GameServer
                     p.stone -= stones;
                     p.gold -= gold;
                     item.strength_lv = next;
-                    item.attr = ImprovedAttr(item.attr);
+                    item.attr = GrImprovedAttr(item.attr);
                     item.combatPower += Growth.combatPower.perStrength;
                     rsp.player = p;
-                    if (!IsWorn(item))
+                    if (!GrIsWorn(item))
                     {
                         rsp.bag = new HallRspForOpenBag();
                         rsp.bag.item_arr.Add(item);
@@ -447,7 +447,7 @@ namespace GameServer
                 rsp.fullSkill = d.fullSkill;
                 rsp.currentClean = 0;
                 rsp.fullClean = d.fullClean;
-                rsp.currentInlay = p.equipArr.Sum(i => GemCount(i.attr)) * d.perGem;
+                rsp.currentInlay = p.equipArr.Sum(i => GrGemCount(i.attr)) * d.perGem;
                 rsp.fullInlay = d.fullInlay;
                 rsp.fullCombatPower = rsp.currentLevel + rsp.currentEquipment + rsp.currentStrength + rsp.currentSkill + rsp.currentClean + rsp.currentInlay;
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_COMBAT_POWER, rsp, seq, "combat power " + rsp.fullCombatPower);
@@ -456,7 +456,7 @@ namespace GameServer
 
             // ---------- bag helpers of the forge ----------
 
-            private BagItem FindBagItem(long serId)
+            private BagItem GrFindBagItem(long serId)
             {
                 return mCharacter.bag.FirstOrDefault(i => i.ser_id == serId);
             }
@@ -477,7 +477,7 @@ namespace GameServer
             }
 
             // Takes amount of a stack; the change as the client's bag update takes it (-1: gone).
-            private BagItem TakeFromStack(BagItem stack, int amount)
+            private BagItem GrTakeFromStack(BagItem stack, int amount)
             {
                 stack.amount -= amount;
                 if (stack.amount <= 0)
@@ -488,14 +488,14 @@ namespace GameServer
                 return stack;
             }
 
-            private BagItem RemoveFromBag(BagItem item)
+            private BagItem GrRemoveFromBag(BagItem item)
             {
                 mCharacter.bag.Remove(item);
                 return new BagItem { ser_id = item.ser_id, amount = -1 };
             }
 
             // Adds amount of an item like the given one: onto a stack of the same part and level, else a new one.
-            private BagItem AddToBag(BagItem like, int amount)
+            private BagItem GrAddToBag(BagItem like, int amount)
             {
                 BagItem stack = like.part > CST_EQUIPMENT_MAX_PART
                     ? mCharacter.bag.FirstOrDefault(i => i.part == like.part && i.itemLv == like.itemLv && i.typeId == like.typeId)
@@ -513,7 +513,7 @@ namespace GameServer
                 return item;
             }
 
-            private HallRspForOpenBag BagChanges(params BagItem[] items)
+            private HallRspForOpenBag GrBagChanges(params BagItem[] items)
             {
                 HallRspForOpenBag bag = new HallRspForOpenBag();
                 bag.item_arr.AddRange(items);
@@ -531,12 +531,12 @@ namespace GameServer
             private static readonly System.Text.RegularExpressions.Regex GemAttr =
                 new System.Text.RegularExpressions.Regex("Q([A-Z])(\\d)(\\d\\d)(\\d\\d)(\\d+)");
 
-            private static int GemCount(string attr)
+            private static int GrGemCount(string attr)
             {
                 return string.IsNullOrEmpty(attr) ? 0 : GemAttr.Matches(attr).Count;
             }
 
-            private static int SocketCount(string attr)
+            private static int GrSocketCount(string attr)
             {
                 System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(attr ?? string.Empty, "Q(\\d+)");
                 return m.Success ? int.Parse(m.Groups[1].Value) : 0;
@@ -552,7 +552,7 @@ namespace GameServer
             {
                 HallPreInlayEq req = Wire.Read<HallPreInlayEq>(body);
                 HallRspForPreInlayEq rsp = new HallRspForPreInlayEq();
-                BagItem eq = FindEquipment(req.eqSerId);
+                BagItem eq = GrFindEquipment(req.eqSerId);
                 InlayData d = Growth.inlay;
                 rsp.msg = new Message { code = eq == null ? NO_SUCH_ITEM : 0 };
                 rsp.inlayPrice = d.price;
@@ -563,11 +563,11 @@ namespace GameServer
                 if (eq != null)
                 {
                     rsp.attr = eq.attr;
-                    int newGems = new[] { req.gem1SerId, req.gem2SerId, req.gem3SerId, req.gem4SerId }.Count(id => id > 0 && FindBagItem(id) != null);
+                    int newGems = new[] { req.gem1SerId, req.gem2SerId, req.gem3SerId, req.gem4SerId }.Count(id => id > 0 && GrFindBagItem(id) != null);
                     rsp.combatPower = eq.combatPower + newGems * Growth.combatPower.perGem;
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_PRE_INLAY_EQ_5650, rsp, seq,
-                    eq == null ? "no such item" : "\"" + eq.name + "\": " + SocketCount(eq.attr) + " socket(s), " + GemCount(eq.attr) + " gem(s)");
+                    eq == null ? "no such item" : "\"" + eq.name + "\": " + GrSocketCount(eq.attr) + " socket(s), " + GrGemCount(eq.attr) + " gem(s)");
             }
 
             [Handles((MsgNode.E_CMD)5660)]
@@ -575,14 +575,14 @@ namespace GameServer
             {
                 HallInlayEq req = Wire.Read<HallInlayEq>(body);
                 HallRspForInlayEq rsp = new HallRspForInlayEq();
-                BagItem eq = FindEquipment(req.eqSerId);
+                BagItem eq = GrFindEquipment(req.eqSerId);
                 InlayData d = Growth.inlay;
                 Player p = mCharacter.player;
                 long[] gemIds = new[] { req.gem1SerId, req.gem2SerId, req.gem3SerId, req.gem4SerId };
                 List<KeyValuePair<int, BagItem>> gems = new List<KeyValuePair<int, BagItem>>();
                 for (int n = 1; n <= 4; n++)
                 {
-                    BagItem gem = gemIds[n - 1] > 0 ? FindBagItem(gemIds[n - 1]) : null;
+                    BagItem gem = gemIds[n - 1] > 0 ? GrFindBagItem(gemIds[n - 1]) : null;
                     if (gem != null && gem.part >= CST_GEM_MIN_PART && gem.part < CST_GEM_MIN_PART + 100)
                     {
                         gems.Add(new KeyValuePair<int, BagItem>(n, gem));
@@ -597,7 +597,7 @@ namespace GameServer
                 {
                     code = INLAY_NO_GEM;
                 }
-                else if (gems.Any(g => g.Key > SocketCount(eq.attr)))
+                else if (gems.Any(g => g.Key > GrSocketCount(eq.attr)))
                 {
                     code = INLAY_NO_SOCKET;
                 }
@@ -623,27 +623,27 @@ namespace GameServer
                         if (old != null)
                         {
                             eq.attr = eq.attr.Replace(old.Value, string.Empty);
-                            changes.Add(AddToBag(GemItem(old), 1));
+                            changes.Add(GrAddToBag(GrGemItem(old), 1));
                         }
                         System.Text.RegularExpressions.Match stat = System.Text.RegularExpressions.Regex.Match(g.Value.attr ?? string.Empty, "([A-Z])(\\d+)");
                         eq.attr += string.Format("Q{0}{1}{2:00}{3:00}{4}", stat.Success ? stat.Groups[1].Value : "S", g.Key,
                             g.Value.part - CST_GEM_MIN_PART, g.Value.itemLv, stat.Success ? stat.Groups[2].Value : "1");
                         eq.combatPower += Growth.combatPower.perGem;
-                        changes.Add(TakeFromStack(g.Value, 1));
+                        changes.Add(GrTakeFromStack(g.Value, 1));
                     }
                     rsp.player = p;
-                    if (!IsWorn(eq))
+                    if (!GrIsWorn(eq))
                     {
                         changes.Add(eq);
                     }
-                    rsp.bag = BagChanges(changes.ToArray());
+                    rsp.bag = GrBagChanges(changes.ToArray());
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_INLAY_EQ_5670, rsp, seq,
                     code == INLAY_OK ? gems.Count + " gem(s) set in \"" + eq.name + "\": " + eq.attr : "refused, code " + code);
             }
 
             // The bag item of a gem taken out of a piece's attribute.
-            private BagItem GemItem(System.Text.RegularExpressions.Match gem)
+            private BagItem GrGemItem(System.Text.RegularExpressions.Match gem)
             {
                 int part = CST_GEM_MIN_PART + int.Parse(gem.Groups[3].Value);
                 int lv = int.Parse(gem.Groups[4].Value);
@@ -661,14 +661,14 @@ namespace GameServer
             {
                 HallWithdrawGem req = Wire.Read<HallWithdrawGem>(body);
                 HallRspForWithdrawGem rsp = new HallRspForWithdrawGem();
-                BagItem eq = FindEquipment(req.eqSerId);
+                BagItem eq = GrFindEquipment(req.eqSerId);
                 Player p = mCharacter.player;
                 int code = WITHDRAW_OK;
                 if (eq == null)
                 {
                     code = NO_SUCH_ITEM;
                 }
-                else if (GemCount(eq.attr) == 0)
+                else if (GrGemCount(eq.attr) == 0)
                 {
                     code = INLAY_NO_GEM;
                 }
@@ -686,15 +686,15 @@ namespace GameServer
                     {
                         eq.attr = eq.attr.Replace(gem.Value, string.Empty);
                         eq.combatPower -= Growth.combatPower.perGem;
-                        changes.Add(AddToBag(GemItem(gem), 1));
+                        changes.Add(GrAddToBag(GrGemItem(gem), 1));
                         count++;
                     }
                     rsp.player = p;
-                    if (!IsWorn(eq))
+                    if (!GrIsWorn(eq))
                     {
                         changes.Add(eq);
                     }
-                    rsp.bag = BagChanges(changes.ToArray());
+                    rsp.bag = GrBagChanges(changes.ToArray());
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_WITHDRAW_GEM_5690, rsp, seq,
                     code == WITHDRAW_OK ? count + " gem(s) back from \"" + eq.name + "\"" : "refused, code " + code);
@@ -711,20 +711,20 @@ namespace GameServer
             {
                 HallPreSynthesisGem req = Wire.Read<HallPreSynthesisGem>(body);
                 HallRspForPreSynthesisGem rsp = new HallRspForPreSynthesisGem();
-                BagItem gem = FindBagItem(req.serId);
+                BagItem gem = GrFindBagItem(req.serId);
                 rsp.msg = new Message { code = gem == null ? NO_SUCH_ITEM : 0 };
                 rsp.price = Growth.synthesis.gemPrice;
                 rsp.priceType = 0;
                 rsp.needStone = Growth.synthesis.gemStones;
                 if (gem != null)
                 {
-                    rsp.nextAttr = DoubledAttr(gem.attr);
+                    rsp.nextAttr = GrDoubledAttr(gem.attr);
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_PRE_SYNTHESIS_GEM_5590, rsp, seq, gem == null ? "no such gem" : "\"" + gem.name + "\" x" + gem.amount + " -> " + rsp.nextAttr);
             }
 
             // A gem one level up: each value doubled.
-            private static string DoubledAttr(string attr)
+            private static string GrDoubledAttr(string attr)
             {
                 return System.Text.RegularExpressions.Regex.Replace(attr ?? string.Empty, "([A-Z]{1,2})(\\d+)", m => m.Groups[1].Value + long.Parse(m.Groups[2].Value) * 2);
             }
@@ -734,7 +734,7 @@ namespace GameServer
             {
                 HallSynthesisGem req = Wire.Read<HallSynthesisGem>(body);
                 HallRspForSynthesisGem rsp = new HallRspForSynthesisGem();
-                BagItem gem = FindBagItem(req.serId);
+                BagItem gem = GrFindBagItem(req.serId);
                 SynthesisData d = Growth.synthesis;
                 Player p = mCharacter.player;
                 int code = SYNTHESIS_GEM_OK;
@@ -761,9 +761,9 @@ namespace GameServer
                     p.stone -= d.gemStones;
                     BagItem next = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(gem));
                     next.itemLv = gem.itemLv + 1;
-                    next.attr = DoubledAttr(gem.attr);
-                    BagItem taken = TakeFromStack(gem, d.gemsPerMerge);
-                    rsp.bag = BagChanges(taken, AddToBag(next, 1));
+                    next.attr = GrDoubledAttr(gem.attr);
+                    BagItem taken = GrTakeFromStack(gem, d.gemsPerMerge);
+                    rsp.bag = GrBagChanges(taken, GrAddToBag(next, 1));
                     rsp.player = p;
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_SYNTHESIS_GEM_5610, rsp, seq,
@@ -776,7 +776,7 @@ namespace GameServer
                 HallPreSynthesisEq req = Wire.Read<HallPreSynthesisEq>(body);
                 HallRspForPreSynthesisEq rsp = new HallRspForPreSynthesisEq();
                 SynthesisData d = Growth.synthesis;
-                int pieces = req.serIdArr.Count(id => FindBagItem(id) != null);
+                int pieces = req.serIdArr.Count(id => GrFindBagItem(id) != null);
                 rsp.msg = new Message { code = 0 };
                 rsp.normalPrice = d.eqPrice;
                 rsp.normalRate = 1;
@@ -792,7 +792,7 @@ namespace GameServer
                 HallRspForSynthesisEq rsp = new HallRspForSynthesisEq();
                 SynthesisData d = Growth.synthesis;
                 Player p = mCharacter.player;
-                List<BagItem> items = req.serIdArr.Select(FindBagItem).Where(i => i != null).ToList();
+                List<BagItem> items = req.serIdArr.Select(GrFindBagItem).Where(i => i != null).ToList();
                 List<BagItem> pieces = items.Where(i => i.part <= CST_EQUIPMENT_MAX_PART).ToList();
                 long crystals = req.mode == 2 ? d.insurancePrice : 0;
                 int code = SYNTHESIS_EQ_OK;
@@ -822,9 +822,9 @@ namespace GameServer
                     BagItem made = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(pieces[0]));
                     made.quality = pieces[0].quality + 1;
                     made.strength_lv = 0;
-                    List<BagItem> changes = items.Select(i => i.amount > 1 ? TakeFromStack(i, 1) : RemoveFromBag(i)).ToList();
-                    changes.Add(AddToBag(made, 1));
-                    rsp.bag = BagChanges(changes.ToArray());
+                    List<BagItem> changes = items.Select(i => i.amount > 1 ? GrTakeFromStack(i, 1) : GrRemoveFromBag(i)).ToList();
+                    changes.Add(GrAddToBag(made, 1));
+                    rsp.bag = GrBagChanges(changes.ToArray());
                     rsp.player = p;
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_SYNTHESIS_EQ_5570, rsp, seq,
@@ -838,12 +838,12 @@ namespace GameServer
             private const int SALVAGE_REFUSED = 141;
 
             // DHBagUtils.CanBeSalvaged: equipment of quality 4 or more, or part 6 above quality 1
-            private static bool CanBeSalvaged(BagItem item)
+            private static bool GrCanBeSalvaged(BagItem item)
             {
                 return item.part <= CST_EQUIPMENT_MAX_PART && (item.quality >= 4 || (item.part == 6 && item.quality > 1));
             }
 
-            private BagItem SalvageResult(BagItem item)
+            private BagItem GrSalvageResult(BagItem item)
             {
                 BagItem m = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(Growth.salvage.material));
                 m.amount = item.quality * Growth.salvage.amountPerQuality;
@@ -855,15 +855,15 @@ namespace GameServer
             {
                 HallPreSalvageItem req = Wire.Read<HallPreSalvageItem>(body);
                 HallRspForPreSalvageItem rsp = new HallRspForPreSalvageItem();
-                BagItem item = FindBagItem(req.serId);
-                if (item == null || !CanBeSalvaged(item))
+                BagItem item = GrFindBagItem(req.serId);
+                if (item == null || !GrCanBeSalvaged(item))
                 {
                     rsp.msg = new Message { code = SALVAGE_REFUSED, msg = "This item cannot be salvaged." };
                 }
                 else
                 {
                     rsp.msg = new Message { code = PRE_SALVAGE_OK };
-                    rsp.bagItem = SalvageResult(item);
+                    rsp.bagItem = GrSalvageResult(item);
                     rsp.price = Growth.salvage.price;
                     rsp.priceType = 0;
                     rsp.rawrock = Growth.salvage.stones;
@@ -877,11 +877,11 @@ namespace GameServer
             {
                 HallSalvageItem req = Wire.Read<HallSalvageItem>(body);
                 HallRspForSalvageItem rsp = new HallRspForSalvageItem();
-                BagItem item = FindBagItem(req.serId);
+                BagItem item = GrFindBagItem(req.serId);
                 SalvageData d = Growth.salvage;
                 Player p = mCharacter.player;
                 string refusal = null;
-                if (item == null || !CanBeSalvaged(item))
+                if (item == null || !GrCanBeSalvaged(item))
                 {
                     refusal = "This item cannot be salvaged.";
                 }
@@ -898,8 +898,8 @@ namespace GameServer
                 {
                     p.gold -= d.price;
                     p.stone -= d.stones;
-                    result = SalvageResult(item);
-                    rsp.bag = BagChanges(RemoveFromBag(item), AddToBag(result, result.amount));
+                    result = GrSalvageResult(item);
+                    rsp.bag = GrBagChanges(GrRemoveFromBag(item), GrAddToBag(result, result.amount));
                     rsp.player = p;
                     rsp.msg = new Message { code = SALVAGE_OK, msg = "Salvaged." };
                 }
@@ -922,7 +922,7 @@ namespace GameServer
             {
                 HallPreRefiningItem req = Wire.Read<HallPreRefiningItem>(body);
                 HallRspPreRefiningItem rsp = new HallRspPreRefiningItem();
-                List<BagItem> items = req.serIdList.Select(FindBagItem).Where(i => i != null && i.part <= CST_EQUIPMENT_MAX_PART).ToList();
+                List<BagItem> items = req.serIdList.Select(GrFindBagItem).Where(i => i != null && i.part <= CST_EQUIPMENT_MAX_PART).ToList();
                 rsp.msg = new Message { code = items.Count == 0 ? REFINING_REFUSED : PRE_REFINING_OK };
                 rsp.stone = items.Sum(i => i.quality * Growth.refining.stonesPerQuality);
                 rsp.price = items.Count * Growth.refining.pricePerItem;
@@ -935,7 +935,7 @@ namespace GameServer
             {
                 HallRefiningItem req = Wire.Read<HallRefiningItem>(body);
                 HallRspRefiningItem rsp = new HallRspRefiningItem();
-                List<BagItem> items = req.serIdList.Select(FindBagItem).Where(i => i != null && i.part <= CST_EQUIPMENT_MAX_PART).ToList();
+                List<BagItem> items = req.serIdList.Select(GrFindBagItem).Where(i => i != null && i.part <= CST_EQUIPMENT_MAX_PART).ToList();
                 Player p = mCharacter.player;
                 long price = (long)items.Count * Growth.refining.pricePerItem;
                 int code = items.Count == 0 ? REFINING_REFUSED : p.gold < price ? NOT_ENOUGH_GOLD : REFINING_OK;
@@ -945,7 +945,7 @@ namespace GameServer
                 {
                     p.gold -= price;
                     p.stone += stones;
-                    rsp.bag = BagChanges(items.Select(RemoveFromBag).ToArray());
+                    rsp.bag = GrBagChanges(items.Select(GrRemoveFromBag).ToArray());
                     rsp.player = p;
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_REFINING_ITEMS_5994, rsp, seq,
@@ -963,8 +963,8 @@ namespace GameServer
             {
                 HallPreInheritItem req = Wire.Read<HallPreInheritItem>(body);
                 HallRspForPreInheritItem rsp = new HallRspForPreInheritItem();
-                BagItem from = FindEquipment(req.fromSerId);
-                BagItem to = FindEquipment(req.targetSerId);
+                BagItem from = GrFindEquipment(req.fromSerId);
+                BagItem to = GrFindEquipment(req.targetSerId);
                 bool ok = from != null && to != null && from != to && from.strength_lv > to.strength_lv;
                 rsp.msg = new Message { code = ok ? PRE_INHERIT_OK : INHERIT_REFUSED };
                 if (ok)
@@ -984,8 +984,8 @@ namespace GameServer
             {
                 HallInheritItem req = Wire.Read<HallInheritItem>(body);
                 HallRspForInheritItem rsp = new HallRspForInheritItem();
-                BagItem from = FindEquipment(req.fromSerId);
-                BagItem to = FindEquipment(req.targetSerId);
+                BagItem from = GrFindEquipment(req.fromSerId);
+                BagItem to = GrFindEquipment(req.targetSerId);
                 Player p = mCharacter.player;
                 int code = INHERIT_OK;
                 long price = from == null ? 0 : (long)Growth.inherit.pricePerLevel * from.strength_lv;
@@ -1012,7 +1012,7 @@ namespace GameServer
                     from.combatPower -= level * Growth.combatPower.perStrength;
                     from.strength_lv = 0;
                     rsp.player = p;
-                    rsp.bag = BagChanges(new[] { from, to }.Where(i => !IsWorn(i)).ToArray());
+                    rsp.bag = GrBagChanges(new[] { from, to }.Where(i => !GrIsWorn(i)).ToArray());
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_INHERIT_RSP_DO_INHERIT, rsp, seq,
                     code == INHERIT_OK ? "level " + level + " from \"" + from.name + "\" to \"" + to.name + "\"" : "refused, code " + code);
@@ -1028,11 +1028,11 @@ namespace GameServer
             {
                 HallPreCleanAttrItem req = Wire.Read<HallPreCleanAttrItem>(body);
                 HallRspForPreCleanAttrItem rsp = new HallRspForPreCleanAttrItem();
-                BagItem item = FindEquipment(req.fromSerId);
+                BagItem item = GrFindEquipment(req.fromSerId);
                 rsp.msg = new Message { code = item == null ? NO_SUCH_ITEM : CLEAN_OK };
                 if (item != null)
                 {
-                    rsp.attr = DoubledAttr(BonusAttr(item.attr));
+                    rsp.attr = GrDoubledAttr(GrBonusAttr(item.attr));
                     rsp.price.Add(new Price { price = Growth.clean.price, priceType = 0 });
                     rsp.lockPrice = new Price { price = Growth.clean.lockPrice, priceType = 1 };
                 }
@@ -1040,7 +1040,7 @@ namespace GameServer
             }
 
             // The attributes a clean rerolls: the piece's plain stats (not its sockets or gems).
-            private static string BonusAttr(string attr)
+            private static string GrBonusAttr(string attr)
             {
                 string plain = GemAttr.Replace(attr ?? string.Empty, string.Empty);
                 return System.Text.RegularExpressions.Regex.Replace(plain, "Q\\d+", string.Empty);
@@ -1051,7 +1051,7 @@ namespace GameServer
             {
                 HallCleanAttrItem req = Wire.Read<HallCleanAttrItem>(body);
                 HallRspForCleanAttrItem rsp = new HallRspForCleanAttrItem();
-                BagItem item = FindEquipment(req.fromSerId);
+                BagItem item = GrFindEquipment(req.fromSerId);
                 Player p = mCharacter.player;
                 long lockCost = (long)Growth.clean.lockPrice * req.lockAttr.Count;
                 int code = CLEAN_OK;
@@ -1074,8 +1074,8 @@ namespace GameServer
                     GrowthPay(1, lockCost);
                     // the one fixed rule: each unlocked attribute grows by cleanStep, up to twice its value
                     string current;
-                    string from = mCharacter.cleanedAttr.TryGetValue(item.ser_id, out current) ? current : BonusAttr(item.attr);
-                    string max = DoubledAttr(BonusAttr(item.attr));
+                    string from = mCharacter.cleanedAttr.TryGetValue(item.ser_id, out current) ? current : GrBonusAttr(item.attr);
+                    string max = GrDoubledAttr(GrBonusAttr(item.attr));
                     rsp.attr = System.Text.RegularExpressions.Regex.Replace(from, "([A-Z]{1,2})(\\d+)", m =>
                     {
                         if (req.lockAttr.Contains(m.Groups[1].Value))
@@ -1098,7 +1098,7 @@ namespace GameServer
             {
                 HallSaveCleanAttr req = Wire.Read<HallSaveCleanAttr>(body);
                 HallRspForSaveCleanAttr rsp = new HallRspForSaveCleanAttr();
-                BagItem item = FindEquipment(req.fromSerId);
+                BagItem item = GrFindEquipment(req.fromSerId);
                 string cleaned;
                 bool ok = item != null && mCharacter.cleanedAttr.TryGetValue(item.ser_id, out cleaned);
                 rsp.msg = new Message { code = ok ? CLEAN_OK : NO_SUCH_ITEM };
@@ -1110,9 +1110,9 @@ namespace GameServer
                     item.attr = mCharacter.cleanedAttr[item.ser_id] + rest;
                     mCharacter.cleanedAttr.Remove(item.ser_id);
                     rsp.player = mCharacter.player;
-                    if (!IsWorn(item))
+                    if (!GrIsWorn(item))
                     {
-                        rsp.bag = BagChanges(item);
+                        rsp.bag = GrBagChanges(item);
                     }
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_SAVE_CLEAN_ATTR_ITEM, rsp, seq, ok ? "\"" + item.name + "\" now " + item.attr : "nothing to save");
@@ -1136,7 +1136,7 @@ namespace GameServer
                 unit.artifact_model = def.model;
                 foreach (ArtifactMaterial m in def.materials)
                 {
-                    BagItem shown = MaterialStacks(m.id).FirstOrDefault();
+                    BagItem shown = GrMaterialStacks(m.id).FirstOrDefault();
                     unit.item.Add(new Item { id = m.id, num = m.num * Math.Max(1, level), price = m.price, itemName = m.name,
                         bagItem = shown ?? new BagItem { part = 45, iconId = (m.id % 1000000) * 100, name = m.name, quality = 1 } });
                 }
@@ -1144,7 +1144,7 @@ namespace GameServer
             }
 
             // The client counts a material by its bag items' iconId = (id % 1000000) × 100 (DHArtifactWindow.GetPlayerMatCount).
-            private List<BagItem> MaterialStacks(int id)
+            private List<BagItem> GrMaterialStacks(int id)
             {
                 return mCharacter.bag.Where(i => i.iconId == (id % 1000000) * 100).ToList();
             }
@@ -1182,7 +1182,7 @@ namespace GameServer
                 {
                     foreach (ArtifactMaterial m in def.materials)
                     {
-                        int missing = Math.Max(0, m.num * level - MaterialStacks(m.id).Sum(i => i.amount));
+                        int missing = Math.Max(0, m.num * level - GrMaterialStacks(m.id).Sum(i => i.amount));
                         cover += (long)missing * m.price;
                     }
                     if (cover > 0 && req.flag == 0)
@@ -1205,19 +1205,19 @@ namespace GameServer
                 foreach (ArtifactMaterial m in def.materials)
                 {
                     int need = m.num * level;
-                    foreach (BagItem stack in MaterialStacks(m.id))
+                    foreach (BagItem stack in GrMaterialStacks(m.id))
                     {
                         int take = Math.Min(need, stack.amount);
                         if (take > 0)
                         {
-                            changes.Add(TakeFromStack(stack, take));
+                            changes.Add(GrTakeFromStack(stack, take));
                             need -= take;
                         }
                     }
                 }
                 mCharacter.artifacts[def.type] = level + 1;
                 rsp.artifactUnit = ArtifactUnitOf(def);
-                rsp.bag = BagChanges(changes.ToArray());
+                rsp.bag = GrBagChanges(changes.ToArray());
                 rsp.player = p;
                 Send(MsgNode.E_CMD.E_LC_MSG_REQ_IMPROVE_ARTIFACT, rsp, seq, "\"" + def.name + "\" to level " + (level + 1));
                 // the next artifact opens when this one reaches unlockNextAt
@@ -1314,13 +1314,13 @@ namespace GameServer
                     int take = Math.Min(need, stack.amount);
                     if (take > 0)
                     {
-                        changes.Add(TakeFromStack(stack, take));
+                        changes.Add(GrTakeFromStack(stack, take));
                         need -= take;
                     }
                 }
                 mCharacter.mozuns[def.id] = level + 1;
                 rsp = MoZunUnitOf(def);
-                rsp.bag = BagChanges(changes.ToArray());
+                rsp.bag = GrBagChanges(changes.ToArray());
                 Send(id, rsp, seq, "\"" + def.name + "\" " + (level == 0 ? "unlocked" : "to level " + (level + 1)));
             }
 
