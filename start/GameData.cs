@@ -1,7 +1,7 @@
 // The start program's data-folder setup: where the stand-in engine finds the package (Application.dataPath),
 // the app's own data folder (persistentDataPath), external storage and the Resources text assets; and the
 // package itself, built from the plain-text data files: each XML file becomes the .rc2 file the loaders read
-// (RC2 with DHMacro's key), and each path of art.txt an empty placeholder, packed as assets/Unzip/Unzip.zip,
+// (RC2 with DHMacro's key), and each path of art.txt (with {a..b} and {x,y} expanded) an empty placeholder, packed as assets/Unzip/Unzip.zip,
 // which the client unpacks on its first start.
 using System.Collections.Generic;
 using System.IO;
@@ -51,7 +51,7 @@ public static class GameData
                 }
             }
             // Art is a blank placeholder: an empty file where the client opens one.
-            foreach (string art in File.ReadAllLines(Path.Combine(dataFolder, "art.txt")).Where(l => l.Length > 0 && !l.StartsWith("//")).OrderBy(l => l))
+            foreach (string art in File.ReadAllLines(Path.Combine(dataFolder, "art.txt")).Where(l => l.Length > 0 && !l.StartsWith("//")).SelectMany(Expand).OrderBy(l => l))
             {
                 string dir = art.Substring(0, art.LastIndexOf('/') + 1);
                 if (folders.Add(dir))
@@ -70,6 +70,22 @@ public static class GameData
             }
         }
         return package.ToArray();
+    }
+
+    // A line of art.txt with its first {a..b} or {x,y,...} expanded as a shell does, and so on for the rest.
+    static IEnumerable<string> Expand(string line)
+    {
+        int open = line.IndexOf('{'), close = line.IndexOf('}', open + 1);
+        if (open < 0 || close < 0)
+        {
+            return new[] { line };
+        }
+        string inner = line.Substring(open + 1, close - open - 1);
+        string[] range = inner.Split("..");
+        IEnumerable<string> items = range.Length == 2
+            ? Enumerable.Range(int.Parse(range[0]), int.Parse(range[1]) - int.Parse(range[0]) + 1).Select(i => i.ToString())
+            : inner.Split(',');
+        return items.SelectMany(i => Expand(line.Substring(0, open) + i + line.Substring(close + 1)));
     }
 
     // The reverse of DHXML.DecryptDES: RC2 (CBC, PKCS7) with DHMacro.Key and DHMacro.IV over UTF-8 text.
