@@ -1,5 +1,5 @@
 // Stands in for Unity's prefab assets (and the prefab objects of a scene): a prefab that the game's data describes in a
-// plain file, <Resources path>.prefab under PlayerLoop.ResourcesPath (a "view", format in the README's "Views"), is
+// plain file, <Resources path>.prefab under PlayerLoop.ResourcesPath (a "view", format in data/game/README.md), is
 // built from it: its objects by path, active state, scripts and inspector values. What it does not name stays blank.
 using System;
 using System.Collections;
