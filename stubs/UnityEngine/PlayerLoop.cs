@@ -142,15 +142,18 @@ namespace UnityEngine
             Engine.BeginLoad();
             try
             {
+                GameObject root = null;
                 if (scenes[index].Value.Length > 0)
                 {
-                    GameObject root = new GameObject(scenes[index].Value[0].Name);
+                    root = new GameObject(scenes[index].Value[0].Name);
                     foreach (Type t in scenes[index].Value) Engine.AddComponent(root, t, 0);
                 }
                 foreach (SceneObject o in sceneObjects)
                 {
                     if (o.scene != scenes[index].Key) continue;
-                    GameObject g = Engine.sceneObjects.Find(x => !x.destroyed && !x.keep && x.name == o.name) ?? new GameObject(o.name) { blank = true };
+                    // an object at the top of the scene or one the root script's own fields got
+                    GameObject g = Engine.sceneObjects.Find(x => !x.destroyed && !x.keep && x.name == o.name
+                        && (x.tr.parentField == null || (root != null && x.tr.parentField == root.tr))) ?? new GameObject(o.name) { blank = true };
                     if (g.name == "Main Camera") g.tag = "MainCamera";   // as Unity tags a scene's default camera
                     if (o.view != null) Views.Apply(g, o.view);
                     else foreach (Type t in o.scripts) if (g.GetComponent(t) == null) Engine.AddComponent(g, t, 0);
