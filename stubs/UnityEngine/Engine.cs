@@ -320,13 +320,22 @@ namespace UnityEngine
             return null;
         }
 
+        // A script that the object or one of its active children holds; only when none does, a blank object reveals it as its own.
         internal static Component ComponentInChildren(GameObject g, Type type)
         {
             if (!g.activeInHierarchy && !g.isAsset) return null;
-            Component c = g.GetComponent(type);
-            if (c != null) return c;
+            return HeldInChildren(g, type) ?? g.GetComponent(type);
+        }
+
+        static Component HeldInChildren(GameObject g, Type type)
+        {
+            foreach (Component c in g.components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             foreach (Transform t in g.tr.children)
-                if (t.go.activeSelfField && !t.destroyed && (c = ComponentInChildren(t.go, type)) != null) return c;
+            {
+                if (!t.go.activeSelfField || t.destroyed) continue;
+                Component c = HeldInChildren(t.go, type);
+                if (c != null) return c;
+            }
             return null;
         }
 
