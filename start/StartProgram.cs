@@ -37,10 +37,13 @@ public static class StartProgram
         PlayerLoop.RegisterSceneObject("charSelectWindow", "charSelectPanel", typeof(DHCharSelectPanel));
         PlayerLoop.RegisterSceneObject("charSelectWindow", "charNewPanel", typeof(DHCharNewPanel));
         PlayerLoop.RegisterSceneObject("town", "Main Camera", typeof(Camera));
-        PlayerLoop.RegisterSceneObject("town", "MainPanel", typeof(DHBattleMainPanel));
+        // the UI root (DHUIRootSingleton, kept through battle): MainPanel with its windows, the HUD of DHBattleMainUI,
+        // the town's buttons (DHBattleHallUI), the battle's buttons (the hook button, skills, friends, potion)
+        PlayerLoop.RegisterSceneView("town", "UI Root", "Scenes/town/UI Root");
         PlayerLoop.RegisterSceneObject("town", "PromptManager", typeof(DHPromptManager));
         PlayerLoop.RegisterSceneObject("battle", "Main Camera", typeof(Camera));
-        PlayerLoop.RegisterSceneObject("battle", "MainPanel", typeof(DHBattleMainPanel));
+        // battle holds the same UI root, for a start that enters battle first; after town it keeps town's (DHUIRootSingleton)
+        PlayerLoop.RegisterSceneView("battle", "UI Root", "Scenes/town/UI Root");
         PlayerLoop.RegisterSceneObject("battle", "PromptManager", typeof(DHPromptManager));
         PlayerLoop.RegisterPrefab("Prefabs/CommonUI/AsyncLoadingSceneWin", typeof(AsyncLoadingScene));
     }

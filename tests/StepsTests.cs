@@ -10,7 +10,7 @@ public class StepsTests : IClassFixture<Town>
         mTown = town;
     }
 
-    [Fact(Skip = "until the town's objects (DHBattleHallUI, the bag window) exist")]
+    [Fact(Skip = "until the bag window's view (its bag panel's sort button) exists")]
     public void The_bag_sort_steps_reach_the_game_server()
     {
         Steps steps = mTown.PlayFile("bag-sort.steps");
@@ -21,8 +21,8 @@ public class StepsTests : IClassFixture<Town>
     [Fact]
     public void A_press_on_an_object_that_is_not_there_fails()
     {
-        Steps steps = mTown.Play("press MainPanel/noSuchButton", "until never");
-        Assert.Equal("inline:1: press MainPanel/noSuchButton: 'MainPanel' has no child 'noSuchButton'", steps.Failure);
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/noSuchButton\"", "until never");
+        Assert.Equal("inline:1: press \"UI Root/MainPanel/noSuchButton\": 'UI Root/MainPanel' has no child 'noSuchButton'", steps.Failure);
         Assert.False(steps.Done);
     }
 }
