@@ -28,6 +28,8 @@ namespace GameServer
         public CleanData clean = new CleanData();
         public List<ArtifactDef> artifacts = new List<ArtifactDef>();
         public List<MozunDef> mozuns = new List<MozunDef>();
+        // the character level that opens the Mozun (the client's UnLockLevel)
+        public int mozunLevel = 60;
     }
 
     public class ArtifactDef
@@ -188,6 +190,13 @@ namespace GameServer
             private GrowthData Growth
             {
                 get { return mServers.State.growth; }
+            }
+
+            // Before the first enter reply: the level that opens the Mozun (E_LC_MSG_FUCTION_UNLOCK_LEVEL, id 1).
+            private void FirstEnterGrowth(GlRspForFirstEnterScene rsp, short seq)
+            {
+                Send(MsgNode.E_CMD.E_LC_MSG_FUCTION_UNLOCK_LEVEL, new UnLockLevel { id = 1, level = Growth.mozunLevel }, seq, "Mozun from level " + Growth.mozunLevel);
+                rsp.maxEquipmentLv = Growth.improve.maxLevel;
             }
 
             // ---------- skills (job 30) ----------

@@ -1,0 +1,123 @@
+extern alias server;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Character = server::GameServer.Character;
+
+// The growth area's client: the smith account's character, of level 100 and past the main tasks that open skills,
+// improve, inlay, forge, clean attributes, salvage and inherit (data/server/state.json).
+public class Forge : Town
+{
+    public Forge() : base("smith", "Smith")
+    {
+    }
+
+    public Character Smith
+    {
+        get { return State.AllCharacters().First(c => c.player.name == "Smith"); }
+    }
+
+    public static string Label(string path)
+    {
+        return GameObject.Find(path).GetComponent<UILabel>().text;
+    }
+}
+
+// Equipment and growth (jobs 22-30, 32, 33, 69, 70): each job's steps on the smith's client in town.
+public class GrowthTests : IClassFixture<Forge>
+{
+    private readonly Forge mForge;
+
+    public GrowthTests(Forge forge)
+    {
+        mForge = forge;
+        Fold();
+    }
+
+    // A step file starts with the town's function buttons folded, as a player finds them.
+    private void Fold()
+    {
+        if (DHBattleHallUI.shared().foldBtn.isChecked)
+        {
+            Assert.Null(mForge.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+        }
+    }
+
+    // The lines of a step file before (or from) the first line that holds marker.
+    private static string[] Part(string file, string marker, bool before)
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", file));
+        return (before ? lines.TakeWhile(l => !l.Contains(marker)) : lines.SkipWhile(l => !l.Contains(marker))).ToArray();
+    }
+
+    [Fact]
+    public void Skills_are_learned_put_on_a_key_and_improved()
+    {
+        Steps steps = mForge.PlayFile("growth-skills.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Cmd.Skill cleave = mForge.Smith.player.skill.Single(s => s.id == 12314005);
+        Assert.Equal(2, cleave.level);
+        Assert.Equal(1, cleave.key);
+        Assert.Null(DHSkillWindowController.m_self);
+    }
+
+    [Fact]
+    public void Improve_raises_the_piece_one_level_for_gold_and_stones()
+    {
+        long gold = mForge.Smith.player.gold;
+        int stones = mForge.Smith.player.stone;
+        Steps steps = mForge.PlayFile("growth-improve.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Cmd.BagItem helm = mForge.Smith.player.equipArr.Single(i => i.ser_id == 900002);
+        Assert.Equal(1, helm.strength_lv);
+        Assert.Equal(gold - 100, mForge.Smith.player.gold);
+        Assert.Equal(stones - 1, mForge.Smith.player.stone);
+        Assert.Equal(1, DHMain.playerFunction.EquipListFindItemById(900002).strength_lv);
+    }
+
+    [Fact]
+    public void The_detail_window_shows_the_players_own_values()
+    {
+        Steps steps = mForge.Play(Part("growth-detail.steps", "CloseBtn", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal("Smith", Forge.Label("UI Root/MainPanel/PlayerAttrDetailWindow(Clone)/Head/Id"));
+        Assert.Equal("9000", Forge.Label("UI Root/MainPanel/PlayerAttrDetailWindow(Clone)/Head/Hp"));
+        steps = mForge.Play(Part("growth-detail.steps", "CloseBtn", false));
+        Assert.True(steps.Failure == null, steps.Failure);
+    }
+
+    [Fact]
+    public void Combat_power_shows_a_row_for_each_opened_feature()
+    {
+        Steps steps = mForge.Play(Part("growth-combat-power.steps", "CloseBtn", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        Transform rows = GameObject.Find("DeadImproveQueryWindow(Clone)/Rows").transform;
+        Assert.Equal(new[] { "player", "bag", "improve", "skill", "clean", "inlay" },
+            Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).name).ToArray());
+        Assert.Null(mForge.Play(Part("growth-combat-power.steps", "CloseBtn", false)).Failure);
+    }
+}
+
+// A new character has not reached the main tasks that open the growth features: their town buttons stay hidden,
+// and the "become stronger" window has only the level and equipment rows.
+public class GrowthClosedTests : IClassFixture<Town>
+{
+    private readonly Town mTown;
+
+    public GrowthClosedTests(Town town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_new_character_has_no_skill_or_improve_button()
+    {
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/skillBtn\"");
+        Assert.Contains("skillBtn", steps.Failure);
+        steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/improveBtn\"");
+        Assert.Contains("improveBtn", steps.Failure);
+        Assert.False(mTown.Logged("E_LC_MSG_HALL_REQ_FOR_SKILL_LIST"));
+        mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"");
+    }
+}
