@@ -76,6 +76,29 @@ public class GrowthTests : IClassFixture<Forge>
     }
 
     [Fact]
+    public void Salvage_breaks_a_piece_into_its_material()
+    {
+        Steps steps = mForge.PlayFile("growth-salvage.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.DoesNotContain(mForge.Smith.bag, i => i.ser_id == 900101);
+        Assert.Contains(mForge.Smith.bag, i => i.name == "Essence" && i.amount == 4);
+        Assert.Null(DHMain.playerFunction.BagListFindItemById(900101));
+    }
+
+    [Fact]
+    public void A_piece_of_low_quality_cannot_be_salvaged()
+    {
+        const string BAG = "UI Root/MainPanel/BagWindowPanel(Clone)/";
+        Steps steps = mForge.Play(Part("growth-salvage.steps", "BagSlot0", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        steps = mForge.Play("press \"" + BAG + "BagPanel/Pages/BagPage0/BagSlot1\"", "press \"" + BAG + "BagPanel/Pages/BagPage0/BagSlot1\"", "wait 0.3");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.False(mForge.Logged("<- 5960"));
+        Assert.Equal("This piece cannot be salvaged.", DHUtils.mStaPopupWindow.m_tipLabel.text);
+        mForge.Play(Part("growth-salvage.steps", "BackBtn", false));
+    }
+
+    [Fact]
     public void The_detail_window_shows_the_players_own_values()
     {
         Steps steps = mForge.Play(Part("growth-detail.steps", "CloseBtn", true));

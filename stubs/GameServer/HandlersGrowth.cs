@@ -475,9 +475,10 @@ namespace GameServer
                 return mCharacter.bag.Concat(mCharacter.player.equipArr).Select(i => i.ser_id).DefaultIfEmpty(0).Max() + 1;
             }
 
+            // bag indexes start at 100 (DHBagUtils.mStaBagIndexStartOffset)
             private int GrowthFreeBagIndex()
             {
-                int index = 0;
+                int index = 100;
                 while (mCharacter.bag.Any(i => i.bag_index == index))
                 {
                     index++;
