@@ -323,10 +323,17 @@ namespace UnityEngine
         internal static Component ComponentInChildren(GameObject g, Type type)
         {
             if (!g.activeInHierarchy && !g.isAsset) return null;
-            Component c = g.GetComponent(type);
-            if (c != null) return c;
+            // what the object and its children hold first; only then may a blank object reveal the script
+            Component c = HeldInChildren(g, type);
+            return c != null ? c : g.GetComponent(type);
+        }
+
+        static Component HeldInChildren(GameObject g, Type type)
+        {
+            foreach (Component x in g.components) if (!x.destroyed && type.IsInstanceOfType(x)) return x;
+            Component c;
             foreach (Transform t in g.tr.children)
-                if (t.go.activeSelfField && !t.destroyed && (c = ComponentInChildren(t.go, type)) != null) return c;
+                if (t.go.activeSelfField && !t.destroyed && (c = HeldInChildren(t.go, type)) != null) return c;
             return null;
         }
 
