@@ -320,20 +320,22 @@ namespace UnityEngine
             return null;
         }
 
+        // A script that the object or one of its active children holds; only when none does, a blank object reveals it as its own.
         internal static Component ComponentInChildren(GameObject g, Type type)
         {
             if (!g.activeInHierarchy && !g.isAsset) return null;
-            // what the object and its children hold first; only then may a blank object reveal the script
-            Component c = HeldInChildren(g, type);
-            return c != null ? c : g.GetComponent(type);
+            return HeldInChildren(g, type) ?? g.GetComponent(type);
         }
 
         static Component HeldInChildren(GameObject g, Type type)
         {
-            foreach (Component x in g.components) if (!x.destroyed && type.IsInstanceOfType(x)) return x;
-            Component c;
+            foreach (Component c in g.components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             foreach (Transform t in g.tr.children)
-                if (t.go.activeSelfField && !t.destroyed && (c = HeldInChildren(t.go, type)) != null) return c;
+            {
+                if (!t.go.activeSelfField || t.destroyed) continue;
+                Component c = HeldInChildren(t.go, type);
+                if (c != null) return c;
+            }
             return null;
         }
 
