@@ -273,6 +273,11 @@ public class DHPlayer : DHCharacter
         }
         CurrAcPoint = player.actionPoint;
         MaxAcPoint = player.maxActionPoint;
+        // the action points bar of the HUD
+        if (DHCharPanel.Self != null)
+        {
+            DHCharPanel.Self.SetAcValue(CurrAcPoint, MaxAcPoint);
+        }
         LivenessPoint = player.livenessPoint;
         SkillRemainUpNum = player.skillRemainUpNum;
         VipLv = player.vipLv;

@@ -1,0 +1,225 @@
+extern alias server;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+// The bag's player (state.json's "bagger" account: a character of level 20 with an item of each kind) in town.
+public class BagTown : Town
+{
+    public BagTown() : base("bagger", string.Empty)
+    {
+    }
+}
+
+// The tests of a class in the order they are written: they share one client, and a job's steps find the items that
+// the jobs before it left.
+public class WrittenOrder : ITestCaseOrderer
+{
+    public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase
+    {
+        return testCases.OrderBy(t => ((ReflectionMethodInfo)t.TestMethod.Method).MethodInfo.MetadataToken);
+    }
+}
+
+// The jobs of the bag (jobs 16-21, 31, 68, 78), each from the town's buttons by its step file, the result shown by the
+// client's own code; and the error paths that the jobs' own code checks, each refused before a request is sent.
+[TestCaseOrderer("WrittenOrder", "Tests")]
+public class BagTests : IClassFixture<BagTown>
+{
+    private const string BAG = "UI Root/MainPanel/BagWindowPanel(Clone)";
+    private readonly BagTown mTown;
+
+    public BagTests(BagTown town)
+    {
+        mTown = town;
+    }
+
+    private void Play(string file)
+    {
+        Steps steps = mTown.PlayFile(file);
+        Assert.Null(steps.Failure);
+    }
+
+    // closes the bag window that a step file left open with its notice, and folds the town's buttons
+    private void CloseBag(params string[] first)
+    {
+        Steps steps = mTown.Play(first.Concat(new[] { "press \"" + BAG + "/BackBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5" }).ToArray());
+        Assert.Null(steps.Failure);
+    }
+
+    private static DHPlayer Me
+    {
+        get { return DHMain.playerFunction; }
+    }
+
+    // the text of a label, its window open or closed
+    private static string Label(string path)
+    {
+        int slash = path.StartsWith("UI Root/") ? path.IndexOf("(Clone)/") : -1;
+        Transform t = slash < 0 ? GameObject.Find(path).transform : GameObject.Find(path.Substring(0, path.LastIndexOf('/', slash))).transform.Find(path.Substring(path.LastIndexOf('/', slash) + 1));
+        Assert.NotNull(t);
+        return t.GetComponent<UILabel>().text;
+    }
+
+    // what the bag's slot of an item shows: its item and icon set
+    private static DHUIBagSlot Slot(long serId)
+    {
+        return DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(serId);
+    }
+
+    [Fact]
+    public void Bag_shows_its_items_identifies_opens_a_row_and_sorts()
+    {
+        Play("bag-bag.steps");
+        Assert.Equal("5", Slot(2000101).GetIconSetCS().m_amountLabel.text);           // the red potions' stack
+        Assert.False(DHBagUtils.ItemIsUnidentified(Slot(2000103).Item.m_bagItem.attr)); // the helm identified
+        Assert.NotEqual(1, Me.BagListFindItemById(2000103).is_new);                    // no longer new
+        Assert.Equal(1, Me.GetBagIdentifyScrollAmount());
+        Assert.Equal(9, DHBagUtils.m_staCurrMaxUsableBagRowCount);                     // row 9 opened
+        Assert.False(((DHUIItemBagPage)DHUIBagPanel.mStaBagPanelSelf.m_bagPageList[1]).m_lockBtn4.activeSelf);
+        Assert.Equal("90", Label(BAG + "/Header/Money/Crystal"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_FOR_SORT_STORAGE_BAG bag sorted, 14 item(s)"));
+    }
+
+    [Fact]
+    public void Identifying_without_enough_scrolls_offers_to_buy_them()
+    {
+        Play("bag-identify-no-scrolls.steps");
+        Assert.True(mTown.Logged("step bag-identify-no-scrolls.steps:13"));
+        Assert.False(mTown.Logged("<- e_cs_identity_check_details"));
+        Assert.True(DHBagUtils.ItemIsUnidentified(Me.BagListFindItemById(2000114).attr));
+    }
+
+    [Fact]
+    public void A_row_costing_more_crystals_than_held_is_not_asked_for()
+    {
+        Play("bag-row-no-crystals.steps");
+        Assert.False(mTown.Logged("<- 5400"));
+        Assert.Equal(9, DHBagUtils.m_staCurrMaxUsableBagRowCount);
+    }
+
+    [Fact]
+    public void Equipping_replaces_the_worn_piece_and_changes_the_attributes()
+    {
+        int damage = Me.GetDamage();
+        Play("bag-equip.steps");
+        Assert.Equal("Steel Sword", Me.EquipListFindItemByPart(1).name);
+        Assert.Equal("Training Sword", Slot(2000100).Item.m_bagItem.name);               // the old sword in the bag
+        Assert.Equal(damage + 7, Me.GetDamage());                                       // S12 in place of S5
+        Assert.Equal("Damage " + (damage + 7), Label(BAG + "/CharPanel/Char/Damage"));
+    }
+
+    [Fact]
+    public void Gear_above_the_level_is_refused()
+    {
+        Play("bag-equip-low-level.steps");
+        Assert.False(mTown.Logged("<- 5240"));
+        Assert.Equal("You can't wear this.", Label("PopupWindow(Clone)/Tip"));
+        CloseBag();
+    }
+
+    [Fact]
+    public void Action_points_are_bought()
+    {
+        Play("bag-action-points.steps");
+        Assert.Equal(90, Me.CurrAcPoint);
+        Assert.Equal("90/100", Label("UI Root/MainPanel/MainUI/CommonUI/CharPanel/AcBtn/Label"));
+    }
+
+    [Fact]
+    public void Items_are_used()
+    {
+        long gold = Me.mGold;
+        Play("bag-use.steps");
+        Assert.Equal(110, Me.CurrAcPoint);
+        Assert.Equal(gold + 300, Me.mGold);
+        Assert.Null(Me.BagListFindItemById(2000107));                                  // the chest gone
+        Assert.Equal("7", Slot(2000101).GetIconSetCS().m_amountLabel.text);           // two more red potions
+        Assert.Equal("1", Slot(2000111).GetIconSetCS().m_amountLabel.text);           // one gold pouch left
+    }
+
+    [Fact]
+    public void A_potion_is_not_used_in_town()
+    {
+        Play("bag-use-potion-in-town.steps");
+        Assert.False(mTown.Logged("<- 5100"));
+        Assert.Equal("This item can't be used here.", Label("PopupWindow(Clone)/Tip"));
+        CloseBag();
+    }
+
+    [Fact]
+    public void Full_action_points_are_not_bought()
+    {
+        Play("bag-action-points-full.steps");
+        Assert.False(mTown.Logged("<- E_LC_MSG_ACTION_POINT_GET_COST_REQ"));
+        Assert.True(mTown.Logged("step bag-action-points-full.steps:5"));
+    }
+
+    [Fact]
+    public void Items_are_sold_bought_back_and_quick_sold()
+    {
+        Play("bag-sell.steps");
+        Assert.True(mTown.Logged("Red Potion sold for 35 gold"));
+        Assert.Equal("7", Slot(2000101).GetIconSetCS().m_amountLabel.text);           // bought back
+        Assert.Null(Me.BagListFindItemById(2000113));                                  // white gear quick-sold
+        Assert.NotNull(Me.BagListFindItemById(2000100));                               // but not a strengthened piece
+        Assert.Equal(Me.mGold.ToString(), Label(BAG + "/Header/Money/Gold"));
+    }
+
+    [Fact]
+    public void The_store_sells_its_goods()
+    {
+        long gold = Me.mGold;
+        Play("bag-store.steps");
+        Assert.Equal(gold - 50, Me.mGold);
+        Assert.Equal(2, Me.GetBagIdentifyScrollAmount());
+    }
+
+    [Fact]
+    public void Goods_dearer_than_the_gold_held_are_not_asked_for()
+    {
+        Play("bag-store-no-gold.steps");
+        Assert.False(mTown.Logged("<- PLAYER_BUY"));
+    }
+
+    [Fact]
+    public void The_storage_takes_and_gives_items_and_opens_a_row()
+    {
+        Play("bag-storage.steps");
+        Assert.NotNull(Me.BagListFindItemById(2000120));
+        Assert.NotNull(Me.mStorageItemList.Find(i => i.ser_id == 2000103));
+        Assert.Equal(6, DHUIStoragePanel.m_staCurrMaxUsabelRowCount);
+    }
+
+    [Fact]
+    public void An_egg_hatches_and_a_pet_is_put_on()
+    {
+        Play("bag-pets.steps");
+        Assert.Equal("Wolf Pup", Slot(Me.mBagItemList.Find(i => i.name == "Wolf Pup").ser_id).Item.m_bagItem.name);  // where the egg was
+        Assert.Null(Me.BagListFindItemById(2000108));
+        Assert.Equal("Fox Kit", Me.GetEquipedPetItem().name);
+        Transform skills = GameObject.Find("UI Root/MainPanel").transform.Find("BagWindowPanel(Clone)/CharPanel/Pet/Skills");
+        Assert.Equal("Heals 15 HP every 10 s.", skills.GetComponentsInChildren<UILabel>(true).Single().text);     // the pet tab's skill line
+    }
+
+    [Fact]
+    public void An_empty_name_is_refused()
+    {
+        Play("bag-rename-empty.steps");
+        Assert.False(mTown.Logged("<- E_LC_MSG_REQ_CHANGE_CHAR_NAME"));
+        Assert.Equal("A name has 1 to 15 characters.", Label("FadeOutPopupWindow(Clone)/Tip"));
+        Assert.NotNull(Me.BagListFindItemById(2000110));
+        CloseBag("press \"ChangeNameWindow(Clone)/Edit/CancelBtn\"");
+    }
+
+    [Fact]
+    public void A_rename_card_renames_the_character()
+    {
+        Play("bag-rename.steps");
+        Assert.Equal("Tamsa", Me.characterName);
+        Assert.Null(Me.BagListFindItemById(2000110));
+    }
+}
