@@ -10,11 +10,21 @@ if ! grep -Eq '^127\.0\.0\.1[[:space:]].*\blogin\.game\.example\b' /etc/hosts; t
 fi
 dotnet build stubs/GameServer/GameServer.csproj -v q -nologo
 dotnet build start/Start.csproj -v q -nologo
-dotnet run --no-build --project stubs/GameServer &
-server=$!
-trap 'kill $server 2>/dev/null || true' EXIT
-until (exec 3<>/dev/tcp/127.0.0.1/18081) 2>/dev/null; do sleep 0.2; done
-if ! ls run/external/Android/obb/*/*.obb >/dev/null 2>&1; then
+run=run
+args=("$@")
+for ((i = 0; i + 1 < ${#args[@]}; i++)); do
+    if [ "${args[i]}" = --run ]; then run=${args[i + 1]}; fi
+done
+mkdir -p "$run"
+# The servers keep the player state in the run folder (state.json), so a later start finds the characters
+# made before; a second client (another --account and --run) uses the servers already running.
+if ! (exec 3<>/dev/tcp/127.0.0.1/18081) 2>/dev/null; then
+    dotnet run --no-build --project stubs/GameServer -- --save "$run/state.json" &
+    server=$!
+    trap 'kill $server 2>/dev/null || true' EXIT
+    until (exec 3<>/dev/tcp/127.0.0.1/18081) 2>/dev/null; do sleep 0.2; done
+fi
+if ! ls "$run"/external/Android/obb/*/*.obb >/dev/null 2>&1; then
     dotnet run --no-build --project start -- "$@"
 fi
 dotnet run --no-build --project start -- "$@"

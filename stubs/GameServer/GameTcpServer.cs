@@ -136,6 +136,7 @@ namespace GameServer
                         lock (mServers)
                         {
                             Handle((MsgNode.E_CMD)msgType, seqID, body);
+                            mServers.Save();
                         }
                     }
                 }

@@ -95,6 +95,7 @@ namespace GameServer
                         mServers.Log("login", ctx.Request.Method + " " + path + " -> 404");
                         return;
                 }
+                mServers.Save();
             }
             if (reply == null)
             {

@@ -22,17 +22,25 @@ namespace GameServer
         public List<Account> accounts = new List<Account>();
         public int obbSize = 4096;
 
+        private static readonly JsonSerializerOptions Options = new JsonSerializerOptions
+        {
+            IncludeFields = true,
+            PropertyNameCaseInsensitive = true,
+            ReadCommentHandling = JsonCommentHandling.Skip,
+            AllowTrailingCommas = true,
+            PreferredObjectCreationHandling = JsonObjectCreationHandling.Populate,
+        };
+
         public static ServerState Load(string path)
         {
-            JsonSerializerOptions options = new JsonSerializerOptions
-            {
-                IncludeFields = true,
-                PropertyNameCaseInsensitive = true,
-                ReadCommentHandling = JsonCommentHandling.Skip,
-                AllowTrailingCommas = true,
-                PreferredObjectCreationHandling = JsonObjectCreationHandling.Populate,
-            };
-            return JsonSerializer.Deserialize<ServerState>(File.ReadAllText(path), options);
+            return JsonSerializer.Deserialize<ServerState>(File.ReadAllText(path), Options);
+        }
+
+        // The state as it stands, for the next start (the run folder's copy).
+        public void Save(string path)
+        {
+            File.WriteAllText(path + ".new", JsonSerializer.Serialize(this, Options));
+            File.Move(path + ".new", path, true);
         }
 
         public Account FindAccount(string name)

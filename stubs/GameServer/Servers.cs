@@ -10,6 +10,8 @@ namespace GameServer
         public readonly ServerState State;
         public readonly int HttpPort;
         public Action<string> Output = Console.WriteLine;
+        // where the player state is kept between starts (the run folder's state.json); null: not kept
+        public string SavePath;
 
         private readonly Dictionary<long, int> mSessions = new Dictionary<long, int>();
         private readonly HashSet<short> mCheckCodes = new HashSet<short>();
@@ -48,6 +50,15 @@ namespace GameServer
             lock (this)
             {
                 Output("[" + who + "] " + text);
+            }
+        }
+
+        // After each request: the player state as the next start finds it.
+        public void Save()
+        {
+            if (SavePath != null)
+            {
+                State.Save(SavePath);
             }
         }
 
