@@ -149,6 +149,10 @@ namespace GameServer
                 }
                 finally
                 {
+                    lock (mServers)
+                    {
+                        LeftScene();
+                    }
                     lock (Live)
                     {
                         Live.Remove(this);
@@ -220,13 +224,6 @@ namespace GameServer
                 {
                     case MsgNode.E_CMD.E_LC_MSG_SYSTEM_ENTERED_SCENE:
                         EnteredScene(Wire.Read<SystemEnteredScene>(body), seq);
-                        return;
-                    case MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_CHARACTER_POSITION:
-                        BattleCharacterPosition pos = Wire.Read<BattleCharacterPosition>(body);
-                        if (pos.pos != null)
-                        {
-                            mCharacter.player.pos = pos.pos;
-                        }
                         return;
                     case MsgNode.E_CMD.E_LC_MSG_LIVENESS_REQ_GET_INFO:
                         Log("<- " + id);
@@ -338,6 +335,7 @@ namespace GameServer
                 rsp.sceneType = scene.type;
                 rsp.mapInfo = scene.MapInfo();
                 rsp.player = character.player;
+                FirstEnterScene(rsp);
                 Send(MsgNode.E_CMD.E_LC_MSG_GL_RSP_FOR_FIRST_ENTER_SCENE, rsp, seq,
                     string.Format("cid {0} \"{1}\" into scene {2} map {3}", character.player.cid, character.player.name, scene.id, scene.mapId));
             }
@@ -389,6 +387,7 @@ namespace GameServer
                 HallRspForOpenBag bag = new HallRspForOpenBag();
                 bag.item_arr.AddRange(mCharacter.bag);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, bag, 0, mCharacter.bag.Count + " item(s)");
+                SceneEntered(scene);
             }
         }
     }
