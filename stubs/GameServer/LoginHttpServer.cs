@@ -1,5 +1,6 @@
 // Stand-in for the game's login server (http://login.game.example:18081/...): the expansion-file
-// URL and download, the update check (launch.jsp), the sign-in servlet with the server list, the
+// URL and download, the update check (launch.jsp), the sign-in servlet with the server list (the platform's
+// sign-in, the register and login dialogs' user name and password), the
 // recharge order number (getNo), the map-resource list (getMap) and the guest-account bind (modify.jsp).
 using System;
 using System.Linq;
@@ -78,7 +79,7 @@ namespace GameServer
                         reply = Launch(body, root);
                         break;
                     case "login":
-                        reply = Login(ctx.Request.Query["username"], ctx.Request.Query["ver"], root);
+                        reply = Login(ctx.Request.Query["act"], ctx.Request.Query["username"], ctx.Request.Query["password"], ctx.Request.Query["ver"], root);
                         break;
                     case "getNo":
                         reply = string.Format("<billNo>{0:yyyyMMddHHmmss}{1:D6}</billNo>", DateTime.Now, ++mBillNo);
@@ -136,7 +137,9 @@ namespace GameServer
             return string.Format("<launch><loginServerUrl>{0}login</loginServerUrl><versionStatus>1</versionStatus></launch>", root);
         }
 
-        private string Login(string userName, string ver, string root)
+        // The platform's sign-in (act = the platform, a user name), the register dialog (act=register, a new user
+        // name and its password's MD5) and the login dialog (user name and password).
+        private string Login(string act, string userName, string password, string ver, string root)
         {
             ServerState state = mServers.State;
             if (IsOlder(ver))
@@ -147,7 +150,21 @@ namespace GameServer
             {
                 return "<login><result>0</result><msg>No account.</msg></login>";
             }
-            Account account = state.FindAccount(userName) ?? state.AddAccount(userName);
+            Account account = state.FindAccount(userName);
+            if (act == "register" && password != null)
+            {
+                if (account != null)
+                {
+                    return "<login><result>0</result><msg>That account name is taken.</msg></login>";
+                }
+                account = state.AddAccount(userName);
+                account.password = password;
+            }
+            else if (password != null && (account == null || account.password != password))
+            {
+                return "<login><result>0</result><msg>Wrong account or password.</msg></login>";
+            }
+            account = account ?? state.AddAccount(userName);
             long tServer = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             int sessionId = mServers.OpenSession(account.uid, Wire.CheckCode(tServer));
             GameServerInfo server = state.server;
@@ -155,8 +172,8 @@ namespace GameServer
             sb.AppendFormat("<userId>{0}</userId><tServer>{1}</tServer><sessionId>{2}</sessionId>", account.uid, tServer, sessionId);
             sb.AppendFormat("<getNo>{0}getNo</getNo><getMap>{0}getMap</getMap>", root);
             // serverList must come last: the client reads every following sibling as another server.
-            sb.AppendFormat("<serverList><name>{0}</name><id>{1}</id><charNum>{2}</charNum><ip>127.0.0.1</ip><port>{3}</port><status>{4}</status><rate>0</rate><bulletion></bulletion><new>0</new><hot>0</hot><recommend>1</recommend><default>{5}</default></serverList>",
-                server.name, server.id, account.characters.Count, server.port, server.status, server.isDefault);
+            sb.AppendFormat("<serverList><name>{0}</name><id>{1}</id><charNum>{2}</charNum><ip>127.0.0.1</ip><port>{3}</port><status>{4}</status><rate>0</rate><bulletion>{6}</bulletion><new>0</new><hot>0</hot><recommend>1</recommend><default>{5}</default></serverList>",
+                server.name, server.id, account.characters.Count, server.port, server.status, server.isDefault, System.Security.SecurityElement.Escape(server.bulletin));
             sb.Append("</login>");
             return sb.ToString();
         }

@@ -106,8 +106,10 @@ namespace GameServer
         public int id = 1;
         public string name = "Local";
         public int port = 18090;
+        // 4: under maintenance (the server list's state; the login window shows the bulletin)
         public int status = 1;
         public int isDefault;
+        public string bulletin = string.Empty;
     }
 
     public class SceneInfo
