@@ -96,7 +96,7 @@ public class DHSSModifyPasswordPanel : MonoBehaviour
     {
         if (PasswordIsValid(m_NewPwdInputCT, m_OldPwdInputCT, m_ConfirmPwdInputCT))
         {
-            if (!string.Equals(m_OldPwdInputCT.text, DHMain.App.getPassword()))
+            if (!string.Equals(DHUtils.GetMD5(m_OldPwdInputCT.text), DHMain.App.getPassword()))
             {
                 DHUtils.CreateFadeOutPopupWindow(Localization.instance.Get("MODIFY_PASSWORD_OLD_ILLEGALITY"));
                 m_OldPwdInputCT.label.color = Color.red;
