@@ -734,8 +734,14 @@ public class DHPlayer : DHCharacter
     {
         m_autoNaviTaskType = kind;
         Vector3 target;
-        if (DHTaskManager.getTaskTargetPositon(kind, out target) > 0)
+        int way = DHTaskManager.getTaskTargetPositon(kind, out target);
+        if (way > 0)
         {
+            // What the NPCs and portals check on arrival (DHNpc.CheckingTouchPlayer, DHPortal.playerStay): the task's
+            // NPC when it stands in this scene (1), else the scene whose portal the walk goes to (2: the task's scene,
+            // 3: the start portal's 1000000, more: the next stage on the way).
+            m_taskTargetCid = way == 1 ? (int)DHTaskManager.getTask(kind).cid : -1;
+            m_taskTargetScene = way == 1 || way == 2 ? DHTaskManager.getTaskTargetScene(kind) : way == 3 ? 1000000 : way;
             mIsTaskNavi = true;
             moveToPosition(target, true, false);
         }
