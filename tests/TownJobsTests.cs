@@ -1,0 +1,170 @@
+extern alias server;
+using System;
+using System.Buffers.Binary;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Cmd;
+using UnityEngine;
+using Xunit;
+using Servers = server::GameServer.Servers;
+using ServerState = server::GameServer.ServerState;
+using Wire = server::GameServer.Wire;
+
+// The jobs in town and of the account (moving, portals, NPCs, missions, settings, notices ...), on one client in
+// town through the start program and the stand-in servers.
+public class TownJobsTests : IClassFixture<Town>
+{
+    private readonly Town mTown;
+
+    public TownJobsTests(Town town)
+    {
+        mTown = town;
+    }
+
+    private static DHPassiveRole OtherPlayer(string name)
+    {
+        return UnityEngine.Object.FindObjectsOfType(typeof(DHPassiveRole)).Cast<DHPassiveRole>()
+            .FirstOrDefault(p => p.m_catchedShow != null && p.m_catchedShow.name == name);
+    }
+
+    // Job 12: another player comes into town, moves and leaves; the hall shows it where it is.
+    [Fact]
+    public void Another_player_in_town_is_seen_where_it_moves()
+    {
+        using (Peer peer = Peer.IntoTown("peer12", "Brisa"))
+        {
+            Assert.True(mTown.RunUntil(() => OtherPlayer("Brisa") != null), "the other player is not shown");
+            peer.MoveTo(3, 1);
+            Assert.True(mTown.RunUntil(() => OtherPlayer("Brisa").transform.position.x == 3 && OtherPlayer("Brisa").transform.position.z == 1));
+        }
+        Assert.True(mTown.WaitFor("\"Brisa\" left"));
+    }
+}
+
+// Job 10: the servers keep the player state in the run folder; a second start with the same account finds the
+// character made before and enters with it.
+public class TownSecondStartTests : IDisposable
+{
+    private readonly Client mClient = new Client("keeper");
+
+    public void Dispose()
+    {
+        mClient.Dispose();
+    }
+
+    [Fact]
+    public void A_second_start_enters_with_the_character_made_before()
+    {
+        string saved = Path.Combine(mClient.RunFolder, "state.json");
+        mClient.StartServers();
+        mClient.Servers.SavePath = saved;
+        mClient.Launch("Dalia");
+        Assert.True(mClient.RunUntil(() => PlayerLoop.HasQuit));
+        mClient.Launch("Dalia");
+        Assert.True(mClient.RunUntil(() => Steps.CanBegin, 60));
+        mClient.Servers.Stop();
+
+        mClient.Servers = new Servers(ServerState.Load(saved), 18081) { SavePath = saved, Output = RunOutput.Add };
+        mClient.Servers.Start();
+        mClient.Launch(string.Empty);
+        Assert.True(mClient.RunUntil(() => Steps.CanBegin, 60));
+        Assert.True(mClient.Logged("GL_LOGIN_SUCCESS 1 character(s)"));
+        Assert.True(mClient.Logged("into scene 940200"));
+        Assert.Equal("Dalia", DHMain.playerFunction.characterName);
+    }
+}
+
+// Another player, as the game server sees one: signs in at the login server, links, makes a character, comes into
+// town and reports where it walks. What the server sends it is read and dropped.
+public class Peer : IDisposable
+{
+    private readonly TcpClient mClient = new TcpClient();
+    private NetworkStream mStream;
+    private byte[] mKey;
+    private short mSeq;
+    private long mCid;
+
+    public static Peer IntoTown(string account, string name)
+    {
+        Peer peer = new Peer();
+        peer.Enter(account, name);
+        return peer;
+    }
+
+    private void Enter(string account, string name)
+    {
+        string xml;
+        using (HttpClient http = new HttpClient())
+        {
+            xml = http.PostAsync("http://127.0.0.1:18081/game_login/login?act=peer&username=" + account + "&ver=1.8.0", new StringContent("{}")).Result
+                .Content.ReadAsStringAsync().Result;
+        }
+        long uid = long.Parse(Regex.Match(xml, "<userId>(\\d+)</userId>").Groups[1].Value);
+        long tServer = long.Parse(Regex.Match(xml, "<tServer>(\\d+)</tServer>").Groups[1].Value);
+        int session = int.Parse(Regex.Match(xml, "<sessionId>(\\d+)</sessionId>").Groups[1].Value);
+        short code = Wire.CheckCode(tServer);
+        mKey = Wire.Key(code);
+        mClient.Connect("127.0.0.1", 18090);
+        mStream = mClient.GetStream();
+        byte[] check = new byte[2];
+        BinaryPrimitives.WriteInt16BigEndian(check, code);
+        mStream.Write(check, 0, 2);
+        Send(MsgNode.E_CMD.E_LC_MSG_GL_LOGIN_REQ, new GlLoginReq { uid = uid, sessionId = session, version = "1.8.0" });
+        Receive(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_GL_LOGIN_SUCCESS);
+        Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_GL_REQ_FOR_CREATE_CHARACTER, new GlCreateCharacter { pid = 11, name = name, uid = uid, version = "1.8.0" });
+        GlRspForFirstEnterScene entered = Wire.Read<GlRspForFirstEnterScene>(Receive(MsgNode.E_CMD.E_LC_MSG_GL_RSP_FOR_FIRST_ENTER_SCENE));
+        mCid = entered.player.cid;
+        Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_ENTERED_SCENE, new SystemEnteredScene { id = entered.sceneId, type = entered.sceneType });
+        Receive(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE);
+        new Thread(() => { try { while (Next() != null) { } } catch (IOException) { } catch (ObjectDisposedException) { } }) { IsBackground = true }.Start();
+    }
+
+    public void MoveTo(float x, float y)
+    {
+        Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_CHARACTER_POSITION, new BattleCharacterPosition { cid = mCid, pos = new Position { x = x, y = y } });
+    }
+
+    private void Send(MsgNode.E_CMD id, object msg)
+    {
+        byte[] body = Wire.Write(msg);
+        Wire.Xor(body, mKey);
+        byte[] frame = Wire.Frame((short)id, ++mSeq, 0, body);
+        mStream.Write(frame, 0, frame.Length);
+    }
+
+    // The body of the next message of that id (the ones before it are dropped).
+    private byte[] Receive(MsgNode.E_CMD id)
+    {
+        Tuple<MsgNode.E_CMD, byte[]> msg;
+        while ((msg = Next()) != null && msg.Item1 != id)
+        {
+        }
+        Assert.NotNull(msg);
+        return msg.Item2;
+    }
+
+    private Tuple<MsgNode.E_CMD, byte[]> Next()
+    {
+        byte[] header = new byte[Wire.HEADER_LEN];
+        if (!Wire.ReadFully(mStream, header))
+        {
+            return null;
+        }
+        byte[] body = new byte[BinaryPrimitives.ReadInt32BigEndian(header) - (Wire.HEADER_LEN - 4)];
+        if (!Wire.ReadFully(mStream, body))
+        {
+            return null;
+        }
+        Wire.Xor(body, mKey);
+        return Tuple.Create((MsgNode.E_CMD)BinaryPrimitives.ReadInt16BigEndian(header.AsSpan(6)), body);
+    }
+
+    public void Dispose()
+    {
+        mClient.Close();
+    }
+}
