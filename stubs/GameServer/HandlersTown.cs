@@ -133,14 +133,21 @@ namespace GameServer
                 }
             }
 
-            // After INIT_SCENE: the others there and this one to them, the scene's portals and NPCs, the
-            // bulletins, and the account's server notice and comment offer.
+            // After INIT_SCENE: the task (first scene only), the others there and this one to them, the scene's
+            // portals and NPCs, the bulletins, and the account's server notice and comment offer.
             private void SceneEntered(SceneInfo scene)
             {
                 ServerState state = mServers.State;
                 if (mShownScene != 0 && mShownScene != scene.id)
                 {
                     ShowToOthers(mShownScene, 2);
+                }
+                MissionInfo task = CurrentTask();
+                if (mShownScene == 0 && task != null)
+                {
+                    // the first scene after the enter reply: the task again, which the client takes as its cue to
+                    // place the NPCs (DHTaskManager.updateTask)
+                    Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_UPDATE_TASK, task, 0, "task " + task.id + " \"" + task.name + "\"");
                 }
                 mShownScene = scene.id;
                 mCharacter.player.pos = new Position { x = scene.pos[0], y = scene.pos[1] };
