@@ -78,6 +78,66 @@ public class TownSecondStartTests : IDisposable
     }
 }
 
+// Job 76: server notices. A server under maintenance (status 4) is shown so in the server list, and its game server
+// refuses the login.
+public class TownServerNoticeTests : IDisposable
+{
+    private readonly Client mClient = new Client();
+
+    public void Dispose()
+    {
+        mClient.Dispose();
+    }
+
+    [Fact]
+    public void A_server_under_maintenance_is_shown_so_and_refuses_the_login()
+    {
+        mClient.State.server.status = 4;
+        mClient.LaunchPastExpansionFile("Evander");
+        Assert.True(mClient.RunUntil(() => Client.InScene("serversWindow") && DHServersWindowMain.mServersWindowMainSelf != null
+            && DHServersWindowMain.mServersWindowMainSelf.mServerItem1.mStateLabel.text == "Under maintenance"));
+        Assert.True(mClient.WaitFor("-> E_LC_MESSAGE_TYPE_GL_LOGIN_FAILED server under maintenance"));
+        Assert.False(Client.InScene("charSelectWindow"));
+    }
+}
+
+// Job 76: a server notice that the account's entry into town gets (the state's accounts notice900, queue935).
+public class TownShutDownTests
+{
+    private class NoticeTown : Town
+    {
+        public NoticeTown(string account, int cdTime) : base(account, "Garrick", s => s.FindAccount(account).notice.cdTime = cdTime)
+        {
+        }
+    }
+
+    // code 900: the countdown in prompts, then the link closes and the client says the server has closed.
+    [Fact]
+    public void Shut_down_counts_down_then_closes_the_link()
+    {
+        using (NoticeTown town = new NoticeTown("notice900", 2))
+        {
+            Assert.True(town.WaitFor("-> E_LC_MSG_SYSTEM_SERVER_SHUT_DOWN code 900"));
+            Assert.True(town.RunUntil(() => DHUtils.mStaQueryWindowControl != null
+                && DHUtils.mStaQueryWindowControl.m_tipLabel.text == "The server has closed. Log in again later.", 10));
+            Assert.True(town.WaitFor("[game] client link closed"));
+        }
+    }
+
+    // code 935: the link closes and the simulated queue counts the players ahead.
+    [Fact]
+    public void A_full_server_puts_the_player_in_a_queue()
+    {
+        using (NoticeTown town = new NoticeTown("queue935", 0))
+        {
+            ServerQueueWaitingWindow queue = null;
+            Assert.True(town.RunUntil(() => (queue = (ServerQueueWaitingWindow)UnityEngine.Object.FindObjectOfType(typeof(ServerQueueWaitingWindow))) != null
+                && queue.mTipLabel.text.Contains("players ahead of you"), 10));
+            Assert.True(town.WaitFor("[game] client link closed"));
+        }
+    }
+}
+
 // Another player, as the game server sees one: signs in at the login server, links, makes a character, comes into
 // town and reports where it walks. What the server sends it is read and dropped.
 public class Peer : IDisposable

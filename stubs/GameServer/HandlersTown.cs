@@ -21,6 +21,9 @@ namespace GameServer
         public List<int> qqGroups = new List<int>();
         public string feedbackAnswer = string.Empty;
         public BagItem commentReward;
+        // accounts that got their server notice since the servers started (not kept)
+        [System.Text.Json.Serialization.JsonIgnore]
+        public HashSet<long> noticed = new HashSet<long>();
 
         public MissionInfo FindTask(int id)
         {
@@ -81,8 +84,6 @@ namespace GameServer
     {
         private partial class Connection
         {
-            // accounts that got their server notice in this run of the server
-            private static readonly HashSet<long> Noticed = new HashSet<long>();
             private int mShownScene;
 
             private MissionInfo CurrentTask()
@@ -196,7 +197,7 @@ namespace GameServer
                         Send(MsgNode.E_CMD.E_LC_MSG_ACT_COMMENT_RSP, comment, 0, "comment reward " + state.commentReward.name);
                     }
                 }
-                if (mAccount.notice != null && Noticed.Add(mAccount.uid))
+                if (mAccount.notice != null && state.noticed.Add(mAccount.uid))
                 {
                     SystemServerShutDown down = new SystemServerShutDown();
                     down.msg = new Message { code = mAccount.notice.code, msg = mAccount.notice.msg };
