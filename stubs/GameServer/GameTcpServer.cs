@@ -242,21 +242,6 @@ namespace GameServer
                         arena.bestBilling = mCharacter.player.currentPkBilling;
                         Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_PK_INFO, arena, seq, "rank " + arena.currentBilling);
                         return;
-                    case MsgNode.E_CMD.E_CS_MSG_STALL_GET_DETAIL:
-                        StallSellList stallReq = Wire.Read<StallSellList>(body);
-                        Log("<- " + id + " cid " + stallReq.cid);
-                        Character owner = mServers.State.AllCharacters().FirstOrDefault(c => c.player.cid == stallReq.cid);
-                        StallRspForSellList stall = new StallRspForSellList();
-                        // 764: no such stall; nobody sells anything here, so a stall is only its owner's name.
-                        stall.msg = new Message { code = owner == null ? 764 : 0 };
-                        stall.name = owner == null ? string.Empty : owner.player.name;
-                        Send(MsgNode.E_CMD.E_LC_MSG_STALL_RSP_GET_STALL_DETAIL, stall, seq, owner == null ? "no stall" : "empty stall");
-                        return;
-                    case MsgNode.E_CMD.E_MSG_CHAT_RSP_STATUS:
-                    case MsgNode.E_CMD.TRADE_EXIT:
-                        // settings and notices: nothing is answered
-                        Log("<- " + id);
-                        return;
                     default:
                         System.Reflection.MethodInfo handler;
                         if (Handlers.TryGetValue(id, out handler))
@@ -388,6 +373,7 @@ namespace GameServer
                 HallRspForOpenBag bag = new HallRspForOpenBag();
                 bag.item_arr.AddRange(mCharacter.bag);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, bag, 0, mCharacter.bag.Count + " item(s)");
+                SendUnreadMail();
             }
         }
     }
