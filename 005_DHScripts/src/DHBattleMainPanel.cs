@@ -624,6 +624,9 @@ public class DHBattleMainPanel : MonoBehaviour {
             case DHScripts.FuncBtnType.eMozun:
                 ShowMagicWindow();
                 break;
+            case DHScripts.FuncBtnType.eEmail:
+                ShowEmailWindow();
+                break;
         }
     }
 
@@ -1251,6 +1254,23 @@ public class DHBattleMainPanel : MonoBehaviour {
             HallWindowMain.m_staBagInWitchWindow = HallWindowMain.E_BagWindow.E_GUILD;
             DHGuildWindowMain.Self.OpenGuild();
         }
+    }
+
+    #endregion
+
+    #region Email
+
+    public void ShowEmailWindow()
+    {
+        if (DHEmailWindow.Self == null)
+        {
+            GameObject email = (GameObject)Instantiate(Resources.Load("Prefabs/Email/EmailWindow"));
+            email.transform.parent = transform;
+            email.transform.localPosition = new Vector3(0.0f, 0.0f, -60.0f);
+            email.transform.localScale = Vector3.one;
+        }
+        DHUtils.OpenHalfWaitingWindow();
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.E_LC_MSG_EMAIL_LIST, 0);
     }
 
     #endregion

@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The mail reading panel: sender, text and attachment of the opened mail, and the results of
-/// opening, deleting and taking the attachment.
+/// opening, deleting and taking the attachment; its buttons ask the server to take the attachment
+/// or delete the mail.
 /// </summary>
 public class DHEmailContent : MonoBehaviour
 {
@@ -14,6 +15,47 @@ public class DHEmailContent : MonoBehaviour
     public GameObject deleteBtn;
 
     private Cmd.EmailContent mContent;
+
+    void Awake()
+    {
+        DHUtils.SetUIButtonMessageCB(gameObject, receiveBtn, "ReceiveAttach");
+        DHUtils.SetUIButtonMessageCB(gameObject, deleteBtn, "DeleteEmail");
+    }
+
+    private void SendForContent(MsgNode.E_CMD cmd)
+    {
+        if (mContent == null)
+        {
+            return;
+        }
+        DHUtils.OpenHalfWaitingWindow();
+        Cmd.OperateMailRequest request = new Cmd.OperateMailRequest();
+        request.id = mContent.id;
+        DHMain.App.SendNetworkMsg(cmd, request);
+    }
+
+    void ReceiveAttach()
+    {
+        SendForContent(MsgNode.E_CMD.E_LC_MSG_EMAIL_RECEIVE);
+    }
+
+    void DeleteEmail()
+    {
+        SendForContent(MsgNode.E_CMD.E_LC_MSG_EMAIL_DELETE);
+    }
+
+    // The list drops or unmarks the row of the mail.
+    private void RefreshList(DHEmailWindow.EmailOperationType operation)
+    {
+        if (mContent != null && DHEmailWindow.Self != null)
+        {
+            DHEmailList list = DHEmailWindow.Self.emailListPanel.GetComponent<DHEmailList>();
+            if (list != null)
+            {
+                list.RefreshEmailList(mContent.id, operation);
+            }
+        }
+    }
 
     public void ResetEmailContentWindow()
     {
@@ -43,6 +85,7 @@ public class DHEmailContent : MonoBehaviour
 
     public void DeleteEmailSuccHandler()
     {
+        RefreshList(DHEmailWindow.EmailOperationType.E_OP_DELETE);
         ResetEmailContentWindow();
     }
 
@@ -54,6 +97,7 @@ public class DHEmailContent : MonoBehaviour
         }
         DHUtils.SetGameObjectActive(attachRoot, false);
         DHUtils.SetUIImageButtonUsable(receiveBtn, false);
+        RefreshList(DHEmailWindow.EmailOperationType.E_OP_RECEIVE);
         if (items != null && items.Count > 0)
         {
             DHUtils.CreateFadeOutPopupWindow(DHUtils.ConverItemsToString(items));

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The mail button of the hall with its bubble of unread mails.
+/// The mail button of the hall with its bubble of unread mails; the bubble follows the count that
+/// the server's unread notice leaves in mStaUnreadAmount.
 /// </summary>
 public class DHEmailHallButton : MonoBehaviour
 {
@@ -10,6 +11,9 @@ public class DHEmailHallButton : MonoBehaviour
 
     public GameObject bubShow;
 
+    // the count last taken from mStaUnreadAmount; the list may lower the bubble below it meanwhile
+    private int mShown = -1;
+
     void Awake()
     {
         Self = this;
@@ -17,7 +21,17 @@ public class DHEmailHallButton : MonoBehaviour
 
     void Start()
     {
+        mShown = mStaUnreadAmount;
         ShowUnreadEmailCount(mStaUnreadAmount);
+    }
+
+    void Update()
+    {
+        if (mShown != mStaUnreadAmount)
+        {
+            mShown = mStaUnreadAmount;
+            ShowUnreadEmailCount(mStaUnreadAmount);
+        }
     }
 
     void OnDestroy()

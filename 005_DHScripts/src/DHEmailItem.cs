@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// A row of the mail list: sender and title, read state, and a mark while the mail still holds an
-/// attachment.
+/// attachment. Checking the row (its checkbox) opens the mail.
 /// </summary>
 public class DHEmailItem : MonoBehaviour
 {
@@ -41,6 +41,29 @@ public class DHEmailItem : MonoBehaviour
         {
             unreadMark.SetActive(!info.read);
         }
+    }
+
+    // The row's checkbox reports here; the mail is asked for once the row holds its mail.
+    void OnActivate(bool isChecked)
+    {
+        if (isChecked && gameObject.activeInHierarchy)
+        {
+            StartCoroutine(OpenEmail());
+        }
+    }
+
+    private IEnumerator OpenEmail()
+    {
+        yield return null;
+        if (emailID == 0)
+        {
+            yield break;
+        }
+        SetEmailItemOpen();
+        DHUtils.OpenHalfWaitingWindow();
+        Cmd.OperateMailRequest request = new Cmd.OperateMailRequest();
+        request.id = emailID;
+        DHMain.App.SendNetworkMsg(MsgNode.E_CMD.E_LC_MSG_EMAIL_OPEN, request);
     }
 
     public void SetEmailItemOpen()

@@ -130,6 +130,15 @@ public class DHEmailWindow : MonoBehaviour {
 		MsgNode.E_CMD cmd = (MsgNode.E_CMD)node.msgType;
 		switch (cmd) {
 
+		case MsgNode.E_CMD.E_LC_MSG_EMAIL_LIST:
+		{
+			DHUtils.CloseHalfWaitingWindow();
+			Cmd.PlayerMails playerMails = new Cmd.PlayerMails();
+			DHAppManager.ProtoBufDeserialize(playerMails, node.msg);
+			InitEmailWindow(playerMails);
+			break;
+		}
+
 		//open email
 		case MsgNode.E_CMD.E_LC_MSG_EMAIL_OPEN:
 		{

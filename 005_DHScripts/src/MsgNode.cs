@@ -501,6 +501,8 @@ public class MsgNode
         TRADE_LOCK = 21402,
         TRADE_MODIFY_GOODS = 21403,
         WorldBossClientReq = 21404,
+        // the mailbox (PlayerMails), asked for when the town's mail button opens the mail window
+        E_LC_MSG_EMAIL_LIST = 21451,
     }
 
     /// <summary>
