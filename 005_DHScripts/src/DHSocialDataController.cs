@@ -1022,7 +1022,7 @@ public class DHSocialDataController {
 				allChatDatas [pInfo.type].RemoveAt(0);
 			}
             ChatMsg tmp = new ChatMsg();
-            if (pInfo.type != (int)DHChatWindowController.ChatType.Team)
+            if (pInfo.type != (int)DHChatWindowController.ChatType.Private)
             {
                 tmp.isNew = pInfo.characterShow.cid == DHMain.playerFunction.cid ? false : true;
                 tmp.isMy = pInfo.characterShow.cid == DHMain.playerFunction.cid ? true : false;
@@ -1037,7 +1037,7 @@ public class DHSocialDataController {
 		} else {
 			List<ChatMsg> tmpArr = new List<ChatMsg>();
 			ChatMsg data = new ChatMsg();
-			if (pInfo.type != (int)DHChatWindowController.ChatType.Team)
+			if (pInfo.type != (int)DHChatWindowController.ChatType.Private)
             {
                 data.isNew = pInfo.characterShow.cid == DHMain.playerFunction.cid ? false : true;
                 data.isMy = pInfo.characterShow.cid == DHMain.playerFunction.cid ? true : false;
