@@ -57,6 +57,7 @@ public class UICheckbox : MonoBehaviour
     public bool startsChecked;
     [HideInInspector] public Transform radioButtonRoot;
     [HideInInspector] public GameObject eventReceiver;
+    [HideInInspector] public string functionName = "OnActivate";
     public GameObject checkObject;
     [NonSerialized] public OnStateChange onStateChange;
     [NonSerialized] public Action<GameObject, bool> onStateChangeWithObj;
@@ -103,7 +104,7 @@ public class UICheckbox : MonoBehaviour
         if (onStateChangeWithObj != null) onStateChangeWithObj(gameObject, state);
         if (onStateChangeWithScript != null) onStateChangeWithScript(this, state);
         GameObject receiver = eventReceiver != null ? eventReceiver : gameObject;
-        receiver.SendMessage("OnActivate", state, SendMessageOptions.DontRequireReceiver);
+        if (!string.IsNullOrEmpty(functionName)) receiver.SendMessage(functionName, state, SendMessageOptions.DontRequireReceiver);
         current = prev;
     }
 }
