@@ -1,0 +1,74 @@
+extern alias server;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The jobs with other players (issue 18) on one client in town: ranks, mail, friends, chat, guild, stall.
+public class SocialTests : IClassFixture<Town>
+{
+    private readonly Town mTown;
+
+    public SocialTests(Town town)
+    {
+        mTown = town;
+    }
+
+    private server::GameServer.Character Character(string name)
+    {
+        return mTown.State.AllCharacters().Single(c => c.player.name == name);
+    }
+
+    // The window a test opened is closed again (its close button), so the next test finds the town as it was.
+    private void Close(string button)
+    {
+        Assert.Null(mTown.Play("press \"" + button + "\"", "wait 0.2").Failure);
+    }
+
+    private static string[] Labels(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        return go == null ? new string[0] : go.GetComponentsInChildren<UILabel>().Where(l => l.enabled).Select(l => l.text).ToArray();
+    }
+
+    // The rank window's lists from the players and guilds of the state; it ends on the guild list.
+    [Fact]
+    public void Ranks_show_the_players_and_guilds_of_the_state()
+    {
+        Steps steps = mTown.PlayFile("social-ranks.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("<- S_PKARENATOP") && mTown.Logged("<- S_TOP_ATTACKLIST") && mTown.Logged("<- S_TOP_AC") && mTown.Logged("<- S_TOP_LEVELLIST"));
+        Assert.Equal(new[] { "Silver Hand", "840", "Ashen Road", "240" }, Labels("UI Root/MainPanel/RankWindow(Clone)/Root/List/Table"));
+        Close("UI Root/MainPanel/RankWindow(Clone)/Root/Close");
+    }
+
+    // The mail window from the town's mail button: the welcome mail opened, its potion taken into the bag, the
+    // mail deleted; the notice opens next.
+    [Fact]
+    public void Mail_opens_gives_its_attachment_and_is_deleted()
+    {
+        Steps steps = mTown.PlayFile("social-mail.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_EMAIL_RECEIVE 1 item(s) into the bag"));
+        Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(b => b.name == "Red Potion"));
+        Assert.Equal(new[] { "Notice" }, Character("Arden").mails.Select(m => m.title));
+        Close("UI Root/MainPanel/EmailWindow(Clone)/Root/Close");
+    }
+
+    // The bag has no room for the attachment: the server refuses and the mail window says so.
+    [Fact]
+    public void Mail_attachment_into_a_full_bag_is_refused()
+    {
+        server::GameServer.Character arden = Character("Arden");
+        server::GameServer.MailState gift = new server::GameServer.MailState { id = 9, sendName = "System", title = "Gift" };
+        gift.items.Add(new Cmd.BagItem { typeId = 1001, name = "Red Potion", amount = 1 });
+        arden.mails.Insert(0, gift);
+        arden.player.bag_capacity = arden.bag.Count;
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/CharArea/emailBtn\"", "until -> E_LC_MSG_EMAIL_OPEN", "wait 0.5",
+            "press \"UI Root/MainPanel/EmailWindow(Clone)/Root/Content/Receive\"", "until -> E_LC_MSG_EMAIL_RECEIVE bag full", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.Equal("The bag is full.", ((PopupWindow)UnityEngine.Object.FindObjectOfType(typeof(PopupWindow))).m_tipLabel.text);
+        Close("UI Root/MainPanel/EmailWindow(Clone)/Root/Close");
+        arden.player.bag_capacity = 40;
+        arden.mails.Remove(gift);
+    }
+}
