@@ -18,10 +18,21 @@ public class SocialTests : IClassFixture<Town>
         return mTown.State.AllCharacters().Single(c => c.player.name == name);
     }
 
-    // The window a test opened is closed again (its close button), so the next test finds the town as it was.
-    private void Close(string button)
+    // The steps of a test, then its window closed again (its close button) whatever came of them, so the next
+    // test finds the town as it was.
+    private void WithWindow(string closeButton, System.Action test)
     {
-        Assert.Null(mTown.Play("press \"" + button + "\"", "wait 0.2").Failure);
+        try
+        {
+            test();
+        }
+        finally
+        {
+            if (GameObject.Find(closeButton) != null)
+            {
+                mTown.Play("press \"" + closeButton + "\"", "wait 0.2");
+            }
+        }
     }
 
     private static string[] Labels(string path)
@@ -34,11 +45,13 @@ public class SocialTests : IClassFixture<Town>
     [Fact]
     public void Ranks_show_the_players_and_guilds_of_the_state()
     {
-        Steps steps = mTown.PlayFile("social-ranks.steps");
-        Assert.Null(steps.Failure);
-        Assert.True(mTown.Logged("<- S_PKARENATOP") && mTown.Logged("<- S_TOP_ATTACKLIST") && mTown.Logged("<- S_TOP_AC") && mTown.Logged("<- S_TOP_LEVELLIST"));
-        Assert.Equal(new[] { "Silver Hand", "840", "Ashen Road", "240" }, Labels("UI Root/MainPanel/RankWindow(Clone)/Root/List/Table"));
-        Close("UI Root/MainPanel/RankWindow(Clone)/Root/Close");
+        WithWindow("UI Root/MainPanel/RankWindow(Clone)/Root/Close", () =>
+        {
+            Steps steps = mTown.PlayFile("social-ranks.steps");
+            Assert.Null(steps.Failure);
+            Assert.True(mTown.Logged("<- S_PKARENATOP") && mTown.Logged("<- S_TOP_ATTACKLIST") && mTown.Logged("<- S_TOP_AC") && mTown.Logged("<- S_TOP_LEVELLIST"));
+            Assert.Equal(new[] { "Silver Hand", "840", "Ashen Road", "240" }, Labels("UI Root/MainPanel/RankWindow(Clone)/Root/List/Table"));
+        });
     }
 
     // The mail window from the town's mail button: the welcome mail opened, its potion taken into the bag, the
@@ -46,12 +59,14 @@ public class SocialTests : IClassFixture<Town>
     [Fact]
     public void Mail_opens_gives_its_attachment_and_is_deleted()
     {
-        Steps steps = mTown.PlayFile("social-mail.steps");
-        Assert.Null(steps.Failure);
-        Assert.True(mTown.Logged("-> E_LC_MSG_EMAIL_RECEIVE 1 item(s) into the bag"));
-        Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(b => b.name == "Red Potion"));
-        Assert.Equal(new[] { "Notice" }, Character("Arden").mails.Select(m => m.title));
-        Close("UI Root/MainPanel/EmailWindow(Clone)/Root/Close");
+        WithWindow("UI Root/MainPanel/EmailWindow(Clone)/Root/Close", () =>
+        {
+            Steps steps = mTown.PlayFile("social-mail.steps");
+            Assert.Null(steps.Failure);
+            Assert.True(mTown.Logged("-> E_LC_MSG_EMAIL_RECEIVE 1 item(s) into the bag"));
+            Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(b => b.name == "Red Potion"));
+            Assert.Equal(new[] { "Notice" }, Character("Arden").mails.Select(m => m.title));
+        });
     }
 
     // The bag has no room for the attachment: the server refuses and the mail window says so.
@@ -63,12 +78,43 @@ public class SocialTests : IClassFixture<Town>
         gift.items.Add(new Cmd.BagItem { typeId = 1001, name = "Red Potion", amount = 1 });
         arden.mails.Insert(0, gift);
         arden.player.bag_capacity = arden.bag.Count;
-        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/CharArea/emailBtn\"", "until -> E_LC_MSG_EMAIL_OPEN", "wait 0.5",
-            "press \"UI Root/MainPanel/EmailWindow(Clone)/Root/Content/Receive\"", "until -> E_LC_MSG_EMAIL_RECEIVE bag full", "wait 0.5");
-        Assert.Null(steps.Failure);
-        Assert.Equal("The bag is full.", ((PopupWindow)UnityEngine.Object.FindObjectOfType(typeof(PopupWindow))).m_tipLabel.text);
-        Close("UI Root/MainPanel/EmailWindow(Clone)/Root/Close");
+        WithWindow("UI Root/MainPanel/EmailWindow(Clone)/Root/Close", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/CharArea/emailBtn\"", "until -> E_LC_MSG_EMAIL_OPEN", "wait 0.5",
+                "press \"UI Root/MainPanel/EmailWindow(Clone)/Root/Content/Receive\"", "until -> E_LC_MSG_EMAIL_RECEIVE bag full", "wait 0.5");
+            Assert.Null(steps.Failure);
+            Assert.Equal("The bag is full.", ((PopupWindow)UnityEngine.Object.FindObjectOfType(typeof(PopupWindow))).m_tipLabel.text);
+        });
         arden.player.bag_capacity = 40;
         arden.mails.Remove(gift);
+    }
+
+    // The chat window on the world channel: the line sent comes back from the server and shows.
+    [Fact]
+    public void Chat_world_line_is_sent_and_shown()
+    {
+        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/Close", () =>
+        {
+            Steps steps = mTown.PlayFile("social-chat.steps");
+            Assert.Null(steps.Failure);
+            Assert.Contains("Hello town", Labels("UI Root/MainPanel/ChatWindow(Clone)/Root/Content/List/Table"));
+        });
+    }
+
+    // A second world line within 3 s is held back by the window (no request); its text stays in the input.
+    [Fact]
+    public void Chat_world_line_within_3_s_of_the_last_is_held_back()
+    {
+        string input = "UI Root/MainPanel/ChatWindow(Clone)/Root/Common/Input/Field";
+        string send = "UI Root/MainPanel/ChatWindow(Clone)/Root/Common/Input/Send";
+        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/Close", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/CommonUI/chatBtn\"", "wait 0.5",
+                "type \"" + input + "\" First line", "press \"" + send + "\"", "until First line",
+                "type \"" + input + "\" Too soon", "press \"" + send + "\"", "wait 1");
+            Assert.Null(steps.Failure);
+            Assert.False(mTown.Logged(": Too soon"));
+            Assert.Equal("Too soon", GameObject.Find(input).GetComponent<UIInput>().text);
+        });
     }
 }
