@@ -4,11 +4,11 @@ using UnityEngine;
 using Xunit;
 
 // The jobs with other players (issue 18) on one client in town: ranks, mail, friends, chat, guild, stall.
-public class SocialTests : IClassFixture<Town>
+public class SocialTests : IClassFixture<SocialTown>
 {
-    private readonly Town mTown;
+    private readonly SocialTown mTown;
 
-    public SocialTests(Town town)
+    public SocialTests(SocialTown town)
     {
         mTown = town;
     }
@@ -65,7 +65,7 @@ public class SocialTests : IClassFixture<Town>
             Assert.Null(steps.Failure);
             Assert.True(mTown.Logged("-> E_LC_MSG_EMAIL_RECEIVE 1 item(s) into the bag"));
             Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(b => b.name == "Red Potion"));
-            Assert.Equal(new[] { "Notice" }, Character("Arden").mails.Select(m => m.title));
+            Assert.Equal(new[] { "Notice" }, Character("Orrin").mails.Select(m => m.title));
         });
     }
 
@@ -73,11 +73,11 @@ public class SocialTests : IClassFixture<Town>
     [Fact]
     public void Mail_attachment_into_a_full_bag_is_refused()
     {
-        server::GameServer.Character arden = Character("Arden");
+        server::GameServer.Character orrin = Character("Orrin");
         server::GameServer.MailState gift = new server::GameServer.MailState { id = 9, sendName = "System", title = "Gift" };
         gift.items.Add(new Cmd.BagItem { typeId = 1001, name = "Red Potion", amount = 1 });
-        arden.mails.Insert(0, gift);
-        arden.player.bag_capacity = arden.bag.Count;
+        orrin.mails.Insert(0, gift);
+        orrin.player.bag_capacity = orrin.bag.Count;
         WithWindow("UI Root/MainPanel/EmailWindow(Clone)/Root/Close", () =>
         {
             Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/CharArea/emailBtn\"", "until -> E_LC_MSG_EMAIL_OPEN", "wait 0.5",
@@ -85,8 +85,8 @@ public class SocialTests : IClassFixture<Town>
             Assert.Null(steps.Failure);
             Assert.Equal("The bag is full.", ((PopupWindow)UnityEngine.Object.FindObjectOfType(typeof(PopupWindow))).m_tipLabel.text);
         });
-        arden.player.bag_capacity = 40;
-        arden.mails.Remove(gift);
+        orrin.player.bag_capacity = 40;
+        orrin.mails.Remove(gift);
     }
 
     // The chat window on the world channel: the line sent comes back from the server and shows.
@@ -101,7 +101,8 @@ public class SocialTests : IClassFixture<Town>
         });
     }
 
-    // A second world line within 3 s is held back by the window (no request); its text stays in the input.
+    // A second world line within 3 s of the first is held back by the window (no request); its text stays in the
+    // input.
     [Fact]
     public void Chat_world_line_within_3_s_of_the_last_is_held_back()
     {
@@ -109,12 +110,27 @@ public class SocialTests : IClassFixture<Town>
         string send = "UI Root/MainPanel/ChatWindow(Clone)/Root/Common/Input/Send";
         WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/Close", () =>
         {
-            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/CommonUI/chatBtn\"", "wait 0.5",
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/CommonUI/chatBtn\"", "wait 3",
                 "type \"" + input + "\" First line", "press \"" + send + "\"", "until First line",
                 "type \"" + input + "\" Too soon", "press \"" + send + "\"", "wait 1");
             Assert.Null(steps.Failure);
             Assert.False(mTown.Logged(": Too soon"));
             Assert.Equal("Too soon", GameObject.Find(input).GetComponent<UIInput>().text);
+        });
+    }
+
+    // A private talk with a second player (Tamsin, another start process): her line reaches Orrin's private
+    // channel, his answer reaches her.
+    [Fact]
+    public void Chat_private_talk_with_a_second_player()
+    {
+        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/Close", () =>
+        {
+            SocialTown.Other tamsin = mTown.StartOther("player2", "social-chat-private-other.steps");
+            Steps steps = mTown.PlayFile("social-chat-private.steps");
+            Assert.True(0 == mTown.End(tamsin), tamsin.Output);
+            Assert.Null(steps.Failure);
+            Assert.Equal(new[] { "Tamsin", "Hi Orrin", "Orrin", "Hi Tamsin" }, Labels("UI Root/MainPanel/ChatWindow(Clone)/Root/Content/List/Table"));
         });
     }
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A line of a chat channel (a reused item of the chat list): who wrote it and what, with the
-/// emoji turned into what the label shows.
+/// emoji turned into what the label shows. A private line names the other side of the talk, so
+/// the player's own line shows the player's name.
 /// </summary>
 public class DHChatMsgItemCtr : MonoBehaviour, IDynamicDraggableItem
 {
@@ -20,7 +21,8 @@ public class DHChatMsgItemCtr : MonoBehaviour, IDynamicDraggableItem
             labelOfContent.text = string.Empty;
             return;
         }
-        labelOfName.text = (info.msg.characterShow != null) ? info.msg.characterShow.name : string.Empty;
+        labelOfName.text = (info.isMy && DHMain.playerFunction != null) ? DHMain.playerFunction.characterName
+            : (info.msg.characterShow != null) ? info.msg.characterShow.name : string.Empty;
         if (info.isMy)
         {
             labelOfName.color = DHUtils.PlayerLabelColor;
