@@ -45,7 +45,7 @@ public class SocialTests : IClassFixture<SocialTown>
     [Fact]
     public void Ranks_show_the_players_and_guilds_of_the_state()
     {
-        WithWindow("UI Root/MainPanel/RankWindow(Clone)/Root/Close", () =>
+        WithWindow("UI Root/MainPanel/RankWindow(Clone)/Root/CloseBtn", () =>
         {
             Steps steps = mTown.PlayFile("social-ranks.steps");
             Assert.Null(steps.Failure);
@@ -59,7 +59,7 @@ public class SocialTests : IClassFixture<SocialTown>
     [Fact]
     public void Mail_opens_gives_its_attachment_and_is_deleted()
     {
-        WithWindow("UI Root/MainPanel/EmailWindow(Clone)/Root/Close", () =>
+        WithWindow("UI Root/MainPanel/EmailWindow(Clone)/Root/CloseBtn", () =>
         {
             Steps steps = mTown.PlayFile("social-mail.steps");
             Assert.Null(steps.Failure);
@@ -78,7 +78,7 @@ public class SocialTests : IClassFixture<SocialTown>
         gift.items.Add(new Cmd.BagItem { typeId = 1001, name = "Red Potion", amount = 1 });
         orrin.mails.Insert(0, gift);
         orrin.player.bag_capacity = orrin.bag.Count;
-        WithWindow("UI Root/MainPanel/EmailWindow(Clone)/Root/Close", () =>
+        WithWindow("UI Root/MainPanel/EmailWindow(Clone)/Root/CloseBtn", () =>
         {
             Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/CharArea/emailBtn\"", "until -> E_LC_MSG_EMAIL_OPEN", "wait 0.5",
                 "press \"UI Root/MainPanel/EmailWindow(Clone)/Root/Content/Receive\"", "until -> E_LC_MSG_EMAIL_RECEIVE bag full", "wait 0.5");
@@ -93,7 +93,7 @@ public class SocialTests : IClassFixture<SocialTown>
     [Fact]
     public void Chat_world_line_is_sent_and_shown()
     {
-        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/Close", () =>
+        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/CloseBtn", () =>
         {
             Steps steps = mTown.PlayFile("social-chat.steps");
             Assert.Null(steps.Failure);
@@ -108,7 +108,7 @@ public class SocialTests : IClassFixture<SocialTown>
     {
         string input = "UI Root/MainPanel/ChatWindow(Clone)/Root/Common/Input/Field";
         string send = "UI Root/MainPanel/ChatWindow(Clone)/Root/Common/Input/Send";
-        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/Close", () =>
+        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/CloseBtn", () =>
         {
             Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/CommonUI/chatBtn\"", "wait 3",
                 "type \"" + input + "\" First line", "press \"" + send + "\"", "until First line",
@@ -124,7 +124,7 @@ public class SocialTests : IClassFixture<SocialTown>
     [Fact]
     public void Chat_private_talk_with_a_second_player()
     {
-        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/Close", () =>
+        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/CloseBtn", () =>
         {
             SocialTown.Other tamsin = mTown.StartOther("player2", "social-chat-private-other.steps");
             Steps steps = mTown.PlayFile("social-chat-private.steps");
