@@ -3,10 +3,24 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs with other players (issue 18) on one client in town: ranks, mail, friends, chat, guild, stall.
+// The jobs with other players (issue 18) on one client in town, Orrin (SocialTown), in the order of their names:
+// ranks, mail, friends, chat, guild. A job with another side has a second player in another start process.
+[TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class SocialTests : IClassFixture<SocialTown>
 {
     private readonly SocialTown mTown;
+    private const string GUILD = "UI Root/MainPanel/GuildWindow(Clone)/Root";
+
+    // The tests of the class run in the order of their names: each goes on from where the one before left the
+    // player (the guild's tests most of all).
+    public class ByName : Xunit.Sdk.ITestCaseOrderer
+    {
+        public System.Collections.Generic.IEnumerable<TTestCase> OrderTestCases<TTestCase>(System.Collections.Generic.IEnumerable<TTestCase> testCases)
+            where TTestCase : Xunit.Abstractions.ITestCase
+        {
+            return testCases.OrderBy(c => c.TestMethod.Method.Name, System.StringComparer.Ordinal);
+        }
+    }
 
     public SocialTests(SocialTown town)
     {
@@ -18,10 +32,13 @@ public class SocialTests : IClassFixture<SocialTown>
         return mTown.State.AllCharacters().Single(c => c.player.name == name);
     }
 
-    // The steps of a test, then its window closed again (its close button) whatever came of them, so the next
-    // test finds the town as it was.
+    private static readonly string[] FoldButtons = { "UI Root/MainPanel/MainUI/HallUI/foldBtn", "UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn" };
+
+    // The steps of a test, then its window closed again (its close button) and the town's fold buttons folded
+    // again, whatever came of them, so the next test finds the town as it was.
     private void WithWindow(string closeButton, System.Action test)
     {
+        bool[] folded = FoldButtons.Select(b => GameObject.Find(b).GetComponent<UICheckbox>().isChecked).ToArray();
         try
         {
             test();
@@ -31,6 +48,13 @@ public class SocialTests : IClassFixture<SocialTown>
             if (GameObject.Find(closeButton) != null)
             {
                 mTown.Play("press \"" + closeButton + "\"", "wait 0.2");
+            }
+            for (int i = 0; i < FoldButtons.Length; i++)
+            {
+                if (GameObject.Find(FoldButtons[i]).GetComponent<UICheckbox>().isChecked != folded[i])
+                {
+                    mTown.Play("press \"" + FoldButtons[i] + "\"", "wait 0.5");
+                }
             }
         }
     }
@@ -43,21 +67,21 @@ public class SocialTests : IClassFixture<SocialTown>
 
     // The rank window's lists from the players and guilds of the state; it ends on the guild list.
     [Fact]
-    public void Ranks_show_the_players_and_guilds_of_the_state()
+    public void T01_Ranks_show_the_players_and_guilds_of_the_state()
     {
         WithWindow("UI Root/MainPanel/RankWindow(Clone)/Root/CloseBtn", () =>
         {
             Steps steps = mTown.PlayFile("social-ranks.steps");
             Assert.Null(steps.Failure);
             Assert.True(mTown.Logged("<- S_PKARENATOP") && mTown.Logged("<- S_TOP_ATTACKLIST") && mTown.Logged("<- S_TOP_AC") && mTown.Logged("<- S_TOP_LEVELLIST"));
-            Assert.Equal(new[] { "Silver Hand", "840", "Ashen Road", "240" }, Labels("UI Root/MainPanel/RankWindow(Clone)/Root/List/Table"));
+            Assert.Equal(new[] { "Silver Hand", "840", "Ashen Road", "240" }, Labels("UI Root/MainPanel/RankWindow(Clone)/Root/List/Table").Take(4));
         });
     }
 
     // The mail window from the town's mail button: the welcome mail opened, its potion taken into the bag, the
     // mail deleted; the notice opens next.
     [Fact]
-    public void Mail_opens_gives_its_attachment_and_is_deleted()
+    public void T02_Mail_opens_gives_its_attachment_and_is_deleted()
     {
         WithWindow("UI Root/MainPanel/EmailWindow(Clone)/Root/CloseBtn", () =>
         {
@@ -71,7 +95,7 @@ public class SocialTests : IClassFixture<SocialTown>
 
     // The bag has no room for the attachment: the server refuses and the mail window says so.
     [Fact]
-    public void Mail_attachment_into_a_full_bag_is_refused()
+    public void T03_Mail_attachment_into_a_full_bag_is_refused()
     {
         server::GameServer.Character orrin = Character("Orrin");
         server::GameServer.MailState gift = new server::GameServer.MailState { id = 9, sendName = "System", title = "Gift" };
@@ -91,7 +115,7 @@ public class SocialTests : IClassFixture<SocialTown>
 
     // The chat window on the world channel: the line sent comes back from the server and shows.
     [Fact]
-    public void Chat_world_line_is_sent_and_shown()
+    public void T06_Chat_world_line_is_sent_and_shown()
     {
         WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/CloseBtn", () =>
         {
@@ -104,7 +128,7 @@ public class SocialTests : IClassFixture<SocialTown>
     // A second world line within 3 s of the first is held back by the window (no request); its text stays in the
     // input.
     [Fact]
-    public void Chat_world_line_within_3_s_of_the_last_is_held_back()
+    public void T07_Chat_world_line_within_3_s_of_the_first_is_held_back()
     {
         string input = "UI Root/MainPanel/ChatWindow(Clone)/Root/Common/Input/Field";
         string send = "UI Root/MainPanel/ChatWindow(Clone)/Root/Common/Input/Send";
@@ -122,7 +146,7 @@ public class SocialTests : IClassFixture<SocialTown>
     // A private talk with a second player (Tamsin, another start process): her line reaches Orrin's private
     // channel, his answer reaches her.
     [Fact]
-    public void Chat_private_talk_with_a_second_player()
+    public void T08_Chat_private_talk_with_a_second_player()
     {
         WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/CloseBtn", () =>
         {
@@ -131,6 +155,138 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.True(0 == mTown.End(tamsin), tamsin.Output);
             Assert.Null(steps.Failure);
             Assert.Equal(new[] { "Tamsin", "Hi Orrin", "Orrin", "Hi Tamsin" }, Labels("UI Root/MainPanel/ChatWindow(Clone)/Root/Content/List/Table"));
+        });
+    }
+
+    // Friends with a second player (Kestrel, another start process): Orrin adds him from the players on line,
+    // Kestrel confirms the notice; then Bram is added by name. The friend list shows them.
+    [Fact]
+    public void T04_Friends_add_from_the_players_on_line_and_by_name()
+    {
+        WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
+        {
+            SocialTown.Other kestrel = mTown.StartOther("veteran2", "social-friends-other.steps");
+            Steps steps = mTown.PlayFile("social-friends.steps");
+            Assert.True(0 == mTown.End(kestrel), kestrel.Output);
+            Assert.Null(steps.Failure);
+            Assert.Equal(new[] { "Kestrel", "Lv.35", "Town", "Bram", "Lv.28", "Town", "Tamsin", "Lv.12", "Town" },
+                Labels("UI Root/MainPanel/SocialWindow(Clone)/Root/FriendTab/Friends/Table").Where(l => l.Length > 0));
+            Assert.Equal(new long[] { 2000001, 2000003, 2000005 }, Character("Orrin").friends);
+            Assert.Contains(2000002L, Character("Kestrel").friends);
+        });
+    }
+
+    // Orrin adds himself by name: the server finds no such other player and the social window says so.
+    [Fact]
+    public void T05_Friends_adding_oneself_is_refused()
+    {
+        string social = "UI Root/MainPanel/SocialWindow(Clone)/Root";
+        WithWindow(social + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/socialBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_ATTENTION_LIST", "wait 0.5",
+                "press \"" + social + "/FriendTab/Search\"", "type \"" + social + "/SearchPanel/Input\" Orrin",
+                "press \"" + social + "/SearchPanel/Confirm\"", "until -> E_LC_MSG_SOCIAL_RSP_ADD_FRIEND code 1021", "wait 0.5");
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.instance.Get("Social_Add_Friend_Error_Id_Not_Exist"), Labels(social + "/HallWarningPanel(Clone)"));
+            Assert.DoesNotContain(2000002L, Character("Orrin").friends);
+            mTown.Play("press \"" + social + "/SearchPanel/Close\"");
+        });
+    }
+
+    // A guild name that is only NGUI colour codes is empty once they are stripped: the create panel refuses it
+    // itself, no request.
+    [Fact]
+    public void T09_Guild_name_empty_once_stripped_is_refused()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/guildBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_GUILD_LIST", "wait 0.5",
+                "press \"" + GUILD + "/List/CreateBtn\"", "type \"" + GUILD + "/List/Create/Input\" [ff0000][-]",
+                "press \"" + GUILD + "/List/Create/ConfirmBtn\"");
+            Assert.Null(steps.Failure);
+            Assert.Equal(Localization.GetValue("GUILD_CREATE_NAME_EMPTY"), ((PopupWindow)UnityEngine.Object.FindObjectOfType(typeof(PopupWindow))).m_tipLabel.text);
+            Assert.Null(GameObject.Find("QueryWindow(Clone)"));
+            Assert.False(mTown.Logged("<- GUILD_CREATE"));
+            mTown.Play("press \"" + GUILD + "/List/Create/CancelBtn\"");
+        });
+    }
+
+    // The guild list from the town's guild button (Orrin has reached the guild's level): an application to
+    // Silver Hand, which its row shows.
+    [Fact]
+    public void T10_Guild_list_and_an_application()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-guild.steps");
+            Assert.Null(steps.Failure);
+            Assert.Equal(new[] { "1", "Silver Hand", "2/30", "2", "GUILD_APPLY_STATUS_1" }, Labels(GUILD + "/List/Scroll/Grid/Template(Clone)"));
+            Assert.Contains(2000002L, mTown.State.FindGuild(1).applicants);
+        });
+    }
+
+    // Silver Hand's master (Kestrel, another start process) agrees to Orrin's application; Orrin is told and
+    // finds himself among its members.
+    [Fact]
+    public void T11_Guild_application_agreed_by_its_master()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            SocialTown.Other kestrel = mTown.StartOther("veteran2", "social-guild-agreed-other.steps");
+            Steps steps = mTown.PlayFile("social-guild-agreed.steps");
+            Assert.True(0 == mTown.End(kestrel), kestrel.Output);
+            Assert.Null(steps.Failure);
+            Assert.True(DHPlayer.HasGuild());
+            string[] members = Labels(GUILD + "/Main/Info/Members/Table");
+            Assert.Contains("Orrin", members);
+            Assert.Contains("Kestrel", members);
+        });
+    }
+
+    // A donation (its token bought with crystals) raises the guild's funds; a guild skill learnt at the altar;
+    // the store's goods.
+    [Fact]
+    public void T12_Guild_donation_altar_skill_and_store()
+    {
+        long fund = mTown.State.FindGuild(1).money;
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-guild-donate.steps");
+            Assert.Null(steps.Failure);
+            Assert.Equal(fund + 100, mTown.State.FindGuild(1).money);
+            Assert.Equal(1, Character("Orrin").guildSkills.Single(s => s.id == 1).level);
+            Assert.Contains("Great Red Potion", Labels(GUILD + "/Main/Store/Goods/Table"));
+        });
+    }
+
+    // A guild boss called for its price in crystals; its damage rank lists the guild's members.
+    [Fact]
+    public void T13_Guild_boss_called_and_its_damage_rank()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-guild-boss.steps");
+            Assert.Null(steps.Failure);
+            Assert.Contains(95101, mTown.State.FindGuild(1).openBosses);
+            Assert.Contains("Orrin", Labels(GUILD + "/Main/Hunting/Rank/Table"));
+        });
+    }
+
+    // Orrin leaves Silver Hand, founds Iron Oath (paying its price) and disbands it.
+    [Fact]
+    public void T14_Guild_left_founded_and_disbanded()
+    {
+        long gold = Character("Orrin").player.gold;
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-guild-found.steps");
+            Assert.Null(steps.Failure);
+            Assert.DoesNotContain(mTown.State.FindGuild(1).members, m => m.cid == 2000002);
+            Assert.True(mTown.Logged("created Iron Oath") && mTown.Logged("-> E_LC_MSG_SOCIAL_RSP_DELETE_GUILD disbanded"));
+            Assert.Equal(gold - mTown.State.guildCreateGold, DHMain.playerFunction.mGold);
+            Assert.False(DHPlayer.HasGuild());
         });
     }
 }

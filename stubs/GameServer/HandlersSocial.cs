@@ -16,6 +16,8 @@ namespace GameServer
         public List<Account> socialAccounts = new List<Account>();
         public List<GuildState> guilds = new List<GuildState>();
         public List<MailState> newCharacterMails = new List<MailState>();
+        // the main task that the social area's seasoned players are on (past the friends', stall's and arena's)
+        public List<MissionInfo> socialTasks = new List<MissionInfo>();
         public int guildCreateGold = 100000;
         public int guildCreateLevel = 30;
         public float stallRate = 0.05f;
@@ -29,6 +31,8 @@ namespace GameServer
             // other players live with the rest of the accounts, so sign-in and lookups find them
             accounts.AddRange(socialAccounts.Where(a => FindAccount(a.name) == null));
             socialAccounts.Clear();
+            tasks.AddRange(socialTasks.Where(s => FindTask(s.id) == null));
+            socialTasks.Clear();
         }
 
         public Character FindCharacter(long cid)
