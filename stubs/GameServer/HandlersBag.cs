@@ -1,8 +1,8 @@
 // Stand-in for the game server's bag area: the bag, worn equipment, pets and runes, using items, selling and
 // buying back, the storage, the NPC store, action points and renaming by item. Each request is answered with
 // the reply its client handler waits for, from the character's state (bag, equipment, gold, crystals, storage,
-// buy-back list, action points, name) and the area's data (state.json "bagData": row prices, store goods,
-// what items give), by the plainest rule: the item moved, a price from the data, one fixed amount.
+// buy-back list, action points, name) and the area's data (state.json "bagData": row prices, what items give;
+// the store's goods are its NPC's in "npcs"), by the plainest rule: the item moved, a price from the data, one fixed amount.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,8 +32,6 @@ namespace GameServer
         public int storageIndexStart = 1;
         // unlock prices of the rows (1-based, as the client counts them) for target 1 bag / 2 storage
         public List<RowPrice> rowPrices = new List<RowPrice>();
-        // the NPCs of each scene that sell (their goods' item ser_id is the id a buy names)
-        public List<StoreNpc> storeNpcs = new List<StoreNpc>();
         // the buy-back list keeps this many items
         public int buyBackSize = 10;
         public ActionPointOffer actionPoint = new ActionPointOffer();
@@ -50,24 +48,6 @@ namespace GameServer
         public int toRow;
         public int price;
         public int priceType;
-    }
-
-    public class StoreNpc
-    {
-        public int scene;
-        public long cid;
-        public int resId;
-        public string name = string.Empty;
-        public float[] pos = new float[] { 0, 0 };
-        // each good: the item (amount = a buy's stack, price and priceType = its price), its tab (1 hot, 2 equipment, 3 consumables)
-        public List<StoreGood> goods = new List<StoreGood>();
-    }
-
-    public class StoreGood
-    {
-        public int type = 1;
-        public bool effect;
-        public BagItem item = new BagItem();
     }
 
     public class ActionPointOffer
@@ -154,10 +134,7 @@ namespace GameServer
                 return FreeIndex(mCharacter.bag, BagData.bagIndexStart, mCharacter.player.bag_capacity);
             }
 
-            private static Message Code(int code, string text = null)
-            {
-                return new Message { code = code, msg = text ?? string.Empty };
-            }
+            // Code(code, text): the Message of a reply, as the social area's file has it.
 
             // Pays a price from the character's money: 0 gold, 5 crystals, 1 crystals then bound crystals, 2 stone.
             private bool Pay(long price, int priceType)
@@ -262,31 +239,6 @@ namespace GameServer
                 rsp.actionpointRecoverMinute = Math.Max(1, BagData.actionPoint.recoverSeconds / 60);
                 rsp.lastActionpointRecoverTime = BagData.actionPoint.recoverSeconds;
                 StartActionPointClock();
-            }
-
-            // the store NPCs of the scene (called from EnteredScene)
-            private void EnteredSceneBag(int sceneId)
-            {
-                List<StoreNpc> npcs = BagData.storeNpcs.Where(n => n.scene == sceneId).ToList();
-                if (npcs.Count == 0)
-                {
-                    return;
-                }
-                HallInitPNPC init = new HallInitPNPC();
-                foreach (StoreNpc npc in npcs)
-                {
-                    PNPC p = new PNPC();
-                    p.cid = npc.cid;
-                    p.res_id = npc.resId;
-                    p.name = npc.name;
-                    p.pos = new Position { x = npc.pos[0], y = npc.pos[1] };
-                    foreach (StoreGood good in npc.goods)
-                    {
-                        p.itemArr.Add(new PNPC.SellItem { item = Copy(good.item), type = good.type, effect = good.effect });
-                    }
-                    init.pnpc_arr.Add(p);
-                }
-                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_HALL_INIT_PNPC, init, 0, npcs.Count + " store NPC(s)");
             }
 
             // ---- job 16: the bag ----
@@ -647,8 +599,9 @@ namespace GameServer
             {
                 HallBuy req = Wire.Read<HallBuy>(body);
                 HallRspForBuy rsp = new HallRspForBuy();
-                StoreGood good = BagData.storeNpcs.Where(n => n.scene == mCharacter.scene && (req.npc_id == 0 || n.cid == req.npc_id))
-                    .SelectMany(n => n.goods).FirstOrDefault(g => g.item.ser_id == req.item_id);
+                // the goods of the scene's NPCs (state.json "npcs": an NPC's itemArr; a good's item ser_id is the id a buy names)
+                PNPC.SellItem good = mServers.State.npcs.Where(n => n.scene == mCharacter.scene && (req.npc_id == 0 || n.npc.cid == req.npc_id))
+                    .SelectMany(n => n.npc.itemArr).FirstOrDefault(g => g.item.ser_id == req.item_id);
                 int amount = Math.Max(req.amount, 1);
                 long price = good == null ? 0 : good.item.price * amount;
                 // 236: not sold here; 222: no room in the bag; 237: not enough money of the price's kind
