@@ -23,7 +23,9 @@ public class Forge : Town
     }
 }
 
-// Equipment and growth (jobs 22-30, 32, 33, 69, 70): each job's steps on the smith's client in town.
+// Equipment and growth (jobs 22-30, 32, 33, 69, 70): each job's steps on the smith's client in town, in the order
+// written (a job's steps find the items the jobs before it left), and the error paths the jobs' own code checks.
+[TestCaseOrderer("WrittenOrder", "Tests")]
 public class GrowthTests : IClassFixture<Forge>
 {
     private readonly Forge mForge;
@@ -76,16 +78,6 @@ public class GrowthTests : IClassFixture<Forge>
     }
 
     [Fact]
-    public void Salvage_breaks_a_piece_into_its_material()
-    {
-        Steps steps = mForge.PlayFile("growth-salvage.steps");
-        Assert.True(steps.Failure == null, steps.Failure);
-        Assert.DoesNotContain(mForge.Smith.bag, i => i.ser_id == 900101);
-        Assert.Contains(mForge.Smith.bag, i => i.name == "Essence" && i.amount == 4);
-        Assert.Null(DHMain.playerFunction.BagListFindItemById(900101));
-    }
-
-    [Fact]
     public void A_piece_of_low_quality_cannot_be_salvaged()
     {
         const string BAG = "UI Root/MainPanel/BagWindowPanel(Clone)/";
@@ -96,6 +88,27 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.False(mForge.Logged("<- 5960"));
         Assert.Equal("This piece cannot be salvaged.", DHUtils.mStaPopupWindow.m_tipLabel.text);
         mForge.Play(Part("growth-salvage.steps", "BackBtn", false));
+    }
+
+    [Fact]
+    public void Salvage_breaks_a_piece_into_its_material()
+    {
+        Steps steps = mForge.PlayFile("growth-salvage.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.DoesNotContain(mForge.Smith.bag, i => i.ser_id == 900101);
+        Assert.Contains(mForge.Smith.bag, i => i.name == "Essence" && i.amount == 4);
+        Assert.Null(DHMain.playerFunction.BagListFindItemById(900101));
+    }
+
+    [Fact]
+    public void Refining_smelts_the_quick_put_pieces_into_stones()
+    {
+        int stones = mForge.Smith.player.stone;
+        Steps steps = mForge.PlayFile("growth-refine.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.DoesNotContain(mForge.Smith.bag, i => i.ser_id == 900102);
+        Assert.Equal(stones + 1, mForge.Smith.player.stone);
+        Assert.Equal(stones + 1, DHPlayer.GetStoneAmount());
     }
 
     [Fact]
