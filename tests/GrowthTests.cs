@@ -112,6 +112,32 @@ public class GrowthTests : IClassFixture<Forge>
     }
 
     [Fact]
+    public void Four_gems_merge_into_one_of_the_next_level()
+    {
+        Steps steps = mForge.PlayFile("growth-forge.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(8, mForge.Smith.bag.Single(i => i.ser_id == 900103).amount);
+        Cmd.BagItem merged = mForge.Smith.bag.Single(i => i.name == "Ruby" && i.itemLv == 2);
+        Assert.Equal("S20", merged.attr);
+        Assert.Equal(1, DHMain.playerFunction.BagListFindItemById(merged.ser_id).amount);
+    }
+
+    [Fact]
+    public void Fewer_than_four_gems_cannot_be_merged()
+    {
+        const string BAG = "UI Root/MainPanel/BagWindowPanel(Clone)/";
+        // the merged ruby of the test before lies in the second bag slot, alone
+        Steps steps = mForge.Play(Part("growth-forge.steps", "BagSlot2", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(1, DHUIBagPanel.mStaBagPanelSelf.FindBagItem(101).Item.m_bagItem.amount);
+        steps = mForge.Play("press \"" + BAG + "BagPanel/Pages/BagPage0/BagSlot1\"", "press \"" + BAG + "BagPanel/Pages/BagPage0/BagSlot1\"", "wait 0.3",
+            "press \"" + BAG + "Synthesis/GemPanel/SynthesisBtn\"");
+        Assert.Contains("takes no tap", steps.Failure);
+        Assert.False(mForge.Logged("<- 5600"));
+        mForge.Play(Part("growth-forge.steps", "BackBtn", false));
+    }
+
+    [Fact]
     public void The_detail_window_shows_the_players_own_values()
     {
         Steps steps = mForge.Play(Part("growth-detail.steps", "CloseBtn", true));
