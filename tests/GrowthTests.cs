@@ -138,6 +138,19 @@ public class GrowthTests : IClassFixture<Forge>
     }
 
     [Fact]
+    public void Inherit_moves_the_strengthen_level_to_the_new_piece()
+    {
+        long gold = mForge.Smith.player.gold;
+        Steps steps = mForge.PlayFile("growth-inherit.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(0, mForge.Smith.bag.Single(i => i.ser_id == 900108).strength_lv);
+        Assert.Equal(4, mForge.Smith.bag.Single(i => i.ser_id == 900109).strength_lv);
+        // the client's bag takes the change on the code its windows call success (344)
+        Assert.Equal(4, DHMain.playerFunction.BagListFindItemById(900109).strength_lv);
+        Assert.Equal(gold - 400, DHPlayer.GetGoldAmount());
+    }
+
+    [Fact]
     public void The_detail_window_shows_the_players_own_values()
     {
         Steps steps = mForge.Play(Part("growth-detail.steps", "CloseBtn", true));

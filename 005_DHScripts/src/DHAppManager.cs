@@ -1867,7 +1867,7 @@ public class DHAppManager
                     Cmd.HallRspForInheritItem inherits = new Cmd.HallRspForInheritItem();
                     DHUtils.CloseHalfWaitingWindow();
                     ProtoBufDeserialize<Cmd.HallRspForInheritItem>(inherits, node.msg);
-                    if ((inherits.msg != null) && (inherits.msg.code == 149))
+                    if ((inherits.msg != null) && (inherits.msg.code == (int)DH.PROTO_ERR_TYPE.E_PROTO_ERR_344MSG_OK))
                     {
                         DHMain.playerFunction.BagPlayerListUpdate(inherits.bag, inherits.player);
                     }
