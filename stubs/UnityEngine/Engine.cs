@@ -320,11 +320,13 @@ namespace UnityEngine
             return null;
         }
 
-        // A script that the object or one of its active children holds; only when none does, a blank object reveals it as its own.
+        // A script that the object or one of its active children holds; only when none does, a blank object reveals it as its
+        // own - but not a root of the scene (a scene root or a new instance, searched as transform.root), which holds only
+        // what it and its children hold.
         internal static Component ComponentInChildren(GameObject g, Type type)
         {
             if (!g.activeInHierarchy && !g.isAsset) return null;
-            return HeldInChildren(g, type) ?? g.GetComponent(type);
+            return HeldInChildren(g, type) ?? (g.tr.parentField != null || g.isAsset ? g.GetComponent(type) : null);
         }
 
         static Component HeldInChildren(GameObject g, Type type)
@@ -436,6 +438,13 @@ namespace UnityEngine
                 copy.name = original.name + "(Clone)";
                 return copy;
             }
+            // A copy that, while it wakes, makes a copy of itself again would never end (in Unity neither): the
+            // stand-in cuts it with an error (a wired placeholder of a script that instantiates the prefab, most often).
+            if (cloning.Contains(src))
+            {
+                Report(new InvalidOperationException("'" + src.name + "' is instantiated again while a copy of it wakes; cut"), "Instantiate");
+                return null;
+            }
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject root = CloneTree(src, null, map);
             root.name = src.name + "(Clone)";
@@ -445,9 +454,13 @@ namespace UnityEngine
             if (place != null) place(root.tr);
             foreach (KeyValuePair<Object, Object> kv in map)
                 if (kv.Value is Component && !(kv.Value is Transform)) CopyFields((Component)kv.Key, (Component)kv.Value, map);
-            Wake(root);
+            cloning.Add(src);
+            try { Wake(root); }
+            finally { cloning.Remove(src); }
             return map[original];
         }
+
+        static readonly List<GameObject> cloning = new List<GameObject>();
 
         static GameObject CloneTree(GameObject src, GameObject parent, Dictionary<Object, Object> map)
         {
