@@ -95,6 +95,7 @@ public class TownTests : IClassFixture<TownAtStart>
         Assert.Equal(HallWindowMain.E_BagWindow.HALL, HallWindowMain.m_staBagInWitchWindow);
     }
 
+    // (the storage button walks the player to the storage keeper first, when the town has one: the town's walking)
     [Fact]
     public void The_towns_buttons_that_ask_the_server_first_send_their_request()
     {
@@ -102,7 +103,7 @@ public class TownTests : IClassFixture<TownAtStart>
         int exceptions = PlayerLoop.Exceptions.Count;
         string[,] buttons =
         {
-            { "storageBtn", "E_LC_MESSAGE_TYPE_HALL_OPEN_STORAGE" }, { "pveBtn", "E_CL_MSG_BATTLE_GET_WORLD_RATING" },
+            { "pveBtn", "E_CL_MSG_BATTLE_GET_WORLD_RATING" },
             { "Activity/giftBtn", MsgNode.E_CMD.eCmdGetNormalRewardInfo.ToString() },
             { "Activity/follisBtn", MsgNode.E_CMD.eCmdGetNormalRewardInfo.ToString() },
             { "Activity/exchangeBtn", MsgNode.E_CMD.eCmdRqestExchangeList.ToString() },
