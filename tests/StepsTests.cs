@@ -19,10 +19,10 @@ public class StepsTests : IClassFixture<Town>
     }
 
     [Fact]
-    public void A_press_on_an_object_that_is_not_there_fails()
+    public void A_press_on_a_hidden_button_fails_and_the_steps_stop()
     {
-        Steps steps = mTown.Play("press \"UI Root/MainPanel/noSuchButton\"", "until never");
-        Assert.Equal("inline:1: press \"UI Root/MainPanel/noSuchButton\": 'UI Root/MainPanel' has no child 'noSuchButton'", steps.Failure);
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/BattleUI/HookBtn\"   # the battle's hook button, hidden in town", "wait 0");
+        Assert.Equal("inline:1: press \"UI Root/MainPanel/MainUI/BattleUI/HookBtn\": 'UI Root/MainPanel/MainUI/BattleUI' is hidden", steps.Failure);
         Assert.False(steps.Done);
     }
 }
