@@ -134,7 +134,7 @@ namespace GameServer
                 return FreeIndex(mCharacter.bag, BagData.bagIndexStart, mCharacter.player.bag_capacity);
             }
 
-            private static Message Code(int code, string text = null)
+            private static Message BagMsg(int code, string text = null)
             {
                 return new Message { code = code, msg = text ?? string.Empty };
             }
@@ -252,7 +252,7 @@ namespace GameServer
                 HallSortStorageBag req = Wire.Read<HallSortStorageBag>(body);
                 HallRspForSortStorageBag rsp = new HallRspForSortStorageBag();
                 rsp.target = req.target;
-                rsp.msg = Code(0);
+                rsp.msg = BagMsg(0);
                 List<BagItem> list = req.target == 2 ? mCharacter.storage : mCharacter.bag;
                 int start = req.target == 2 ? BagData.storageIndexStart : BagData.bagIndexStart;
                 // by kind, then quality (best first), then level
@@ -287,7 +287,7 @@ namespace GameServer
                 // 227: nothing to identify; 228: not enough identify scrolls
                 if (items.Count == 0 || need > scrolls.Sum(x => x.amount))
                 {
-                    rsp.msg = Code(items.Count == 0 ? 227 : 228);
+                    rsp.msg = BagMsg(items.Count == 0 ? 227 : 228);
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_CHECK_EQ, rsp, seq, "refused, code " + rsp.msg.code);
                     return;
                 }
@@ -361,11 +361,11 @@ namespace GameServer
                 // 229: no such row, or it is open already; 230: the price can't be paid
                 if (req.selectedRow <= rows || req.selectedRow > maxRow)
                 {
-                    rsp.msg = Code(229);
+                    rsp.msg = BagMsg(229);
                 }
                 else if (!Pay(price, priceType))
                 {
-                    rsp.msg = Code(230);
+                    rsp.msg = BagMsg(230);
                 }
                 if (rsp.msg != null)
                 {
@@ -381,7 +381,7 @@ namespace GameServer
                 {
                     p.bag_capacity = req.selectedRow * BagData.rowSize;
                 }
-                rsp.msg = Code(0);
+                rsp.msg = BagMsg(0);
                 rsp.player = PlayerShow();
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_EXPAND_STORAGE_BAG, rsp, seq,
                     string.Format("{0} rows up to {1} for {2} (price type {3})", req.target == 2 ? "storage" : "bag", req.selectedRow, price, priceType));
@@ -417,20 +417,20 @@ namespace GameServer
                     // 231: no such item or not of that part; 232: the character's level is too low
                     if (item == null || item.part != req.part_id)
                     {
-                        rsp.msg = Code(231);
+                        rsp.msg = BagMsg(231);
                     }
                     else if (item.rqr_lv > p.p_lv)
                     {
-                        rsp.msg = Code(232);
+                        rsp.msg = BagMsg(232);
                     }
                 }
                 else if (worn == null)
                 {
-                    rsp.msg = Code(231);
+                    rsp.msg = BagMsg(231);
                 }
                 else if (FreeBagIndex() < 0)
                 {
-                    rsp.msg = Code((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
+                    rsp.msg = BagMsg((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
                 }
                 if (rsp.msg != null)
                 {
@@ -461,7 +461,7 @@ namespace GameServer
                 {
                     p.equipArr.Add(item);
                 }
-                rsp.msg = Code(0);
+                rsp.msg = BagMsg(0);
                 rsp.bag = changes;
                 // the worn list as it is now, and the piece taken off (amount -1)
                 rsp.player = Copy(p);
@@ -518,14 +518,14 @@ namespace GameServer
                 // 233: no such item in the bag
                 if (item == null)
                 {
-                    rsp.msg = Code(233);
+                    rsp.msg = BagMsg(233);
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_SELL_ITEM, rsp, seq, "refused, code 233");
                     return;
                 }
                 long gain;
                 rsp.bag = Changes(Sell(item, out gain));
                 rsp.price = gain;
-                rsp.msg = Code(0);
+                rsp.msg = BagMsg(0);
                 rsp.player = PlayerShow();
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_SELL_ITEM, rsp, seq, item.name + " sold for " + gain + " gold");
             }
@@ -546,7 +546,7 @@ namespace GameServer
                         rsp.price += gain;
                     }
                 }
-                rsp.msg = Code(rsp.bag.item_arr.Count > 0 ? 0 : 233);
+                rsp.msg = BagMsg(rsp.bag.item_arr.Count > 0 ? 0 : 233);
                 rsp.player = PlayerShow();
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_SELL_ITEM, rsp, seq, rsp.bag.item_arr.Count + " item(s) sold for " + rsp.price + " gold");
             }
@@ -570,15 +570,15 @@ namespace GameServer
                 // 234: not in the list; 222: no room in the bag; 235: not enough gold
                 if (item == null)
                 {
-                    rsp.msg = Code(234);
+                    rsp.msg = BagMsg(234);
                 }
                 else if (index < 0)
                 {
-                    rsp.msg = Code((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
+                    rsp.msg = BagMsg((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
                 }
                 else if (!Pay(price, 0))
                 {
-                    rsp.msg = Code(235);
+                    rsp.msg = BagMsg(235);
                 }
                 if (rsp.msg != null)
                 {
@@ -589,7 +589,7 @@ namespace GameServer
                 item.bag_index = index;
                 mCharacter.bag.Add(item);
                 rsp.price = price;
-                rsp.msg = Code(0);
+                rsp.msg = BagMsg(0);
                 rsp.bag = Changes(Copy(item));
                 rsp.player = PlayerShow();
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_BUY_BACK, rsp, seq, item.name + " bought back for " + price + " gold");
@@ -610,15 +610,15 @@ namespace GameServer
                 // 236: not sold here; 222: no room in the bag; 237: not enough money of the price's kind
                 if (good == null)
                 {
-                    rsp.msg = Code(236);
+                    rsp.msg = BagMsg(236);
                 }
                 else if (FreeBagIndex() < 0 && !mCharacter.bag.Any(x => x.typeId == good.item.typeId && x.part > 8 && x.part != 20))
                 {
-                    rsp.msg = Code((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
+                    rsp.msg = BagMsg((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
                 }
                 else if (!Pay(price, good.item.priceType))
                 {
-                    rsp.msg = Code(237);
+                    rsp.msg = BagMsg(237);
                 }
                 if (rsp.msg != null)
                 {
@@ -631,7 +631,7 @@ namespace GameServer
                 rsp.bag = Changes(AddToBag(bought));
                 rsp.goodId = (int)good.item.ser_id;
                 rsp.buyCount = amount;
-                rsp.msg = Code(0);
+                rsp.msg = BagMsg(0);
                 rsp.player = PlayerShow();
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_BUY, rsp, seq, string.Format("{0} x{1} bought for {2} (price type {3})", good.item.name, amount, price, good.item.priceType));
             }
@@ -661,11 +661,11 @@ namespace GameServer
                 // 238: no such item; 222: no room on the other side
                 if (item == null)
                 {
-                    rsp.msg = Code(238);
+                    rsp.msg = BagMsg(238);
                 }
                 else if (targetIndex < 0)
                 {
-                    rsp.msg = Code((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
+                    rsp.msg = BagMsg((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
                 }
                 if (rsp.msg != null)
                 {
@@ -705,7 +705,7 @@ namespace GameServer
                         changesOf(to).Add(Copy(other));
                     }
                 }
-                rsp.msg = Code(0);
+                rsp.msg = BagMsg(0);
                 rsp.bag = Changes(bagChanges.ToArray());
                 rsp.storage = new HallRspForOpenStorage();
                 rsp.storage.itemArr.AddRange(storageChanges);
@@ -728,7 +728,7 @@ namespace GameServer
                 BagItem item = FindBag(req.serId);
                 if (item == null)
                 {
-                    rsp.msg = Code(238, "No such item.");
+                    rsp.msg = BagMsg(238, "No such item.");
                     Send(MsgNode.E_CMD.E_LC_MSG_RSP_FOR_USE_LUCKY_POTION_2850, rsp, seq, "refused: no such item");
                     return;
                 }
@@ -738,7 +738,7 @@ namespace GameServer
                 p.actionPoint += points;
                 rsp.bag = Changes(TakeOne(item));
                 rsp.player = PlayerShow();
-                rsp.msg = Code((int)GameEvents.EvtOj_ActionPtLuckyRet);
+                rsp.msg = BagMsg((int)GameEvents.EvtOj_ActionPtLuckyRet);
                 Send(MsgNode.E_CMD.E_LC_MSG_RSP_FOR_USE_LUCKY_POTION_2850, rsp, seq, "+" + points + " action points, now " + p.actionPoint);
             }
 
@@ -750,7 +750,7 @@ namespace GameServer
                 BagItem item = FindBag(req.serId);
                 if (item == null)
                 {
-                    rsp.msg = Code(238, "No such item.");
+                    rsp.msg = BagMsg(238, "No such item.");
                     Send(MsgNode.E_CMD.E_LC_MSG_USE_SANDGLASS_RSP_2940, rsp, seq, "refused: no such item");
                     return;
                 }
@@ -758,7 +758,7 @@ namespace GameServer
                 mCharacter.hookSeconds += use == null ? 3600 : use.hookSeconds;
                 rsp.bag = Changes(TakeOne(item));
                 rsp.remaintime = mCharacter.hookSeconds;
-                rsp.msg = Code((int)HallEvent.HallEvtSUCCUsedHourGlass);
+                rsp.msg = BagMsg((int)HallEvent.HallEvtSUCCUsedHourGlass);
                 Send(MsgNode.E_CMD.E_LC_MSG_USE_SANDGLASS_RSP_2940, rsp, seq, "hook time now " + rsp.remaintime + " s");
             }
 
@@ -771,7 +771,7 @@ namespace GameServer
                 ItemUse use = item == null ? null : UseOf(item);
                 if (use == null)
                 {
-                    rsp.msg = Code((int)GameEvents.EvtItemNotUsed, "This item can't be used.");
+                    rsp.msg = BagMsg((int)GameEvents.EvtItemNotUsed, "This item can't be used.");
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_USE_ITEM_RSP_5101, rsp, seq, "refused: not usable");
                     return;
                 }
@@ -803,7 +803,7 @@ namespace GameServer
                 }
                 rsp.bag = changes;
                 rsp.player = PlayerShow();
-                rsp.msg = Code((int)GameEvents.EvtUseConsumerableSucc);
+                rsp.msg = BagMsg((int)GameEvents.EvtUseConsumerableSucc);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_USE_ITEM_RSP_5101, rsp, seq, item.name + " used");
             }
 
@@ -816,7 +816,7 @@ namespace GameServer
                 ItemUse use = box == null ? null : UseOf(box);
                 if (use == null || use.items.Count == 0)
                 {
-                    rsp.msg = Code((int)GameEvents.EvtItemNotUsed, "This chest can't be opened.");
+                    rsp.msg = BagMsg((int)GameEvents.EvtItemNotUsed, "This chest can't be opened.");
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_TREASURE_BOX_5730, rsp, seq, "refused: not a chest");
                     return;
                 }
@@ -825,7 +825,7 @@ namespace GameServer
                 int freeSlots = mCharacter.player.bag_capacity - mCharacter.bag.Count + (box.amount == 1 ? 1 : 0);
                 if (gives.Count > freeSlots)
                 {
-                    rsp.msg = Code((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
+                    rsp.msg = BagMsg((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_TREASURE_BOX_5730, rsp, seq, "refused: bag full");
                     return;
                 }
@@ -842,7 +842,7 @@ namespace GameServer
                 }
                 rsp.bag = changes;
                 rsp.player = PlayerShow();
-                rsp.msg = Code(0);
+                rsp.msg = BagMsg(0);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_TREASURE_BOX_5730, rsp, seq, box.name + " opened: " + string.Join(", ", gives.Select(g => g.name)));
             }
 
@@ -859,15 +859,15 @@ namespace GameServer
                 int cost = egg == null ? 0 : Affix(egg.attr, "WM");
                 if (use == null || use.items.Count == 0)
                 {
-                    rsp.msg = Code(239);
+                    rsp.msg = BagMsg(239);
                 }
                 else if (req.mode == 0 && Affix(egg.attr, "W") > 0)
                 {
-                    rsp.msg = Code(240);
+                    rsp.msg = BagMsg(240);
                 }
                 else if (req.mode == 1 && !Pay(cost, 1))
                 {
-                    rsp.msg = Code(241);
+                    rsp.msg = BagMsg(241);
                 }
                 if (rsp.msg != null)
                 {
@@ -885,7 +885,7 @@ namespace GameServer
                 // the pet first, then the egg gone (the client adds the new pet, then takes the egg's slot)
                 rsp.bag = Changes(Copy(pet), Gone(egg));
                 rsp.player = PlayerShow();
-                rsp.msg = Code(0);
+                rsp.msg = BagMsg(0);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_HATCH_PET_EGG_5710, rsp, seq, egg.name + " hatched " + (req.mode == 1 ? "for " + cost + " crystals" : "free") + ": " + pet.name);
             }
 
@@ -900,11 +900,11 @@ namespace GameServer
                 int left = offer.buysPerDay - mCharacter.actionPointBuys;
                 if (left <= 0)
                 {
-                    rsp.msg = Code(290);
+                    rsp.msg = BagMsg(290);
                 }
                 else if (p.actionPoint >= p.maxActionPoint)
                 {
-                    rsp.msg = Code(291);
+                    rsp.msg = BagMsg(291);
                 }
                 else
                 {
@@ -925,21 +925,21 @@ namespace GameServer
                 AddActionPointRsp rsp = new AddActionPointRsp();
                 if (mCharacter.actionPointBuys >= offer.buysPerDay)
                 {
-                    rsp.msg = Code(290);
+                    rsp.msg = BagMsg(290);
                 }
                 else if (p.actionPoint >= p.maxActionPoint)
                 {
-                    rsp.msg = Code(291);
+                    rsp.msg = BagMsg(291);
                 }
                 else if (!Pay(offer.price, offer.priceType))
                 {
-                    rsp.msg = Code(237);
+                    rsp.msg = BagMsg(237);
                 }
                 else
                 {
                     mCharacter.actionPointBuys++;
                     p.actionPoint = Math.Min(p.maxActionPoint, p.actionPoint + offer.addPoint);
-                    rsp.msg = Code(0);
+                    rsp.msg = BagMsg(0);
                 }
                 rsp.player = PlayerShow();
                 Send(MsgNode.E_CMD.E_LC_MSG_ACTION_POINT_BUY_RSP, rsp, seq, rsp.msg.code == 0 ? "action points now " + p.actionPoint : "refused, code " + rsp.msg.code);
@@ -989,11 +989,11 @@ namespace GameServer
                 // 961: no rename card; 101: the name is empty or taken (as at creation)
                 if (card == null || card.part != 5601)
                 {
-                    rsp.msg = Code(961, "No rename card.");
+                    rsp.msg = BagMsg(961, "No rename card.");
                 }
                 else if (name.Length == 0 || mServers.State.AllCharacters().Any(c => c.player.name == name))
                 {
-                    rsp.msg = Code(101, "That name cannot be used.");
+                    rsp.msg = BagMsg(101, "That name cannot be used.");
                 }
                 if (rsp.msg != null)
                 {
@@ -1004,7 +1004,7 @@ namespace GameServer
                 mCharacter.player.name = name;
                 rsp.bag = Changes(TakeOne(card));
                 rsp.player = PlayerShow();
-                rsp.msg = Code(960);
+                rsp.msg = BagMsg(960);
                 Send(MsgNode.E_CMD.E_LC_MSG_RSP_CHANGE_CHAR_NAME, rsp, seq, "\"" + old + "\" is now \"" + name + "\"");
             }
         }
