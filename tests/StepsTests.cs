@@ -10,12 +10,13 @@ public class StepsTests : IClassFixture<Town>
         mTown = town;
     }
 
-    [Fact(Skip = "until the bag window's view (its bag panel's sort button) exists")]
+    [Fact]
     public void The_bag_sort_steps_reach_the_game_server()
     {
         Steps steps = mTown.PlayFile("bag-sort.steps");
         Assert.Null(steps.Failure);
         Assert.True(mTown.Logged("<- 5200"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_FOR_SORT_STORAGE_BAG bag sorted"));
     }
 
     [Fact]
