@@ -81,7 +81,7 @@ public class BagTests : IClassFixture<BagTown>
         Assert.Equal(9, DHBagUtils.m_staCurrMaxUsableBagRowCount);                     // row 9 opened
         Assert.False(((DHUIItemBagPage)DHUIBagPanel.mStaBagPanelSelf.m_bagPageList[1]).m_lockBtn4.activeSelf);
         Assert.Equal("90", Label(BAG + "/Header/Money/Crystal"));
-        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_FOR_SORT_STORAGE_BAG bag sorted, 14 item(s)"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_FOR_SORT_STORAGE_BAG bag sorted, 15 item(s)"));
     }
 
     [Fact]
@@ -204,6 +204,15 @@ public class BagTests : IClassFixture<BagTown>
         Assert.Equal("Fox Kit", Me.GetEquipedPetItem().name);
         Transform skills = GameObject.Find("UI Root/MainPanel").transform.Find("BagWindowPanel(Clone)/CharPanel/Pet/Skills");
         Assert.Equal("Heals 15 HP every 10 s.", skills.GetComponentsInChildren<UILabel>(true).Single().text);     // the pet tab's skill line
+    }
+
+    [Fact]
+    public void An_egg_is_not_hatched_at_once_without_the_crystals()
+    {
+        Play("bag-hatch-no-crystals.steps");
+        Assert.True(mTown.Logged("step bag-hatch-no-crystals.steps:11"));   // the shortage shown (its window closed)
+        Assert.False(mTown.Logged("<- 5700"));
+        Assert.NotNull(Me.BagListFindItemById(2000115));
     }
 
     [Fact]
