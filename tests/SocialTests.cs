@@ -289,4 +289,43 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.False(DHPlayer.HasGuild());
         });
     }
+
+    // A trade with a second player (Tamsin, another start process): asked from the social window, accepted from
+    // her notice; Orrin's 1000 gold offered, both lock and confirm, and the gold changes hands.
+    [Fact]
+    public void T15_Trade_with_a_second_player()
+    {
+        long orrin = Character("Orrin").player.gold;
+        long tamsin = Character("Tamsin").player.gold;
+        WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
+        {
+            SocialTown.Other other = mTown.StartOther("player2", "social-trade-other.steps");
+            Steps steps = mTown.PlayFile("social-trade.steps");
+            Assert.True(0 == mTown.End(other), other.Output);
+            Assert.Null(steps.Failure);
+            Assert.Equal(orrin - 1000, DHMain.playerFunction.mGold);
+            Assert.Equal(tamsin + 1000, Character("Tamsin").player.gold);
+            Assert.False(GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root") != null);
+        });
+    }
+
+    // Tamsin turns the trade down: Orrin's waiting ends and the town says so; no trade window opens.
+    [Fact]
+    public void T16_Trade_refused_by_the_other_side()
+    {
+        string social = "UI Root/MainPanel/SocialWindow(Clone)/Root";
+        WithWindow(social + "/CloseBtn", () =>
+        {
+            SocialTown.Other other = mTown.StartOther("player2", "social-trade-refused-other.steps");
+            Steps steps = mTown.Play("until \"Tamsin\" into scene", "wait 3", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/socialBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_ATTENTION_LIST", "wait 0.5",
+                "press \"" + social + "/FriendTab/Friends/Table/0\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_PC_INFO", "wait 0.5",
+                "press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/Trade\"", "until -> E_LC_MSG_SOCIAL_RSP_TRADE_STATE code 709", "wait 0.5");
+            Assert.True(0 == mTown.End(other), other.Output);
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.instance.Get("709"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
+            Assert.Null(GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root"));
+            mTown.Play("press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/CloseBtn\"", "wait 0.2");
+        });
+    }
 }
