@@ -328,4 +328,38 @@ public class SocialTests : IClassFixture<SocialTown>
             mTown.Play("press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/CloseBtn\"", "wait 0.2");
         });
     }
+
+    // The market from the town's stall button: Bram's stall and its goods; Orrin's own stall named.
+    [Fact]
+    public void T17_Stall_market_a_stall_s_goods_and_my_stall_named()
+    {
+        string stall = "UI Root/MainPanel/StallWindow(Clone)/Root";
+        WithWindow(stall + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-stall.steps");
+            Assert.Null(steps.Failure);
+            Assert.Equal(new[] { "Iron Sword" }, DHSocialDataController.instance.allStallDetails[2000005].Items.Select(i => i.name));
+            Assert.Equal("Orrin Shop", GameObject.Find(stall + "/Stall/My/Name").GetComponent<UILabel>().text);
+            Assert.Equal("Orrin Shop", Character("Orrin").stallName);
+        });
+    }
+
+    // A stall name of one letter is refused by the stall window itself (2 to 10): no request.
+    [Fact]
+    public void T18_Stall_name_too_short_is_refused()
+    {
+        string stall = "UI Root/MainPanel/StallWindow(Clone)/Root";
+        WithWindow(stall + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/stallBtn\"", "until -> E_LC_MSG_STALL_RSP_MARKET_LIST", "wait 0.5",
+                "press \"" + stall + "/Tabs/Stall\"", "until -> E_LC_MSG_STALL_RSP_GET_STALL_DETAIL", "wait 0.5",
+                "press \"" + stall + "/Stall/My/NameBtn\"", "type \"" + stall + "/Stall/My/ChangeName/Input\" A",
+                "press \"" + stall + "/Stall/My/ChangeName/ConfirmBtn\"", "wait 0.2");
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.instance.Get("Stall_Name_Length"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
+            Assert.Equal("Orrin Shop", Character("Orrin").stallName);
+            mTown.Play("press \"" + stall + "/Stall/My/ChangeName/CancelBtn\"");
+        });
+    }
 }

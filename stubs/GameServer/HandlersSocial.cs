@@ -1312,7 +1312,8 @@ namespace GameServer
 
             #region Stall and market (job 41)
 
-            private const int STALL_SLOTS = 8;
+            // a stall's page of slots, numbered from 1
+            private const int STALL_SLOTS = 20;
             private const long STALL_MAX_PRICE = 9999999999L;
 
             private List<BagItem> StallItems(Character c)
@@ -1437,9 +1438,9 @@ namespace GameServer
                         item.price = req.unitPrice;
                         item.priceType = req.priceType;
                         int index = req.targetIndex;
-                        if (index < 0 || index >= STALL_SLOTS || mCharacter.stall.Any(s => s.item.bag_index == index))
+                        if (index < 1 || index > STALL_SLOTS || mCharacter.stall.Any(s => s.item.bag_index == index))
                         {
-                            index = Enumerable.Range(0, STALL_SLOTS).First(i => !mCharacter.stall.Any(s => s.item.bag_index == i));
+                            index = Enumerable.Range(1, STALL_SLOTS).First(i => !mCharacter.stall.Any(s => s.item.bag_index == i));
                         }
                         item.bag_index = index;
                         mCharacter.stall.Add(new StallItemState { item = item, price = req.unitPrice });
