@@ -274,9 +274,9 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
-    // Orrin leaves Silver Hand, founds Iron Oath (paying its price) and disbands it.
+    // Orrin leaves Silver Hand, founds Iron Oath (paying its price), sets its notice and disbands it.
     [Fact]
-    public void T14_Guild_left_founded_and_disbanded()
+    public void T14_Guild_left_founded_noticed_and_disbanded()
     {
         long gold = Character("Orrin").player.gold;
         WithWindow(GUILD + "/CloseBtn", () =>
@@ -284,7 +284,8 @@ public class SocialTests : IClassFixture<SocialTown>
             Steps steps = mTown.PlayFile("social-guild-found.steps");
             Assert.Null(steps.Failure);
             Assert.DoesNotContain(mTown.State.FindGuild(1).members, m => m.cid == 2000002);
-            Assert.True(mTown.Logged("created Iron Oath") && mTown.Logged("-> E_LC_MSG_SOCIAL_RSP_DELETE_GUILD disbanded"));
+            Assert.True(mTown.Logged("created Iron Oath") && mTown.Logged("-> E_LC_MSG_SOCIAL_RSP_SEND_NOTICE Meet at the gate.")
+                && mTown.Logged("-> E_LC_MSG_SOCIAL_RSP_DELETE_GUILD disbanded"));
             Assert.Equal(gold - mTown.State.guildCreateGold, DHMain.playerFunction.mGold);
             Assert.False(DHPlayer.HasGuild());
         });
