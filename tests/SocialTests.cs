@@ -274,9 +274,9 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
-    // Orrin leaves Silver Hand, founds Iron Oath (paying its price) and disbands it.
+    // Orrin leaves Silver Hand, founds Iron Oath (paying its price), sets its notice and disbands it.
     [Fact]
-    public void T14_Guild_left_founded_and_disbanded()
+    public void T14_Guild_left_founded_noticed_and_disbanded()
     {
         long gold = Character("Orrin").player.gold;
         WithWindow(GUILD + "/CloseBtn", () =>
@@ -284,9 +284,83 @@ public class SocialTests : IClassFixture<SocialTown>
             Steps steps = mTown.PlayFile("social-guild-found.steps");
             Assert.Null(steps.Failure);
             Assert.DoesNotContain(mTown.State.FindGuild(1).members, m => m.cid == 2000002);
-            Assert.True(mTown.Logged("created Iron Oath") && mTown.Logged("-> E_LC_MSG_SOCIAL_RSP_DELETE_GUILD disbanded"));
+            Assert.True(mTown.Logged("created Iron Oath") && mTown.Logged("-> E_LC_MSG_SOCIAL_RSP_SEND_NOTICE Meet at the gate.")
+                && mTown.Logged("-> E_LC_MSG_SOCIAL_RSP_DELETE_GUILD disbanded"));
             Assert.Equal(gold - mTown.State.guildCreateGold, DHMain.playerFunction.mGold);
             Assert.False(DHPlayer.HasGuild());
+        });
+    }
+
+    // A trade with a second player (Tamsin, another start process): asked from the social window, accepted from
+    // her notice; Orrin's 1000 gold offered, both lock and confirm, and the gold changes hands.
+    [Fact]
+    public void T15_Trade_with_a_second_player()
+    {
+        long orrin = Character("Orrin").player.gold;
+        long tamsin = Character("Tamsin").player.gold;
+        WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
+        {
+            SocialTown.Other other = mTown.StartOther("player2", "social-trade-other.steps");
+            Steps steps = mTown.PlayFile("social-trade.steps");
+            Assert.True(0 == mTown.End(other), other.Output);
+            Assert.Null(steps.Failure);
+            Assert.Equal(orrin - 1000, DHMain.playerFunction.mGold);
+            Assert.Equal(tamsin + 1000, Character("Tamsin").player.gold);
+            Assert.False(GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root") != null);
+        });
+    }
+
+    // Tamsin turns the trade down: Orrin's waiting ends and the town says so; no trade window opens.
+    [Fact]
+    public void T16_Trade_refused_by_the_other_side()
+    {
+        string social = "UI Root/MainPanel/SocialWindow(Clone)/Root";
+        WithWindow(social + "/CloseBtn", () =>
+        {
+            SocialTown.Other other = mTown.StartOther("player2", "social-trade-refused-other.steps");
+            Steps steps = mTown.Play("until \"Tamsin\" into scene", "wait 3", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/socialBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_ATTENTION_LIST", "wait 0.5",
+                "press \"" + social + "/FriendTab/Friends/Table/0\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_PC_INFO", "wait 0.5",
+                "press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/Trade\"", "until -> E_LC_MSG_SOCIAL_RSP_TRADE_STATE code 709", "wait 0.5");
+            Assert.True(0 == mTown.End(other), other.Output);
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.instance.Get("709"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
+            Assert.Null(GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root"));
+            mTown.Play("press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/CloseBtn\"", "wait 0.2");
+        });
+    }
+
+    // The market from the town's stall button: Bram's stall and its goods; Orrin's own stall named.
+    [Fact]
+    public void T17_Stall_market_a_stall_s_goods_and_my_stall_named()
+    {
+        string stall = "UI Root/MainPanel/StallWindow(Clone)/Root";
+        WithWindow(stall + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-stall.steps");
+            Assert.Null(steps.Failure);
+            Assert.Equal(new[] { "Iron Sword" }, DHSocialDataController.instance.allStallDetails[2000005].Items.Select(i => i.name));
+            Assert.Equal("Orrin Shop", GameObject.Find(stall + "/Stall/My/Name").GetComponent<UILabel>().text);
+            Assert.Equal("Orrin Shop", Character("Orrin").stallName);
+        });
+    }
+
+    // A stall name of one letter is refused by the stall window itself (2 to 10): no request.
+    [Fact]
+    public void T18_Stall_name_too_short_is_refused()
+    {
+        string stall = "UI Root/MainPanel/StallWindow(Clone)/Root";
+        WithWindow(stall + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/stallBtn\"", "until -> E_LC_MSG_STALL_RSP_MARKET_LIST", "wait 0.5",
+                "press \"" + stall + "/Tabs/Stall\"", "until -> E_LC_MSG_STALL_RSP_GET_STALL_DETAIL", "wait 0.5",
+                "press \"" + stall + "/Stall/My/NameBtn\"", "type \"" + stall + "/Stall/My/ChangeName/Input\" A",
+                "press \"" + stall + "/Stall/My/ChangeName/ConfirmBtn\"", "wait 0.2");
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.instance.Get("Stall_Name_Length"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
+            Assert.Equal("Orrin Shop", Character("Orrin").stallName);
+            mTown.Play("press \"" + stall + "/Stall/My/ChangeName/CancelBtn\"");
         });
     }
 }
