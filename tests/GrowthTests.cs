@@ -151,6 +151,18 @@ public class GrowthTests : IClassFixture<Forge>
     }
 
     [Fact]
+    public void Clean_rerolls_the_unlocked_attributes_and_saves_them()
+    {
+        long crystals = mForge.Smith.player.money;
+        Steps steps = mForge.PlayFile("growth-clean.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.True(mForge.Logged("(1 locked)"));
+        // the helm (V30A15, improved once to V31A16): V locked, A one up
+        Assert.Equal("V31A17Q1", mForge.Smith.player.equipArr.Single(i => i.ser_id == 900002).attr);
+        Assert.Equal(crystals - 5, mForge.Smith.player.money);
+    }
+
+    [Fact]
     public void The_detail_window_shows_the_players_own_values()
     {
         Steps steps = mForge.Play(Part("growth-detail.steps", "CloseBtn", true));

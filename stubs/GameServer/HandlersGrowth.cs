@@ -346,8 +346,9 @@ namespace GameServer
                 {
                     return attr ?? string.Empty;
                 }
+                // the sockets ("Q<n>") and the gems set in them ("Q<stat>...") stay as they are
                 return System.Text.RegularExpressions.Regex.Replace(attr, "([A-Za-z]{1,2})(\\d+)",
-                    m => m.Groups[1].Value + (long.Parse(m.Groups[2].Value) + Growth.improve.attrStep));
+                    m => m.Groups[1].Value.StartsWith("Q") ? m.Value : m.Groups[1].Value + (long.Parse(m.Groups[2].Value) + Growth.improve.attrStep));
             }
 
             [Handles((MsgNode.E_CMD)5440)]
