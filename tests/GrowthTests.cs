@@ -163,6 +163,19 @@ public class GrowthTests : IClassFixture<Forge>
     }
 
     [Fact]
+    public void A_gem_is_inlaid_and_withdrawn()
+    {
+        int rubies = mForge.Smith.bag.Single(i => i.ser_id == 900103).amount;
+        Steps steps = mForge.PlayFile("growth-inlay.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.True(mForge.Logged("1 gem(s) set in \"New Boots\": D30Q2QS1010110"));
+        Assert.True(mForge.Logged("1 gem(s) back from \"New Boots\""));
+        Assert.Equal("D30Q2", mForge.Smith.bag.Single(i => i.ser_id == 900109).attr);
+        Assert.Equal(rubies, mForge.Smith.bag.Single(i => i.ser_id == 900103).amount);
+        Assert.Equal("D30Q2", DHMain.playerFunction.BagListFindItemById(900109).attr);
+    }
+
+    [Fact]
     public void The_detail_window_shows_the_players_own_values()
     {
         Steps steps = mForge.Play(Part("growth-detail.steps", "CloseBtn", true));

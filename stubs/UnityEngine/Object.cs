@@ -31,7 +31,14 @@ namespace UnityEngine
             foreach (Object o in Engine.FindObjects(type)) return o;
             return null;
         }
-        public static Object[] FindObjectsOfType(Type type) { return Engine.FindObjects(type).ToArray(); }
+        // As in Unity, the array is of the asked type (a script's "as T[]" cast holds).
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            List<Object> found = Engine.FindObjects(type);
+            Object[] a = typeof(Object).IsAssignableFrom(type) ? (Object[])Array.CreateInstance(type, found.Count) : new Object[found.Count];
+            found.CopyTo(a);
+            return a;
+        }
 
         public static Object Instantiate(Object original) { return Engine.Clone(original, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
