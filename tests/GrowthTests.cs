@@ -176,6 +176,30 @@ public class GrowthTests : IClassFixture<Forge>
     }
 
     [Fact]
+    public void The_artifact_is_improved_and_the_next_one_unlocked()
+    {
+        Steps steps = mForge.PlayFile("growth-artifact.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(2, mForge.Smith.artifacts[1]);
+        Assert.Equal(1, mForge.Smith.artifacts[2]);
+        Assert.Equal(18, mForge.Smith.bag.Single(i => i.ser_id == 900105).amount);
+        Assert.Null(DHBattleMainPanel.instance.m_artifactWindow);
+    }
+
+    [Fact]
+    public void A_Mozun_is_unlocked_put_on_the_fighting_slot_and_improved()
+    {
+        Steps steps = mForge.PlayFile("growth-magic.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        int mozun = mForge.Smith.attackMozun;
+        Assert.NotEqual(0, mozun);
+        Assert.Equal(2, mForge.Smith.mozuns[mozun]);
+        Assert.Equal(mozun, DHMagicSystem.attackMozun.moZunId);
+        Assert.DoesNotContain(mForge.Smith.bag, i => i.ser_id == 900107);
+        Assert.Null(DHBattleMainPanel.instance.m_magicWindow);
+    }
+
+    [Fact]
     public void The_detail_window_shows_the_players_own_values()
     {
         Steps steps = mForge.Play(Part("growth-detail.steps", "CloseBtn", true));
@@ -210,13 +234,18 @@ public class GrowthClosedTests : IClassFixture<Town>
     }
 
     [Fact]
-    public void A_new_character_has_no_skill_or_improve_button()
+    public void A_new_character_has_no_skill_improve_artifact_or_Mozun_button()
     {
         Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
         Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/skillBtn\"");
         Assert.Contains("skillBtn", steps.Failure);
         steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/improveBtn\"");
         Assert.Contains("improveBtn", steps.Failure);
+        // the artifact opens at level 100, the Mozun at the level the server names (60)
+        steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/artifactBtn\"");
+        Assert.Contains("artifactBtn", steps.Failure);
+        steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/mozunBtn\"");
+        Assert.Contains("mozunBtn", steps.Failure);
         Assert.False(mTown.Logged("E_LC_MSG_HALL_REQ_FOR_SKILL_LIST"));
         mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"");
     }
