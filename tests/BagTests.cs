@@ -14,6 +14,36 @@ public class BagTown : Town
     }
 }
 
+// The bag's player with the action points clock of the server running fast (a point back every second).
+public class BagFastClockTown : Town
+{
+    public BagFastClockTown() : base("bagger", string.Empty, state => state.bagData.actionPoint.recoverSeconds = 1)
+    {
+    }
+}
+
+// Action points come back by themselves below the maximum: the server's push (ACTION_POINT_RECOVER_RSP), shown on the
+// HUD's action point bar.
+public class BagActionPointClockTests : IClassFixture<BagFastClockTown>
+{
+    private readonly BagFastClockTown mTown;
+
+    public BagActionPointClockTests(BagFastClockTown town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void Action_points_come_back_by_the_clock()
+    {
+        int points = DHMain.playerFunction.CurrAcPoint;
+        Assert.True(mTown.WaitFor("-> E_LC_MSG_ACTION_POINT_RECOVER_RSP", 5));
+        Assert.True(mTown.RunUntil(() => DHMain.playerFunction.CurrAcPoint > points, 5));
+        Assert.Equal(DHMain.playerFunction.CurrAcPoint + "/100",
+            GameObject.Find("UI Root/MainPanel/MainUI/CommonUI/CharPanel/AcBtn/Label").GetComponent<UILabel>().text);
+    }
+}
+
 // The tests of a class in the order they are written: they share one client, and a job's steps find the items that
 // the jobs before it left.
 public class WrittenOrder : ITestCaseOrderer
