@@ -111,7 +111,7 @@ public class BagTests : IClassFixture<BagTown>
         Assert.Equal(9, DHBagUtils.m_staCurrMaxUsableBagRowCount);                     // row 9 opened
         Assert.False(((DHUIItemBagPage)DHUIBagPanel.mStaBagPanelSelf.m_bagPageList[1]).m_lockBtn4.activeSelf);
         Assert.Equal("90", Label(BAG + "/Header/Money/Crystal"));
-        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_FOR_SORT_STORAGE_BAG bag sorted, 15 item(s)"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_FOR_SORT_STORAGE_BAG bag sorted, 16 item(s)"));
     }
 
     [Fact]
@@ -169,6 +169,8 @@ public class BagTests : IClassFixture<BagTown>
         Assert.Null(Me.BagListFindItemById(2000107));                                  // the chest gone
         Assert.Equal("7", Slot(2000101).GetIconSetCS().m_amountLabel.text);           // two more red potions
         Assert.Equal("1", Slot(2000111).GetIconSetCS().m_amountLabel.text);           // one gold pouch left
+        Assert.Null(Me.BagListFindItemById(2000116));                                  // the choice chest gone:
+        Assert.Equal(3, Me.GetBagIdentifyScrollAmount());                               // its second item chosen
     }
 
     [Fact]
@@ -203,9 +205,10 @@ public class BagTests : IClassFixture<BagTown>
     public void The_store_sells_its_goods()
     {
         long gold = Me.mGold;
+        int scrolls = Me.GetBagIdentifyScrollAmount();
         Play("bag-store.steps");
         Assert.Equal(gold - 50, Me.mGold);
-        Assert.Equal(2, Me.GetBagIdentifyScrollAmount());
+        Assert.Equal(scrolls + 1, Me.GetBagIdentifyScrollAmount());
     }
 
     [Fact]

@@ -820,8 +820,8 @@ namespace GameServer
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_TREASURE_BOX_5730, rsp, seq, "refused: not a chest");
                     return;
                 }
-                // a selectable chest (part 4602) gives the chosen one of its items, another chest all of them
-                List<BagItem> gives = box.part == 4602 ? new List<BagItem> { use.items[Math.Min(Math.Max(req.itemIndex, 0), use.items.Count - 1)] } : use.items;
+                // a selectable chest (part 4602) gives the chosen one of its items (counted from 1), another chest all of them
+                List<BagItem> gives = box.part == 4602 ? new List<BagItem> { use.items[Math.Min(Math.Max(req.itemIndex - 1, 0), use.items.Count - 1)] } : use.items;
                 int freeSlots = mCharacter.player.bag_capacity - mCharacter.bag.Count + (box.amount == 1 ? 1 : 0);
                 if (gives.Count > freeSlots)
                 {
