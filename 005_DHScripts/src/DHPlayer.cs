@@ -632,8 +632,10 @@ public class DHPlayer : DHCharacter
     #endregion
 
     #region scene, blocks and navigation
+    // The player, made inactive at character select (DHCharacterFactory.createCharacter), shows in the scene it enters.
     public void enterScene(Vector3 position)
     {
+        gameObject.SetActive(true);
         T_transform.position = position;
         stopMoving();
         mCamTarget = T_transform;
@@ -843,9 +845,10 @@ public class DHPlayer : DHCharacter
         set { mHitPanel = value; }
     }
 
+    // The overhead display that effects over the player hang on; the player itself while it has none.
     public MonoBehaviour ShowInfoCtrl
     {
-        get { return m_showInfo; }
+        get { return m_showInfo != null ? (MonoBehaviour)m_showInfo : this; }
     }
 
     public void AddToBufferPanel(DHBufferIcon icon)
