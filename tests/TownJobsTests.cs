@@ -43,6 +43,45 @@ public class TownJobsTests : IClassFixture<Town>
         }
         Assert.True(mTown.WaitFor("\"Brisa\" left"));
     }
+
+    // Job 14: the town's NPCs stand where the server put them, with their talk from NPCTalk; the storage button walks
+    // the player to the storage's NPC before it asks for the storage.
+    [Fact]
+    public void The_NPCs_stand_in_town_and_the_storage_button_walks_to_the_Keeper()
+    {
+        Assert.True(mTown.RunUntil(() => DHNpcManager.getNPC(3) != null, 5));
+        DHNpc keeper = (DHNpc)DHNpcManager.getNPC(3);
+        Assert.Equal("Elder", DHNpcManager.getNPC(1).characterName);
+        Assert.Equal("I keep what you leave with me.", keeper.talk[0].msg);
+        Steps steps = mTown.PlayFile("town-14.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(keeper.IsTouchPlayer);
+    }
+
+    // Job 15: the main task's talk with the Elder, reached by the task panel's go button, ends in FinishTalk; its gold
+    // comes and the panel shows the next task.
+    [Fact]
+    public void The_first_task_is_talked_through_and_the_next_one_comes()
+    {
+        Assert.Equal("[ffff00]A word with the Elder", DHTaskPanel.Self.m_mainTask.text);
+        long gold = DHMain.playerFunction.mGold;
+        Steps steps = mTown.PlayFile("town-15.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.RunUntil(() => DHTaskPanel.Self.m_mainTask.text == "[ffff00]To the harbor", 5));
+        Assert.Equal("Talk to the Harbormaster.", DHTaskPanel.Self.m_mainTaskDes.text);
+        Assert.Equal(gold + 100, DHMain.playerFunction.mGold);
+    }
+
+    // Job 72: sound effects, music and the joystick switched from the settings window, kept in the settings.
+    [Fact]
+    public void Sound_music_and_joystick_are_switched_in_the_settings()
+    {
+        Steps steps = mTown.PlayFile("town-72.steps");
+        Assert.Null(steps.Failure);
+        Assert.Equal(-1, PlayerPrefs.GetInt("SoundEffectSwitch"));
+        Assert.Equal(-1, PlayerPrefs.GetInt("BgMusicSwitch"));
+        Assert.Equal(-1, PlayerPrefs.GetInt("JoyStickSwitch"));
+    }
 }
 
 // Job 10: the servers keep the player state in the run folder; a second start with the same account finds the
