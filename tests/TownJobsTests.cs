@@ -117,6 +117,47 @@ public class TownSecondStartTests : IDisposable
     }
 }
 
+// Job 13: portals between the towns, and a portal's level check, each on a client of its own (they leave the town).
+public class TownPortalTests
+{
+    private class PortalTown : Town
+    {
+        public PortalTown(string account, string name) : base(account, name)
+        {
+        }
+    }
+
+    // Fiora's task leads to the second town: the go button walks into the portal to it and its INIT_SCENE comes.
+    [Fact]
+    public void A_portal_takes_the_player_to_the_Harbor()
+    {
+        using (PortalTown town = new PortalTown("porter", string.Empty))
+        {
+            Steps steps = town.PlayFile("town-13.steps");
+            Assert.Null(steps.Failure);
+            Assert.True(town.Logged("<- SYSTEM_ENTER_PORTAL"));
+            Assert.True(town.RunUntil(() => DHAppManager.m_isFinishLoading && DHMain.m_currentSceneInfo.sceneId == 940300, 10));
+            Assert.True(town.RunUntil(() => DHPortalManager.getPortal(940200) != null && DHNpcManager.getNPC(4) != null, 5));
+        }
+    }
+
+    // Helka (level 1) walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.
+    [Fact]
+    public void A_portal_above_the_players_level_refuses()
+    {
+        using (PortalTown town = new PortalTown("shore", string.Empty))
+        {
+            Steps steps = town.PlayFile("town-13-level.steps");
+            Assert.Null(steps.Failure);
+            PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
+            Assert.NotNull(popup);
+            Assert.Equal("Your level is too low for this place.", popup.m_tipLabel.text);
+            Assert.False(town.Logged("SYSTEM_ENTER_PORTAL"));
+            Assert.Equal(940300, DHMain.m_currentSceneInfo.sceneId);
+        }
+    }
+}
+
 // Job 76: server notices. A server under maintenance (status 4) is shown so in the server list, and its game server
 // refuses the login.
 public class TownServerNoticeTests : IDisposable
