@@ -1,0 +1,366 @@
+extern alias server;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The jobs with other players (issue 18) on one client in town, Orrin (SocialTown), in the order of their names:
+// ranks, mail, friends, chat, guild. A job with another side has a second player in another start process.
+[TestCaseOrderer("SocialTests+ByName", "Tests")]
+public class SocialTests : IClassFixture<SocialTown>
+{
+    private readonly SocialTown mTown;
+    private const string GUILD = "UI Root/MainPanel/GuildWindow(Clone)/Root";
+
+    // The tests of the class run in the order of their names: each goes on from where the one before left the
+    // player (the guild's tests most of all).
+    public class ByName : Xunit.Sdk.ITestCaseOrderer
+    {
+        public System.Collections.Generic.IEnumerable<TTestCase> OrderTestCases<TTestCase>(System.Collections.Generic.IEnumerable<TTestCase> testCases)
+            where TTestCase : Xunit.Abstractions.ITestCase
+        {
+            return testCases.OrderBy(c => c.TestMethod.Method.Name, System.StringComparer.Ordinal);
+        }
+    }
+
+    public SocialTests(SocialTown town)
+    {
+        mTown = town;
+    }
+
+    private server::GameServer.Character Character(string name)
+    {
+        return mTown.State.AllCharacters().Single(c => c.player.name == name);
+    }
+
+    private static readonly string[] FoldButtons = { "UI Root/MainPanel/MainUI/HallUI/foldBtn", "UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn" };
+
+    // The steps of a test, then its window closed again (its close button) and the town's fold buttons folded
+    // again, whatever came of them, so the next test finds the town as it was.
+    private void WithWindow(string closeButton, System.Action test)
+    {
+        bool[] folded = FoldButtons.Select(b => GameObject.Find(b).GetComponent<UICheckbox>().isChecked).ToArray();
+        try
+        {
+            test();
+        }
+        finally
+        {
+            if (GameObject.Find(closeButton) != null)
+            {
+                mTown.Play("press \"" + closeButton + "\"", "wait 0.2");
+            }
+            for (int i = 0; i < FoldButtons.Length; i++)
+            {
+                if (GameObject.Find(FoldButtons[i]).GetComponent<UICheckbox>().isChecked != folded[i])
+                {
+                    mTown.Play("press \"" + FoldButtons[i] + "\"", "wait 0.5");
+                }
+            }
+        }
+    }
+
+    private static string[] Labels(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        return go == null ? new string[0] : go.GetComponentsInChildren<UILabel>().Where(l => l.enabled).Select(l => l.text).ToArray();
+    }
+
+    // The rank window's lists from the players and guilds of the state; it ends on the guild list.
+    [Fact]
+    public void T01_Ranks_show_the_players_and_guilds_of_the_state()
+    {
+        WithWindow("UI Root/MainPanel/RankWindow(Clone)/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-ranks.steps");
+            Assert.Null(steps.Failure);
+            Assert.True(mTown.Logged("<- S_PKARENATOP") && mTown.Logged("<- S_TOP_ATTACKLIST") && mTown.Logged("<- S_TOP_AC") && mTown.Logged("<- S_TOP_LEVELLIST"));
+            Assert.Equal(new[] { "Silver Hand", "840", "Ashen Road", "240" }, Labels("UI Root/MainPanel/RankWindow(Clone)/Root/List/Table").Take(4));
+        });
+    }
+
+    // The mail window from the town's mail button: the welcome mail opened, its potion taken into the bag, the
+    // mail deleted; the notice opens next.
+    [Fact]
+    public void T02_Mail_opens_gives_its_attachment_and_is_deleted()
+    {
+        WithWindow("UI Root/MainPanel/EmailWindow(Clone)/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-mail.steps");
+            Assert.Null(steps.Failure);
+            Assert.True(mTown.Logged("-> E_LC_MSG_EMAIL_RECEIVE 1 item(s) into the bag"));
+            Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(b => b.name == "Red Potion"));
+            Assert.Equal(new[] { "Notice" }, Character("Orrin").mails.Select(m => m.title));
+        });
+    }
+
+    // The bag has no room for the attachment: the server refuses and the mail window says so.
+    [Fact]
+    public void T03_Mail_attachment_into_a_full_bag_is_refused()
+    {
+        server::GameServer.Character orrin = Character("Orrin");
+        server::GameServer.MailState gift = new server::GameServer.MailState { id = 9, sendName = "System", title = "Gift" };
+        gift.items.Add(new Cmd.BagItem { typeId = 1001, name = "Red Potion", amount = 1 });
+        orrin.mails.Insert(0, gift);
+        orrin.player.bag_capacity = orrin.bag.Count;
+        WithWindow("UI Root/MainPanel/EmailWindow(Clone)/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/CharArea/emailBtn\"", "until -> E_LC_MSG_EMAIL_OPEN", "wait 0.5",
+                "press \"UI Root/MainPanel/EmailWindow(Clone)/Root/Content/Receive\"", "until -> E_LC_MSG_EMAIL_RECEIVE bag full", "wait 0.5");
+            Assert.Null(steps.Failure);
+            Assert.Equal("The bag is full.", ((PopupWindow)UnityEngine.Object.FindObjectOfType(typeof(PopupWindow))).m_tipLabel.text);
+        });
+        orrin.player.bag_capacity = 40;
+        orrin.mails.Remove(gift);
+    }
+
+    // The chat window on the world channel: the line sent comes back from the server and shows.
+    [Fact]
+    public void T06_Chat_world_line_is_sent_and_shown()
+    {
+        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-chat.steps");
+            Assert.Null(steps.Failure);
+            Assert.Contains("Hello town", Labels("UI Root/MainPanel/ChatWindow(Clone)/Root/Content/List/Table"));
+        });
+    }
+
+    // A second world line within 3 s of the first is held back by the window (no request); its text stays in the
+    // input.
+    [Fact]
+    public void T07_Chat_world_line_within_3_s_of_the_first_is_held_back()
+    {
+        string input = "UI Root/MainPanel/ChatWindow(Clone)/Root/Common/Input/Field";
+        string send = "UI Root/MainPanel/ChatWindow(Clone)/Root/Common/Input/Send";
+        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/CommonUI/chatBtn\"", "wait 3",
+                "type \"" + input + "\" First line", "press \"" + send + "\"", "until First line",
+                "type \"" + input + "\" Too soon", "press \"" + send + "\"", "wait 1");
+            Assert.Null(steps.Failure);
+            Assert.False(mTown.Logged(": Too soon"));
+            Assert.Equal("Too soon", GameObject.Find(input).GetComponent<UIInput>().text);
+        });
+    }
+
+    // A private talk with a second player (Tamsin, another start process): her line reaches Orrin's private
+    // channel, his answer reaches her.
+    [Fact]
+    public void T08_Chat_private_talk_with_a_second_player()
+    {
+        WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/CloseBtn", () =>
+        {
+            SocialTown.Other tamsin = mTown.StartOther("player2", "social-chat-private-other.steps");
+            Steps steps = mTown.PlayFile("social-chat-private.steps");
+            Assert.True(0 == mTown.End(tamsin), tamsin.Output);
+            Assert.Null(steps.Failure);
+            Assert.Equal(new[] { "Tamsin", "Hi Orrin", "Orrin", "Hi Tamsin" }, Labels("UI Root/MainPanel/ChatWindow(Clone)/Root/Content/List/Table"));
+        });
+    }
+
+    // Friends with a second player (Kestrel, another start process): Orrin adds him from the players on line,
+    // Kestrel confirms the notice; then Bram is added by name. The friend list shows them.
+    [Fact]
+    public void T04_Friends_add_from_the_players_on_line_and_by_name()
+    {
+        WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
+        {
+            SocialTown.Other kestrel = mTown.StartOther("veteran2", "social-friends-other.steps");
+            Steps steps = mTown.PlayFile("social-friends.steps");
+            Assert.True(0 == mTown.End(kestrel), kestrel.Output);
+            Assert.Null(steps.Failure);
+            Assert.Equal(new[] { "Kestrel", "Lv.35", "Town", "Bram", "Lv.28", "Town", "Tamsin", "Lv.12", "Town" },
+                Labels("UI Root/MainPanel/SocialWindow(Clone)/Root/FriendTab/Friends/Table").Where(l => l.Length > 0));
+            Assert.Equal(new long[] { 2000001, 2000003, 2000005 }, Character("Orrin").friends);
+            Assert.Contains(2000002L, Character("Kestrel").friends);
+        });
+    }
+
+    // Orrin adds himself by name: the server finds no such other player and the social window says so.
+    [Fact]
+    public void T05_Friends_adding_oneself_is_refused()
+    {
+        string social = "UI Root/MainPanel/SocialWindow(Clone)/Root";
+        WithWindow(social + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/socialBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_ATTENTION_LIST", "wait 0.5",
+                "press \"" + social + "/FriendTab/Search\"", "type \"" + social + "/SearchPanel/Input\" Orrin",
+                "press \"" + social + "/SearchPanel/Confirm\"", "until -> E_LC_MSG_SOCIAL_RSP_ADD_FRIEND code 1021", "wait 0.5");
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.instance.Get("Social_Add_Friend_Error_Id_Not_Exist"), Labels(social + "/HallWarningPanel(Clone)"));
+            Assert.DoesNotContain(2000002L, Character("Orrin").friends);
+            mTown.Play("press \"" + social + "/SearchPanel/Close\"");
+        });
+    }
+
+    // A guild name that is only NGUI colour codes is empty once they are stripped: the create panel refuses it
+    // itself, no request.
+    [Fact]
+    public void T09_Guild_name_empty_once_stripped_is_refused()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/guildBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_GUILD_LIST", "wait 0.5",
+                "press \"" + GUILD + "/List/CreateBtn\"", "type \"" + GUILD + "/List/Create/Input\" [ff0000][-]",
+                "press \"" + GUILD + "/List/Create/ConfirmBtn\"");
+            Assert.Null(steps.Failure);
+            Assert.Equal(Localization.GetValue("GUILD_CREATE_NAME_EMPTY"), ((PopupWindow)UnityEngine.Object.FindObjectOfType(typeof(PopupWindow))).m_tipLabel.text);
+            Assert.Null(GameObject.Find("QueryWindow(Clone)"));
+            Assert.False(mTown.Logged("<- GUILD_CREATE"));
+            mTown.Play("press \"" + GUILD + "/List/Create/CancelBtn\"");
+        });
+    }
+
+    // The guild list from the town's guild button (Orrin has reached the guild's level): an application to
+    // Silver Hand, which its row shows.
+    [Fact]
+    public void T10_Guild_list_and_an_application()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-guild.steps");
+            Assert.Null(steps.Failure);
+            Assert.Equal(new[] { "1", "Silver Hand", "2/30", "2", "GUILD_APPLY_STATUS_1" }, Labels(GUILD + "/List/Scroll/Grid/Template(Clone)"));
+            Assert.Contains(2000002L, mTown.State.FindGuild(1).applicants);
+        });
+    }
+
+    // Silver Hand's master (Kestrel, another start process) agrees to Orrin's application; Orrin is told and
+    // finds himself among its members.
+    [Fact]
+    public void T11_Guild_application_agreed_by_its_master()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            SocialTown.Other kestrel = mTown.StartOther("veteran2", "social-guild-agreed-other.steps");
+            Steps steps = mTown.PlayFile("social-guild-agreed.steps");
+            Assert.True(0 == mTown.End(kestrel), kestrel.Output);
+            Assert.Null(steps.Failure);
+            Assert.True(DHPlayer.HasGuild());
+            string[] members = Labels(GUILD + "/Main/Info/Members/Table");
+            Assert.Contains("Orrin", members);
+            Assert.Contains("Kestrel", members);
+        });
+    }
+
+    // A donation (its token bought with crystals) raises the guild's funds; a guild skill learnt at the altar;
+    // the store's goods.
+    [Fact]
+    public void T12_Guild_donation_altar_skill_and_store()
+    {
+        long fund = mTown.State.FindGuild(1).money;
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-guild-donate.steps");
+            Assert.Null(steps.Failure);
+            Assert.Equal(fund + 100, mTown.State.FindGuild(1).money);
+            Assert.Equal(1, Character("Orrin").guildSkills.Single(s => s.id == 1).level);
+            Assert.Contains("Great Red Potion", Labels(GUILD + "/Main/Store/Goods/Table"));
+        });
+    }
+
+    // A guild boss called for its price in crystals; its damage rank lists the guild's members.
+    [Fact]
+    public void T13_Guild_boss_called_and_its_damage_rank()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-guild-boss.steps");
+            Assert.Null(steps.Failure);
+            Assert.Contains(95101, mTown.State.FindGuild(1).openBosses);
+            Assert.Contains("Orrin", Labels(GUILD + "/Main/Hunting/Rank/Table"));
+        });
+    }
+
+    // Orrin leaves Silver Hand, founds Iron Oath (paying its price), sets its notice and disbands it.
+    [Fact]
+    public void T14_Guild_left_founded_noticed_and_disbanded()
+    {
+        long gold = Character("Orrin").player.gold;
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-guild-found.steps");
+            Assert.Null(steps.Failure);
+            Assert.DoesNotContain(mTown.State.FindGuild(1).members, m => m.cid == 2000002);
+            Assert.True(mTown.Logged("created Iron Oath") && mTown.Logged("-> E_LC_MSG_SOCIAL_RSP_SEND_NOTICE Meet at the gate.")
+                && mTown.Logged("-> E_LC_MSG_SOCIAL_RSP_DELETE_GUILD disbanded"));
+            Assert.Equal(gold - mTown.State.guildCreateGold, DHMain.playerFunction.mGold);
+            Assert.False(DHPlayer.HasGuild());
+        });
+    }
+
+    // A trade with a second player (Tamsin, another start process): asked from the social window, accepted from
+    // her notice; Orrin's 1000 gold offered, both lock and confirm, and the gold changes hands.
+    [Fact]
+    public void T15_Trade_with_a_second_player()
+    {
+        long orrin = Character("Orrin").player.gold;
+        long tamsin = Character("Tamsin").player.gold;
+        WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
+        {
+            SocialTown.Other other = mTown.StartOther("player2", "social-trade-other.steps");
+            Steps steps = mTown.PlayFile("social-trade.steps");
+            Assert.True(0 == mTown.End(other), other.Output);
+            Assert.Null(steps.Failure);
+            Assert.Equal(orrin - 1000, DHMain.playerFunction.mGold);
+            Assert.Equal(tamsin + 1000, Character("Tamsin").player.gold);
+            Assert.False(GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root") != null);
+        });
+    }
+
+    // Tamsin turns the trade down: Orrin's waiting ends and the town says so; no trade window opens.
+    [Fact]
+    public void T16_Trade_refused_by_the_other_side()
+    {
+        string social = "UI Root/MainPanel/SocialWindow(Clone)/Root";
+        WithWindow(social + "/CloseBtn", () =>
+        {
+            SocialTown.Other other = mTown.StartOther("player2", "social-trade-refused-other.steps");
+            Steps steps = mTown.Play("until \"Tamsin\" into scene", "wait 3", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/socialBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_ATTENTION_LIST", "wait 0.5",
+                "press \"" + social + "/FriendTab/Friends/Table/0\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_PC_INFO", "wait 0.5",
+                "press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/Trade\"", "until -> E_LC_MSG_SOCIAL_RSP_TRADE_STATE code 709", "wait 0.5");
+            Assert.True(0 == mTown.End(other), other.Output);
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.instance.Get("709"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
+            Assert.Null(GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root"));
+            mTown.Play("press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/CloseBtn\"", "wait 0.2");
+        });
+    }
+
+    // The market from the town's stall button: Bram's stall and its goods; Orrin's own stall named.
+    [Fact]
+    public void T17_Stall_market_a_stall_s_goods_and_my_stall_named()
+    {
+        string stall = "UI Root/MainPanel/StallWindow(Clone)/Root";
+        WithWindow(stall + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-stall.steps");
+            Assert.Null(steps.Failure);
+            Assert.Equal(new[] { "Iron Sword" }, DHSocialDataController.instance.allStallDetails[2000005].Items.Select(i => i.name));
+            Assert.Equal("Orrin Shop", GameObject.Find(stall + "/Stall/My/Name").GetComponent<UILabel>().text);
+            Assert.Equal("Orrin Shop", Character("Orrin").stallName);
+        });
+    }
+
+    // A stall name of one letter is refused by the stall window itself (2 to 10): no request.
+    [Fact]
+    public void T18_Stall_name_too_short_is_refused()
+    {
+        string stall = "UI Root/MainPanel/StallWindow(Clone)/Root";
+        WithWindow(stall + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/stallBtn\"", "until -> E_LC_MSG_STALL_RSP_MARKET_LIST", "wait 0.5",
+                "press \"" + stall + "/Tabs/Stall\"", "until -> E_LC_MSG_STALL_RSP_GET_STALL_DETAIL", "wait 0.5",
+                "press \"" + stall + "/Stall/My/NameBtn\"", "type \"" + stall + "/Stall/My/ChangeName/Input\" A",
+                "press \"" + stall + "/Stall/My/ChangeName/ConfirmBtn\"", "wait 0.2");
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.instance.Get("Stall_Name_Length"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
+            Assert.Equal("Orrin Shop", Character("Orrin").stallName);
+            mTown.Play("press \"" + stall + "/Stall/My/ChangeName/CancelBtn\"");
+        });
+    }
+}
