@@ -274,6 +274,21 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
+    // A member of Silver Hand talks on the guild channel: the server sends the line to the guild's members on line.
+    [Fact]
+    public void T13a_Chat_guild_line_reaches_the_guild()
+    {
+        string chat = "UI Root/MainPanel/ChatWindow(Clone)/Root";
+        WithWindow(chat + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/CommonUI/chatBtn\"", "wait 0.5",
+                "press \"" + chat + "/Tabs/Guild\"", "wait 0.5", "type \"" + chat + "/Common/Input/Field\" For the Silver Hand",
+                "press \"" + chat + "/Common/Input/Send\"", "until -> E_LC_MSG_CHAT_RECEIVE type 4 from Orrin: For the Silver Hand", "wait 0.5");
+            Assert.Null(steps.Failure);
+            Assert.Contains("For the Silver Hand", Labels(chat + "/Content/List/Table"));
+        });
+    }
+
     // Orrin leaves Silver Hand, founds Iron Oath (paying its price), sets its notice and disbands it.
     [Fact]
     public void T14_Guild_left_founded_noticed_and_disbanded()

@@ -60,8 +60,6 @@ public class Client : IDisposable
             f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
         }
         ((System.Collections.IDictionary)typeof(Messenger).GetField("eventTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
-        // a new process starts with no platform sign-in (the account of the start before is not signed in)
-        OP_ADBaseRechargeMgr.mHaveLoginedOPAccount = false;
         StartProgram.Setup(new StartProgram.Settings { RunFolder = RunFolder, Account = Account });
         PlayerLoop.RealTime = true;
         Player = new Player(name);
