@@ -159,7 +159,8 @@ public class SocialTests : IClassFixture<SocialTown>
     }
 
     // Friends with a second player (Kestrel, another start process): Orrin adds him from the players on line,
-    // Kestrel confirms the notice; then Bram is added by name. The friend list shows them.
+    // Kestrel confirms the notice; Orrin deletes him, blacklists him and takes him off the blacklist; then Bram is
+    // added by name. The friend list shows Orrin's friends.
     [Fact]
     public void T04_Friends_add_from_the_players_on_line_and_by_name()
     {
@@ -169,9 +170,10 @@ public class SocialTests : IClassFixture<SocialTown>
             Steps steps = mTown.PlayFile("social-friends.steps");
             Assert.True(0 == mTown.End(kestrel), kestrel.Output);
             Assert.Null(steps.Failure);
-            Assert.Equal(new[] { "Kestrel", "Lv.35", "Town", "Bram", "Lv.28", "Town", "Tamsin", "Lv.12", "Town" },
+            Assert.Equal(new[] { "Bram", "Lv.28", "Town", "Tamsin", "Lv.12", "Town" },
                 Labels("UI Root/MainPanel/SocialWindow(Clone)/Root/FriendTab/Friends/Table").Where(l => l.Length > 0));
-            Assert.Equal(new long[] { 2000001, 2000003, 2000005 }, Character("Orrin").friends);
+            Assert.Equal(new long[] { 2000001, 2000005 }, Character("Orrin").friends);
+            Assert.Empty(Character("Orrin").blacklist);
             Assert.Contains(2000002L, Character("Kestrel").friends);
         });
     }
