@@ -79,7 +79,7 @@ public class SocialTests : IClassFixture<SocialTown>
     }
 
     // The mail window from the town's mail button: the welcome mail opened, its potion taken into the bag, the
-    // mail deleted; the notice opens next.
+    // mail deleted; the notice opens next and goes with the rapid delete.
     [Fact]
     public void T02_Mail_opens_gives_its_attachment_and_is_deleted()
     {
@@ -89,7 +89,7 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Null(steps.Failure);
             Assert.True(mTown.Logged("-> E_LC_MSG_EMAIL_RECEIVE 1 item(s) into the bag"));
             Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(b => b.name == "Red Potion"));
-            Assert.Equal(new[] { "Notice" }, Character("Orrin").mails.Select(m => m.title));
+            Assert.Empty(Character("Orrin").mails);
         });
     }
 
