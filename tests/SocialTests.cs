@@ -79,7 +79,7 @@ public class SocialTests : IClassFixture<SocialTown>
     }
 
     // The mail window from the town's mail button: the welcome mail opened, its potion taken into the bag, the
-    // mail deleted; the notice opens next.
+    // mail deleted; the notice opens next and goes with the rapid delete.
     [Fact]
     public void T02_Mail_opens_gives_its_attachment_and_is_deleted()
     {
@@ -89,7 +89,7 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Null(steps.Failure);
             Assert.True(mTown.Logged("-> E_LC_MSG_EMAIL_RECEIVE 1 item(s) into the bag"));
             Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(b => b.name == "Red Potion"));
-            Assert.Equal(new[] { "Notice" }, Character("Orrin").mails.Select(m => m.title));
+            Assert.Empty(Character("Orrin").mails);
         });
     }
 
@@ -159,7 +159,8 @@ public class SocialTests : IClassFixture<SocialTown>
     }
 
     // Friends with a second player (Kestrel, another start process): Orrin adds him from the players on line,
-    // Kestrel confirms the notice; then Bram is added by name. The friend list shows them.
+    // Kestrel confirms the notice; Orrin deletes him, blacklists him and takes him off the blacklist; then Bram is
+    // added by name. The friend list shows Orrin's friends.
     [Fact]
     public void T04_Friends_add_from_the_players_on_line_and_by_name()
     {
@@ -169,9 +170,10 @@ public class SocialTests : IClassFixture<SocialTown>
             Steps steps = mTown.PlayFile("social-friends.steps");
             Assert.True(0 == mTown.End(kestrel), kestrel.Output);
             Assert.Null(steps.Failure);
-            Assert.Equal(new[] { "Kestrel", "Lv.35", "Town", "Bram", "Lv.28", "Town", "Tamsin", "Lv.12", "Town" },
+            Assert.Equal(new[] { "Bram", "Lv.28", "Town", "Tamsin", "Lv.12", "Town" },
                 Labels("UI Root/MainPanel/SocialWindow(Clone)/Root/FriendTab/Friends/Table").Where(l => l.Length > 0));
-            Assert.Equal(new long[] { 2000001, 2000003, 2000005 }, Character("Orrin").friends);
+            Assert.Equal(new long[] { 2000001, 2000005 }, Character("Orrin").friends);
+            Assert.Empty(Character("Orrin").blacklist);
             Assert.Contains(2000002L, Character("Kestrel").friends);
         });
     }
@@ -271,6 +273,21 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Null(steps.Failure);
             Assert.Contains(95101, mTown.State.FindGuild(1).openBosses);
             Assert.Contains("Orrin", Labels(GUILD + "/Main/Hunting/Rank/Table"));
+        });
+    }
+
+    // A member of Silver Hand talks on the guild channel: the server sends the line to the guild's members on line.
+    [Fact]
+    public void T13a_Chat_guild_line_reaches_the_guild()
+    {
+        string chat = "UI Root/MainPanel/ChatWindow(Clone)/Root";
+        WithWindow(chat + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/CommonUI/chatBtn\"", "wait 0.5",
+                "press \"" + chat + "/Tabs/Guild\"", "wait 0.5", "type \"" + chat + "/Common/Input/Field\" For the Silver Hand",
+                "press \"" + chat + "/Common/Input/Send\"", "until -> E_LC_MSG_CHAT_RECEIVE type 4 from Orrin: For the Silver Hand", "wait 0.5");
+            Assert.Null(steps.Failure);
+            Assert.Contains("For the Silver Hand", Labels(chat + "/Content/List/Table"));
         });
     }
 
