@@ -14,6 +14,36 @@ public class BagTown : Town
     }
 }
 
+// The bag's player with the action points clock of the server running fast (a point back every second).
+public class BagFastClockTown : Town
+{
+    public BagFastClockTown() : base("bagger", string.Empty, state => state.bagData.actionPoint.recoverSeconds = 1)
+    {
+    }
+}
+
+// Action points come back by themselves below the maximum: the server's push (ACTION_POINT_RECOVER_RSP), shown on the
+// HUD's action point bar.
+public class BagActionPointClockTests : IClassFixture<BagFastClockTown>
+{
+    private readonly BagFastClockTown mTown;
+
+    public BagActionPointClockTests(BagFastClockTown town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void Action_points_come_back_by_the_clock()
+    {
+        int points = DHMain.playerFunction.CurrAcPoint;
+        Assert.True(mTown.WaitFor("-> E_LC_MSG_ACTION_POINT_RECOVER_RSP", 5));
+        Assert.True(mTown.RunUntil(() => DHMain.playerFunction.CurrAcPoint > points, 5));
+        Assert.Equal(DHMain.playerFunction.CurrAcPoint + "/100",
+            GameObject.Find("UI Root/MainPanel/MainUI/CommonUI/CharPanel/AcBtn/Label").GetComponent<UILabel>().text);
+    }
+}
+
 // The tests of a class in the order they are written: they share one client, and a job's steps find the items that
 // the jobs before it left.
 public class WrittenOrder : ITestCaseOrderer
@@ -81,7 +111,7 @@ public class BagTests : IClassFixture<BagTown>
         Assert.Equal(9, DHBagUtils.m_staCurrMaxUsableBagRowCount);                     // row 9 opened
         Assert.False(((DHUIItemBagPage)DHUIBagPanel.mStaBagPanelSelf.m_bagPageList[1]).m_lockBtn4.activeSelf);
         Assert.Equal("90", Label(BAG + "/Header/Money/Crystal"));
-        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_FOR_SORT_STORAGE_BAG bag sorted, 15 item(s)"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_FOR_SORT_STORAGE_BAG bag sorted, 16 item(s)"));
     }
 
     [Fact]
@@ -139,6 +169,8 @@ public class BagTests : IClassFixture<BagTown>
         Assert.Null(Me.BagListFindItemById(2000107));                                  // the chest gone
         Assert.Equal("7", Slot(2000101).GetIconSetCS().m_amountLabel.text);           // two more red potions
         Assert.Equal("1", Slot(2000111).GetIconSetCS().m_amountLabel.text);           // one gold pouch left
+        Assert.Null(Me.BagListFindItemById(2000116));                                  // the choice chest gone:
+        Assert.Equal(3, Me.GetBagIdentifyScrollAmount());                               // its second item chosen
     }
 
     [Fact]
@@ -173,9 +205,10 @@ public class BagTests : IClassFixture<BagTown>
     public void The_store_sells_its_goods()
     {
         long gold = Me.mGold;
+        int scrolls = Me.GetBagIdentifyScrollAmount();
         Play("bag-store.steps");
         Assert.Equal(gold - 50, Me.mGold);
-        Assert.Equal(2, Me.GetBagIdentifyScrollAmount());
+        Assert.Equal(scrolls + 1, Me.GetBagIdentifyScrollAmount());
     }
 
     [Fact]
