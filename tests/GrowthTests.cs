@@ -138,6 +138,18 @@ public class GrowthTests : IClassFixture<Forge>
     }
 
     [Fact]
+    public void A_plan_and_two_pieces_forge_one_of_the_next_quality()
+    {
+        Steps steps = mForge.PlayFile("growth-forge-equipment.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.DoesNotContain(mForge.Smith.bag, i => i.ser_id == 900110 || i.ser_id == 900111 || i.ser_id == 900112);
+        Cmd.BagItem ring = mForge.Smith.bag.Single(i => i.name == "Copper Ring");
+        Assert.Equal(3, ring.quality);
+        Assert.Equal(3, DHMain.playerFunction.BagListFindItemById(ring.ser_id).quality);
+        Assert.Equal(1, DHAppManager.mStaBuyInsuranceChecked);
+    }
+
+    [Fact]
     public void Inherit_moves_the_strengthen_level_to_the_new_piece()
     {
         long gold = mForge.Smith.player.gold;
