@@ -190,7 +190,11 @@ public class GrowthTests : IClassFixture<Forge>
     [Fact]
     public void The_artifact_is_improved_and_the_next_one_unlocked()
     {
-        Steps steps = mForge.PlayFile("growth-artifact.steps");
+        Steps steps = mForge.Play(Part("growth-artifact.steps", "CloseBtn", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        // the unlock notice's confirm turned the carousel to the artifact just unlocked
+        Assert.Equal("Frost Bow", Forge.Label("UI Root/MainPanel/ArtifactWindow(Clone)/Root/AnchorRight/offset/AttrPanel/Attr/name"));
+        steps = mForge.Play(Part("growth-artifact.steps", "CloseBtn", false));
         Assert.True(steps.Failure == null, steps.Failure);
         Assert.Equal(2, mForge.Smith.artifacts[1]);
         Assert.Equal(1, mForge.Smith.artifacts[2]);
