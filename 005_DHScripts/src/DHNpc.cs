@@ -235,6 +235,17 @@ public class DHNpc : DHCharacter
 		}
 	}
 
+	// An NPC's set-up when it is made, and at its first frame, after its maker's settings, NPCTalk's talk unless the server gave one.
+	void Awake()
+	{
+		Init();
+	}
+
+	void Start()
+	{
+		PostInit();
+	}
+
 	public override void Init()
 	{
 		base.Init();
