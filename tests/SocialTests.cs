@@ -143,7 +143,7 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
-    // A private talk with a second player (Tamsin, another start process): her line reaches Orrin's private
+    // A private talk with a second player (Maren, another start process): her line reaches Orrin's private
     // channel, his answer reaches her.
     [Fact]
     public void T08_Chat_private_talk_with_a_second_player()
@@ -154,7 +154,7 @@ public class SocialTests : IClassFixture<SocialTown>
             Steps steps = mTown.PlayFile("social-chat-private.steps");
             Assert.True(0 == mTown.End(tamsin), tamsin.Output);
             Assert.Null(steps.Failure);
-            Assert.Equal(new[] { "Tamsin", "Hi Orrin", "Orrin", "Hi Tamsin" }, Labels("UI Root/MainPanel/ChatWindow(Clone)/Root/Content/List/Table"));
+            Assert.Equal(new[] { "Maren", "Hi Orrin", "Orrin", "Hi Maren" }, Labels("UI Root/MainPanel/ChatWindow(Clone)/Root/Content/List/Table"));
         });
     }
 
@@ -170,11 +170,11 @@ public class SocialTests : IClassFixture<SocialTown>
             Steps steps = mTown.PlayFile("social-friends.steps");
             Assert.True(0 == mTown.End(kestrel), kestrel.Output);
             Assert.Null(steps.Failure);
-            Assert.Equal(new[] { "Bram", "Lv.28", "Town", "Tamsin", "Lv.12", "Town" },
+            Assert.Equal(new[] { "Bram", "Lv.28", "Town", "Maren", "Lv.12", "Town" },
                 Labels("UI Root/MainPanel/SocialWindow(Clone)/Root/FriendTab/Friends/Table").Where(l => l.Length > 0));
-            Assert.Equal(new long[] { 2000001, 2000005 }, Character("Orrin").friends);
+            Assert.Equal(new long[] { 3000001, 3000005 }, Character("Orrin").friends);
             Assert.Empty(Character("Orrin").blacklist);
-            Assert.Contains(2000002L, Character("Kestrel").friends);
+            Assert.Contains(3000002L, Character("Kestrel").friends);
         });
     }
 
@@ -191,7 +191,7 @@ public class SocialTests : IClassFixture<SocialTown>
                 "press \"" + social + "/SearchPanel/Confirm\"", "until -> E_LC_MSG_SOCIAL_RSP_ADD_FRIEND code 1021", "wait 0.5");
             Assert.Null(steps.Failure);
             Assert.Contains(Localization.instance.Get("Social_Add_Friend_Error_Id_Not_Exist"), Labels(social + "/HallWarningPanel(Clone)"));
-            Assert.DoesNotContain(2000002L, Character("Orrin").friends);
+            Assert.DoesNotContain(3000002L, Character("Orrin").friends);
             mTown.Play("press \"" + social + "/SearchPanel/Close\"");
         });
     }
@@ -225,7 +225,7 @@ public class SocialTests : IClassFixture<SocialTown>
             Steps steps = mTown.PlayFile("social-guild.steps");
             Assert.Null(steps.Failure);
             Assert.Equal(new[] { "1", "Silver Hand", "2/30", "2", "GUILD_APPLY_STATUS_1" }, Labels(GUILD + "/List/Scroll/Grid/Template(Clone)"));
-            Assert.Contains(2000002L, mTown.State.FindGuild(1).applicants);
+            Assert.Contains(3000002L, mTown.State.FindGuild(1).applicants);
         });
     }
 
@@ -300,7 +300,7 @@ public class SocialTests : IClassFixture<SocialTown>
         {
             Steps steps = mTown.PlayFile("social-guild-found.steps");
             Assert.Null(steps.Failure);
-            Assert.DoesNotContain(mTown.State.FindGuild(1).members, m => m.cid == 2000002);
+            Assert.DoesNotContain(mTown.State.FindGuild(1).members, m => m.cid == 3000002);
             Assert.True(mTown.Logged("created Iron Oath") && mTown.Logged("-> E_LC_MSG_SOCIAL_RSP_SEND_NOTICE Meet at the gate.")
                 && mTown.Logged("-> E_LC_MSG_SOCIAL_RSP_DELETE_GUILD disbanded"));
             Assert.Equal(gold - mTown.State.guildCreateGold, DHMain.playerFunction.mGold);
@@ -308,13 +308,13 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
-    // A trade with a second player (Tamsin, another start process): asked from the social window, accepted from
+    // A trade with a second player (Maren, another start process): asked from the social window, accepted from
     // her notice; Orrin's 1000 gold offered, both lock and confirm, and the gold changes hands.
     [Fact]
     public void T15_Trade_with_a_second_player()
     {
         long orrin = Character("Orrin").player.gold;
-        long tamsin = Character("Tamsin").player.gold;
+        long tamsin = Character("Maren").player.gold;
         WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
         {
             SocialTown.Other other = mTown.StartOther("player2", "social-trade-other.steps");
@@ -322,12 +322,12 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.True(0 == mTown.End(other), other.Output);
             Assert.Null(steps.Failure);
             Assert.Equal(orrin - 1000, DHMain.playerFunction.mGold);
-            Assert.Equal(tamsin + 1000, Character("Tamsin").player.gold);
+            Assert.Equal(tamsin + 1000, Character("Maren").player.gold);
             Assert.False(GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root") != null);
         });
     }
 
-    // Tamsin turns the trade down: Orrin's waiting ends and the town says so; no trade window opens.
+    // Maren turns the trade down: Orrin's waiting ends and the town says so; no trade window opens.
     [Fact]
     public void T16_Trade_refused_by_the_other_side()
     {
@@ -335,7 +335,7 @@ public class SocialTests : IClassFixture<SocialTown>
         WithWindow(social + "/CloseBtn", () =>
         {
             SocialTown.Other other = mTown.StartOther("player2", "social-trade-refused-other.steps");
-            Steps steps = mTown.Play("until \"Tamsin\" into scene", "wait 3", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+            Steps steps = mTown.Play("until \"Maren\" into scene", "wait 3", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
                 "press \"UI Root/MainPanel/MainUI/HallUI/socialBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_ATTENTION_LIST", "wait 0.5",
                 "press \"" + social + "/FriendTab/Friends/Table/0\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_PC_INFO", "wait 0.5",
                 "press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/Trade\"", "until -> E_LC_MSG_SOCIAL_RSP_TRADE_STATE code 709", "wait 0.5");
@@ -356,7 +356,7 @@ public class SocialTests : IClassFixture<SocialTown>
         {
             Steps steps = mTown.PlayFile("social-stall.steps");
             Assert.Null(steps.Failure);
-            Assert.Equal(new[] { "Iron Sword" }, DHSocialDataController.instance.allStallDetails[2000005].Items.Select(i => i.name));
+            Assert.Equal(new[] { "Iron Sword" }, DHSocialDataController.instance.allStallDetails[3000005].Items.Select(i => i.name));
             Assert.Equal("Orrin Shop", GameObject.Find(stall + "/Stall/My/Name").GetComponent<UILabel>().text);
             Assert.Equal("Orrin Shop", Character("Orrin").stallName);
         });

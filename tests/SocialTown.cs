@@ -4,7 +4,7 @@ using System.IO;
 using System.Text;
 
 // The client of the social area's tests: Orrin of the account "veteran" (level 32, past the guild's level),
-// whose friends Tamsin (account player2) and Kestrel are characters of the player state. The servers' output
+// whose friends Maren (account player2) and Kestrel are characters of the player state. The servers' output
 // also goes to a file, so that a second client - another start process, as a second player starts it - reads
 // it for its steps' `until`.
 public class SocialTown : Town
