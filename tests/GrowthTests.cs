@@ -266,3 +266,35 @@ public class GrowthClosedTests : IClassFixture<Town>
         mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"");
     }
 }
+
+// The growth area's apprentice: past the forge's main task, with gold but no improvement stones.
+public class Apprentice : Town
+{
+    public Apprentice() : base("apprentice", "Wren")
+    {
+    }
+}
+
+// The improve tab's own check of the player's stones, before a request is sent.
+public class GrowthShortTests : IClassFixture<Apprentice>
+{
+    private readonly Apprentice mTown;
+
+    public GrowthShortTests(Apprentice town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void Improve_without_stones_stops_at_the_clients_tip()
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "growth-improve-no-stones.steps"));
+        Steps steps = mTown.Play(lines.TakeWhile(l => !l.Contains("CancelBtn")).ToArray());
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal("Not enough improvement stones. Refine some gear into stones?", GameObject.Find("QueryWithCheckBoxWindow(Clone)/Tip").GetComponent<UILabel>().text);
+        Assert.False(mTown.Logged("<- 5460"));
+        steps = mTown.Play(lines.SkipWhile(l => !l.Contains("CancelBtn")).ToArray());
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(0, mTown.State.AllCharacters().First(c => c.player.name == "Wren").player.equipArr.Single(i => i.ser_id == 910001).strength_lv);
+    }
+}
