@@ -138,8 +138,10 @@ public class BagTests : IClassFixture<BagTown>
         Play("bag-equip.steps");
         Assert.Equal("Steel Sword", Me.EquipListFindItemByPart(1).name);
         Assert.Equal("Training Sword", Slot(3000100).Item.m_bagItem.name);               // the old sword in the bag
-        Assert.Equal(damage + 7, Me.GetDamage());                                       // S12 in place of S5
-        Assert.Equal("Damage " + (damage + 7), Label(BAG + "/CharPanel/Char/Damage"));
+        Assert.Equal(damage + 7 + 2, Me.GetDamage());                                   // S12 in place of S5, the rune's S2
+        Assert.Equal("Damage " + (damage + 7 + 2), Label(BAG + "/CharPanel/Char/Damage"));       // and the rune's S2
+        Assert.Equal("Red Rune", Me.EquipListFindItemByPart(21).name);
+        Assert.Null(Slot(3000112));                                                      // out of the bag
     }
 
     [Fact]
