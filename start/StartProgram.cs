@@ -41,6 +41,8 @@ public static class StartProgram
         // the town's buttons (DHBattleHallUI), the battle's buttons (the hook button, skills, friends, potion)
         PlayerLoop.RegisterSceneView("town", "UI Root", "Scenes/town/UI Root");
         PlayerLoop.RegisterSceneObject("town", "PromptManager", typeof(DHPromptManager));
+        // the first-pay window (DHFirstPayWindow.Self, shown by the reply to the first-pay button's request)
+        PlayerLoop.RegisterSceneView("town", "FirstPayWindow", "Scenes/town/FirstPayWindow");
         PlayerLoop.RegisterSceneObject("battle", "Main Camera", typeof(Camera));
         // battle holds the same UI root, for a start that enters battle first; after town it keeps town's (DHUIRootSingleton)
         PlayerLoop.RegisterSceneView("battle", "UI Root", "Scenes/town/UI Root");

@@ -1,0 +1,216 @@
+// Stand-in for the game server's recharge, VIP and rewards services: the recharge offers and VIP rows (9510), the
+// first-pay and daily recharge rewards, the rewards window (login, grow-up, VIP, recharge, activity rewards, gift
+// codes), invite and share, liveness, follis, the activities (luck card, festival exchange, mine), the exchange
+// lists, the sales promotion and the carnival, answered from the data under "rewards" in the player state. Billing
+// is not answered here: crystals come only from a paid order's push 9550, which the stand-in never sends.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Cmd;
+
+namespace GameServer
+{
+    // The area's data (state.json "rewards").
+    public class RewardsData
+    {
+        public string currency = "USD";
+        public float rate = 1;
+        public List<SystemRechargeInfo.Recharge> rechargePacks = new List<SystemRechargeInfo.Recharge>();
+        public List<SystemRechargeInfo.Vip> vipLevels = new List<SystemRechargeInfo.Vip>();
+        // the first recharge's reward (shown by the first-pay window and the recharge window)
+        public HallRspForGetFirstRechargeRewardInfo firstPay = new HallRspForGetFirstRechargeRewardInfo();
+        public RewardInfo dayRechargeReward = new RewardInfo();
+        // login (rewardType 1), grow-up (2: typeValue = level), recharge (rewardId, typeValue = total crystals)
+        public List<RewardInfo> loginRewards = new List<RewardInfo>();
+        public List<RewardInfo> growUpRewards = new List<RewardInfo>();
+        public List<RewardInfo> rechargeRewards = new List<RewardInfo>();
+        public List<GiftCode> giftCodes = new List<GiftCode>();
+    }
+
+    public class GiftCode
+    {
+        public string code;
+        public RewardInfo reward = new RewardInfo();
+    }
+
+    // What a character has of the area: recharged crystals, first-pay status, the rewards claimed ("kind:id").
+    public class RewardsProgress
+    {
+        public long totalRecharge;
+        // 0 not paid, 1 paid and the first-pay reward not taken, 2 taken (DHMain.m_firstPayStatus)
+        public int firstRechargeStatus;
+        public List<string> claimed = new List<string>();
+    }
+
+    public partial class ServerState
+    {
+        public RewardsData rewards = new RewardsData();
+    }
+
+    public partial class Character
+    {
+        public RewardsProgress rewards = new RewardsProgress();
+    }
+
+    public partial class GameTcpServer
+    {
+        private partial class Connection
+        {
+            // codes of the replies: 267 received (the rewards window's own success code), 288 already received (the
+            // server's text is shown), 227 not reached yet
+            private const int REWARD_OK = 267;
+            private const int REWARD_TAKEN = 288;
+            private const int REWARD_NOT_REACHED = 227;
+
+            private RewardsData Rewards
+            {
+                get { return mServers.State.rewards; }
+            }
+
+            private RewardsProgress Progress
+            {
+                get { return mCharacter.rewards; }
+            }
+
+            private static T Copy<T>(T msg)
+            {
+                return (T)Wire.Read(typeof(T), Wire.Write(msg));
+            }
+
+            // A reward row with its state for this character: -1 taken, 1 can be taken, 0 not yet.
+            private RewardInfo WithState(RewardInfo row, string key, bool reached)
+            {
+                RewardInfo info = Copy(row);
+                info.state = Progress.claimed.Contains(key) ? -1 : reached ? 1 : 0;
+                return info;
+            }
+
+            // Gold (2102), bound crystals (2101), crystals (2108) and exp (2104) go to the player's values, other items
+            // into the bag; the bag reply holds the new items.
+            private HallRspForOpenBag Grant(IEnumerable<BagItem> items)
+            {
+                HallRspForOpenBag bag = new HallRspForOpenBag();
+                Player p = mCharacter.player;
+                foreach (BagItem item in items)
+                {
+                    switch (item.part)
+                    {
+                        case 2102:
+                            p.gold += item.amount;
+                            break;
+                        case 2101:
+                            p.bindMoney += item.amount;
+                            break;
+                        case 2108:
+                            p.money += item.amount;
+                            break;
+                        case 2104:
+                            p.curr_exp += item.amount;
+                            break;
+                        default:
+                            BagItem copy = Copy(item);
+                            copy.ser_id = mCharacter.bag.Select(b => b.ser_id).DefaultIfEmpty(0).Max() + 1;
+                            copy.bag_index = Enumerable.Range(0, p.bag_capacity).FirstOrDefault(i => !mCharacter.bag.Any(b => b.bag_index == i));
+                            copy.is_new = 1;
+                            mCharacter.bag.Add(copy);
+                            bag.item_arr.Add(copy);
+                            break;
+                    }
+                }
+                return bag;
+            }
+
+            private HallRspForOpenBag Grant(RewardInfo reward)
+            {
+                return Grant(reward.itemArr.Select(i => i.bagItem).Where(i => i != null));
+            }
+
+            private static Message Code(int code, string text = null)
+            {
+                return new Message { code = code, msg = text ?? string.Empty };
+            }
+
+            // ---- recharge (job 44) and VIP (job 45) ----
+
+            private SystemRechargeInfo RechargeInfo()
+            {
+                SystemRechargeInfo info = new SystemRechargeInfo();
+                info.currency = Rewards.currency;
+                info.rate = Rewards.rate;
+                info.totalMoney = Progress.totalRecharge;
+                info.rechargeArr.AddRange(Rewards.rechargePacks.Select(Copy));
+                foreach (SystemRechargeInfo.Vip row in Rewards.vipLevels)
+                {
+                    SystemRechargeInfo.Vip vip = Copy(row);
+                    if (vip.vipReward != null)
+                    {
+                        vip.vipReward = WithState(row.vipReward, "vip:" + row.vipLv, mCharacter.player.vipLv >= row.vipLv);
+                    }
+                    info.vipArr.Add(vip);
+                }
+                // the first recharge's reward until it is taken, then the day's recharge reward
+                info.rechargeReward = Progress.firstRechargeStatus != 2
+                    ? FirstPayReward()
+                    : WithState(Rewards.dayRechargeReward, "day:" + DateTime.Today.ToString("yyyyMMdd"), false);
+                return info;
+            }
+
+            private RewardInfo FirstPayReward()
+            {
+                RewardInfo reward = new RewardInfo();
+                reward.title = Rewards.firstPay.title;
+                reward.state = Progress.firstRechargeStatus == 1 ? 1 : Progress.firstRechargeStatus == 2 ? -1 : 0;
+                foreach (BagItem item in Rewards.firstPay.itemArr)
+                {
+                    reward.itemArr.Add(new RewardInfo.RewardItem { bagItem = Copy(item) });
+                }
+                return reward;
+            }
+
+            [Handles(MsgNode.E_CMD.eCmdQueryRechargeInfo, MsgNode.E_CMD.E_LC_MSG_SYSTEM_REQ_FOR_RECHARGE_INFO_9500)]
+            private void QueryRechargeInfo(short seq, byte[] body)
+            {
+                SystemRechargeInfo info = RechargeInfo();
+                Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_RSP_FOR_GET_RECHARGE_INFO_9510, info, seq,
+                    string.Format("{0} offer(s), {1} VIP level(s), recharged {2}", info.rechargeArr.Count, info.vipArr.Count, info.totalMoney));
+            }
+
+            // ---- first pay, day recharge reward (job 46) ----
+
+            [Handles(MsgNode.E_CMD.FirstPayReq)]
+            private void FirstPayInfo(short seq, byte[] body)
+            {
+                HallRspForGetFirstRechargeRewardInfo info = Copy(Rewards.firstPay);
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_FIRST_PAY_REWARD_INFO, info, seq,
+                    info.itemArr.Count + " item(s), status " + Progress.firstRechargeStatus);
+            }
+
+            [Handles(MsgNode.E_CMD.E_CS_MSG_HALL_REQ_RECV_FIRST_RECHARGE_REWARD, MsgNode.E_CMD.E_LC_MSG_HALL_RECV_FIRST_PAY_REWARD)]
+            private void RecvFirstPayReward(short seq, byte[] body)
+            {
+                HallRspForRecvFirstRechargeReward rsp = new HallRspForRecvFirstRechargeReward();
+                if (Progress.firstRechargeStatus != 1)
+                {
+                    rsp.msg = Code(Progress.firstRechargeStatus == 2 ? REWARD_TAKEN : REWARD_NOT_REACHED,
+                        Progress.firstRechargeStatus == 2 ? "The reward has been received." : "Recharge first.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_FIRST_PAY_REWARD, rsp, seq, "refused: first-pay status " + Progress.firstRechargeStatus);
+                    return;
+                }
+                Progress.firstRechargeStatus = 2;
+                rsp.bag = Grant(Rewards.firstPay.itemArr);
+                rsp.player = mCharacter.player;
+                rsp.msg = Code(REWARD_OK);
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_FIRST_PAY_REWARD, rsp, seq, "received");
+            }
+
+            [Handles(MsgNode.E_CMD.E_LC_MSG_RECV_DAY_RECHARGE_REWARD)]
+            private void RecvDayRechargeReward(short seq, byte[] body)
+            {
+                // the day's reward needs a recharge that day: an unpaid stand-in never reaches it
+                ReceiveDayRechargeRewardRsp rsp = new ReceiveDayRechargeRewardRsp();
+                rsp.msg = Code(REWARD_NOT_REACHED, "Recharge today first.");
+                Send(MsgNode.E_CMD.E_LC_MSG_RECV_DAY_RECHARGE_REWARD_RSP, rsp, seq, "refused: no recharge today");
+            }
+        }
+    }
+}
