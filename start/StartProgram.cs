@@ -43,6 +43,8 @@ public static class StartProgram
         PlayerLoop.RegisterSceneObject("town", "PromptManager", typeof(DHPromptManager));
         // the first-pay window (DHFirstPayWindow.Self, shown by the reply to the first-pay button's request)
         PlayerLoop.RegisterSceneView("town", "FirstPayWindow", "Scenes/town/FirstPayWindow");
+        // the stack of short prompts (DHNewPrompt.AddPrompt: a reward refused, a code not valid)
+        PlayerLoop.RegisterSceneView("town", "NewPrompt", "Scenes/town/NewPrompt");
         PlayerLoop.RegisterSceneObject("battle", "Main Camera", typeof(Camera));
         // battle holds the same UI root, for a start that enters battle first; after town it keeps town's (DHUIRootSingleton)
         PlayerLoop.RegisterSceneView("battle", "UI Root", "Scenes/town/UI Root");

@@ -19,12 +19,28 @@ public class RewardsTests : IClassFixture<Town>
         get { return mTown.State.AllCharacters().First(c => c.player.cid == DHMain.playerFunction.cid); }
     }
 
+    // A step file begins in town with no window open and the town's buttons folded, as after the way in.
     private void Play(string file)
     {
+        Messenger.Broadcast("DELEGATE_NAME_CLOSE_ALL_WINDOW");
+        if (DHBattleHallUI.shared().foldBtn.isChecked)
+        {
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"").Failure);
+        }
+        if (DHActivityFoldBtn.Self.m_checkBox.isChecked)
+        {
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn\"").Failure);
+        }
+        mTown.Play("wait 0.5");
         int exceptions = PlayerLoop.Exceptions.Count;
         Steps steps = mTown.PlayFile(file);
         Assert.Null(steps.Failure);
         Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
+    }
+
+    private static string[] Prompts()
+    {
+        return Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text).ToArray();
     }
 
     [Fact]
@@ -39,5 +55,25 @@ public class RewardsTests : IClassFixture<Town>
         Assert.False(mTown.Logged("E_LC_MSG_SYSTEM_RECHARGE_RESULT_9550"));
         Assert.Equal(crystals, Me.player.money);
         Assert.Equal(crystals, DHMain.playerFunction.mMoney);
+    }
+
+    [Fact]
+    public void The_rewards_window_gives_the_first_login_day_the_level_1_reward_and_a_gift_codes_reward()
+    {
+        long gold = Me.player.gold;
+        int items = Me.bag.Count;
+        Play("rewards-rewards.steps");
+        // day 1: 500, level 1: 200, WELCOME: 2000 and 5 potions
+        Assert.Equal(gold + 2700, Me.player.gold);
+        Assert.Equal(gold + 2700, DHMain.playerFunction.mGold);
+        Assert.Equal(items + 1, Me.bag.Count);
+        Assert.Equal(new[] { "login:1", "grow:1", "gift:WELCOME" }, Me.rewards.claimed.Intersect(new[] { "login:1", "grow:1", "gift:WELCOME" }));
+    }
+
+    [Fact]
+    public void A_gift_code_that_is_not_valid_is_refused_with_the_servers_text()
+    {
+        Play("rewards-rewards-badcode.steps");
+        Assert.Contains("The gift code NOPE is not valid.", Prompts());
     }
 }

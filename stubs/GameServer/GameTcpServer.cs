@@ -231,10 +231,6 @@ namespace GameServer
                         Log("<- " + id);
                         Send(MsgNode.E_CMD.E_LC_MSG_LIVENESS_RSP_GET_INFO, new RspGetLivenessInfo(), seq, null);
                         return;
-                    case MsgNode.E_CMD.E_LC_MSG_HALL_GET_NORMAL_REWARD_INFO_5820:
-                        Log("<- " + id);
-                        Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_NORMAL_REWARD_INFO_5830, new HallRspForGetNormalRewardInfo(), seq, "no rewards");
-                        return;
                     case MsgNode.E_CMD.CMD_PK_ARENA_INFO:
                         Log("<- " + id);
                         RspPkArenaInfo arena = new RspPkArenaInfo();

@@ -24,6 +24,8 @@ namespace GameServer
         public List<RewardInfo> loginRewards = new List<RewardInfo>();
         public List<RewardInfo> growUpRewards = new List<RewardInfo>();
         public List<RewardInfo> rechargeRewards = new List<RewardInfo>();
+        // rank (rewardType 2), duel (3) and guild (4) rewards: typeValue = the rank reached or better
+        public List<RewardInfo> activityRewards = new List<RewardInfo>();
         public List<GiftCode> giftCodes = new List<GiftCode>();
     }
 
@@ -40,6 +42,8 @@ namespace GameServer
         // 0 not paid, 1 paid and the first-pay reward not taken, 2 taken (DHMain.m_firstPayStatus)
         public int firstRechargeStatus;
         public List<string> claimed = new List<string>();
+        // the day the last login reward was taken (one a day, in order)
+        public string lastLoginReward = string.Empty;
     }
 
     public partial class ServerState
@@ -210,6 +214,215 @@ namespace GameServer
                 ReceiveDayRechargeRewardRsp rsp = new ReceiveDayRechargeRewardRsp();
                 rsp.msg = Code(REWARD_NOT_REACHED, "Recharge today first.");
                 Send(MsgNode.E_CMD.E_LC_MSG_RECV_DAY_RECHARGE_REWARD_RSP, rsp, seq, "refused: no recharge today");
+            }
+            // ---- rewards window (job 48) ----
+
+            private string Today
+            {
+                get { return DateTime.Today.ToString("yyyy-MM-dd"); }
+            }
+
+            // Login day n can be taken once days 1..n-1 are, one a day.
+            private bool LoginReached(RewardInfo row)
+            {
+                int taken = Progress.claimed.Count(k => k.StartsWith("login:"));
+                return row.typeValue == taken + 1 && Progress.lastLoginReward != Today;
+            }
+
+            // Rank (2), duel (3), guild (4): the character's rank reaches the row's (1 best; 0 not ranked).
+            private bool ActivityReached(RewardInfo row)
+            {
+                int rank = row.rewardType == 3 ? mCharacter.player.currentPkBilling : 0;
+                return rank > 0 && rank <= row.typeValue;
+            }
+
+            [Handles(MsgNode.E_CMD.E_LC_MSG_HALL_GET_NORMAL_REWARD_INFO_5820, MsgNode.E_CMD.eCmdGetNormalRewardInfo)]
+            private void NormalRewardInfo(short seq, byte[] body)
+            {
+                HallRspForGetNormalRewardInfo rsp = new HallRspForGetNormalRewardInfo();
+                foreach (RewardInfo row in Rewards.loginRewards)
+                {
+                    rsp.infoArr.Add(WithState(row, "login:" + row.typeValue, LoginReached(row)));
+                }
+                foreach (RewardInfo row in Rewards.activityRewards)
+                {
+                    rsp.infoArr.Add(WithState(row, "activity:" + row.rewardType + ":" + row.typeValue, ActivityReached(row)));
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_NORMAL_REWARD_INFO_5830, rsp, seq,
+                    rsp.infoArr.Count + " reward(s), " + rsp.infoArr.Count(r => r.state == 1) + " to take");
+            }
+
+            [Handles(MsgNode.E_CMD.NTH_HALL_RECEIVE_NORMAL_REWARD)]
+            private void RecvNormalReward(short seq, byte[] body)
+            {
+                HallRecvNormalReward req = Wire.Read<HallRecvNormalReward>(body);
+                HallRspForRecvReward rsp = new HallRspForRecvReward();
+                RewardInfo row;
+                string key;
+                bool reached;
+                if (req.rewardType == 1)
+                {
+                    row = Rewards.loginRewards.FirstOrDefault(r => r.typeValue == req.typeValue);
+                    key = "login:" + req.typeValue;
+                    reached = row != null && LoginReached(row);
+                }
+                else
+                {
+                    row = Rewards.activityRewards.FirstOrDefault(r => r.rewardType == req.rewardType && r.typeValue == req.typeValue);
+                    key = "activity:" + req.rewardType + ":" + req.typeValue;
+                    reached = row != null && ActivityReached(row);
+                }
+                string refusal = Refusal(row, key, reached);
+                if (refusal != null)
+                {
+                    rsp.msg = Code(REWARD_TAKEN, refusal);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_REWARD_5850, rsp, seq, "refused: " + refusal);
+                    return;
+                }
+                Progress.claimed.Add(key);
+                if (req.rewardType == 1)
+                {
+                    Progress.lastLoginReward = Today;
+                }
+                rsp.bag = Grant(row);
+                rsp.player = mCharacter.player;
+                rsp.msg = Code(REWARD_OK);
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_REWARD_5850, rsp, seq, key + " received");
+            }
+
+            // Why a reward can't be taken (288: the client shows the server's text), or null.
+            private string Refusal(RewardInfo row, string key, bool reached)
+            {
+                if (row == null)
+                {
+                    return "There is no such reward.";
+                }
+                if (Progress.claimed.Contains(key))
+                {
+                    return "The reward has been received.";
+                }
+                return reached ? null : "The reward can't be received yet.";
+            }
+
+            private HallRspForGetGrowUpRewardInfo GrowUpInfo()
+            {
+                HallRspForGetGrowUpRewardInfo rsp = new HallRspForGetGrowUpRewardInfo();
+                foreach (SystemRechargeInfo.Vip vip in Rewards.vipLevels.Where(v => v.vipReward != null))
+                {
+                    rsp.infoArr.Add(WithState(vip.vipReward, "vip:" + vip.vipLv, mCharacter.player.vipLv >= vip.vipLv));
+                }
+                foreach (RewardInfo row in Rewards.growUpRewards)
+                {
+                    rsp.infoArr.Add(WithState(row, "grow:" + row.typeValue, mCharacter.player.p_lv >= row.typeValue));
+                }
+                return rsp;
+            }
+
+            [Handles(MsgNode.E_CMD.NTH_HALL_GET_GROW_UP_REWARD_INFO)]
+            private void GrowUpRewardInfo(short seq, byte[] body)
+            {
+                HallRspForGetGrowUpRewardInfo rsp = GrowUpInfo();
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_GROW_UP_REWARD_INFO_5870, rsp, seq,
+                    rsp.infoArr.Count + " reward(s), " + rsp.infoArr.Count(r => r.state == 1) + " to take");
+            }
+
+            // VIP (rewardType 1, typeValue = VIP level) and grow-up (2, typeValue = character level) rewards
+            [Handles(MsgNode.E_CMD.NTH_HALL_RECEIVE_GROW_UP_REWARD)]
+            private void RecvGrowUpReward(short seq, byte[] body)
+            {
+                HallRecvGrowUpReward req = Wire.Read<HallRecvGrowUpReward>(body);
+                RewardInfo row;
+                string key;
+                bool reached;
+                if (req.rewardType == 1)
+                {
+                    SystemRechargeInfo.Vip vip = Rewards.vipLevels.FirstOrDefault(v => v.vipLv == req.typeValue);
+                    row = vip == null ? null : vip.vipReward;
+                    key = "vip:" + req.typeValue;
+                    reached = mCharacter.player.vipLv >= req.typeValue;
+                }
+                else
+                {
+                    row = Rewards.growUpRewards.FirstOrDefault(r => r.typeValue == req.typeValue);
+                    key = "grow:" + req.typeValue;
+                    reached = mCharacter.player.p_lv >= req.typeValue;
+                }
+                GrantDisposable(row, key, reached, seq);
+            }
+
+            // 5890: a grow-up or VIP reward, or a gift code's
+            private void GrantDisposable(RewardInfo row, string key, bool reached, short seq)
+            {
+                HallRspForRecvDisposableReward rsp = new HallRspForRecvDisposableReward();
+                string refusal = Refusal(row, key, reached);
+                if (refusal != null)
+                {
+                    rsp.msg = Code(REWARD_TAKEN, refusal);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_DISPOSABLE_REWARD_5890, rsp, seq, "refused: " + refusal);
+                    return;
+                }
+                Progress.claimed.Add(key);
+                rsp.bag = Grant(row);
+                rsp.player = mCharacter.player;
+                rsp.infoArr = Copy(row);
+                rsp.msg = Code(REWARD_OK);
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_DISPOSABLE_REWARD_5890, rsp, seq, key + " received");
+            }
+
+            private HallRspForGetRechargeRewardInfo RechargeRewardInfo()
+            {
+                HallRspForGetRechargeRewardInfo rsp = new HallRspForGetRechargeRewardInfo();
+                foreach (RewardInfo row in Rewards.rechargeRewards)
+                {
+                    rsp.infoArr.Add(WithState(row, "recharge:" + row.rewardId, Progress.totalRecharge >= row.typeValue));
+                }
+                return rsp;
+            }
+
+            [Handles(MsgNode.E_CMD.NTH_HALL_GET_RECHARGE_REWARD_INFO)]
+            private void GetRechargeRewardInfo(short seq, byte[] body)
+            {
+                HallRspForGetRechargeRewardInfo rsp = RechargeRewardInfo();
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_RECHARGE_REWARD_INFO_5930, rsp, seq,
+                    rsp.infoArr.Count + " reward(s), recharged " + Progress.totalRecharge);
+            }
+
+            [Handles(MsgNode.E_CMD.NTH_HALL_RECEIVE_RECHARGE_REWARD)]
+            private void RecvRechargeReward(short seq, byte[] body)
+            {
+                HallRecvRechargeReward req = Wire.Read<HallRecvRechargeReward>(body);
+                RewardInfo row = Rewards.rechargeRewards.FirstOrDefault(r => r.rewardId == req.rewardId);
+                string key = "recharge:" + req.rewardId;
+                HallRspForRecvRechargeReward rsp = new HallRspForRecvRechargeReward();
+                string refusal = Refusal(row, key, row != null && Progress.totalRecharge >= row.typeValue);
+                if (refusal != null)
+                {
+                    rsp.msg = Code(REWARD_TAKEN, refusal);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_RECHARGE_REWARD_5950, rsp, seq, "refused: " + refusal);
+                    return;
+                }
+                Progress.claimed.Add(key);
+                rsp.bag = Grant(row);
+                rsp.player = mCharacter.player;
+                rsp.info = RechargeRewardInfo();
+                rsp.msg = Code(REWARD_OK);
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_RECHARGE_REWARD_5950, rsp, seq, key + " received");
+            }
+
+            // A gift code gives its reward once to a character; a code that isn't in the data is refused.
+            [Handles(MsgNode.E_CMD.NTH_HALL_EXCHANGE__REWARD)]
+            private void ExchangeGiftCode(short seq, byte[] body)
+            {
+                string code = (Wire.Read<HallExchangeReward>(body).cdKey ?? string.Empty).Trim();
+                GiftCode gift = Rewards.giftCodes.FirstOrDefault(g => string.Equals(g.code, code, StringComparison.OrdinalIgnoreCase));
+                if (gift == null)
+                {
+                    HallRspForRecvDisposableReward rsp = new HallRspForRecvDisposableReward();
+                    rsp.msg = Code(REWARD_TAKEN, "The gift code " + code + " is not valid.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_DISPOSABLE_REWARD_5890, rsp, seq, "refused: no gift code \"" + code + "\"");
+                    return;
+                }
+                GrantDisposable(gift.reward, "gift:" + gift.code.ToUpperInvariant(), true, seq);
             }
         }
     }
