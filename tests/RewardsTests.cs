@@ -20,7 +20,7 @@ public class RewardsTests : IClassFixture<Town>
     }
 
     // A step file begins in town with no window open and the town's buttons folded, as after the way in.
-    private void Play(string file)
+    private Steps Play(string file, bool toTheEnd = true)
     {
         Messenger.Broadcast("DELEGATE_NAME_CLOSE_ALL_WINDOW");
         if (DHBattleHallUI.shared().foldBtn.isChecked)
@@ -34,8 +34,12 @@ public class RewardsTests : IClassFixture<Town>
         mTown.Play("wait 0.5");
         int exceptions = PlayerLoop.Exceptions.Count;
         Steps steps = mTown.PlayFile(file);
-        Assert.Null(steps.Failure);
+        if (toTheEnd)
+        {
+            Assert.Null(steps.Failure);
+        }
         Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
+        return steps;
     }
 
     private static string[] Prompts()
@@ -75,5 +79,31 @@ public class RewardsTests : IClassFixture<Town>
     {
         Play("rewards-rewards-badcode.steps");
         Assert.Contains("The gift code NOPE is not valid.", Prompts());
+    }
+
+    [Fact]
+    public void The_liveness_window_takes_the_reward_that_the_login_task_reaches()
+    {
+        if (Me.rewards.livenessTaken.Contains(10))
+        {
+            return;    // the other liveness test took it first
+        }
+        long gold = Me.player.gold;
+        Play("rewards-liveness.steps");
+        Assert.Equal(10, DHMain.playerFunction.LivenessPoint);
+        Assert.Equal(gold + 800, Me.player.gold);
+        Assert.Equal(gold + 800, DHMain.playerFunction.mGold);
+    }
+
+    [Fact]
+    public void With_no_liveness_reward_reached_the_get_button_takes_no_tap()
+    {
+        if (!Me.rewards.livenessTaken.Contains(10))
+        {
+            The_liveness_window_takes_the_reward_that_the_login_task_reaches();
+        }
+        Steps steps = Play("rewards-liveness-none.steps", false);
+        Assert.Equal("rewards-liveness-none.steps:11: press \"UI Root/MainPanel/LivenessWindow(Clone)/GetBtn\": 'UI Root/MainPanel/LivenessWindow(Clone)/GetBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- E_GW_MSG_LIVENESS_REQ_GET_REWARD"));
     }
 }

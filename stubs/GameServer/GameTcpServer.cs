@@ -227,10 +227,6 @@ namespace GameServer
                             mCharacter.player.pos = pos.pos;
                         }
                         return;
-                    case MsgNode.E_CMD.E_LC_MSG_LIVENESS_REQ_GET_INFO:
-                        Log("<- " + id);
-                        Send(MsgNode.E_CMD.E_LC_MSG_LIVENESS_RSP_GET_INFO, new RspGetLivenessInfo(), seq, null);
-                        return;
                     case MsgNode.E_CMD.CMD_PK_ARENA_INFO:
                         Log("<- " + id);
                         RspPkArenaInfo arena = new RspPkArenaInfo();

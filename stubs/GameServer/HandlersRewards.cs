@@ -27,6 +27,11 @@ namespace GameServer
         // rank (rewardType 2), duel (3) and guild (4) rewards: typeValue = the rank reached or better
         public List<RewardInfo> activityRewards = new List<RewardInfo>();
         public List<GiftCode> giftCodes = new List<GiftCode>();
+        // liveness: the day's tasks (type as DHLivenessType numbers them) and the rewards by points
+        public List<LivenessInfo> liveness = new List<LivenessInfo>();
+        public List<LiveRewardInfo> livenessRewards = new List<LiveRewardInfo>();
+        // the activities window's list (luck card 8500, festival 8540, mine 8580)
+        public List<RspActivityInfo.ActivityInfo> activities = new List<RspActivityInfo.ActivityInfo>();
     }
 
     public class GiftCode
@@ -44,6 +49,10 @@ namespace GameServer
         public List<string> claimed = new List<string>();
         // the day the last login reward was taken (one a day, in order)
         public string lastLoginReward = string.Empty;
+        // the day's liveness: the day, the count of each task by id, the rewards taken (points required)
+        public string livenessDay = string.Empty;
+        public Dictionary<int, int> livenessCounts = new Dictionary<int, int>();
+        public List<int> livenessTaken = new List<int>();
     }
 
     public partial class ServerState
@@ -423,6 +432,117 @@ namespace GameServer
                     return;
                 }
                 GrantDisposable(gift.reward, "gift:" + gift.code.ToUpperInvariant(), true, seq);
+            }
+            // ---- liveness (job 50) ----
+
+            private const int LIVENESS_LOGIN = 9;       // DHLivenessType.eLogin
+            private const int LIVENESS_HELP_OTHER = 8;  // DHLivenessType.eHelpOther
+
+            // A new day starts the counts again; being in town counts the login task.
+            private void LivenessToday()
+            {
+                if (Progress.livenessDay != Today)
+                {
+                    Progress.livenessDay = Today;
+                    Progress.livenessCounts.Clear();
+                    Progress.livenessTaken.Clear();
+                }
+                foreach (LivenessInfo row in Rewards.liveness.Where(r => r.type == LIVENESS_LOGIN))
+                {
+                    Progress.livenessCounts[row.id] = row.countRequired;
+                }
+                mCharacter.player.livenessPoint = Rewards.liveness.Where(r => LivenessCount(r) >= r.countRequired).Sum(r => r.livenessPoint);
+            }
+
+            private int LivenessCount(LivenessInfo row)
+            {
+                int count;
+                return Progress.livenessCounts.TryGetValue(row.id, out count) ? count : 0;
+            }
+
+            private int LivenessRewardState(LiveRewardInfo row)
+            {
+                return Progress.livenessTaken.Contains(row.livenessRequired) ? -1 : mCharacter.player.livenessPoint >= row.livenessRequired ? 1 : 0;
+            }
+
+            [Handles(MsgNode.E_CMD.E_LC_MSG_LIVENESS_REQ_GET_INFO)]
+            private void LivenessInfoRequest(short seq, byte[] body)
+            {
+                LivenessToday();
+                RspGetLivenessInfo rsp = new RspGetLivenessInfo();
+                foreach (LivenessInfo row in Rewards.liveness)
+                {
+                    LivenessInfo info = Copy(row);
+                    info.currentCount = LivenessCount(row);
+                    rsp.livenessInfo.Add(info);
+                }
+                foreach (LiveRewardInfo row in Rewards.livenessRewards)
+                {
+                    LiveRewardInfo info = Copy(row);
+                    info.state = LivenessRewardState(row);
+                    rsp.liveReward.Add(info);
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_LIVENESS_RSP_GET_INFO, rsp, seq,
+                    string.Format("{0} task(s), {1} reward(s), {2} point(s)", rsp.livenessInfo.Count, rsp.liveReward.Count, mCharacter.player.livenessPoint));
+            }
+
+            [Handles(MsgNode.E_CMD.E_GW_MSG_LIVENESS_REQ_GET_CURRENT_INFO)]
+            private void CurrentLiveness(short seq, byte[] body)
+            {
+                LivenessToday();
+                RspGetCurrentLiveness rsp = new RspGetCurrentLiveness();
+                rsp.player = mCharacter.player;
+                foreach (LivenessInfo row in Rewards.liveness)
+                {
+                    rsp.currentLiveCount.Add(new RspGetCurrentLiveness.CurrentLiveCount { id = row.id, count = LivenessCount(row) });
+                }
+                foreach (LiveRewardInfo row in Rewards.livenessRewards)
+                {
+                    rsp.currentRewardState.Add(new RspGetCurrentLiveness.CurrentRewardState { livenessRequired = row.livenessRequired, state = LivenessRewardState(row) });
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_LIVENESS_RSP_GET_CURRENT_INFO, rsp, seq, mCharacter.player.livenessPoint + " point(s)");
+            }
+
+            // The first reward that the day's points reach and that isn't taken (271: none).
+            [Handles(MsgNode.E_CMD.E_GW_MSG_LIVENESS_REQ_GET_REWARD)]
+            private void LivenessReward(short seq, byte[] body)
+            {
+                LivenessToday();
+                RspGetLivenessReward rsp = new RspGetLivenessReward();
+                LiveRewardInfo row = Rewards.livenessRewards.OrderBy(r => r.livenessRequired).FirstOrDefault(r => LivenessRewardState(r) == 1);
+                if (row == null)
+                {
+                    rsp.msg = Code(271);
+                    Send(MsgNode.E_CMD.E_LC_MSG_LIVENESS_RSP_GET_REWARD, rsp, seq, "refused: no reward reached");
+                    return;
+                }
+                Progress.livenessTaken.Add(row.livenessRequired);
+                rsp.bag = Grant(new[] { row.reward });
+                rsp.player = mCharacter.player;
+                rsp.msg = Code(REWARD_OK);
+                Send(MsgNode.E_CMD.E_LC_MSG_LIVENESS_RSP_GET_REWARD, rsp, seq, "reward of " + row.livenessRequired + " point(s) received");
+            }
+
+            // The helper confirms a help given in battle: the help-other task counts one (no reply).
+            [Handles(MsgNode.E_CMD.E_LC_MSG_ACTIVENESS_2523)]
+            private void ConfirmHelpOther(short seq, byte[] body)
+            {
+                LivenessToday();
+                foreach (LivenessInfo row in Rewards.liveness.Where(r => r.type == LIVENESS_HELP_OTHER))
+                {
+                    Progress.livenessCounts[row.id] = LivenessCount(row) + 1;
+                }
+                Log("   help-other counted");
+            }
+
+            // ---- activities (job 52) ----
+
+            [Handles(MsgNode.E_CMD.STA_CMD_GET_ACTIVITY_FREE_TIMES, MsgNode.E_CMD.CMD_REQ_ACTIVITY_INFO)]
+            private void ActivityInfo(short seq, byte[] body)
+            {
+                RspActivityInfo rsp = new RspActivityInfo();
+                rsp.activity.AddRange(Rewards.activities.Select(Copy));
+                Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_INFO, rsp, seq, rsp.activity.Count + " activit(ies)");
             }
         }
     }
