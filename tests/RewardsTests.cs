@@ -36,7 +36,7 @@ public class RewardsTests : IClassFixture<Town>
         Steps steps = mTown.PlayFile(file);
         if (toTheEnd)
         {
-            Assert.Null(steps.Failure);
+            Assert.True(steps.Failure == null, steps.Failure);
         }
         Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
         return steps;
@@ -105,5 +105,56 @@ public class RewardsTests : IClassFixture<Town>
         Steps steps = Play("rewards-liveness-none.steps", false);
         Assert.Equal("rewards-liveness-none.steps:11: press \"UI Root/MainPanel/LivenessWindow(Clone)/GetBtn\": 'UI Root/MainPanel/LivenessWindow(Clone)/GetBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
         Assert.False(mTown.Logged("<- E_GW_MSG_LIVENESS_REQ_GET_REWARD"));
+    }
+}
+
+// The client of a character that has reached VIP 1 (the player state's account "vip").
+public class VipTown : Town
+{
+    public VipTown() : base("vip", string.Empty)
+    {
+    }
+}
+
+// VIP (job 45): the recharge window's VIP page, on a VIP 1 character.
+public class VipTests : IClassFixture<VipTown>
+{
+    private const string VIP_PAGE = "UI Root/MainPanel/NewRechargeWindow(Clone)/VipPanel/Drag/";
+
+    private readonly VipTown mTown;
+
+    public VipTests(VipTown town)
+    {
+        mTown = town;
+    }
+
+    private Steps Play(string file)
+    {
+        Messenger.Broadcast("DELEGATE_NAME_CLOSE_ALL_WINDOW");
+        mTown.Play("wait 0.3");
+        int exceptions = PlayerLoop.Exceptions.Count;
+        Steps steps = mTown.PlayFile(file);
+        Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
+        return steps;
+    }
+
+    [Fact]
+    public void A_VIP_1_character_takes_the_VIP_1_reward_from_the_VIP_page()
+    {
+        long gold = DHMain.playerFunction.mGold;
+        Assert.Null(Play("rewards-vip.steps").Failure);
+        Assert.Equal(gold + 1000, DHMain.playerFunction.mGold);
+        DHRechargeVipItem vip1 = GameObject.Find(VIP_PAGE + "vipItem00").GetComponent<DHRechargeVipItem>();
+        Assert.Equal(Localization.GetValue("HAVE_RECEIVED_REWARD"), vip1.mRecvBtnLabel.text);
+        Assert.False(UICamera.Reaches(vip1.mReceiveBtn));
+    }
+
+    [Fact]
+    public void The_reward_of_a_VIP_level_not_reached_takes_no_tap()
+    {
+        Steps steps = Play("rewards-vip-notreached.steps");
+        Assert.Equal("rewards-vip-notreached.steps:9: press \"" + VIP_PAGE + "vipItem01/Reward/ReceiveBtn\": '" + VIP_PAGE
+            + "vipItem01/Reward/ReceiveBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- NTH_HALL_RECEIVE_GROW_UP_REWARD"));
     }
 }

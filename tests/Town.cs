@@ -53,6 +53,7 @@ public class Client : IDisposable
         PlayerLoop.Reset();
         DHMain.App.clearHttpRequest();
         DHMain.App.CloseLcNetwork();
+        OP_ADBaseRechargeMgr.Logout();
         foreach (System.Reflection.FieldInfo f in typeof(DHMain).Assembly.GetType("DownloadMgr").GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
         {
             f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);

@@ -517,7 +517,7 @@ public class MsgNode
 
     public enum ResultCode
     {
-        CT_SUCCESS = 0,
+        CT_SUCCESS = 267,
         CT_ERR_GAME_BAG_FULL = 226,
         CT_ERR_GAME_NOT_HAD_GET = 227,
     }

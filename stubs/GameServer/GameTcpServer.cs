@@ -329,6 +329,7 @@ namespace GameServer
                 rsp.sceneType = scene.type;
                 rsp.mapInfo = scene.MapInfo();
                 rsp.player = character.player;
+                rsp.firstRechargeStatus = character.rewards.firstRechargeStatus;
                 Send(MsgNode.E_CMD.E_LC_MSG_GL_RSP_FOR_FIRST_ENTER_SCENE, rsp, seq,
                     string.Format("cid {0} \"{1}\" into scene {2} map {3}", character.player.cid, character.player.name, scene.id, scene.mapId));
             }
