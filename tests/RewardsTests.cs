@@ -106,6 +106,25 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Equal("rewards-liveness-none.steps:11: press \"UI Root/MainPanel/LivenessWindow(Clone)/GetBtn\": 'UI Root/MainPanel/LivenessWindow(Clone)/GetBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
         Assert.False(mTown.Logged("<- E_GW_MSG_LIVENESS_REQ_GET_REWARD"));
     }
+
+    [Fact]
+    public void The_first_pay_window_shows_the_first_recharges_reward()
+    {
+        Play("rewards-firstpay.steps");
+        Assert.True(DHFirstPayWindow.Self.IsActive);
+        Assert.Equal("First recharge gift", DHFirstPayWindow.Self.m_content1.text);
+        Assert.Equal(2, DHFirstPayWindow.Self.grid.transform.childCount);
+        DHFirstPayWindow.Self.OnClose();
+    }
+
+    [Fact]
+    public void With_no_recharge_paid_the_first_pay_reward_takes_no_tap()
+    {
+        Steps steps = Play("rewards-firstpay-get.steps", false);
+        Assert.Equal("rewards-firstpay-get.steps:6: press FirstPayWindow/Root/GetBtn: 'FirstPayWindow/Root/GetBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- E_CS_MSG_HALL_REQ_RECV_FIRST_RECHARGE_REWARD"));
+        DHFirstPayWindow.Self.OnClose();
+    }
 }
 
 // The client of a character that has reached VIP 1 (the player state's account "vip").
