@@ -177,3 +177,72 @@ public class VipTests : IClassFixture<VipTown>
         Assert.False(mTown.Logged("<- NTH_HALL_RECEIVE_GROW_UP_REWARD"));
     }
 }
+
+// The client of the VIP 1 character of the player state (level 5, its login days and first-pay reward taken): the
+// town offers it the sales promotion at the start (what the process has shown before is a new process's again).
+public class PromotionTown : Town
+{
+    public PromotionTown() : base("vip", string.Empty, state =>
+    {
+        DHAppManager.mStaAutoShowLoginReward = true;
+        DHAppManager.mStaAutoShowFirstPay = true;
+    })
+    {
+        Assert.True(WaitFor("-> E_LC_MSG_HALL_SALESPROMOTION_RSP"), "the town offered no sale");
+    }
+}
+
+// Sales promotion (job 47): the window that the town's start opens; its goods bought by a double tap.
+public class PromotionTests : IClassFixture<PromotionTown>
+{
+    private readonly PromotionTown mTown;
+
+    public PromotionTests(PromotionTown town)
+    {
+        mTown = town;
+    }
+
+    private Character Me
+    {
+        get { return mTown.State.AllCharacters().First(c => c.player.cid == DHMain.playerFunction.cid); }
+    }
+
+    private void Play(string file)
+    {
+        int exceptions = PlayerLoop.Exceptions.Count;
+        Steps steps = mTown.PlayFile(file);
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
+    }
+
+    [Fact]
+    public void The_town_offers_the_sale_and_a_double_tap_buys_its_goods()
+    {
+        long gold = Me.player.gold;
+        int items = Me.bag.Count;
+        Play("rewards-promotion.steps");
+        Assert.Equal(gold - 250, Me.player.gold);
+        Assert.Equal(gold - 250, DHMain.playerFunction.mGold);
+        Assert.Equal(items + 1, Me.bag.Count);
+        Assert.Equal("Weekend sale", DHSalesPromotionWindow.Self.m_titleLabel.text);
+    }
+
+    [Fact]
+    public void Goods_of_a_sale_that_is_over_are_not_sold()
+    {
+        string ends = mTown.State.rewards.promotion.ends;
+        long gold = Me.player.gold;
+        mTown.State.rewards.promotion.ends = System.DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+        try
+        {
+            Play("rewards-promotion-over.steps");
+        }
+        finally
+        {
+            mTown.State.rewards.promotion.ends = ends;
+        }
+        Assert.Equal(gold, Me.player.gold);
+        Assert.False(DHMain.m_showSalesBtn);
+        Assert.True(mTown.Logged("-> E_LC_MSG_SALESPROMOTION_BUY_RSP refused"));
+    }
+}

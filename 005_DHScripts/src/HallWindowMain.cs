@@ -790,6 +790,10 @@ public class HallWindowMain : MonoBehaviour
 					{
 						DHUtils.CreateBulletinWindow(DHAppManager.mStaPopupBulletin);
 					}
+					else
+					{
+						m_DontHaveBulletin = true;
+					}
 					DHAppManager.mStaPopupBulletin = null;
 				}
 				else {

@@ -27,11 +27,23 @@ namespace GameServer
         // rank (rewardType 2), duel (3) and guild (4) rewards: typeValue = the rank reached or better
         public List<RewardInfo> activityRewards = new List<RewardInfo>();
         public List<GiftCode> giftCodes = new List<GiftCode>();
+        public Promotion promotion = new Promotion();
         // liveness: the day's tasks (type as DHLivenessType numbers them) and the rewards by points
         public List<LivenessInfo> liveness = new List<LivenessInfo>();
         public List<LiveRewardInfo> livenessRewards = new List<LiveRewardInfo>();
         // the activities window's list (luck card 8500, festival 8540, mine 8580)
         public List<RspActivityInfo.ActivityInfo> activities = new List<RspActivityInfo.ActivityInfo>();
+    }
+
+    public class Promotion
+    {
+        public int id;
+        public string title = string.Empty;
+        public string description = string.Empty;
+        // the last day of the sale (yyyy-MM-dd)
+        public string ends = "2000-01-01";
+        // ser_id = the goods' id, remain_amount = what a character may buy
+        public List<BagItem> goods = new List<BagItem>();
     }
 
     public class GiftCode
@@ -53,6 +65,8 @@ namespace GameServer
         public string livenessDay = string.Empty;
         public Dictionary<int, int> livenessCounts = new Dictionary<int, int>();
         public List<int> livenessTaken = new List<int>();
+        // the promotion's goods bought, by ser_id
+        public Dictionary<long, int> promotionBought = new Dictionary<long, int>();
     }
 
     public partial class ServerState
@@ -164,7 +178,7 @@ namespace GameServer
                 // the first recharge's reward until it is taken, then the day's recharge reward
                 info.rechargeReward = Progress.firstRechargeStatus != 2
                     ? FirstPayReward()
-                    : WithState(Rewards.dayRechargeReward, "day:" + DateTime.Today.ToString("yyyyMMdd"), false);
+                    : WithState(Rewards.dayRechargeReward, "day:" + Today, false);
                 return info;
             }
 
@@ -228,7 +242,7 @@ namespace GameServer
 
             private string Today
             {
-                get { return DateTime.Today.ToString("yyyy-MM-dd"); }
+                get { return DateTime.Today.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture); }
             }
 
             // Login day n can be taken once days 1..n-1 are, one a day.
@@ -543,6 +557,103 @@ namespace GameServer
                 RspActivityInfo rsp = new RspActivityInfo();
                 rsp.activity.AddRange(Rewards.activities.Select(Copy));
                 Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_INFO, rsp, seq, rsp.activity.Count + " activit(ies)");
+            }
+            // ---- sales promotion (job 47) ----
+
+            // 965: the sale is over
+            private const int PROMOTION_EXPIRED = 965;
+            private const int PROMOTION_BOUGHT = 201;
+
+            private bool PromotionOver
+            {
+                get { return string.CompareOrdinal(Today, Rewards.promotion.ends) > 0; }
+            }
+
+            private int PromotionLeft(BagItem goods)
+            {
+                int bought;
+                Progress.promotionBought.TryGetValue(goods.ser_id, out bought);
+                return Math.Max(0, goods.remain_amount - bought);
+            }
+
+            [Handles(MsgNode.E_CMD.OpenPromotionShopRequest, MsgNode.E_CMD.E_LC_MSG_PROMOTIONSHOP_OPENPROMOTIONSHOP_REQUEST_10101)]
+            private void OpenPromotion(short seq, byte[] body)
+            {
+                OpenPromotionShopResponse rsp = new OpenPromotionShopResponse();
+                rsp.id = Rewards.promotion.id;
+                if (PromotionOver)
+                {
+                    rsp.msg = Code(PROMOTION_EXPIRED, "The sale is over.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_SALESPROMOTION_RSP, rsp, seq, "sale " + rsp.id + " over since " + Rewards.promotion.ends);
+                    return;
+                }
+                rsp.title = Rewards.promotion.title;
+                rsp.description = Rewards.promotion.description;
+                foreach (BagItem goods in Rewards.promotion.goods)
+                {
+                    BagItem item = Copy(goods);
+                    item.remain_amount = PromotionLeft(goods);
+                    rsp.item.Add(item);
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_SALESPROMOTION_RSP, rsp, seq, "sale " + rsp.id + ", " + rsp.item.Count + " goods");
+            }
+
+            // Bought at its price in gold (priceType 0), bound crystals (1) or crystals (5), into the bag.
+            [Handles(MsgNode.E_CMD.BuyPromotionRequest)]
+            private void BuyPromotion(short seq, byte[] body)
+            {
+                BuyPromotionRequest req = Wire.Read<BuyPromotionRequest>(body);
+                BuyPromotionResponse rsp = new BuyPromotionResponse();
+                BagItem goods = Rewards.promotion.goods.FirstOrDefault(g => g.ser_id == req.goods_id);
+                Player p = mCharacter.player;
+                long price = goods == null ? 0 : goods.price * Math.Max(1, req.amount);
+                long have = goods == null ? 0 : goods.priceType == 0 ? p.gold : goods.priceType == 1 ? p.bindMoney : p.money;
+                string refusal = null;
+                if (req.id != Rewards.promotion.id || PromotionOver)
+                {
+                    rsp.msg = Code(PROMOTION_EXPIRED, "The sale is over.");
+                    refusal = "sale " + req.id + " over";
+                }
+                else if (goods == null || PromotionLeft(goods) < Math.Max(1, req.amount))
+                {
+                    rsp.msg = Code(REWARD_TAKEN, "Sold out.");
+                    refusal = "sold out";
+                }
+                else if (have < price)
+                {
+                    rsp.msg = Code(REWARD_TAKEN, "Not enough to pay.");
+                    refusal = "not enough to pay " + price;
+                }
+                if (refusal != null)
+                {
+                    rsp.remain_amount = goods == null ? 0 : PromotionLeft(goods);
+                    Send(MsgNode.E_CMD.E_LC_MSG_SALESPROMOTION_BUY_RSP, rsp, seq, "refused: " + refusal);
+                    return;
+                }
+                switch (goods.priceType)
+                {
+                    case 0:
+                        p.gold -= price;
+                        break;
+                    case 1:
+                        p.bindMoney -= price;
+                        break;
+                    default:
+                        p.money -= price;
+                        break;
+                }
+                int bought;
+                Progress.promotionBought.TryGetValue(goods.ser_id, out bought);
+                Progress.promotionBought[goods.ser_id] = bought + Math.Max(1, req.amount);
+                BagItem item = Copy(goods);
+                item.price = 0;
+                item.list_price = 0;
+                item.remain_amount = 0;
+                rsp.bag = Grant(new[] { item });
+                rsp.player = p;
+                rsp.remain_amount = PromotionLeft(goods);
+                rsp.msg = Code(PROMOTION_BOUGHT);
+                Send(MsgNode.E_CMD.E_LC_MSG_SALESPROMOTION_BUY_RSP, rsp, seq, goods.name + " bought for " + price + ", " + rsp.remain_amount + " left");
             }
         }
     }
