@@ -125,6 +125,39 @@ public class RewardsTests : IClassFixture<Town>
         Assert.False(mTown.Logged("<- E_CS_MSG_HALL_REQ_RECV_FIRST_RECHARGE_REWARD"));
         DHFirstPayWindow.Self.OnClose();
     }
+
+    [Fact]
+    public void The_carnival_gives_the_free_rolls_slot_and_a_refresh_turns_the_slots()
+    {
+        if (Me.rewards.carnivalRolls > 0)
+        {
+            return;    // the other carnival test rolled first
+        }
+        long gold = Me.player.gold;
+        int items = Me.bag.Count;
+        Play("rewards-carnival.steps");
+        Assert.Equal(items + 1, Me.bag.Count);                  // slot 1: 5 potions
+        Assert.Equal(gold - 200, Me.player.gold);               // the refresh
+        Assert.Equal(gold - 200, DHMain.playerFunction.mGold);
+        Assert.Equal(1, Me.rewards.carnivalTurn);
+        Assert.Null(GameObject.Find("CarnivalWindow(Clone)"));
+    }
+
+    [Fact]
+    public void With_no_free_roll_and_no_crystals_a_roll_is_not_sent()
+    {
+        if (Me.rewards.carnivalRolls == 0)
+        {
+            The_carnival_gives_the_free_rolls_slot_and_a_refresh_turns_the_slots();
+        }
+        Play("rewards-carnival-short.steps");
+        Assert.False(mTown.Logged("<- E_R_MSG_ROLL_ONE_TIME"));
+        QueryWithCheckBoxWindow query = (QueryWithCheckBoxWindow)Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow));
+        Assert.NotNull(query);
+        Assert.Equal(Localization.GetValue("CRYSTAL_NOT_ENOUGH_TIP_CHARGE"), query.m_tipLabel.text);
+        Object.Destroy(query.gameObject);
+        Object.Destroy(GameObject.Find("CarnivalWindow(Clone)"));
+    }
 }
 
 // The client of a character that has reached VIP 1 (the player state's account "vip").

@@ -28,6 +28,7 @@ namespace GameServer
         public List<RewardInfo> activityRewards = new List<RewardInfo>();
         public List<GiftCode> giftCodes = new List<GiftCode>();
         public Promotion promotion = new Promotion();
+        public Carnival carnival = new Carnival();
         // liveness: the day's tasks (type as DHLivenessType numbers them) and the rewards by points
         public List<LivenessInfo> liveness = new List<LivenessInfo>();
         public List<LiveRewardInfo> livenessRewards = new List<LiveRewardInfo>();
@@ -44,6 +45,19 @@ namespace GameServer
         public string ends = "2000-01-01";
         // ser_id = the goods' id, remain_amount = what a character may buy
         public List<BagItem> goods = new List<BagItem>();
+    }
+
+    // The prize wheel: twelve slots; a roll gives the next slot in turn (no odds), a refresh turns the slots by one.
+    public class Carnival
+    {
+        // the switch the server pushes at the town's start (13108)
+        public bool open;
+        public string desc = string.Empty;
+        public int freeRollsADay;
+        public Price one = new Price();
+        public Price ten = new Price();
+        public Price refresh = new Price();
+        public List<BagItem> slots = new List<BagItem>();
     }
 
     public class GiftCode
@@ -67,11 +81,19 @@ namespace GameServer
         public List<int> livenessTaken = new List<int>();
         // the promotion's goods bought, by ser_id
         public Dictionary<long, int> promotionBought = new Dictionary<long, int>();
+        // the carnival: the day of the free rolls used, the rolls so far, the slots' turn by refreshes
+        public string carnivalDay = string.Empty;
+        public int carnivalFreeUsed;
+        public int carnivalRolls;
+        public int carnivalTurn;
     }
 
     public partial class ServerState
     {
         public RewardsData rewards = new RewardsData();
+        // the carnival's prizes of all players (shown in its window); not kept between starts
+        [System.Text.Json.Serialization.JsonIgnore]
+        public List<NoticeRecord> carnivalRecords = new List<NoticeRecord>();
     }
 
     public partial class Character
@@ -259,7 +281,7 @@ namespace GameServer
                 return rank > 0 && rank <= row.typeValue;
             }
 
-            [Handles(MsgNode.E_CMD.E_LC_MSG_HALL_GET_NORMAL_REWARD_INFO_5820, MsgNode.E_CMD.eCmdGetNormalRewardInfo)]
+            [Handles(MsgNode.E_CMD.eCmdGetNormalRewardInfo)]
             private void NormalRewardInfo(short seq, byte[] body)
             {
                 HallRspForGetNormalRewardInfo rsp = new HallRspForGetNormalRewardInfo();
@@ -273,6 +295,17 @@ namespace GameServer
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_NORMAL_REWARD_INFO_5830, rsp, seq,
                     rsp.infoArr.Count + " reward(s), " + rsp.infoArr.Count(r => r.state == 1) + " to take");
+            }
+
+            // The town's start asks the rewards as well; the carnival's switch is pushed with them.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_HALL_GET_NORMAL_REWARD_INFO_5820)]
+            private void TownStartRewardInfo(short seq, byte[] body)
+            {
+                NormalRewardInfo(seq, body);
+                if (Rewards.carnival.open)
+                {
+                    Send(MsgNode.E_CMD.E_LC_MSG_CARNIVAL_SWITCH_NOTICE_13108, new NoticeCarnival { open = true }, 0, "carnival open");
+                }
             }
 
             [Handles(MsgNode.E_CMD.NTH_HALL_RECEIVE_NORMAL_REWARD)]
@@ -654,6 +687,165 @@ namespace GameServer
                 rsp.remain_amount = PromotionLeft(goods);
                 rsp.msg = Code(PROMOTION_BOUGHT);
                 Send(MsgNode.E_CMD.E_LC_MSG_SALESPROMOTION_BUY_RSP, rsp, seq, goods.name + " bought for " + price + ", " + rsp.remain_amount + " left");
+            }
+            // ---- carnival (job 54) ----
+
+            private List<NoticeRecord> mCarnivalRecords
+            {
+                get { return mServers.State.carnivalRecords; }
+            }
+
+            private BagItem CarnivalSlot(int index)
+            {
+                List<BagItem> slots = Rewards.carnival.slots;
+                return slots[(index - 1 + Progress.carnivalTurn) % slots.Count];
+            }
+
+            private List<CarnivalItemInfo> CarnivalSlots()
+            {
+                return Enumerable.Range(1, Rewards.carnival.slots.Count).Select(i => new CarnivalItemInfo { index = i, item = Copy(CarnivalSlot(i)) }).ToList();
+            }
+
+            private int CarnivalFreeLeft()
+            {
+                if (Progress.carnivalDay != Today)
+                {
+                    Progress.carnivalDay = Today;
+                    Progress.carnivalFreeUsed = 0;
+                }
+                return Math.Max(0, Rewards.carnival.freeRollsADay - Progress.carnivalFreeUsed);
+            }
+
+            // Pays a price: gold (0), crystals and bound crystals (1: bound ones first), crystals (5); false when short.
+            private bool Pay(Price price)
+            {
+                Player p = mCharacter.player;
+                switch (price.priceType)
+                {
+                    case 0:
+                        if (p.gold < price.price)
+                        {
+                            return false;
+                        }
+                        p.gold -= price.price;
+                        return true;
+                    case 1:
+                        if (p.bindMoney + p.money < price.price)
+                        {
+                            return false;
+                        }
+                        long bound = Math.Min(p.bindMoney, price.price);
+                        p.bindMoney -= bound;
+                        p.money -= price.price - bound;
+                        return true;
+                    default:
+                        if (p.money < price.price)
+                        {
+                            return false;
+                        }
+                        p.money -= price.price;
+                        return true;
+                }
+            }
+
+            private static string PriceShort(Price price)
+            {
+                return price.priceType == 0 ? "Not enough gold." : "Not enough crystals.";
+            }
+
+            // The next slot in turn: its item into the bag, a record of the prize.
+            private CarnivalItemInfo CarnivalPrize(out NoticeRecord record)
+            {
+                int index = Progress.carnivalRolls % Rewards.carnival.slots.Count + 1;
+                Progress.carnivalRolls++;
+                BagItem prize = CarnivalSlot(index);
+                record = new NoticeRecord { playerName = mCharacter.player.name, itemName = prize.name, quality = prize.quality };
+                mCarnivalRecords.Add(record);
+                return new CarnivalItemInfo { index = index, item = Copy(prize) };
+            }
+
+            [Handles(MsgNode.E_CMD.eCmdRequestCarnivalActivity)]
+            private void CarnivalInfo(short seq, byte[] body)
+            {
+                CarnivalShowData data = new CarnivalShowData();
+                if (!Rewards.carnival.open)
+                {
+                    data.msg = Code(REWARD_TAKEN, "The carnival is closed.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_GET_CARNIVAL_INFO_RSP_13101, data, seq, "refused: closed");
+                    return;
+                }
+                data.desc = Rewards.carnival.desc;
+                data.oneFreeTime = CarnivalFreeLeft();
+                data.onePirce = Rewards.carnival.one;
+                data.tenPirce = Rewards.carnival.ten;
+                data.refreshPirce = Rewards.carnival.refresh;
+                data.records.AddRange(mCarnivalRecords.Skip(Math.Max(0, mCarnivalRecords.Count - 15)));
+                data.itemInfos.AddRange(CarnivalSlots());
+                Send(MsgNode.E_CMD.E_LC_MSG_GET_CARNIVAL_INFO_RSP_13101, data, seq, data.itemInfos.Count + " slots, " + data.oneFreeTime + " free roll(s)");
+            }
+
+            [Handles(MsgNode.E_CMD.E_R_MSG_ROLL_ONE_TIME)]
+            private void CarnivalRollOne(short seq, byte[] body)
+            {
+                OneCarnivalResult rsp = new OneCarnivalResult();
+                bool free = CarnivalFreeLeft() > 0;
+                if (!free && !Pay(Rewards.carnival.one))
+                {
+                    rsp.msg = Code(REWARD_TAKEN, PriceShort(Rewards.carnival.one));
+                    Send(MsgNode.E_CMD.E_LC_MSG_ROLL_ONE_TIME_RSP_13103, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                if (free)
+                {
+                    Progress.carnivalFreeUsed++;
+                }
+                NoticeRecord record;
+                rsp.itemInfo = CarnivalPrize(out record);
+                rsp.index = rsp.itemInfo.index;
+                rsp.record = record;
+                rsp.bag = Grant(new[] { rsp.itemInfo.item });
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_ROLL_ONE_TIME_RSP_13103, rsp, seq, "slot " + rsp.index + ": " + record.itemName + (free ? " (free)" : ""));
+            }
+
+            [Handles(MsgNode.E_CMD.E_R_MSG_ROLL_TEN_TIME)]
+            private void CarnivalRollTen(short seq, byte[] body)
+            {
+                TenCarnivalResult rsp = new TenCarnivalResult();
+                if (!Pay(Rewards.carnival.ten))
+                {
+                    rsp.msg = Code(REWARD_TAKEN, PriceShort(Rewards.carnival.ten));
+                    Send(MsgNode.E_CMD.E_LC_MSG_ROLL_TEN_TIME_RSP_13105, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                List<BagItem> prizes = new List<BagItem>();
+                for (int i = 0; i < 10; i++)
+                {
+                    NoticeRecord record;
+                    CarnivalItemInfo info = CarnivalPrize(out record);
+                    rsp.itemInfos.Add(info);
+                    rsp.record.Add(record);
+                    prizes.Add(info.item);
+                }
+                rsp.bag = Grant(prizes);
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_ROLL_TEN_TIME_RSP_13105, rsp, seq, "slots " + string.Join(",", rsp.itemInfos.Select(i => i.index)));
+            }
+
+            [Handles(MsgNode.E_CMD.E_R_MSG_REFRESH_AWARD)]
+            private void CarnivalRefresh(short seq, byte[] body)
+            {
+                RefreshCarnivalResult rsp = new RefreshCarnivalResult();
+                if (!Pay(Rewards.carnival.refresh))
+                {
+                    rsp.msg = Code(REWARD_TAKEN, PriceShort(Rewards.carnival.refresh));
+                    Send(MsgNode.E_CMD.E_LC_MSG_REFRESH_AWARD_RSP_13107, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                Progress.carnivalTurn = (Progress.carnivalTurn + 1) % Rewards.carnival.slots.Count;
+                rsp.itemInfos.AddRange(CarnivalSlots());
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_REFRESH_AWARD_RSP_13107, rsp, seq, "slots turned by " + Progress.carnivalTurn);
             }
         }
     }
