@@ -54,11 +54,14 @@ public class Client : IDisposable
         DHMain.App.clearHttpRequest();
         DHMain.App.CloseLcNetwork();
         OP_ADBaseRechargeMgr.Logout();
+        DHMain.App = new DHAppManager();
         foreach (System.Reflection.FieldInfo f in typeof(DHMain).Assembly.GetType("DownloadMgr").GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
         {
             f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
         }
         ((System.Collections.IDictionary)typeof(Messenger).GetField("eventTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+        // a new process starts with no platform sign-in (the account of the start before is not signed in)
+        OP_ADBaseRechargeMgr.mHaveLoginedOPAccount = false;
         StartProgram.Setup(new StartProgram.Settings { RunFolder = RunFolder, Account = Account });
         PlayerLoop.RealTime = true;
         Player = new Player(name);

@@ -262,8 +262,22 @@ public class DHPlayer : DHCharacter
         mfriendShip = player.friendShip;
         mBagCapacity = player.bag_capacity;
         mStorageCapacity = player.storage_capacity;
+        // the rows of the bag and the storage that are open (the others show their unlock button)
+        if (mBagCapacity > 0)
+        {
+            DHBagUtils.m_staCurrMaxUsableBagRowCount = mBagCapacity / DHBagUtils.mStaBagPanelCol;
+        }
+        if (mStorageCapacity > 0)
+        {
+            DHUIStoragePanel.m_staCurrMaxUsabelRowCount = mStorageCapacity / DHBagUtils.mStaStoragePanelCol;
+        }
         CurrAcPoint = player.actionPoint;
         MaxAcPoint = player.maxActionPoint;
+        // the action points bar of the HUD
+        if (DHCharPanel.Self != null)
+        {
+            DHCharPanel.Self.SetAcValue(CurrAcPoint, MaxAcPoint);
+        }
         LivenessPoint = player.livenessPoint;
         SkillRemainUpNum = player.skillRemainUpNum;
         VipLv = player.vipLv;
@@ -292,6 +306,11 @@ public class DHPlayer : DHCharacter
             mEquipmentList.Clear();
             foreach (BagItem item in player.equipArr)
             {
+                // a piece taken off comes with a negative amount
+                if (item.amount < 0)
+                {
+                    continue;
+                }
                 mEquipmentList.Add(new BagItemEx(item));
                 changeEquipment(item.part, item.meshId, item.matId, item.strength_lv);
             }
@@ -734,8 +753,14 @@ public class DHPlayer : DHCharacter
     {
         m_autoNaviTaskType = kind;
         Vector3 target;
-        if (DHTaskManager.getTaskTargetPositon(kind, out target) > 0)
+        int way = DHTaskManager.getTaskTargetPositon(kind, out target);
+        if (way > 0)
         {
+            // What the NPCs and portals check on arrival (DHNpc.CheckingTouchPlayer, DHPortal.playerStay): the task's
+            // NPC when it stands in this scene (1), else the scene whose portal the walk goes to (2: the task's scene,
+            // 3: the start portal's 1000000, more: the next stage on the way).
+            m_taskTargetCid = way == 1 ? (int)DHTaskManager.getTask(kind).cid : -1;
+            m_taskTargetScene = way == 1 || way == 2 ? DHTaskManager.getTaskTargetScene(kind) : way == 3 ? 1000000 : way;
             mIsTaskNavi = true;
             moveToPosition(target, true, false);
         }

@@ -136,6 +136,7 @@ namespace GameServer
                         lock (mServers)
                         {
                             Handle((MsgNode.E_CMD)msgType, seqID, body);
+                            mServers.Save();
                         }
                     }
                 }
@@ -148,6 +149,10 @@ namespace GameServer
                 }
                 finally
                 {
+                    lock (mServers)
+                    {
+                        LeftScene();
+                    }
                     lock (Live)
                     {
                         Live.Remove(this);
@@ -220,34 +225,12 @@ namespace GameServer
                     case MsgNode.E_CMD.E_LC_MSG_SYSTEM_ENTERED_SCENE:
                         EnteredScene(Wire.Read<SystemEnteredScene>(body), seq);
                         return;
-                    case MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_CHARACTER_POSITION:
-                        BattleCharacterPosition pos = Wire.Read<BattleCharacterPosition>(body);
-                        if (pos.pos != null)
-                        {
-                            mCharacter.player.pos = pos.pos;
-                        }
-                        return;
                     case MsgNode.E_CMD.CMD_PK_ARENA_INFO:
                         Log("<- " + id);
                         RspPkArenaInfo arena = new RspPkArenaInfo();
                         arena.currentBilling = mCharacter.player.currentPkBilling;
                         arena.bestBilling = mCharacter.player.currentPkBilling;
                         Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_PK_INFO, arena, seq, "rank " + arena.currentBilling);
-                        return;
-                    case MsgNode.E_CMD.E_CS_MSG_STALL_GET_DETAIL:
-                        StallSellList stallReq = Wire.Read<StallSellList>(body);
-                        Log("<- " + id + " cid " + stallReq.cid);
-                        Character owner = mServers.State.AllCharacters().FirstOrDefault(c => c.player.cid == stallReq.cid);
-                        StallRspForSellList stall = new StallRspForSellList();
-                        // 764: no such stall; nobody sells anything here, so a stall is only its owner's name.
-                        stall.msg = new Message { code = owner == null ? 764 : 0 };
-                        stall.name = owner == null ? string.Empty : owner.player.name;
-                        Send(MsgNode.E_CMD.E_LC_MSG_STALL_RSP_GET_STALL_DETAIL, stall, seq, owner == null ? "no stall" : "empty stall");
-                        return;
-                    case MsgNode.E_CMD.E_MSG_CHAT_RSP_STATUS:
-                    case MsgNode.E_CMD.TRADE_EXIT:
-                        // settings and notices: nothing is answered
-                        Log("<- " + id);
                         return;
                     default:
                         System.Reflection.MethodInfo handler;
@@ -330,6 +313,8 @@ namespace GameServer
                 rsp.mapInfo = scene.MapInfo();
                 rsp.player = character.player;
                 rsp.firstRechargeStatus = character.rewards.firstRechargeStatus;
+                FirstEnterScene(rsp);
+                FirstEnterBag(rsp);
                 Send(MsgNode.E_CMD.E_LC_MSG_GL_RSP_FOR_FIRST_ENTER_SCENE, rsp, seq,
                     string.Format("cid {0} \"{1}\" into scene {2} map {3}", character.player.cid, character.player.name, scene.id, scene.mapId));
             }
@@ -381,6 +366,8 @@ namespace GameServer
                 HallRspForOpenBag bag = new HallRspForOpenBag();
                 bag.item_arr.AddRange(mCharacter.bag);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, bag, 0, mCharacter.bag.Count + " item(s)");
+                SendUnreadMail();
+                SceneEntered(scene);
             }
         }
     }
