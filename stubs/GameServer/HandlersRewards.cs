@@ -121,7 +121,7 @@ namespace GameServer
                 get { return mCharacter.rewards; }
             }
 
-            private static T Copy<T>(T msg)
+            private static T CopyMsg<T>(T msg)
             {
                 return (T)Wire.Read(typeof(T), Wire.Write(msg));
             }
@@ -129,14 +129,14 @@ namespace GameServer
             // A reward row with its state for this character: -1 taken, 1 can be taken, 0 not yet.
             private RewardInfo WithState(RewardInfo row, string key, bool reached)
             {
-                RewardInfo info = Copy(row);
+                RewardInfo info = CopyMsg(row);
                 info.state = Progress.claimed.Contains(key) ? -1 : reached ? 1 : 0;
                 return info;
             }
 
             // Gold (2102), bound crystals (2101), crystals (2108) and exp (2104) go to the player's values, other items
             // into the bag; the bag reply holds the new items.
-            private HallRspForOpenBag Grant(IEnumerable<BagItem> items)
+            private HallRspForOpenBag GrantItems(IEnumerable<BagItem> items)
             {
                 HallRspForOpenBag bag = new HallRspForOpenBag();
                 Player p = mCharacter.player;
@@ -157,7 +157,7 @@ namespace GameServer
                             p.curr_exp += item.amount;
                             break;
                         default:
-                            BagItem copy = Copy(item);
+                            BagItem copy = CopyMsg(item);
                             copy.ser_id = mCharacter.bag.Select(b => b.ser_id).DefaultIfEmpty(0).Max() + 1;
                             copy.bag_index = Enumerable.Range(0, p.bag_capacity).FirstOrDefault(i => !mCharacter.bag.Any(b => b.bag_index == i));
                             copy.is_new = 1;
@@ -169,12 +169,12 @@ namespace GameServer
                 return bag;
             }
 
-            private HallRspForOpenBag Grant(RewardInfo reward)
+            private HallRspForOpenBag GrantItems(RewardInfo reward)
             {
-                return Grant(reward.itemArr.Select(i => i.bagItem).Where(i => i != null));
+                return GrantItems(reward.itemArr.Select(i => i.bagItem).Where(i => i != null));
             }
 
-            private static Message Code(int code, string text = null)
+            private static Message RewardMsg(int code, string text = null)
             {
                 return new Message { code = code, msg = text ?? string.Empty };
             }
@@ -187,10 +187,10 @@ namespace GameServer
                 info.currency = Rewards.currency;
                 info.rate = Rewards.rate;
                 info.totalMoney = Progress.totalRecharge;
-                info.rechargeArr.AddRange(Rewards.rechargePacks.Select(Copy));
+                info.rechargeArr.AddRange(Rewards.rechargePacks.Select(CopyMsg));
                 foreach (SystemRechargeInfo.Vip row in Rewards.vipLevels)
                 {
-                    SystemRechargeInfo.Vip vip = Copy(row);
+                    SystemRechargeInfo.Vip vip = CopyMsg(row);
                     if (vip.vipReward != null)
                     {
                         vip.vipReward = WithState(row.vipReward, "vip:" + row.vipLv, mCharacter.player.vipLv >= row.vipLv);
@@ -200,7 +200,7 @@ namespace GameServer
                 // the first recharge's reward until it is taken, then the day's recharge reward
                 info.rechargeReward = Progress.firstRechargeStatus != 2
                     ? FirstPayReward()
-                    : WithState(Rewards.dayRechargeReward, "day:" + Today, false);
+                    : WithState(Rewards.dayRechargeReward, "day:" + RewardDay, false);
                 return info;
             }
 
@@ -211,7 +211,7 @@ namespace GameServer
                 reward.state = Progress.firstRechargeStatus == 1 ? 1 : Progress.firstRechargeStatus == 2 ? -1 : 0;
                 foreach (BagItem item in Rewards.firstPay.itemArr)
                 {
-                    reward.itemArr.Add(new RewardInfo.RewardItem { bagItem = Copy(item) });
+                    reward.itemArr.Add(new RewardInfo.RewardItem { bagItem = CopyMsg(item) });
                 }
                 return reward;
             }
@@ -229,7 +229,7 @@ namespace GameServer
             [Handles(MsgNode.E_CMD.FirstPayReq)]
             private void FirstPayInfo(short seq, byte[] body)
             {
-                HallRspForGetFirstRechargeRewardInfo info = Copy(Rewards.firstPay);
+                HallRspForGetFirstRechargeRewardInfo info = CopyMsg(Rewards.firstPay);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_FIRST_PAY_REWARD_INFO, info, seq,
                     info.itemArr.Count + " item(s), status " + Progress.firstRechargeStatus);
             }
@@ -240,15 +240,15 @@ namespace GameServer
                 HallRspForRecvFirstRechargeReward rsp = new HallRspForRecvFirstRechargeReward();
                 if (Progress.firstRechargeStatus != 1)
                 {
-                    rsp.msg = Code(Progress.firstRechargeStatus == 2 ? REWARD_TAKEN : REWARD_NOT_REACHED,
+                    rsp.msg = RewardMsg(Progress.firstRechargeStatus == 2 ? REWARD_TAKEN : REWARD_NOT_REACHED,
                         Progress.firstRechargeStatus == 2 ? "The reward has been received." : "Recharge first.");
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_FIRST_PAY_REWARD, rsp, seq, "refused: first-pay status " + Progress.firstRechargeStatus);
                     return;
                 }
                 Progress.firstRechargeStatus = 2;
-                rsp.bag = Grant(Rewards.firstPay.itemArr);
+                rsp.bag = GrantItems(Rewards.firstPay.itemArr);
                 rsp.player = mCharacter.player;
-                rsp.msg = Code(REWARD_OK);
+                rsp.msg = RewardMsg(REWARD_OK);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_FIRST_PAY_REWARD, rsp, seq, "received");
             }
 
@@ -257,12 +257,12 @@ namespace GameServer
             {
                 // the day's reward needs a recharge that day: an unpaid stand-in never reaches it
                 ReceiveDayRechargeRewardRsp rsp = new ReceiveDayRechargeRewardRsp();
-                rsp.msg = Code(REWARD_NOT_REACHED, "Recharge today first.");
+                rsp.msg = RewardMsg(REWARD_NOT_REACHED, "Recharge today first.");
                 Send(MsgNode.E_CMD.E_LC_MSG_RECV_DAY_RECHARGE_REWARD_RSP, rsp, seq, "refused: no recharge today");
             }
             // ---- rewards window (job 48) ----
 
-            private string Today
+            private string RewardDay
             {
                 get { return DateTime.Today.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture); }
             }
@@ -271,7 +271,7 @@ namespace GameServer
             private bool LoginReached(RewardInfo row)
             {
                 int taken = Progress.claimed.Count(k => k.StartsWith("login:"));
-                return row.typeValue == taken + 1 && Progress.lastLoginReward != Today;
+                return row.typeValue == taken + 1 && Progress.lastLoginReward != RewardDay;
             }
 
             // Rank (2), duel (3), guild (4): the character's rank reaches the row's (1 best; 0 not ranked).
@@ -328,26 +328,26 @@ namespace GameServer
                     key = "activity:" + req.rewardType + ":" + req.typeValue;
                     reached = row != null && ActivityReached(row);
                 }
-                string refusal = Refusal(row, key, reached);
+                string refusal = RewardRefusal(row, key, reached);
                 if (refusal != null)
                 {
-                    rsp.msg = Code(REWARD_TAKEN, refusal);
+                    rsp.msg = RewardMsg(REWARD_TAKEN, refusal);
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_REWARD_5850, rsp, seq, "refused: " + refusal);
                     return;
                 }
                 Progress.claimed.Add(key);
                 if (req.rewardType == 1)
                 {
-                    Progress.lastLoginReward = Today;
+                    Progress.lastLoginReward = RewardDay;
                 }
-                rsp.bag = Grant(row);
+                rsp.bag = GrantItems(row);
                 rsp.player = mCharacter.player;
-                rsp.msg = Code(REWARD_OK);
+                rsp.msg = RewardMsg(REWARD_OK);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_REWARD_5850, rsp, seq, key + " received");
             }
 
             // Why a reward can't be taken (288: the client shows the server's text), or null.
-            private string Refusal(RewardInfo row, string key, bool reached)
+            private string RewardRefusal(RewardInfo row, string key, bool reached)
             {
                 if (row == null)
                 {
@@ -410,18 +410,18 @@ namespace GameServer
             private void GrantDisposable(RewardInfo row, string key, bool reached, short seq)
             {
                 HallRspForRecvDisposableReward rsp = new HallRspForRecvDisposableReward();
-                string refusal = Refusal(row, key, reached);
+                string refusal = RewardRefusal(row, key, reached);
                 if (refusal != null)
                 {
-                    rsp.msg = Code(REWARD_TAKEN, refusal);
+                    rsp.msg = RewardMsg(REWARD_TAKEN, refusal);
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_DISPOSABLE_REWARD_5890, rsp, seq, "refused: " + refusal);
                     return;
                 }
                 Progress.claimed.Add(key);
-                rsp.bag = Grant(row);
+                rsp.bag = GrantItems(row);
                 rsp.player = mCharacter.player;
-                rsp.infoArr = Copy(row);
-                rsp.msg = Code(REWARD_OK);
+                rsp.infoArr = CopyMsg(row);
+                rsp.msg = RewardMsg(REWARD_OK);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_DISPOSABLE_REWARD_5890, rsp, seq, key + " received");
             }
 
@@ -450,18 +450,18 @@ namespace GameServer
                 RewardInfo row = Rewards.rechargeRewards.FirstOrDefault(r => r.rewardId == req.rewardId);
                 string key = "recharge:" + req.rewardId;
                 HallRspForRecvRechargeReward rsp = new HallRspForRecvRechargeReward();
-                string refusal = Refusal(row, key, row != null && Progress.totalRecharge >= row.typeValue);
+                string refusal = RewardRefusal(row, key, row != null && Progress.totalRecharge >= row.typeValue);
                 if (refusal != null)
                 {
-                    rsp.msg = Code(REWARD_TAKEN, refusal);
+                    rsp.msg = RewardMsg(REWARD_TAKEN, refusal);
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_RECHARGE_REWARD_5950, rsp, seq, "refused: " + refusal);
                     return;
                 }
                 Progress.claimed.Add(key);
-                rsp.bag = Grant(row);
+                rsp.bag = GrantItems(row);
                 rsp.player = mCharacter.player;
                 rsp.info = RechargeRewardInfo();
-                rsp.msg = Code(REWARD_OK);
+                rsp.msg = RewardMsg(REWARD_OK);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_RECHARGE_REWARD_5950, rsp, seq, key + " received");
             }
 
@@ -474,7 +474,7 @@ namespace GameServer
                 if (gift == null)
                 {
                     HallRspForRecvDisposableReward rsp = new HallRspForRecvDisposableReward();
-                    rsp.msg = Code(REWARD_TAKEN, "The gift code " + code + " is not valid.");
+                    rsp.msg = RewardMsg(REWARD_TAKEN, "The gift code " + code + " is not valid.");
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_DISPOSABLE_REWARD_5890, rsp, seq, "refused: no gift code \"" + code + "\"");
                     return;
                 }
@@ -488,9 +488,9 @@ namespace GameServer
             // A new day starts the counts again; being in town counts the login task.
             private void LivenessToday()
             {
-                if (Progress.livenessDay != Today)
+                if (Progress.livenessDay != RewardDay)
                 {
-                    Progress.livenessDay = Today;
+                    Progress.livenessDay = RewardDay;
                     Progress.livenessCounts.Clear();
                     Progress.livenessTaken.Clear();
                 }
@@ -519,13 +519,13 @@ namespace GameServer
                 RspGetLivenessInfo rsp = new RspGetLivenessInfo();
                 foreach (LivenessInfo row in Rewards.liveness)
                 {
-                    LivenessInfo info = Copy(row);
+                    LivenessInfo info = CopyMsg(row);
                     info.currentCount = LivenessCount(row);
                     rsp.livenessInfo.Add(info);
                 }
                 foreach (LiveRewardInfo row in Rewards.livenessRewards)
                 {
-                    LiveRewardInfo info = Copy(row);
+                    LiveRewardInfo info = CopyMsg(row);
                     info.state = LivenessRewardState(row);
                     rsp.liveReward.Add(info);
                 }
@@ -559,14 +559,14 @@ namespace GameServer
                 LiveRewardInfo row = Rewards.livenessRewards.OrderBy(r => r.livenessRequired).FirstOrDefault(r => LivenessRewardState(r) == 1);
                 if (row == null)
                 {
-                    rsp.msg = Code(271);
+                    rsp.msg = RewardMsg(271);
                     Send(MsgNode.E_CMD.E_LC_MSG_LIVENESS_RSP_GET_REWARD, rsp, seq, "refused: no reward reached");
                     return;
                 }
                 Progress.livenessTaken.Add(row.livenessRequired);
-                rsp.bag = Grant(new[] { row.reward });
+                rsp.bag = GrantItems(new[] { row.reward });
                 rsp.player = mCharacter.player;
-                rsp.msg = Code(REWARD_OK);
+                rsp.msg = RewardMsg(REWARD_OK);
                 Send(MsgNode.E_CMD.E_LC_MSG_LIVENESS_RSP_GET_REWARD, rsp, seq, "reward of " + row.livenessRequired + " point(s) received");
             }
 
@@ -588,7 +588,7 @@ namespace GameServer
             private void ActivityInfo(short seq, byte[] body)
             {
                 RspActivityInfo rsp = new RspActivityInfo();
-                rsp.activity.AddRange(Rewards.activities.Select(Copy));
+                rsp.activity.AddRange(Rewards.activities.Select(CopyMsg));
                 Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_INFO, rsp, seq, rsp.activity.Count + " activit(ies)");
             }
             // ---- sales promotion (job 47) ----
@@ -599,7 +599,7 @@ namespace GameServer
 
             private bool PromotionOver
             {
-                get { return string.CompareOrdinal(Today, Rewards.promotion.ends) > 0; }
+                get { return string.CompareOrdinal(RewardDay, Rewards.promotion.ends) > 0; }
             }
 
             private int PromotionLeft(BagItem goods)
@@ -616,7 +616,7 @@ namespace GameServer
                 rsp.id = Rewards.promotion.id;
                 if (PromotionOver)
                 {
-                    rsp.msg = Code(PROMOTION_EXPIRED, "The sale is over.");
+                    rsp.msg = RewardMsg(PROMOTION_EXPIRED, "The sale is over.");
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_SALESPROMOTION_RSP, rsp, seq, "sale " + rsp.id + " over since " + Rewards.promotion.ends);
                     return;
                 }
@@ -624,7 +624,7 @@ namespace GameServer
                 rsp.description = Rewards.promotion.description;
                 foreach (BagItem goods in Rewards.promotion.goods)
                 {
-                    BagItem item = Copy(goods);
+                    BagItem item = CopyMsg(goods);
                     item.remain_amount = PromotionLeft(goods);
                     rsp.item.Add(item);
                 }
@@ -644,17 +644,17 @@ namespace GameServer
                 string refusal = null;
                 if (req.id != Rewards.promotion.id || PromotionOver)
                 {
-                    rsp.msg = Code(PROMOTION_EXPIRED, "The sale is over.");
+                    rsp.msg = RewardMsg(PROMOTION_EXPIRED, "The sale is over.");
                     refusal = "sale " + req.id + " over";
                 }
                 else if (goods == null || PromotionLeft(goods) < Math.Max(1, req.amount))
                 {
-                    rsp.msg = Code(REWARD_TAKEN, "Sold out.");
+                    rsp.msg = RewardMsg(REWARD_TAKEN, "Sold out.");
                     refusal = "sold out";
                 }
                 else if (have < price)
                 {
-                    rsp.msg = Code(REWARD_TAKEN, "Not enough to pay.");
+                    rsp.msg = RewardMsg(REWARD_TAKEN, "Not enough to pay.");
                     refusal = "not enough to pay " + price;
                 }
                 if (refusal != null)
@@ -678,14 +678,14 @@ namespace GameServer
                 int bought;
                 Progress.promotionBought.TryGetValue(goods.ser_id, out bought);
                 Progress.promotionBought[goods.ser_id] = bought + Math.Max(1, req.amount);
-                BagItem item = Copy(goods);
+                BagItem item = CopyMsg(goods);
                 item.price = 0;
                 item.list_price = 0;
                 item.remain_amount = 0;
-                rsp.bag = Grant(new[] { item });
+                rsp.bag = GrantItems(new[] { item });
                 rsp.player = p;
                 rsp.remain_amount = PromotionLeft(goods);
-                rsp.msg = Code(PROMOTION_BOUGHT);
+                rsp.msg = RewardMsg(PROMOTION_BOUGHT);
                 Send(MsgNode.E_CMD.E_LC_MSG_SALESPROMOTION_BUY_RSP, rsp, seq, goods.name + " bought for " + price + ", " + rsp.remain_amount + " left");
             }
             // ---- carnival (job 54) ----
@@ -703,21 +703,21 @@ namespace GameServer
 
             private List<CarnivalItemInfo> CarnivalSlots()
             {
-                return Enumerable.Range(1, Rewards.carnival.slots.Count).Select(i => new CarnivalItemInfo { index = i, item = Copy(CarnivalSlot(i)) }).ToList();
+                return Enumerable.Range(1, Rewards.carnival.slots.Count).Select(i => new CarnivalItemInfo { index = i, item = CopyMsg(CarnivalSlot(i)) }).ToList();
             }
 
             private int CarnivalFreeLeft()
             {
-                if (Progress.carnivalDay != Today)
+                if (Progress.carnivalDay != RewardDay)
                 {
-                    Progress.carnivalDay = Today;
+                    Progress.carnivalDay = RewardDay;
                     Progress.carnivalFreeUsed = 0;
                 }
                 return Math.Max(0, Rewards.carnival.freeRollsADay - Progress.carnivalFreeUsed);
             }
 
             // Pays a price: gold (0), crystals and bound crystals (1: bound ones first), crystals (5); false when short.
-            private bool Pay(Price price)
+            private bool PayPrice(Price price)
             {
                 Player p = mCharacter.player;
                 switch (price.priceType)
@@ -761,7 +761,7 @@ namespace GameServer
                 BagItem prize = CarnivalSlot(index);
                 record = new NoticeRecord { playerName = mCharacter.player.name, itemName = prize.name, quality = prize.quality };
                 mCarnivalRecords.Add(record);
-                return new CarnivalItemInfo { index = index, item = Copy(prize) };
+                return new CarnivalItemInfo { index = index, item = CopyMsg(prize) };
             }
 
             [Handles(MsgNode.E_CMD.eCmdRequestCarnivalActivity)]
@@ -770,7 +770,7 @@ namespace GameServer
                 CarnivalShowData data = new CarnivalShowData();
                 if (!Rewards.carnival.open)
                 {
-                    data.msg = Code(REWARD_TAKEN, "The carnival is closed.");
+                    data.msg = RewardMsg(REWARD_TAKEN, "The carnival is closed.");
                     Send(MsgNode.E_CMD.E_LC_MSG_GET_CARNIVAL_INFO_RSP_13101, data, seq, "refused: closed");
                     return;
                 }
@@ -789,9 +789,9 @@ namespace GameServer
             {
                 OneCarnivalResult rsp = new OneCarnivalResult();
                 bool free = CarnivalFreeLeft() > 0;
-                if (!free && !Pay(Rewards.carnival.one))
+                if (!free && !PayPrice(Rewards.carnival.one))
                 {
-                    rsp.msg = Code(REWARD_TAKEN, PriceShort(Rewards.carnival.one));
+                    rsp.msg = RewardMsg(REWARD_TAKEN, PriceShort(Rewards.carnival.one));
                     Send(MsgNode.E_CMD.E_LC_MSG_ROLL_ONE_TIME_RSP_13103, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
@@ -803,7 +803,7 @@ namespace GameServer
                 rsp.itemInfo = CarnivalPrize(out record);
                 rsp.index = rsp.itemInfo.index;
                 rsp.record = record;
-                rsp.bag = Grant(new[] { rsp.itemInfo.item });
+                rsp.bag = GrantItems(new[] { rsp.itemInfo.item });
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MSG_ROLL_ONE_TIME_RSP_13103, rsp, seq, "slot " + rsp.index + ": " + record.itemName + (free ? " (free)" : ""));
             }
@@ -812,9 +812,9 @@ namespace GameServer
             private void CarnivalRollTen(short seq, byte[] body)
             {
                 TenCarnivalResult rsp = new TenCarnivalResult();
-                if (!Pay(Rewards.carnival.ten))
+                if (!PayPrice(Rewards.carnival.ten))
                 {
-                    rsp.msg = Code(REWARD_TAKEN, PriceShort(Rewards.carnival.ten));
+                    rsp.msg = RewardMsg(REWARD_TAKEN, PriceShort(Rewards.carnival.ten));
                     Send(MsgNode.E_CMD.E_LC_MSG_ROLL_TEN_TIME_RSP_13105, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
@@ -827,7 +827,7 @@ namespace GameServer
                     rsp.record.Add(record);
                     prizes.Add(info.item);
                 }
-                rsp.bag = Grant(prizes);
+                rsp.bag = GrantItems(prizes);
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MSG_ROLL_TEN_TIME_RSP_13105, rsp, seq, "slots " + string.Join(",", rsp.itemInfos.Select(i => i.index)));
             }
@@ -836,9 +836,9 @@ namespace GameServer
             private void CarnivalRefresh(short seq, byte[] body)
             {
                 RefreshCarnivalResult rsp = new RefreshCarnivalResult();
-                if (!Pay(Rewards.carnival.refresh))
+                if (!PayPrice(Rewards.carnival.refresh))
                 {
-                    rsp.msg = Code(REWARD_TAKEN, PriceShort(Rewards.carnival.refresh));
+                    rsp.msg = RewardMsg(REWARD_TAKEN, PriceShort(Rewards.carnival.refresh));
                     Send(MsgNode.E_CMD.E_LC_MSG_REFRESH_AWARD_RSP_13107, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
