@@ -158,6 +158,33 @@ public class RewardsTests : IClassFixture<Town>
         Object.Destroy(query.gameObject);
         Object.Destroy(GameObject.Find("CarnivalWindow(Clone)"));
     }
+
+    private int Potions()
+    {
+        return Me.bag.Where(b => b.part == 0 && b.iconId == 0 && b.quality == 1).Sum(b => b.amount);
+    }
+
+    [Fact]
+    public void The_exchange_window_makes_a_festival_exchange()
+    {
+        long gold = Me.player.gold;
+        int potions = Potions();
+        Play("rewards-exchange.steps");
+        Assert.Equal(potions - 3, Potions());
+        Assert.Contains(Me.bag, b => b.typeId == 1003);
+        Assert.Equal(gold + 1000, Me.player.gold);
+        Assert.Equal(gold + 1000, DHMain.playerFunction.mGold);
+        Assert.Equal(potions - 3, DHMain.playerFunction.CalculateItemsAmount(0, 0, 1));
+    }
+
+    [Fact]
+    public void An_exchange_that_takes_more_than_the_bag_holds_takes_no_tap()
+    {
+        Steps steps = Play("rewards-exchange-short.steps", false);
+        Assert.Equal("rewards-exchange-short.steps:10: press \"UI Root/MainPanel/ExchangeWindow(Clone)/Page/List/Table/1/Button\": 'UI Root/MainPanel/ExchangeWindow(Clone)/Page/List/Table/1/Button' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- EXCHANGE"));
+        DHBattleMainPanel.instance.DestroyExchangeWindow();
+    }
 }
 
 // The client of a character that has reached VIP 1 (the player state's account "vip").

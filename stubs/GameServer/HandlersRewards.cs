@@ -29,6 +29,8 @@ namespace GameServer
         public List<GiftCode> giftCodes = new List<GiftCode>();
         public Promotion promotion = new Promotion();
         public Carnival carnival = new Carnival();
+        // the festival exchanges of the exchange window and the activity window's festival page, by activityId
+        public List<Exchange> exchanges = new List<Exchange>();
         // liveness: the day's tasks (type as DHLivenessType numbers them) and the rewards by points
         public List<LivenessInfo> liveness = new List<LivenessInfo>();
         public List<LiveRewardInfo> livenessRewards = new List<LiveRewardInfo>();
@@ -58,6 +60,12 @@ namespace GameServer
         public Price ten = new Price();
         public Price refresh = new Price();
         public List<BagItem> slots = new List<BagItem>();
+    }
+
+    public class Exchange
+    {
+        public int activityId;
+        public RspFestivalInfo list = new RspFestivalInfo();
     }
 
     public class GiftCode
@@ -584,7 +592,7 @@ namespace GameServer
 
             // ---- activities (job 52) ----
 
-            [Handles(MsgNode.E_CMD.STA_CMD_GET_ACTIVITY_FREE_TIMES, MsgNode.E_CMD.CMD_REQ_ACTIVITY_INFO)]
+            [Handles(MsgNode.E_CMD.STA_CMD_GET_ACTIVITY_FREE_TIMES, MsgNode.E_CMD.CMD_REQ_ACTIVITY_INFO, MsgNode.E_CMD.eCmdRqestExchangeList)]
             private void ActivityInfo(short seq, byte[] body)
             {
                 RspActivityInfo rsp = new RspActivityInfo();
@@ -846,6 +854,66 @@ namespace GameServer
                 rsp.itemInfos.AddRange(CarnivalSlots());
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MSG_REFRESH_AWARD_RSP_13107, rsp, seq, "slots turned by " + Progress.carnivalTurn);
+            }
+            // ---- exchange (job 53) and the festival page (job 52) ----
+
+            // What an exchange takes is counted as the client counts it: items of the part, icon (the need's typeId) and
+            // quality.
+            private List<BagItem> ExchangeStacks(BagItem need)
+            {
+                return mCharacter.bag.Where(b => b.part == need.part && b.iconId == need.typeId && b.quality == need.quality).ToList();
+            }
+
+            [Handles(MsgNode.E_CMD.BATTLE_EXCHANCE_LIST_REQ, MsgNode.E_CMD.FESTIVAL_INFO)]
+            private void ExchangeList(short seq, byte[] body)
+            {
+                FestivalInfo req = Wire.Read<FestivalInfo>(body);
+                Exchange exchange = Rewards.exchanges.FirstOrDefault(e => e.activityId == req.activityId);
+                RspFestivalInfo rsp = exchange == null ? new RspFestivalInfo() : CopyMsg(exchange.list);
+                Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_FESTIVAL_INFO, rsp, seq, "activity " + req.activityId + ": " + rsp.infos.Count + " exchange(s)");
+            }
+
+            // The items taken from the bag's stacks (a stack used up goes: amount -1 in the reply), the items given.
+            [Handles(MsgNode.E_CMD.EXCHANGE, MsgNode.E_CMD.GET_FESTIVAL_INFO)]
+            private void ExchangeItems(short seq, byte[] body)
+            {
+                GetFestivalInfo req = Wire.Read<GetFestivalInfo>(body);
+                Exchange exchange = Rewards.exchanges.FirstOrDefault(e => e.activityId == req.activityId);
+                ActivityExchangeInfo info = exchange == null ? null : exchange.list.infos.FirstOrDefault(i => i.exchangeId == req.exchangeId);
+                RspGetFestivalInfo rsp = new RspGetFestivalInfo();
+                if (info == null || info.needItems.Any(n => ExchangeStacks(n).Sum(b => b.amount) < n.amount))
+                {
+                    rsp.msg = RewardMsg(REWARD_TAKEN, info == null ? "There is no such exchange." : "Not enough items for the exchange.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_FESTIVAL_RESULT, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                HallRspForOpenBag bag = new HallRspForOpenBag();
+                foreach (BagItem need in info.needItems)
+                {
+                    int left = need.amount;
+                    foreach (BagItem stack in ExchangeStacks(need))
+                    {
+                        int take = Math.Min(left, stack.amount);
+                        stack.amount -= take;
+                        left -= take;
+                        BagItem change = CopyMsg(stack);
+                        if (stack.amount == 0)
+                        {
+                            mCharacter.bag.Remove(stack);
+                            change.amount = -1;
+                        }
+                        bag.item_arr.Add(change);
+                        if (left == 0)
+                        {
+                            break;
+                        }
+                    }
+                }
+                bag.item_arr.AddRange(GrantItems(info.targetItems).item_arr);
+                rsp.bag = bag;
+                rsp.player = mCharacter.player;
+                rsp.item.AddRange(info.targetItems.Select(CopyMsg));
+                Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_FESTIVAL_RESULT, rsp, seq, "exchange " + info.exchangeId + " made");
             }
         }
     }
