@@ -185,6 +185,22 @@ public class RewardsTests : IClassFixture<Town>
         Assert.False(mTown.Logged("<- EXCHANGE"));
         DHBattleMainPanel.instance.DestroyExchangeWindow();
     }
+
+    [Fact]
+    public void The_activity_window_opens_on_the_mine_and_its_free_dig_gives_its_items()
+    {
+        if (Me.rewards.mineFreeUsed > 0)
+        {
+            return;
+        }
+        long gold = Me.player.gold;
+        int items = Me.bag.Count;
+        Play("rewards-activity.steps");
+        Assert.Equal(gold + 300, Me.player.gold);
+        Assert.Equal(gold + 300, DHMain.playerFunction.mGold);
+        Assert.Equal(items + 1, Me.bag.Count);
+        Assert.Equal(1, Me.rewards.mineFreeUsed);
+    }
 }
 
 // The client of a character that has reached VIP 1 (the player state's account "vip").

@@ -31,6 +31,7 @@ namespace GameServer
         public Carnival carnival = new Carnival();
         // the festival exchanges of the exchange window and the activity window's festival page, by activityId
         public List<Exchange> exchanges = new List<Exchange>();
+        public Mine mine = new Mine();
         // liveness: the day's tasks (type as DHLivenessType numbers them) and the rewards by points
         public List<LivenessInfo> liveness = new List<LivenessInfo>();
         public List<LiveRewardInfo> livenessRewards = new List<LiveRewardInfo>();
@@ -60,6 +61,16 @@ namespace GameServer
         public Price ten = new Price();
         public Price refresh = new Price();
         public List<BagItem> slots = new List<BagItem>();
+    }
+
+    // The mine: free digs a day, then a price; a dig gives the listed items.
+    public class Mine
+    {
+        public int freeADay;
+        public string timeShow = string.Empty;
+        public string detail = string.Empty;
+        public Price price = new Price();
+        public List<BagItem> items = new List<BagItem>();
     }
 
     public class Exchange
@@ -94,6 +105,9 @@ namespace GameServer
         public int carnivalFreeUsed;
         public int carnivalRolls;
         public int carnivalTurn;
+        // the day of the mine's free digs used
+        public string mineDay = string.Empty;
+        public int mineFreeUsed;
     }
 
     public partial class ServerState
@@ -595,9 +609,72 @@ namespace GameServer
             [Handles(MsgNode.E_CMD.STA_CMD_GET_ACTIVITY_FREE_TIMES, MsgNode.E_CMD.CMD_REQ_ACTIVITY_INFO, MsgNode.E_CMD.eCmdRqestExchangeList)]
             private void ActivityInfo(short seq, byte[] body)
             {
+                RspActivityInfo rsp = ActivityList();
+                Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_INFO, rsp, seq, rsp.activity.Count + " activit(ies)");
+            }
+
+            // The list with the mine's free digs left as its free times.
+            private RspActivityInfo ActivityList()
+            {
                 RspActivityInfo rsp = new RspActivityInfo();
                 rsp.activity.AddRange(Rewards.activities.Select(CopyMsg));
-                Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_INFO, rsp, seq, rsp.activity.Count + " activit(ies)");
+                foreach (RspActivityInfo.ActivityInfo mine in rsp.activity.Where(a => a.activityType == 8580))
+                {
+                    mine.feeTimes = MineFreeLeft();
+                }
+                return rsp;
+            }
+
+            private int MineFreeLeft()
+            {
+                if (Progress.mineDay != RewardDay)
+                {
+                    Progress.mineDay = RewardDay;
+                    Progress.mineFreeUsed = 0;
+                }
+                return Math.Max(0, Rewards.mine.freeADay - Progress.mineFreeUsed);
+            }
+
+            private RspMineInfo MineInfo()
+            {
+                RspMineInfo info = new RspMineInfo();
+                info.timeShow = Rewards.mine.timeShow;
+                info.detail = Rewards.mine.detail;
+                info.freeTota = MineFreeLeft();
+                info.price = info.freeTota > 0 ? new Price() : CopyMsg(Rewards.mine.price);
+                info.item.AddRange(Rewards.mine.items.Select(CopyMsg));
+                return info;
+            }
+
+            [Handles((MsgNode.E_CMD)8580)]
+            private void MineInfoRequest(short seq, byte[] body)
+            {
+                RspMineInfo info = MineInfo();
+                Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_MIND_INFO, info, seq, info.freeTota + " free dig(s)");
+            }
+
+            // A dig: free while the day's free digs last, then paid; it gives the mine's items.
+            [Handles((MsgNode.E_CMD)8600)]
+            private void MineDig(short seq, byte[] body)
+            {
+                RspMineIncomeInfo rsp = new RspMineIncomeInfo();
+                bool free = MineFreeLeft() > 0;
+                if (!free && !PayPrice(Rewards.mine.price))
+                {
+                    rsp.msg = RewardMsg(REWARD_TAKEN, PriceShort(Rewards.mine.price));
+                    Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_MIND_RESULT, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                if (free)
+                {
+                    Progress.mineFreeUsed++;
+                }
+                rsp.item.AddRange(Rewards.mine.items.Select(CopyMsg));
+                rsp.bag = GrantItems(Rewards.mine.items);
+                rsp.player = mCharacter.player;
+                rsp.mine = MineInfo();
+                rsp.activity = ActivityList();
+                Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_MIND_RESULT, rsp, seq, "dug" + (free ? " (free)" : "") + ", " + rsp.mine.freeTota + " free left");
             }
             // ---- sales promotion (job 47) ----
 
