@@ -201,6 +201,16 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Equal(items + 1, Me.bag.Count);
         Assert.Equal(1, Me.rewards.mineFreeUsed);
     }
+
+    [Fact]
+    public void The_follis_part_gives_the_reward_of_a_day_in_town()
+    {
+        long gold = Me.player.gold;
+        Play("rewards-follis.steps");
+        Assert.Equal(gold + 600, Me.player.gold);
+        Assert.Equal(gold + 600, DHMain.playerFunction.mGold);
+        Assert.Contains("folli:201", Me.rewards.claimed);
+    }
 }
 
 // The client of a character that has reached VIP 1 (the player state's account "vip").

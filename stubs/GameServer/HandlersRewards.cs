@@ -32,6 +32,8 @@ namespace GameServer
         // the festival exchanges of the exchange window and the activity window's festival page, by activityId
         public List<Exchange> exchanges = new List<Exchange>();
         public Mine mine = new Mine();
+        // follis events (login days, 2): each reward's rewardType = the days in town it needs
+        public List<Follis> follis = new List<Follis>();
         // liveness: the day's tasks (type as DHLivenessType numbers them) and the rewards by points
         public List<LivenessInfo> liveness = new List<LivenessInfo>();
         public List<LiveRewardInfo> livenessRewards = new List<LiveRewardInfo>();
@@ -73,6 +75,17 @@ namespace GameServer
         public List<BagItem> items = new List<BagItem>();
     }
 
+    public class Follis
+    {
+        public int folliType;
+        public int folliId;
+        public string title = string.Empty;
+        public string timeShow = string.Empty;
+        public string detail = string.Empty;
+        public int lvLimit;
+        public List<RewardInfo> rewards = new List<RewardInfo>();
+    }
+
     public class Exchange
     {
         public int activityId;
@@ -107,6 +120,8 @@ namespace GameServer
         public int carnivalTurn;
         // the day of the mine's free digs used
         public string mineDay = string.Empty;
+        // the days the character came to town (the follis of login days)
+        public List<string> townDays = new List<string>();
         public int mineFreeUsed;
     }
 
@@ -323,6 +338,10 @@ namespace GameServer
             [Handles(MsgNode.E_CMD.E_LC_MSG_HALL_GET_NORMAL_REWARD_INFO_5820)]
             private void TownStartRewardInfo(short seq, byte[] body)
             {
+                if (!Progress.townDays.Contains(RewardDay))
+                {
+                    Progress.townDays.Add(RewardDay);
+                }
                 NormalRewardInfo(seq, body);
                 if (Rewards.carnival.open)
                 {
@@ -991,6 +1010,68 @@ namespace GameServer
                 rsp.player = mCharacter.player;
                 rsp.item.AddRange(info.targetItems.Select(CopyMsg));
                 Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_FESTIVAL_RESULT, rsp, seq, "exchange " + info.exchangeId + " made");
+            }
+            // ---- follis (job 51) ----
+
+            private RewardInfo FolliReward(RewardInfo row)
+            {
+                RewardInfo info = WithState(row, "folli:" + row.rewardId, Progress.townDays.Count >= row.rewardType);
+                info.typeValue = Progress.townDays.Count;
+                return info;
+            }
+
+            private RspGetFolliInfo FolliInfo(Follis follis)
+            {
+                RspGetFolliInfo rsp = new RspGetFolliInfo();
+                rsp.timeShow = follis.timeShow;
+                rsp.detail = follis.detail;
+                rsp.lvLimit = follis.lvLimit;
+                rsp.infoArr.AddRange(follis.rewards.Select(FolliReward));
+                return rsp;
+            }
+
+            [Handles(MsgNode.E_CMD.E_LC_MSG_HALL_REQ_FOLLIS_INFO)]
+            private void FollisList(short seq, byte[] body)
+            {
+                RspFollisInfo rsp = new RspFollisInfo();
+                foreach (Follis follis in Rewards.follis)
+                {
+                    rsp.follis.Add(new RspFollisInfo.FolliInfo { title = follis.title, folliType = follis.folliType, folliId = follis.folliId, buttonStatus = 1,
+                                                                 feeTimes = follis.rewards.Select(FolliReward).Count(r => r.state == 1) });
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_FOLLIS_RSP_GET_INFO, rsp, seq, rsp.follis.Count + " event(s), " + rsp.follis.Sum(f => f.feeTimes) + " to take");
+            }
+
+            [Handles(MsgNode.E_CMD.CMD_GET_FOLLI_INFO)]
+            private void FolliInfoRequest(short seq, byte[] body)
+            {
+                GetFolliInfo req = Wire.Read<GetFolliInfo>(body);
+                Follis follis = Rewards.follis.FirstOrDefault(f => f.folliType == req.folliType && f.folliId == req.folliId);
+                RspGetFolliInfo rsp = follis == null ? new RspGetFolliInfo() : FolliInfo(follis);
+                Send(MsgNode.E_CMD.E_LC_MGS_FOLLIS_RSP_GET_TARGET_INFO, rsp, seq, rsp.infoArr.Count + " reward(s), " + Progress.townDays.Count + " day(s) in town");
+            }
+
+            [Handles(MsgNode.E_CMD.CMD_FOLLI_REWARD)]
+            private void FolliRewardRequest(short seq, byte[] body)
+            {
+                GetFolliReward req = Wire.Read<GetFolliReward>(body);
+                Follis follis = Rewards.follis.FirstOrDefault(f => f.rewards.Any(r => r.rewardId == req.rewardId));
+                RewardInfo row = follis == null ? null : follis.rewards.First(r => r.rewardId == req.rewardId);
+                string key = "folli:" + req.rewardId;
+                RspGetFolliReward rsp = new RspGetFolliReward();
+                string refusal = RewardRefusal(row, key, row != null && Progress.townDays.Count >= row.rewardType);
+                if (refusal != null)
+                {
+                    rsp.msg = RewardMsg(REWARD_TAKEN, refusal);
+                    Send(MsgNode.E_CMD.E_LC_MSG_FOLLIS_RSP_GET_TARGET_REWARD, rsp, seq, "refused: " + refusal);
+                    return;
+                }
+                Progress.claimed.Add(key);
+                rsp.bag = GrantItems(row);
+                rsp.player = mCharacter.player;
+                rsp.info = FolliInfo(follis);
+                rsp.msg = RewardMsg(REWARD_OK);
+                Send(MsgNode.E_CMD.E_LC_MSG_FOLLIS_RSP_GET_TARGET_REWARD, rsp, seq, key + " received");
             }
         }
     }

@@ -27,6 +27,7 @@ static class Layout
     internal static List<Transform> Children(Transform t, bool sorted, bool byNumber)
     {
         List<Transform> list = new List<Transform>();
+        if (t == null) return list;    // a layout whose object is being destroyed (its OnDisable) has nothing to lay out
         for (int i = 0; i < t.childCount; i++)
             if (t.GetChild(i).gameObject.activeSelf) list.Add(t.GetChild(i));
         if (byNumber) list.Sort((a, b) => Number(a.name).CompareTo(Number(b.name)));
