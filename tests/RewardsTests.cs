@@ -211,6 +211,17 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Equal(gold + 600, DHMain.playerFunction.mGold);
         Assert.Contains("folli:201", Me.rewards.claimed);
     }
+
+    [Fact]
+    public void The_invite_page_takes_another_players_code_gives_the_share_reward_and_shares()
+    {
+        long gold = Me.player.gold;
+        Play("rewards-invite.steps");
+        Assert.Equal(1000950, Me.rewards.inviter);
+        Assert.Equal(gold + 1000 + 400, Me.player.gold);
+        Assert.Equal(gold + 1400, DHMain.playerFunction.mGold);
+        Assert.True(mTown.Logged("OP_ADBaseRechargeMgr.ShareToFaceBook: http://login.game.example:18081/app Join me"));
+    }
 }
 
 // The client of a character that has reached VIP 1 (the player state's account "vip").
@@ -261,6 +272,15 @@ public class VipTests : IClassFixture<VipTown>
         Assert.Equal("rewards-vip-notreached.steps:9: press \"" + VIP_PAGE + "vipItem01/Reward/ReceiveBtn\": '" + VIP_PAGE
             + "vipItem01/Reward/ReceiveBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
         Assert.False(mTown.Logged("<- NTH_HALL_RECEIVE_GROW_UP_REWARD"));
+    }
+
+    // (on this client: its character has entered no invite code)
+    [Fact]
+    public void An_invite_code_too_short_is_not_sent()
+    {
+        Assert.Null(Play("rewards-invite-short.steps").Failure);
+        Assert.False(mTown.Logged("<- E_LH_MSG_HALL_REQUEST_FOR_HALL_REQUEST_INVITE_CODE_5742"));
+        Messenger.Broadcast("DELEGATE_NAME_CLOSE_ALL_WINDOW");
     }
 }
 

@@ -34,6 +34,7 @@ namespace GameServer
         public Mine mine = new Mine();
         // follis events (login days, 2): each reward's rewardType = the days in town it needs
         public List<Follis> follis = new List<Follis>();
+        public Invite invite = new Invite();
         // liveness: the day's tasks (type as DHLivenessType numbers them) and the rewards by points
         public List<LivenessInfo> liveness = new List<LivenessInfo>();
         public List<LiveRewardInfo> livenessRewards = new List<LiveRewardInfo>();
@@ -86,6 +87,33 @@ namespace GameServer
         public List<RewardInfo> rewards = new List<RewardInfo>();
     }
 
+    // Inviting friends: a character's code (INV- and its cid), the gift for entering another's code, share rewards
+    // by the friends who entered one's own (need); the rewards tab of invites shows while "on".
+    public class Invite
+    {
+        public bool on;
+        public string giftContent = string.Empty;
+        public List<BagItem> gift = new List<BagItem>();
+        public int maxNum;
+        public string shareRewardContent1 = string.Empty;
+        public string shareRewardContent2 = string.Empty;
+        public string shareRewardContent3 = string.Empty;
+        public string fbShareContent = string.Empty;
+        public string fbShareTitle = string.Empty;
+        public string fbShareSubhead = string.Empty;
+        public string appDownUrl = string.Empty;
+        public string iconDownUrl = string.Empty;
+        public List<InviteReward> rewards = new List<InviteReward>();
+    }
+
+    public class InviteReward
+    {
+        public int rewardId;
+        public string title = string.Empty;
+        public int need;
+        public BagItem rewardItem = new BagItem();
+    }
+
     public class Exchange
     {
         public int activityId;
@@ -122,6 +150,8 @@ namespace GameServer
         public string mineDay = string.Empty;
         // the days the character came to town (the follis of login days)
         public List<string> townDays = new List<string>();
+        // the character whose invite code this one entered (0: none)
+        public long inviter;
         public int mineFreeUsed;
     }
 
@@ -330,6 +360,8 @@ namespace GameServer
                 {
                     rsp.infoArr.Add(WithState(row, "activity:" + row.rewardType + ":" + row.typeValue, ActivityReached(row)));
                 }
+                // the invite tab's switch (rewardType 5, state 1: shown)
+                rsp.infoArr.Add(new RewardInfo { rewardType = 5, state = Rewards.invite.on ? 1 : 0 });
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_NORMAL_REWARD_INFO_5830, rsp, seq,
                     rsp.infoArr.Count + " reward(s), " + rsp.infoArr.Count(r => r.state == 1) + " to take");
             }
@@ -1072,6 +1104,106 @@ namespace GameServer
                 rsp.info = FolliInfo(follis);
                 rsp.msg = RewardMsg(REWARD_OK);
                 Send(MsgNode.E_CMD.E_LC_MSG_FOLLIS_RSP_GET_TARGET_REWARD, rsp, seq, key + " received");
+            }
+            // ---- invite and share (job 49) ----
+
+            private static string InviteCode(Character c)
+            {
+                return "INV-" + c.player.cid.ToString("D15");
+            }
+
+            private int InvitedCount()
+            {
+                return mServers.State.AllCharacters().Count(c => c.rewards.inviter == mCharacter.player.cid);
+            }
+
+            private List<InviterName> Inviters()
+            {
+                List<InviterName> names = new List<InviterName>();
+                Character inviter = mServers.State.AllCharacters().FirstOrDefault(c => c.player.cid == Progress.inviter);
+                if (inviter != null)
+                {
+                    names.Add(new InviterName { inviterName = inviter.player.name });
+                }
+                return names;
+            }
+
+            // 0: can be taken, 1: taken, 2: not reached
+            private List<ShareReward> ShareRewards()
+            {
+                int invited = InvitedCount();
+                return Rewards.invite.rewards.Select(r => new ShareReward { rewardId = r.rewardId, title = r.title, rewardItem = CopyMsg(r.rewardItem),
+                    status = Progress.claimed.Contains("share:" + r.rewardId) ? 1 : invited >= r.need ? 0 : 2 }).ToList();
+            }
+
+            [Handles(MsgNode.E_CMD.GET_INVITE_SHARE_LIST_C)]
+            private void InviteList(short seq, byte[] body)
+            {
+                Invite invite = Rewards.invite;
+                ResponseInviteShareList rsp = new ResponseInviteShareList();
+                rsp.isVaild = Progress.inviter == 0;
+                rsp.giftContent = invite.giftContent;
+                rsp.inviterName.AddRange(Inviters());
+                rsp.reward.AddRange(ShareRewards());
+                rsp.inviteCode = InviteCode(mCharacter);
+                rsp.currentNum = InvitedCount();
+                rsp.maxNum = invite.maxNum;
+                rsp.shareRewardContent1 = invite.shareRewardContent1;
+                rsp.shareRewardContent2 = invite.shareRewardContent2;
+                rsp.shareRewardContent3 = invite.shareRewardContent3;
+                rsp.fbShareContent = invite.fbShareContent;
+                rsp.appDownUrl = invite.appDownUrl;
+                rsp.iconDownUrl = invite.iconDownUrl;
+                rsp.fbShareTitle = invite.fbShareTitle;
+                rsp.fbShareSubhead = invite.fbShareSubhead;
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_REWARD_RSP_FOR_GET_INVITE_INFO_5749, rsp, seq, "code " + rsp.inviteCode + ", " + rsp.currentNum + " invited");
+            }
+
+            // Another character's code, once: 1103 and the gift; else refused with the reason.
+            [Handles(MsgNode.E_CMD.E_LH_MSG_HALL_REQUEST_FOR_HALL_REQUEST_INVITE_CODE_5742)]
+            private void EnterInviteCode(short seq, byte[] body)
+            {
+                string code = (Wire.Read<RequestInviteCode>(body).inviteCode ?? string.Empty).Trim();
+                Character inviter = mServers.State.AllCharacters().FirstOrDefault(c => InviteCode(c) == code);
+                ResponseInviteCode rsp = new ResponseInviteCode();
+                string refusal = Progress.inviter != 0 ? "You have entered an invite code already."
+                    : inviter == null ? "There is no such invite code."
+                    : inviter == mCharacter ? "That is your own invite code." : null;
+                if (refusal != null)
+                {
+                    rsp.message = RewardMsg(REWARD_TAKEN, refusal);
+                    rsp.isVaild = Progress.inviter == 0;
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_REWARD_RSP_FOR_INPUT_INVITE_CODE_5743, rsp, seq, "refused: " + refusal);
+                    return;
+                }
+                Progress.inviter = inviter.player.cid;
+                rsp.message = RewardMsg(1103, "Invited by " + inviter.player.name + ".");
+                rsp.isVaild = false;
+                rsp.inviterName.AddRange(Inviters());
+                rsp.bag = GrantItems(Rewards.invite.gift);
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_REWARD_RSP_FOR_INPUT_INVITE_CODE_5743, rsp, seq, "invited by " + inviter.player.name);
+            }
+
+            [Handles(MsgNode.E_CMD.E_LH_MSG_HALL_REQUEST_FOR_HALL_REQUEST_INVITE_SHARE_REWARD_5744)]
+            private void TakeShareReward(short seq, byte[] body)
+            {
+                int rewardId = Wire.Read<RequestShareReward>(body).rewardId;
+                InviteReward row = Rewards.invite.rewards.FirstOrDefault(r => r.rewardId == rewardId);
+                string key = "share:" + rewardId;
+                ResponseShareReward rsp = new ResponseShareReward();
+                string refusal = Progress.claimed.Contains(key) ? "The reward has been received."
+                    : row == null ? "There is no such reward."
+                    : InvitedCount() < row.need ? "Invite more friends first." : null;
+                if (refusal == null)
+                {
+                    Progress.claimed.Add(key);
+                    rsp.bag = GrantItems(new[] { row.rewardItem });
+                }
+                rsp.msg = RewardMsg(refusal == null ? REWARD_OK : REWARD_TAKEN, refusal ?? "Received " + row.title + ".");
+                rsp.player = mCharacter.player;
+                rsp.reward.AddRange(ShareRewards());
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_REWARD_RSP_FOR_INVITE_REWARD_5745, rsp, seq, refusal == null ? key + " received" : "refused: " + refusal);
             }
         }
     }
