@@ -225,14 +225,6 @@ namespace GameServer
                     case MsgNode.E_CMD.E_LC_MSG_SYSTEM_ENTERED_SCENE:
                         EnteredScene(Wire.Read<SystemEnteredScene>(body), seq);
                         return;
-                    case MsgNode.E_CMD.E_LC_MSG_LIVENESS_REQ_GET_INFO:
-                        Log("<- " + id);
-                        Send(MsgNode.E_CMD.E_LC_MSG_LIVENESS_RSP_GET_INFO, new RspGetLivenessInfo(), seq, null);
-                        return;
-                    case MsgNode.E_CMD.E_LC_MSG_HALL_GET_NORMAL_REWARD_INFO_5820:
-                        Log("<- " + id);
-                        Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_NORMAL_REWARD_INFO_5830, new HallRspForGetNormalRewardInfo(), seq, "no rewards");
-                        return;
                     case MsgNode.E_CMD.CMD_PK_ARENA_INFO:
                         Log("<- " + id);
                         RspPkArenaInfo arena = new RspPkArenaInfo();
@@ -320,6 +312,7 @@ namespace GameServer
                 rsp.sceneType = scene.type;
                 rsp.mapInfo = scene.MapInfo();
                 rsp.player = character.player;
+                rsp.firstRechargeStatus = character.rewards.firstRechargeStatus;
                 FirstEnterScene(rsp);
                 FirstEnterBag(rsp);
                 FirstEnterGrowth(rsp, seq);
