@@ -72,6 +72,33 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal(gold + 100, DHMain.playerFunction.mGold);
     }
 
+    // Job 74: the battle's help from help.rc2, then a feedback sent from the settings window, kept with its answer.
+    [Fact]
+    public void Help_is_read_and_a_feedback_is_sent_and_listed()
+    {
+        Steps steps = mTown.PlayFile("town-74.steps");
+        Assert.Null(steps.Failure);
+        DHSSHelpXmlParser.HelpItem battle = DHSystemSettingWindow.mStaHelpXmlParser.mHelpItemList.Single(i => i.mId == 1);
+        Assert.Equal("Battle", battle.mTitle);
+        server::GameServer.FeedbackEntry sent = mTown.State.FindAccount("tester").feedback.First(f => f.q.StartsWith("The potion"));
+        Assert.Equal("The potion button does nothing in town.", sent.q);
+        Assert.Equal("Thank you, we will look into it.", sent.a);
+    }
+
+    // Job 74's limit: a feedback is cut to 200 characters where it is typed.
+    [Fact]
+    public void A_feedback_longer_than_200_characters_is_cut()
+    {
+        string W = "\"UI Root/MainPanel/SystemSetting(Clone)";
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/settingBtn\"",
+            "wait 0.2", "press " + W + "/MainButtons/BugReportBtn\"", "until 9330", "type " + W + "/BugReport/Input\" " + new string('x', 250),
+            "press " + W + "/BugReport/SendBtn\"", "until 9350", "wait 0.2", "press " + W + "/CloseBtn\"", "press " + W + "/CloseBtn\"",
+            "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("200 chars"));
+        Assert.Equal(200, mTown.State.FindAccount("tester").feedback.Last().q.Length);
+    }
+
     // Job 72: sound effects, music and the joystick switched from the settings window, kept in the settings.
     [Fact]
     public void Sound_music_and_joystick_are_switched_in_the_settings()
