@@ -185,6 +185,39 @@ public class TownPortalTests
     }
 }
 
+// Job 9: change character and log out, from the settings window, on a client of its own (they leave the town).
+public class TownChangeTests
+{
+    private class ChangeTown : Town
+    {
+        public ChangeTown() : base("changer", "Dalia")
+        {
+        }
+    }
+
+    [Fact]
+    public void Change_character_and_log_out_return_to_their_windows()
+    {
+        using (ChangeTown town = new ChangeTown())
+        {
+            bool charSelect = false, loginWindow = false;
+            Steps steps = new Steps("town-9.steps", File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "steps", "town-9.steps")));
+            town.RunUntil(() =>
+            {
+                charSelect |= Client.InScene("charSelectWindow");
+                loginWindow |= Client.InScene("loginWindow");
+                steps.Act();
+                return steps.Finished;
+            }, 60);
+            Assert.Null(steps.Failure);
+            Assert.True(charSelect, "change character did not show character select");
+            Assert.True(loginWindow, "log out did not show the login window");
+            // the saved server is kept through both
+            Assert.Equal(town.State.server.id, PlayerPrefs.GetInt("ServerId"));
+        }
+    }
+}
+
 // Job 76: server notices. A server under maintenance (status 4) is shown so in the server list, and its game server
 // refuses the login.
 public class TownServerNoticeTests : IDisposable
