@@ -99,6 +99,14 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal(200, mTown.State.FindAccount("tester").feedback.Last().q.Length);
     }
 
+    // Job 75: the server's bulletins scroll through the town's bulletin bar.
+    [Fact]
+    public void The_servers_bulletins_scroll_in_the_bar()
+    {
+        DHNoticeManager bar = (DHNoticeManager)UnityEngine.Object.FindObjectOfType(typeof(DHNoticeManager));
+        Assert.True(mTown.RunUntil(() => bar.m_label.text == "Welcome to the Local server." || bar.m_label.text == "Maintenance tonight at 02:00.", 15));
+    }
+
     // Job 72: sound effects, music and the joystick switched from the settings window, kept in the settings.
     [Fact]
     public void Sound_music_and_joystick_are_switched_in_the_settings()
@@ -168,7 +176,7 @@ public class TownPortalTests
         }
     }
 
-    // Helka (level 1) walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.
+    // Helka (level 5) walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.
     [Fact]
     public void A_portal_above_the_players_level_refuses()
     {
@@ -181,6 +189,19 @@ public class TownPortalTests
             Assert.Equal("Your level is too low for this place.", popup.m_tipLabel.text);
             Assert.False(town.Logged("SYSTEM_ENTER_PORTAL"));
             Assert.Equal(940300, DHMain.m_currentSceneInfo.sceneId);
+        }
+    }
+
+    // Job 75's popup bulletins: a character of level 5 or more finds them on entering (Helka is level 5).
+    [Fact]
+    public void The_popup_bulletins_show_from_level_5()
+    {
+        using (PortalTown town = new PortalTown("shore", string.Empty))
+        {
+            DHBulletinWindow window = null;
+            Assert.True(town.RunUntil(() => (window = (DHBulletinWindow)UnityEngine.Object.FindObjectOfType(typeof(DHBulletinWindow))) != null, 5));
+            Assert.Equal("Notice", window.mTitleLabel.text);
+            Assert.Equal("The harbor is open to all travellers.\n", window.mContentLabel.text);
         }
     }
 }
