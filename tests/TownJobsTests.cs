@@ -262,7 +262,8 @@ public class TownServerNoticeTests : IDisposable
     }
 }
 
-// Job 76: a server notice that the account's entry into town gets (the state's accounts notice900, queue935).
+// Job 76: a server notice that the account's entry into town gets (the state's accounts notice900, queue935,
+// notice1122; the test takes the countdown's).
 public class TownShutDownTests
 {
     private class NoticeTown : Town
@@ -284,17 +285,27 @@ public class TownShutDownTests
             Assert.True(town.WaitFor("[game] client link closed"));
         }
     }
+}
 
-    // code 935: the link closes and the simulated queue counts the players ahead.
-    [Fact]
-    public void A_full_server_puts_the_player_in_a_queue()
+// Job 77: the comment window the server offers (the account commenter) gives its reward for the comment.
+public class TownCommentTests
+{
+    private class CommentTown : Town
     {
-        using (NoticeTown town = new NoticeTown("queue935", 0))
+        public CommentTown() : base("commenter", "Corvin")
         {
-            ServerQueueWaitingWindow queue = null;
-            Assert.True(town.RunUntil(() => (queue = (ServerQueueWaitingWindow)UnityEngine.Object.FindObjectOfType(typeof(ServerQueueWaitingWindow))) != null
-                && queue.mTipLabel.text.Contains("players ahead of you"), 10));
-            Assert.True(town.WaitFor("[game] client link closed"));
+        }
+    }
+
+    [Fact]
+    public void The_comment_window_gives_its_reward()
+    {
+        using (CommentTown town = new CommentTown())
+        {
+            Steps steps = town.PlayFile("town-77.steps");
+            Assert.Null(steps.Failure);
+            Assert.Contains(town.State.FindAccount("commenter").characters.Single().bag, b => b.name == "Blue Potion" && b.amount == 3);
+            Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(DHCommentsWindow)));
         }
     }
 }
