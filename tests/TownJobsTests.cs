@@ -16,13 +16,35 @@ using Wire = server::GameServer.Wire;
 
 // The jobs in town and of the account (moving, portals, NPCs, missions, settings, notices ...), on one client in
 // town through the start program and the stand-in servers.
-public class TownJobsTests : IClassFixture<Town>
+public class TownJobsTests : IClassFixture<TownJobsTests.KeyTown>
 {
+    // Evander of the account keyholder, whose password (abc123) the login server gives the client to keep.
+    public class KeyTown : Town
+    {
+        public KeyTown() : base("keyholder", "Evander")
+        {
+        }
+    }
+
     private readonly Town mTown;
 
-    public TownJobsTests(Town town)
+    public TownJobsTests(KeyTown town)
     {
         mTown = town;
+    }
+
+    // Job 7: the change-password panel's own checks; it sends nothing. A confirmation that differs is refused.
+    [Fact]
+    public void A_new_password_and_a_confirmation_that_differ_are_refused()
+    {
+        Steps steps = mTown.PlayFile("town-7.steps");
+        Assert.Null(steps.Failure);
+        Assert.Equal(DHUtils.GetMD5("abc123"), DHMain.App.getPassword());
+        PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
+        Assert.NotNull(popup);
+        Assert.Equal("The new password and its confirmation differ.", popup.m_tipLabel.text);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"", "press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"",
+            "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
     }
 
     private static DHPassiveRole OtherPlayer(string name)
@@ -80,7 +102,7 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Null(steps.Failure);
         DHSSHelpXmlParser.HelpItem battle = DHSystemSettingWindow.mStaHelpXmlParser.mHelpItemList.Single(i => i.mId == 1);
         Assert.Equal("Battle", battle.mTitle);
-        server::GameServer.FeedbackEntry sent = mTown.State.FindAccount("tester").feedback.First(f => f.q.StartsWith("The potion"));
+        server::GameServer.FeedbackEntry sent = mTown.State.FindAccount("keyholder").feedback.First(f => f.q.StartsWith("The potion"));
         Assert.Equal("The potion button does nothing in town.", sent.q);
         Assert.Equal("Thank you, we will look into it.", sent.a);
     }
@@ -96,7 +118,7 @@ public class TownJobsTests : IClassFixture<Town>
             "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5");
         Assert.Null(steps.Failure);
         Assert.True(mTown.Logged("200 chars"));
-        Assert.Equal(200, mTown.State.FindAccount("tester").feedback.Last().q.Length);
+        Assert.Equal(200, mTown.State.FindAccount("keyholder").feedback.Last().q.Length);
     }
 
     // Job 75: the server's bulletins scroll through the town's bulletin bar.

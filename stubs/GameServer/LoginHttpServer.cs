@@ -170,6 +170,11 @@ namespace GameServer
             GameServerInfo server = state.server;
             StringBuilder sb = new StringBuilder("<login><result>1</result>");
             sb.AppendFormat("<userId>{0}</userId><tServer>{1}</tServer><sessionId>{2}</sessionId>", account.uid, tServer, sessionId);
+            if (account.password.Length > 0)
+            {
+                // the account and its password (MD5) for the client to keep, as the register dialog's
+                sb.AppendFormat("<userName>{0}</userName><password>{1}</password>", System.Security.SecurityElement.Escape(account.name), account.password);
+            }
             sb.AppendFormat("<getNo>{0}getNo</getNo><getMap>{0}getMap</getMap>", root);
             // serverList must come last: the client reads every following sibling as another server.
             sb.AppendFormat("<serverList><name>{0}</name><id>{1}</id><charNum>{2}</charNum><ip>127.0.0.1</ip><port>{3}</port><status>{4}</status><rate>0</rate><bulletion>{6}</bulletion><new>0</new><hot>0</hot><recommend>1</recommend><default>{5}</default></serverList>",
