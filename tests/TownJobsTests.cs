@@ -16,36 +16,15 @@ using Wire = server::GameServer.Wire;
 
 // The jobs in town and of the account (moving, portals, NPCs, missions, settings, notices ...), on one client in
 // town through the start program and the stand-in servers.
-public class TownJobsTests : IClassFixture<TownJobsTests.KeyTown>
+public class TownJobsTests : IClassFixture<Town>
 {
-    // Evander of the account keyholder, whose password (abc123) the login server gives the client to keep.
-    public class KeyTown : Town
-    {
-        public KeyTown() : base("keyholder", "Evander")
-        {
-        }
-    }
-
     private readonly Town mTown;
 
-    public TownJobsTests(KeyTown town)
+    public TownJobsTests(Town town)
     {
         mTown = town;
     }
 
-    // Job 7: the change-password panel's own checks; it sends nothing. A confirmation that differs is refused.
-    [Fact]
-    public void A_new_password_and_a_confirmation_that_differ_are_refused()
-    {
-        Steps steps = mTown.PlayFile("town-7.steps");
-        Assert.Null(steps.Failure);
-        Assert.Equal(DHUtils.GetMD5("abc123"), DHMain.App.getPassword());
-        PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
-        Assert.NotNull(popup);
-        Assert.Equal("The new password and its confirmation differ.", popup.m_tipLabel.text);
-        Assert.Null(mTown.Play("press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"", "press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"",
-            "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
-    }
 
     private static DHPassiveRole OtherPlayer(string name)
     {
@@ -66,7 +45,7 @@ public class TownJobsTests : IClassFixture<TownJobsTests.KeyTown>
         Assert.True(mTown.WaitFor("\"Brisa\" left"));
     }
 
-    // Job 14: the town's NPCs stand where the server put them, with their talk from NPCTalk; the storage button walks
+    // Job 14: the town's NPCs stand where the server put them, with the talk it gives; the storage button walks
     // the player to the storage's NPC before it asks for the storage.
     [Fact]
     public void The_NPCs_stand_in_town_and_the_storage_button_walks_to_the_Keeper()
@@ -94,6 +73,16 @@ public class TownJobsTests : IClassFixture<TownJobsTests.KeyTown>
         Assert.Equal(gold + 100, DHMain.playerFunction.mGold);
     }
 
+    // Job 73: the game's push notices switched off from the settings window, on the server and kept by the client.
+    [Fact]
+    public void Game_push_notices_are_switched_off()
+    {
+        Steps steps = mTown.PlayFile("town-73.steps");
+        Assert.Null(steps.Failure);
+        Assert.False(mTown.State.FindAccount("tester").gameGcm);
+        Assert.Equal(-1, PlayerPrefs.GetInt(DHMain.App.getUid() + "GameGCMSwitch"));
+    }
+
     // Job 74: the battle's help from help.rc2, then a feedback sent from the settings window, kept with its answer.
     [Fact]
     public void Help_is_read_and_a_feedback_is_sent_and_listed()
@@ -102,7 +91,7 @@ public class TownJobsTests : IClassFixture<TownJobsTests.KeyTown>
         Assert.Null(steps.Failure);
         DHSSHelpXmlParser.HelpItem battle = DHSystemSettingWindow.mStaHelpXmlParser.mHelpItemList.Single(i => i.mId == 1);
         Assert.Equal("Battle", battle.mTitle);
-        server::GameServer.FeedbackEntry sent = mTown.State.FindAccount("keyholder").feedback.First(f => f.q.StartsWith("The potion"));
+        server::GameServer.FeedbackEntry sent = mTown.State.FindAccount("tester").feedback.First(f => f.q.StartsWith("The potion"));
         Assert.Equal("The potion button does nothing in town.", sent.q);
         Assert.Equal("Thank you, we will look into it.", sent.a);
     }
@@ -118,7 +107,7 @@ public class TownJobsTests : IClassFixture<TownJobsTests.KeyTown>
             "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5");
         Assert.Null(steps.Failure);
         Assert.True(mTown.Logged("200 chars"));
-        Assert.Equal(200, mTown.State.FindAccount("keyholder").feedback.Last().q.Length);
+        Assert.Equal(200, mTown.State.FindAccount("tester").feedback.Last().q.Length);
     }
 
     // Job 75: the server's bulletins scroll through the town's bulletin bar.
@@ -138,6 +127,39 @@ public class TownJobsTests : IClassFixture<TownJobsTests.KeyTown>
         Assert.Equal(-1, PlayerPrefs.GetInt("SoundEffectSwitch"));
         Assert.Equal(-1, PlayerPrefs.GetInt("BgMusicSwitch"));
         Assert.Equal(-1, PlayerPrefs.GetInt("JoyStickSwitch"));
+    }
+}
+
+// Job 7, on a client of its own: Evander of the account keyholder, whose password (abc123) the login server gives the
+// client to keep.
+public class TownPasswordTests : IClassFixture<TownPasswordTests.KeyTown>
+{
+    public class KeyTown : Town
+    {
+        public KeyTown() : base("keyholder", "Evander")
+        {
+        }
+    }
+
+    private readonly Town mTown;
+
+    public TownPasswordTests(KeyTown town)
+    {
+        mTown = town;
+    }
+
+    // Job 7: the change-password panel's own checks; it sends nothing. A confirmation that differs is refused.
+    [Fact]
+    public void A_new_password_and_a_confirmation_that_differ_are_refused()
+    {
+        Steps steps = mTown.PlayFile("town-7.steps");
+        Assert.Null(steps.Failure);
+        Assert.Equal(DHUtils.GetMD5("abc123"), DHMain.App.getPassword());
+        PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
+        Assert.NotNull(popup);
+        Assert.Equal("The new password and its confirmation differ.", popup.m_tipLabel.text);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"", "press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"",
+            "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
     }
 }
 
