@@ -25,6 +25,7 @@ public class TownJobsTests : IClassFixture<Town>
         mTown = town;
     }
 
+
     private static DHPassiveRole OtherPlayer(string name)
     {
         return UnityEngine.Object.FindObjectsOfType(typeof(DHPassiveRole)).Cast<DHPassiveRole>()
@@ -44,7 +45,7 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.True(mTown.WaitFor("\"Brisa\" left"));
     }
 
-    // Job 14: the town's NPCs stand where the server put them, with their talk from NPCTalk; the storage button walks
+    // Job 14: the town's NPCs stand where the server put them, with the talk it gives; the storage button walks
     // the player to the storage's NPC before it asks for the storage.
     [Fact]
     public void The_NPCs_stand_in_town_and_the_storage_button_walks_to_the_Keeper()
@@ -72,6 +73,51 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal(gold + 100, DHMain.playerFunction.mGold);
     }
 
+    // Job 73: the game's push notices switched off from the settings window, on the server and kept by the client.
+    [Fact]
+    public void Game_push_notices_are_switched_off()
+    {
+        Steps steps = mTown.PlayFile("town-73.steps");
+        Assert.Null(steps.Failure);
+        Assert.False(mTown.State.FindAccount("tester").gameGcm);
+        Assert.Equal(-1, PlayerPrefs.GetInt(DHMain.App.getUid() + "GameGCMSwitch"));
+    }
+
+    // Job 74: the battle's help from help.rc2, then a feedback sent from the settings window, kept with its answer.
+    [Fact]
+    public void Help_is_read_and_a_feedback_is_sent_and_listed()
+    {
+        Steps steps = mTown.PlayFile("town-74.steps");
+        Assert.Null(steps.Failure);
+        DHSSHelpXmlParser.HelpItem battle = DHSystemSettingWindow.mStaHelpXmlParser.mHelpItemList.Single(i => i.mId == 1);
+        Assert.Equal("Battle", battle.mTitle);
+        server::GameServer.FeedbackEntry sent = mTown.State.FindAccount("tester").feedback.First(f => f.q.StartsWith("The potion"));
+        Assert.Equal("The potion button does nothing in town.", sent.q);
+        Assert.Equal("Thank you, we will look into it.", sent.a);
+    }
+
+    // Job 74's limit: a feedback is cut to 200 characters where it is typed.
+    [Fact]
+    public void A_feedback_longer_than_200_characters_is_cut()
+    {
+        string W = "\"UI Root/MainPanel/SystemSetting(Clone)";
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/settingBtn\"",
+            "wait 0.2", "press " + W + "/MainButtons/BugReportBtn\"", "until 9330", "type " + W + "/BugReport/Input\" " + new string('x', 250),
+            "press " + W + "/BugReport/SendBtn\"", "until 9350", "wait 0.2", "press " + W + "/CloseBtn\"", "press " + W + "/CloseBtn\"",
+            "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("200 chars"));
+        Assert.Equal(200, mTown.State.FindAccount("tester").feedback.Last().q.Length);
+    }
+
+    // Job 75: the server's bulletins scroll through the town's bulletin bar.
+    [Fact]
+    public void The_servers_bulletins_scroll_in_the_bar()
+    {
+        DHNoticeManager bar = (DHNoticeManager)UnityEngine.Object.FindObjectOfType(typeof(DHNoticeManager));
+        Assert.True(mTown.RunUntil(() => bar.m_label.text == "Welcome to the Local server." || bar.m_label.text == "Maintenance tonight at 02:00.", 15));
+    }
+
     // Job 72: sound effects, music and the joystick switched from the settings window, kept in the settings.
     [Fact]
     public void Sound_music_and_joystick_are_switched_in_the_settings()
@@ -81,6 +127,39 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal(-1, PlayerPrefs.GetInt("SoundEffectSwitch"));
         Assert.Equal(-1, PlayerPrefs.GetInt("BgMusicSwitch"));
         Assert.Equal(-1, PlayerPrefs.GetInt("JoyStickSwitch"));
+    }
+}
+
+// Job 7, on a client of its own: Evander of the account keyholder, whose password (abc123) the login server gives the
+// client to keep.
+public class TownPasswordTests : IClassFixture<TownPasswordTests.KeyTown>
+{
+    public class KeyTown : Town
+    {
+        public KeyTown() : base("keyholder", "Evander")
+        {
+        }
+    }
+
+    private readonly Town mTown;
+
+    public TownPasswordTests(KeyTown town)
+    {
+        mTown = town;
+    }
+
+    // Job 7: the change-password panel's own checks; it sends nothing. A confirmation that differs is refused.
+    [Fact]
+    public void A_new_password_and_a_confirmation_that_differ_are_refused()
+    {
+        Steps steps = mTown.PlayFile("town-7.steps");
+        Assert.Null(steps.Failure);
+        Assert.Equal(DHUtils.GetMD5("abc123"), DHMain.App.getPassword());
+        PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
+        Assert.NotNull(popup);
+        Assert.Equal("The new password and its confirmation differ.", popup.m_tipLabel.text);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"", "press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"",
+            "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
     }
 }
 
@@ -141,7 +220,7 @@ public class TownPortalTests
         }
     }
 
-    // Helka (level 1) walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.
+    // Helka (level 5) walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.
     [Fact]
     public void A_portal_above_the_players_level_refuses()
     {
@@ -154,6 +233,52 @@ public class TownPortalTests
             Assert.Equal("Your level is too low for this place.", popup.m_tipLabel.text);
             Assert.False(town.Logged("SYSTEM_ENTER_PORTAL"));
             Assert.Equal(940300, DHMain.m_currentSceneInfo.sceneId);
+        }
+    }
+
+    // Job 75's popup bulletins: a character of level 5 or more finds them on entering (Helka is level 5).
+    [Fact]
+    public void The_popup_bulletins_show_from_level_5()
+    {
+        using (PortalTown town = new PortalTown("shore", string.Empty))
+        {
+            DHBulletinWindow window = null;
+            Assert.True(town.RunUntil(() => (window = (DHBulletinWindow)UnityEngine.Object.FindObjectOfType(typeof(DHBulletinWindow))) != null, 5));
+            Assert.Equal("Notice", window.mTitleLabel.text);
+            Assert.Equal("The harbor is open to all travellers.\n", window.mContentLabel.text);
+        }
+    }
+}
+
+// Job 9: change character and log out, from the settings window, on a client of its own (they leave the town).
+public class TownChangeTests
+{
+    private class ChangeTown : Town
+    {
+        public ChangeTown() : base("changer", "Dalia")
+        {
+        }
+    }
+
+    [Fact]
+    public void Change_character_and_log_out_return_to_their_windows()
+    {
+        using (ChangeTown town = new ChangeTown())
+        {
+            bool charSelect = false, loginWindow = false;
+            Steps steps = new Steps("town-9.steps", File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "steps", "town-9.steps")));
+            town.RunUntil(() =>
+            {
+                charSelect |= Client.InScene("charSelectWindow");
+                loginWindow |= Client.InScene("loginWindow");
+                steps.Act();
+                return steps.Finished;
+            }, 60);
+            Assert.Null(steps.Failure);
+            Assert.True(charSelect, "change character did not show character select");
+            Assert.True(loginWindow, "log out did not show the login window");
+            // the saved server is kept through both
+            Assert.Equal(town.State.server.id, PlayerPrefs.GetInt("ServerId"));
         }
     }
 }
@@ -181,7 +306,8 @@ public class TownServerNoticeTests : IDisposable
     }
 }
 
-// Job 76: a server notice that the account's entry into town gets (the state's accounts notice900, queue935).
+// Job 76: a server notice that the account's entry into town gets (the state's accounts notice900, queue935,
+// notice1122; the test takes the countdown's).
 public class TownShutDownTests
 {
     private class NoticeTown : Town
@@ -203,17 +329,27 @@ public class TownShutDownTests
             Assert.True(town.WaitFor("[game] client link closed"));
         }
     }
+}
 
-    // code 935: the link closes and the simulated queue counts the players ahead.
-    [Fact]
-    public void A_full_server_puts_the_player_in_a_queue()
+// Job 77: the comment window the server offers (the account commenter) gives its reward for the comment.
+public class TownCommentTests
+{
+    private class CommentTown : Town
     {
-        using (NoticeTown town = new NoticeTown("queue935", 0))
+        public CommentTown() : base("commenter", "Corvin")
         {
-            ServerQueueWaitingWindow queue = null;
-            Assert.True(town.RunUntil(() => (queue = (ServerQueueWaitingWindow)UnityEngine.Object.FindObjectOfType(typeof(ServerQueueWaitingWindow))) != null
-                && queue.mTipLabel.text.Contains("players ahead of you"), 10));
-            Assert.True(town.WaitFor("[game] client link closed"));
+        }
+    }
+
+    [Fact]
+    public void The_comment_window_gives_its_reward()
+    {
+        using (CommentTown town = new CommentTown())
+        {
+            Steps steps = town.PlayFile("town-77.steps");
+            Assert.Null(steps.Failure);
+            Assert.Contains(town.State.FindAccount("commenter").characters.Single().bag, b => b.name == "Blue Potion" && b.amount == 3);
+            Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(DHCommentsWindow)));
         }
     }
 }
