@@ -1,0 +1,361 @@
+extern alias server;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Character = server::GameServer.Character;
+
+// Recharge, VIP and rewards (jobs 44-54): one client in town, the player's steps of each job (tests/steps/rewards-*).
+public class RewardsTests : IClassFixture<Town>
+{
+    private readonly Town mTown;
+
+    public RewardsTests(Town town)
+    {
+        mTown = town;
+    }
+
+    private Character Me
+    {
+        get { return mTown.State.AllCharacters().First(c => c.player.cid == DHMain.playerFunction.cid); }
+    }
+
+    // A step file begins in town with no window open and the town's buttons folded, as after the way in.
+    private Steps Play(string file, bool toTheEnd = true)
+    {
+        Messenger.Broadcast("DELEGATE_NAME_CLOSE_ALL_WINDOW");
+        if (DHBattleHallUI.shared().foldBtn.isChecked)
+        {
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"").Failure);
+        }
+        if (DHActivityFoldBtn.Self.m_checkBox.isChecked)
+        {
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn\"").Failure);
+        }
+        mTown.Play("wait 0.5");
+        int exceptions = PlayerLoop.Exceptions.Count;
+        Steps steps = mTown.PlayFile(file);
+        if (toTheEnd)
+        {
+            Assert.True(steps.Failure == null, steps.Failure);
+        }
+        Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
+        return steps;
+    }
+
+    private static string[] Prompts()
+    {
+        return Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text).ToArray();
+    }
+
+    [Fact]
+    public void A_recharge_gets_an_order_number_and_is_refused_as_unpaid_with_no_crystals()
+    {
+        long crystals = Me.player.money;
+        Play("rewards-recharge.steps");
+        Assert.True(mTown.Logged("-> <billNo>"));
+        Assert.False(OP_ADBaseRechargeMgr.LastRechargeWasPaid);
+        Assert.False(string.IsNullOrEmpty(OP_ADBaseRechargeMgr.LastRechargeBillNo));
+        Assert.True(mTown.Logged("bill " + OP_ADBaseRechargeMgr.LastRechargeBillNo + " item crystal_60 amount 60 unpaid"));
+        Assert.False(mTown.Logged("E_LC_MSG_SYSTEM_RECHARGE_RESULT_9550"));
+        Assert.Equal(crystals, Me.player.money);
+        Assert.Equal(crystals, DHMain.playerFunction.mMoney);
+    }
+
+    [Fact]
+    public void The_rewards_window_gives_the_first_login_day_the_level_1_reward_and_a_gift_codes_reward()
+    {
+        long gold = Me.player.gold;
+        int items = Me.bag.Count;
+        Play("rewards-rewards.steps");
+        // day 1: 500, level 1: 200, WELCOME: 2000 and 5 potions
+        Assert.Equal(gold + 2700, Me.player.gold);
+        Assert.Equal(gold + 2700, DHMain.playerFunction.mGold);
+        Assert.Equal(items + 1, Me.bag.Count);
+        Assert.Equal(new[] { "login:1", "grow:1", "gift:WELCOME" }, Me.rewards.claimed.Intersect(new[] { "login:1", "grow:1", "gift:WELCOME" }));
+    }
+
+    [Fact]
+    public void A_gift_code_that_is_not_valid_is_refused_with_the_servers_text()
+    {
+        Play("rewards-rewards-badcode.steps");
+        Assert.Contains("The gift code NOPE is not valid.", Prompts());
+    }
+
+    [Fact]
+    public void The_liveness_window_takes_the_reward_that_the_login_task_reaches()
+    {
+        if (Me.rewards.livenessTaken.Contains(10))
+        {
+            return;    // the other liveness test took it first
+        }
+        long gold = Me.player.gold;
+        Play("rewards-liveness.steps");
+        Assert.Equal(10, DHMain.playerFunction.LivenessPoint);
+        Assert.Equal(gold + 800, Me.player.gold);
+        Assert.Equal(gold + 800, DHMain.playerFunction.mGold);
+    }
+
+    [Fact]
+    public void With_no_liveness_reward_reached_the_get_button_takes_no_tap()
+    {
+        if (!Me.rewards.livenessTaken.Contains(10))
+        {
+            The_liveness_window_takes_the_reward_that_the_login_task_reaches();
+        }
+        Steps steps = Play("rewards-liveness-none.steps", false);
+        Assert.Equal("rewards-liveness-none.steps:11: press \"UI Root/MainPanel/LivenessWindow(Clone)/GetBtn\": 'UI Root/MainPanel/LivenessWindow(Clone)/GetBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- E_GW_MSG_LIVENESS_REQ_GET_REWARD"));
+    }
+
+    [Fact]
+    public void The_first_pay_window_shows_the_first_recharges_reward()
+    {
+        Play("rewards-firstpay.steps");
+        Assert.True(DHFirstPayWindow.Self.IsActive);
+        Assert.Equal("First recharge gift", DHFirstPayWindow.Self.m_content1.text);
+        Assert.Equal(2, DHFirstPayWindow.Self.grid.transform.childCount);
+        DHFirstPayWindow.Self.OnClose();
+    }
+
+    [Fact]
+    public void With_no_recharge_paid_the_first_pay_reward_takes_no_tap()
+    {
+        Steps steps = Play("rewards-firstpay-get.steps", false);
+        Assert.Equal("rewards-firstpay-get.steps:6: press FirstPayWindow/Root/GetBtn: 'FirstPayWindow/Root/GetBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- E_CS_MSG_HALL_REQ_RECV_FIRST_RECHARGE_REWARD"));
+        DHFirstPayWindow.Self.OnClose();
+    }
+
+    [Fact]
+    public void The_carnival_gives_the_free_rolls_slot_and_a_refresh_turns_the_slots()
+    {
+        if (Me.rewards.carnivalRolls > 0)
+        {
+            return;    // the other carnival test rolled first
+        }
+        long gold = Me.player.gold;
+        int items = Me.bag.Count;
+        Play("rewards-carnival.steps");
+        Assert.Equal(items + 1, Me.bag.Count);                  // slot 1: 5 potions
+        Assert.Equal(gold - 200, Me.player.gold);               // the refresh
+        Assert.Equal(gold - 200, DHMain.playerFunction.mGold);
+        Assert.Equal(1, Me.rewards.carnivalTurn);
+        Assert.Null(GameObject.Find("CarnivalWindow(Clone)"));
+    }
+
+    [Fact]
+    public void With_no_free_roll_and_no_crystals_a_roll_is_not_sent()
+    {
+        if (Me.rewards.carnivalRolls == 0)
+        {
+            The_carnival_gives_the_free_rolls_slot_and_a_refresh_turns_the_slots();
+        }
+        Play("rewards-carnival-short.steps");
+        Assert.False(mTown.Logged("<- E_R_MSG_ROLL_ONE_TIME"));
+        QueryWithCheckBoxWindow query = (QueryWithCheckBoxWindow)Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow));
+        Assert.NotNull(query);
+        Assert.Equal(Localization.GetValue("CRYSTAL_NOT_ENOUGH_TIP_CHARGE"), query.m_tipLabel.text);
+        Object.Destroy(query.gameObject);
+        Object.Destroy(GameObject.Find("CarnivalWindow(Clone)"));
+    }
+
+    private int Potions()
+    {
+        return Me.bag.Where(b => b.part == 0 && b.iconId == 0 && b.quality == 1).Sum(b => b.amount);
+    }
+
+    [Fact]
+    public void The_exchange_window_makes_a_festival_exchange()
+    {
+        long gold = Me.player.gold;
+        int potions = Potions();
+        Play("rewards-exchange.steps");
+        Assert.Equal(potions - 3, Potions());
+        Assert.Contains(Me.bag, b => b.typeId == 1003);
+        Assert.Equal(gold + 1000, Me.player.gold);
+        Assert.Equal(gold + 1000, DHMain.playerFunction.mGold);
+        Assert.Equal(potions - 3, DHMain.playerFunction.CalculateItemsAmount(0, 0, 1));
+    }
+
+    [Fact]
+    public void An_exchange_that_takes_more_than_the_bag_holds_takes_no_tap()
+    {
+        Steps steps = Play("rewards-exchange-short.steps", false);
+        Assert.Equal("rewards-exchange-short.steps:10: press \"UI Root/MainPanel/ExchangeWindow(Clone)/Page/List/Table/1/Button\": 'UI Root/MainPanel/ExchangeWindow(Clone)/Page/List/Table/1/Button' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- EXCHANGE"));
+        DHBattleMainPanel.instance.DestroyExchangeWindow();
+    }
+
+    [Fact]
+    public void The_activity_window_opens_on_the_mine_and_its_free_dig_gives_its_items()
+    {
+        if (Me.rewards.mineFreeUsed > 0)
+        {
+            return;
+        }
+        long gold = Me.player.gold;
+        int items = Me.bag.Count;
+        Play("rewards-activity.steps");
+        Assert.Equal(gold + 300, Me.player.gold);
+        Assert.Equal(gold + 300, DHMain.playerFunction.mGold);
+        Assert.Equal(items + 1, Me.bag.Count);
+        Assert.Equal(1, Me.rewards.mineFreeUsed);
+    }
+
+    [Fact]
+    public void The_follis_part_gives_the_reward_of_a_day_in_town()
+    {
+        long gold = Me.player.gold;
+        Play("rewards-follis.steps");
+        Assert.Equal(gold + 600, Me.player.gold);
+        Assert.Equal(gold + 600, DHMain.playerFunction.mGold);
+        Assert.Contains("folli:201", Me.rewards.claimed);
+    }
+
+    [Fact]
+    public void The_invite_page_takes_another_players_code_gives_the_share_reward_and_shares()
+    {
+        long gold = Me.player.gold;
+        Play("rewards-invite.steps");
+        Assert.Equal(1000950, Me.rewards.inviter);
+        Assert.Equal(gold + 1000 + 400, Me.player.gold);
+        Assert.Equal(gold + 1400, DHMain.playerFunction.mGold);
+        Assert.True(mTown.Logged("OP_ADBaseRechargeMgr.ShareToFaceBook: http://login.game.example:18081/app Join me"));
+    }
+}
+
+// The client of a character that has reached VIP 1 (the player state's account "vip").
+public class VipTown : Town
+{
+    public VipTown() : base("vip", string.Empty)
+    {
+    }
+}
+
+// VIP (job 45): the recharge window's VIP page, on a VIP 1 character.
+public class VipTests : IClassFixture<VipTown>
+{
+    private const string VIP_PAGE = "UI Root/MainPanel/NewRechargeWindow(Clone)/VipPanel/Drag/";
+
+    private readonly VipTown mTown;
+
+    public VipTests(VipTown town)
+    {
+        mTown = town;
+    }
+
+    private Steps Play(string file)
+    {
+        Messenger.Broadcast("DELEGATE_NAME_CLOSE_ALL_WINDOW");
+        mTown.Play("wait 0.3");
+        int exceptions = PlayerLoop.Exceptions.Count;
+        Steps steps = mTown.PlayFile(file);
+        Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
+        return steps;
+    }
+
+    [Fact]
+    public void A_VIP_1_character_takes_the_VIP_1_reward_from_the_VIP_page()
+    {
+        long gold = DHMain.playerFunction.mGold;
+        Assert.Null(Play("rewards-vip.steps").Failure);
+        Assert.Equal(gold + 1000, DHMain.playerFunction.mGold);
+        DHRechargeVipItem vip1 = GameObject.Find(VIP_PAGE + "vipItem00").GetComponent<DHRechargeVipItem>();
+        Assert.Equal(Localization.GetValue("HAVE_RECEIVED_REWARD"), vip1.mRecvBtnLabel.text);
+        Assert.False(UICamera.Reaches(vip1.mReceiveBtn));
+    }
+
+    [Fact]
+    public void The_reward_of_a_VIP_level_not_reached_takes_no_tap()
+    {
+        Steps steps = Play("rewards-vip-notreached.steps");
+        Assert.Equal("rewards-vip-notreached.steps:9: press \"" + VIP_PAGE + "vipItem01/Reward/ReceiveBtn\": '" + VIP_PAGE
+            + "vipItem01/Reward/ReceiveBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- NTH_HALL_RECEIVE_GROW_UP_REWARD"));
+    }
+
+    // (on this client: its character has entered no invite code)
+    [Fact]
+    public void An_invite_code_too_short_is_not_sent()
+    {
+        Assert.Null(Play("rewards-invite-short.steps").Failure);
+        Assert.False(mTown.Logged("<- E_LH_MSG_HALL_REQUEST_FOR_HALL_REQUEST_INVITE_CODE_5742"));
+        Messenger.Broadcast("DELEGATE_NAME_CLOSE_ALL_WINDOW");
+    }
+}
+
+// The client of the VIP 1 character of the player state (level 5, its login days and first-pay reward taken): the
+// town offers it the sales promotion at the start (what the process has shown before is a new process's again).
+public class PromotionTown : Town
+{
+    public PromotionTown() : base("vip", string.Empty, state =>
+    {
+        DHAppManager.mStaAutoShowLoginReward = true;
+        DHAppManager.mStaAutoShowFirstPay = true;
+    })
+    {
+    }
+}
+
+// Sales promotion (job 47): the window that the town's start opens; its goods bought by a double tap.
+public class PromotionTests : IClassFixture<PromotionTown>
+{
+    private readonly PromotionTown mTown;
+
+    public PromotionTests(PromotionTown town)
+    {
+        mTown = town;
+    }
+
+    private Character Me
+    {
+        get { return mTown.State.AllCharacters().First(c => c.player.cid == DHMain.playerFunction.cid); }
+    }
+
+    private void Play(string file)
+    {
+        int exceptions = PlayerLoop.Exceptions.Count;
+        Steps steps = mTown.PlayFile(file);
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
+    }
+
+    [Fact]
+    public void The_town_offers_the_sale_and_a_double_tap_buys_its_goods()
+    {
+        if (DHSalesPromotionWindow.Self != null)
+        {
+            return;    // the other promotion test bought first
+        }
+        long gold = Me.player.gold;
+        int items = Me.bag.Count;
+        Play("rewards-promotion.steps");
+        Assert.Equal(gold - 250, Me.player.gold);
+        Assert.Equal(gold - 250, DHMain.playerFunction.mGold);
+        Assert.Equal(items + 1, Me.bag.Count);
+        Assert.Equal("Weekend sale", DHSalesPromotionWindow.Self.m_titleLabel.text);
+    }
+
+    [Fact]
+    public void Goods_of_a_sale_that_is_over_are_not_sold()
+    {
+        if (DHSalesPromotionWindow.Self == null)
+        {
+            The_town_offers_the_sale_and_a_double_tap_buys_its_goods();
+        }
+        string ends = mTown.State.rewards.promotion.ends;
+        long gold = Me.player.gold;
+        mTown.State.rewards.promotion.ends = System.DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+        try
+        {
+            Play("rewards-promotion-over.steps");
+        }
+        finally
+        {
+            mTown.State.rewards.promotion.ends = ends;
+        }
+        Assert.Equal(gold, Me.player.gold);
+        Assert.False(DHMain.m_showSalesBtn);
+        Assert.True(mTown.Logged("-> E_LC_MSG_SALESPROMOTION_BUY_RSP refused"));
+    }
+}
