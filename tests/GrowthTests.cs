@@ -289,11 +289,11 @@ public class GrowthShortTests : IClassFixture<Apprentice>
     public void Improve_without_stones_stops_at_the_clients_tip()
     {
         string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "growth-improve-no-stones.steps"));
-        Steps steps = mTown.Play(lines.TakeWhile(l => !l.Contains("CancelBtn")).ToArray());
+        Steps steps = mTown.Play(lines.TakeWhile(l => !l.Contains("m_cancelBtn")).ToArray());
         Assert.True(steps.Failure == null, steps.Failure);
-        Assert.Equal("Not enough improvement stones. Refine some gear into stones?", GameObject.Find("QueryWithCheckBoxWindow(Clone)/Tip").GetComponent<UILabel>().text);
+        Assert.Equal("Not enough improvement stones. Refine some gear into stones?", GameObject.Find("QueryWithCheckBoxWindow(Clone)/m_tipLabel").GetComponent<UILabel>().text);
         Assert.False(mTown.Logged("<- 5460"));
-        steps = mTown.Play(lines.SkipWhile(l => !l.Contains("CancelBtn")).ToArray());
+        steps = mTown.Play(lines.SkipWhile(l => !l.Contains("m_cancelBtn")).ToArray());
         Assert.True(steps.Failure == null, steps.Failure);
         Assert.Equal(0, mTown.State.AllCharacters().First(c => c.player.name == "Wren").player.equipArr.Single(i => i.ser_id == 910001).strength_lv);
     }
