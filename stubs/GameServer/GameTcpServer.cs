@@ -361,6 +361,10 @@ namespace GameServer
             private void EnteredScene(SystemEnteredScene req, short seq)
             {
                 Log("<- E_LC_MSG_SYSTEM_ENTERED_SCENE scene " + req.id + " type " + req.type);
+                if (EnterStage(req, seq))
+                {
+                    return;
+                }
                 SystemInitScene init = new SystemInitScene();
                 SceneInfo scene = mServers.State.FindScene(req.id);
                 if (scene == null)
@@ -384,6 +388,7 @@ namespace GameServer
                 init.pos = new Position { x = scene.pos[0], y = scene.pos[1] };
                 init.player = mCharacter.player;
                 init.backgroundMusic = scene.music;
+                AddDifficulties(init);
                 Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("scene {0} map {1}", scene.id, scene.mapId));
                 HallRspForOpenBag bag = new HallRspForOpenBag();
                 bag.item_arr.AddRange(mCharacter.bag);

@@ -1,0 +1,694 @@
+// Stand-in for the game server's battle side: the world map's ratings, an instance's stage panel and its star
+// rewards, a stage run as its replies need - the player's PC, waves of enemies from the player state's stage data,
+// client-reported hits taking hp by one fixed rule (a hit takes the attacker's attackMax; an enemy that survives
+// a hit strikes back with its own attack), deaths with their drop, the result - and potions, revival, pick-up and
+// the idle hook's time. The stages, enemies and prices are the player state's "battle" block.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Cmd;
+
+namespace GameServer
+{
+    public partial class ServerState
+    {
+        public BattleData battle = new BattleData();
+
+        public StageInfo FindStage(int id)
+        {
+            return battle.stages.FirstOrDefault(s => s.id == id);
+        }
+    }
+
+    public class BattleData
+    {
+        // the instances of the world map (gate = the instance id, a stage's id rounded down to its hundred)
+        public List<InstanceInfo> instances = new List<InstanceInfo>();
+        public List<StageInfo> stages = new List<StageInfo>();
+        // the bag's potions that BATTLE_USE_POTION drinks (typeId), and what one heals
+        public List<int> potionTypeIds = new List<int>();
+        public int potionHeal = 200;
+        // revival: free ones (after curr_cd seconds), then paid ones at a price (priceType 1 gold, 2 crystals)
+        public int rebornCd = 10;
+        public int freeReborn = 1;
+        public int paidReborn = 3;
+        public int rebornPrice = 20;
+        public int rebornPriceType = 1;
+        // the idle hook: the time a new character has and the time packs on sale (id, seconds, crystals)
+        public int hookTime = 1800;
+        public List<HookTimeItem> hookTimePrice = new List<HookTimeItem>();
+    }
+
+    public class InstanceInfo
+    {
+        public int gateId;
+        public int level = 1;
+        public int reqTimes = 120;
+        public int reqHp;
+        public List<InstanceReward> rewards = new List<InstanceReward>();
+        // per difficulty: action-point cost, reward and drop texts
+        public List<BattleSenceInfo.CopyDesription> copys = new List<BattleSenceInfo.CopyDesription>();
+    }
+
+    public class InstanceReward
+    {
+        public int reqStars;
+        public BagItem item = new BagItem();
+    }
+
+    public class StageInfo : SceneInfo
+    {
+        public StageInfo()
+        {
+            type = 2;
+        }
+
+        public List<List<EnemyInfo>> waves = new List<List<EnemyInfo>>();
+    }
+
+    public class EnemyInfo
+    {
+        public string name = string.Empty;
+        public int ctype;
+        // 1 normal, 2 elite, 3 boss
+        public int npcType = 1;
+        public int meshId;
+        public int matId;
+        public int hp = 30;
+        public int attack = 20;
+        public float speed = 2;
+        public int level = 1;
+        public float[] pos = new float[] { 0, 0 };
+        public int exp;
+        public List<BagItem> drops = new List<BagItem>();
+    }
+
+    // A character's progress in the stages: the highest stage open at each difficulty, the stars of each
+    // stage cleared (solo, timeless, team, full hp), the star rewards taken, the idle hook's time left.
+    public class BattleProgress
+    {
+        public List<int> openStage = new List<int>();
+        public Dictionary<int, List<int>> stars = new Dictionary<int, List<int>>();
+        public Dictionary<int, int> times = new Dictionary<int, int>();
+        public List<string> rewardsGot = new List<string>();
+        public int hookTime = -1;
+    }
+
+    public partial class Character
+    {
+        public BattleProgress battle = new BattleProgress();
+    }
+
+    public partial class GameTcpServer
+    {
+        private partial class Connection
+        {
+            // the stage this connection's character is in
+            private StageRun mStage;
+
+            private class StageRun
+            {
+                public StageInfo Stage;
+                public int Difficulty = 1;
+                public int Wave;
+                public readonly Dictionary<long, Enemy> Enemies = new Dictionary<long, Enemy>();
+                public readonly Dictionary<long, BagItem> Drops = new Dictionary<long, BagItem>();
+                public DateTime Start = DateTime.UtcNow;
+                public bool Hurt;
+                public int Reborn;
+                public bool Over;
+            }
+
+            private class Enemy
+            {
+                public EnemyInfo Info;
+                public long Cid;
+                public long Hp;
+            }
+
+            private static long mNextNpcCid = 3000000;
+
+            private BattleData Battle
+            {
+                get { return mServers.State.battle; }
+            }
+
+            private int HighestStage(int difficulty)
+            {
+                BattleProgress p = mCharacter.battle;
+                if (p.openStage.Count == 0)
+                {
+                    // a new character has the first stage open at the first difficulty
+                    p.openStage.Add(Battle.stages.Select(s => s.id).DefaultIfEmpty(0).Min());
+                }
+                return difficulty >= 1 && difficulty <= p.openStage.Count ? p.openStage[difficulty - 1] : 0;
+            }
+
+            // The difficulties the character has opened, for the town's SYSTEM_INIT_SCENE (mStaOpenStage).
+            private void AddDifficulties(SystemInitScene init)
+            {
+                HighestStage(1);
+                for (int i = 0; i < mCharacter.battle.openStage.Count; i++)
+                {
+                    init.difficultyInfo.Add(new DifficultyInfo { difficulty = i + 1, openInstance = mCharacter.battle.openStage[i] });
+                }
+            }
+
+            [Handles(MsgNode.E_CMD.E_CL_MSG_BATTLE_GET_WORLD_RATING)]
+            private void WorldRating(short seq, byte[] body)
+            {
+                BattleWorldRatingInfo rsp = new BattleWorldRatingInfo();
+                foreach (InstanceInfo inst in Battle.instances)
+                {
+                    rsp.senceInfo.Add(new BattleWorldRatingInfo.SenceInfo { gateId = inst.gateId, limitLevel = inst.level });
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP, rsp, seq, rsp.senceInfo.Count + " instance(s)");
+            }
+
+            private InstanceInfo FindInstance(int gateId)
+            {
+                return Battle.instances.FirstOrDefault(i => i.gateId == gateId);
+            }
+
+            private int InstanceStars(int gateId)
+            {
+                return mCharacter.battle.stars.Where(p => p.Key / 100 * 100 == gateId).Sum(p => p.Value.Count(s => s == 1));
+            }
+
+            [Handles(MsgNode.E_CMD.battleGetSenceInfo, MsgNode.E_CMD.E_CL_MSG_BATTLE_RSP_FOR_SENCE_BATTLE_NUM)]
+            private void SenceInfo(short seq, byte[] body)
+            {
+                BattleGetSenceInfo req = Wire.Read<BattleGetSenceInfo>(body);
+                BattleSenceInfo rsp = new BattleSenceInfo();
+                rsp.gateId = req.gateId;
+                InstanceInfo inst = FindInstance(req.gateId);
+                if (inst == null)
+                {
+                    // 1122: no such instance
+                    rsp.msg = new Message { code = 1122, msg = "Instance " + req.gateId + " is not open." };
+                    Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP, rsp, seq, "refused: no instance " + req.gateId);
+                    return;
+                }
+                // 267: the panel's "ok"
+                rsp.msg = new Message { code = 267 };
+                rsp.reqTimes = inst.reqTimes;
+                rsp.reqHp = inst.reqHp;
+                rsp.stars = InstanceStars(inst.gateId);
+                foreach (KeyValuePair<int, List<int>> p in mCharacter.battle.stars.Where(p => p.Key / 100 * 100 == inst.gateId))
+                {
+                    int time;
+                    mCharacter.battle.times.TryGetValue(p.Key, out time);
+                    rsp.totalTimes += time;
+                    BattleSenceInfo.GateInfo gate = new BattleSenceInfo.GateInfo { gateId = p.Key, difficulty = 1, times = time };
+                    gate.starGot.AddRange(p.Value);
+                    rsp.gateInfos.Add(gate);
+                }
+                foreach (InstanceReward r in inst.rewards)
+                {
+                    SenceRewardsInfo reward = new SenceRewardsInfo { reqStars = r.reqStars, rewardItem = r.item };
+                    reward.isGot = mCharacter.battle.rewardsGot.Contains(inst.gateId + "/" + r.reqStars) ? 1 : 0;
+                    rsp.rewards.Add(reward);
+                }
+                rsp.copys.AddRange(inst.copys);
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP, rsp, seq, string.Format("instance {0}, {1} star(s)", inst.gateId, rsp.stars));
+            }
+
+            [Handles(MsgNode.E_CMD.E_BATTLE_REQ_REWARDS_IN_SENCE)]
+            private void RewardsInSence(short seq, byte[] body)
+            {
+                BattleReqRewardsInSence req = Wire.Read<BattleReqRewardsInSence>(body);
+                BattleRspForReqRewards rsp = new BattleRspForReqRewards();
+                InstanceInfo inst = FindInstance(req.gateId);
+                InstanceReward reward = inst == null ? null : inst.rewards.FirstOrDefault(r => r.reqStars == req.stars);
+                string key = req.gateId + "/" + req.stars;
+                // 268: not enough stars or no such tier; 269: already taken; 226: the bag is full
+                int refusal = reward == null || InstanceStars(req.gateId) < req.stars ? 268
+                    : mCharacter.battle.rewardsGot.Contains(key) ? 269
+                    : BagFull() ? 226 : 0;
+                if (refusal != 0)
+                {
+                    rsp.msg = new Message { code = refusal };
+                    Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_REQ_REWARD_RSP, rsp, seq, "refused, code " + refusal);
+                    return;
+                }
+                mCharacter.battle.rewardsGot.Add(key);
+                rsp.msg = new Message { code = 267 };
+                rsp.bag = new HallRspForOpenBag();
+                rsp.bag.item_arr.Add(PutInBag(reward.item));
+                rsp.rewards.Add(new SenceRewardsInfo { reqStars = reward.reqStars, rewardItem = reward.item, isGot = 1 });
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_REQ_REWARD_RSP, rsp, seq, "reward of " + req.stars + " star(s): " + reward.item.name);
+            }
+
+            private bool BagFull()
+            {
+                return mCharacter.bag.Count >= mCharacter.player.bag_capacity;
+            }
+
+            // The item moved into the bag's first free slot with a new serial id; the bag's change.
+            private BagItem PutInBag(BagItem item)
+            {
+                BagItem put = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(item));
+                put.ser_id = mServers.State.AllCharacters().SelectMany(c => c.bag.Concat(c.player.equipArr)).Select(b => b.ser_id).DefaultIfEmpty(1000).Max() + 1;
+                int index = 0;
+                while (mCharacter.bag.Any(b => b.bag_index == index))
+                {
+                    index++;
+                }
+                put.bag_index = index;
+                put.amount = Math.Max(put.amount, 1);
+                put.is_new = 1;
+                mCharacter.bag.Add(put);
+                return put;
+            }
+
+            // SYSTEM_ENTERED_SCENE of a stage: its INIT_SCENE (or the refusal), then BATTLE_SKILL_INIT, which the
+            // client answers with BATTLE_PLAYER_READY. False when the scene is no stage.
+            private bool EnterStage(SystemEnteredScene req, short seq)
+            {
+                StageInfo stage = mServers.State.FindStage(req.id);
+                if (stage == null)
+                {
+                    mStage = null;
+                    return false;
+                }
+                SystemInitScene init = new SystemInitScene();
+                // 856: the character's level is below the stage's; 1122: the stage is not open at that difficulty
+                if (mCharacter.player.p_lv < stage.level)
+                {
+                    init.msg = new Message { code = 856 };
+                    Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, "refused: level " + mCharacter.player.p_lv + " < " + stage.level);
+                    return true;
+                }
+                int difficulty = Math.Max(req.d_lv, 1);
+                if (stage.id > HighestStage(difficulty))
+                {
+                    init.msg = new Message { code = 1122, msg = "Stage " + stage.id + " is not open." };
+                    Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, "refused: stage " + stage.id + " not open");
+                    return true;
+                }
+                mStage = new StageRun { Stage = stage, Difficulty = difficulty };
+                mCharacter.player.attr.hp = mCharacter.player.attr.maxHp;
+                init.id = stage.id;
+                init.type = stage.type;
+                init.title = stage.title;
+                init.mapInfo = stage.MapInfo();
+                init.positionInterval = stage.positionInterval;
+                init.pos = new Position { x = stage.pos[0], y = stage.pos[1] };
+                init.player = mCharacter.player;
+                init.backgroundMusic = stage.music;
+                init.detail = "W" + stage.waves.Count;
+                init.autoAttackLimit = 0;
+                Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("stage {0} map {1}, {2} wave(s)", stage.id, stage.mapId, stage.waves.Count));
+                BattleSkillInit skills = new BattleSkillInit();
+                foreach (Skill s in mCharacter.player.skill)
+                {
+                    skills.skills.Add(new BattleSkill { id = s.id });
+                }
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SKILL_INIT, skills, 0, skills.skills.Count + " skill(s)");
+                return true;
+            }
+
+            // The player is ready: the other players of the room (none in single mode), the enemies' models, the
+            // player shown at the stage's start, the revival terms and the first wave.
+            [Handles(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_PLAYER_READY)]
+            private void PlayerReady(short seq, byte[] body)
+            {
+                if (mStage == null)
+                {
+                    return;
+                }
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_CREATE_PC, new BattlePcInit(), 0, "no other player");
+                BattleNpcResInit res = new BattleNpcResInit();
+                foreach (IGrouping<int, EnemyInfo> g in mStage.Stage.waves.SelectMany(w => w).GroupBy(e => e.matId))
+                {
+                    res.npcResInfo.Add(new BattleNpcResInit.BattleNPCResInfo { meshID = g.First().meshId, matID = g.Key, count = g.Count() });
+                }
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_LOAD_NPC_RES, res, 0, res.npcResInfo.Count + " model(s)");
+                BattleShowPC show = new BattleShowPC();
+                show.showPcInfo.Add(new BattleShowPC.BattleShowPCInfo
+                {
+                    pc = new PcPosition { cid = mCharacter.player.cid, pos = new Position { x = mStage.Stage.pos[0], y = mStage.Stage.pos[1] } },
+                    status = 1,
+                    combatAttr = mCharacter.player.attr,
+                });
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SHOW_PC, show, 0, "cid " + mCharacter.player.cid);
+                BattleInitRebornInfo reborn = new BattleInitRebornInfo
+                {
+                    curr_cd = Battle.rebornCd,
+                    curr_price = Battle.rebornPrice,
+                    curr_type = Battle.rebornPriceType,
+                    freeRebornLimit = Battle.freeReborn,
+                    pay_reborn_price = Battle.rebornPrice,
+                    pay_reborn_Limit = Battle.paidReborn,
+                    pay_reborn_type = Battle.rebornPriceType,
+                };
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INIT_REBORN_INFO, reborn, 0, reborn.freeRebornLimit + " free, " + reborn.pay_reborn_Limit + " paid");
+                ShowWave();
+            }
+
+            private void ShowWave()
+            {
+                BattleShowNPC show = new BattleShowNPC();
+                foreach (EnemyInfo e in mStage.Stage.waves[mStage.Wave])
+                {
+                    Enemy enemy = new Enemy { Info = e, Cid = ++mNextNpcCid, Hp = e.hp };
+                    mStage.Enemies[enemy.Cid] = enemy;
+                    show.npc.Add(new BattleNPC
+                    {
+                        cid = enemy.Cid, hp = e.hp, maxHp = e.hp, pos = new Position { x = e.pos[0], y = e.pos[1] }, speed = e.speed,
+                        ctype = e.ctype, name = e.name, teamId = 2, npcType = e.npcType, meshId = e.meshId, matId = e.matId, level = e.level,
+                    });
+                }
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SHOW_NPC, show, 0,
+                    string.Format("wave {0}/{1}: {2} enem{3}", mStage.Wave + 1, mStage.Stage.waves.Count, show.npc.Count, show.npc.Count == 1 ? "y" : "ies"));
+            }
+
+            // The player's hits: each takes the player's attackMax from the enemy's hp (the fixed rule); a dead
+            // enemy leaves its drop; an enemy that lives strikes back with its attack. The last death of a wave
+            // brings the next wave, the last wave's the result.
+            [Handles(MsgNode.E_CMD.BATTLE_CLIENT_SKILL_HITTED)]
+            private void ClientSkillHitted(short seq, byte[] body)
+            {
+                BattleClientSkillHitted req = Wire.Read<BattleClientSkillHitted>(body);
+                if (mStage == null || mStage.Over)
+                {
+                    return;
+                }
+                BattleRspForClientSkill rsp = new BattleRspForClientSkill();
+                rsp.states = new BattleSkillStates { attackerCid = mCharacter.player.cid, sid = req.sid };
+                long damage = Math.Max(1, (long)mCharacter.player.attr.attackMax);
+                List<Enemy> strikers = new List<Enemy>();
+                foreach (BeHitInfo hit in req.beHitInfo)
+                {
+                    Enemy enemy;
+                    if (!mStage.Enemies.TryGetValue(hit.cid, out enemy) || enemy.Hp <= 0)
+                    {
+                        continue;
+                    }
+                    enemy.Hp = Math.Max(0, enemy.Hp - damage);
+                    rsp.states.skillStatus.Add(new SkillState
+                    {
+                        cid = enemy.Cid, hpChange = damage, currHp = enemy.Hp, srcPos = hit.srcPos, desPos = hit.desPos, duration = hit.duration,
+                    });
+                    if (enemy.Hp > 0)
+                    {
+                        strikers.Add(enemy);
+                        continue;
+                    }
+                    BattleCharacterDead dead = new BattleCharacterDead { cid = enemy.Cid, deadPos = hit.desPos, exp = enemy.Info.exp };
+                    foreach (BagItem drop in enemy.Info.drops)
+                    {
+                        BagItem item = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(drop));
+                        item.ser_id = ++mNextNpcCid;
+                        mStage.Drops[item.ser_id] = item;
+                        dead.dropItemArr.Add(new BattleCharacterDead.DropItem { dropType = 1, item = item });
+                    }
+                    rsp.characterDeadArr.Add(dead);
+                    mCharacter.player.curr_exp += enemy.Info.exp;
+                }
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED, rsp, seq,
+                    string.Join(", ", rsp.states.skillStatus.Select(s => "cid " + s.cid + " hp " + s.currHp)) + (rsp.characterDeadArr.Count > 0 ? ", " + rsp.characterDeadArr.Count + " dead" : string.Empty));
+                foreach (BattleCharacterDead dead in rsp.characterDeadArr)
+                {
+                    Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_CHARACTER_DEAD, dead, 0, "cid " + dead.cid + ", " + dead.dropItemArr.Count + " drop(s)");
+                }
+                foreach (Enemy enemy in strikers)
+                {
+                    StrikeBack(enemy);
+                }
+                if (mStage.Enemies.Values.All(e => e.Hp <= 0))
+                {
+                    EndWave();
+                }
+            }
+
+            private void StrikeBack(Enemy enemy)
+            {
+                CombatAttr attr = mCharacter.player.attr;
+                if (attr.hp <= 0)
+                {
+                    return;
+                }
+                long damage = Math.Min(attr.hp, enemy.Info.attack);
+                attr.hp -= damage;
+                mStage.Hurt = true;
+                BattleServerSkillHitted hit = new BattleServerSkillHitted { cid = enemy.Cid };
+                hit.beHittedCntx = new BattleBeHittedByServer { player = mCharacter.player };
+                hit.beHittedCntx.skillStates = new BattleSkillStates { attackerCid = enemy.Cid };
+                hit.beHittedCntx.skillStates.skillStatus.Add(new SkillState { cid = mCharacter.player.cid, hpChange = damage, currHp = attr.hp });
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SERVER_SKILL_HITTED, hit, 0, "cid " + enemy.Cid + " strikes back, player hp " + attr.hp);
+            }
+
+            // A hit on the player that the client reports (an enemy's bullet): the enemy's attack off the hp.
+            [Handles(MsgNode.E_CMD.BATTLE_BEING_HIT)]
+            private void BeingHit(short seq, byte[] body)
+            {
+                BattlePlayerBeHitted req = Wire.Read<BattlePlayerBeHitted>(body);
+                Enemy enemy;
+                if (mStage == null || mStage.Over || !mStage.Enemies.TryGetValue(req.cid, out enemy) || enemy.Hp <= 0)
+                {
+                    return;
+                }
+                CombatAttr attr = mCharacter.player.attr;
+                long damage = Math.Min(attr.hp, enemy.Info.attack);
+                attr.hp -= damage;
+                mStage.Hurt = true;
+                BattleBeHittedByServer rsp = new BattleBeHittedByServer { player = mCharacter.player };
+                rsp.skillStates = new BattleSkillStates { attackerCid = enemy.Cid, sid = req.sid };
+                rsp.skillStates.skillStatus.Add(new SkillState { cid = mCharacter.player.cid, hpChange = damage, currHp = attr.hp });
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_BE_HITTED_BY_SERVER, rsp, seq, "player hp " + attr.hp);
+            }
+
+            private void EndWave()
+            {
+                mStage.Wave++;
+                if (mStage.Wave < mStage.Stage.waves.Count)
+                {
+                    ShowWave();
+                    return;
+                }
+                mStage.Over = true;
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_END_OF_LAST_WAVE, null, 0, "stage " + mStage.Stage.id + " cleared");
+                // the stars: solo, within the instance's time, in a team (never here), without a hit taken
+                InstanceInfo inst = FindInstance(mStage.Stage.id / 100 * 100);
+                int seconds = (int)(DateTime.UtcNow - mStage.Start).TotalSeconds;
+                List<int> stars = new List<int>
+                {
+                    1,
+                    inst == null || seconds <= inst.reqTimes ? 1 : 0,
+                    0,
+                    mStage.Hurt ? 0 : 1,
+                };
+                BattleProgress p = mCharacter.battle;
+                List<int> old;
+                if (p.stars.TryGetValue(mStage.Stage.id, out old))
+                {
+                    stars = stars.Select((s, i) => Math.Max(s, i < old.Count ? old[i] : 0)).ToList();
+                }
+                p.stars[mStage.Stage.id] = stars;
+                int best;
+                p.times[mStage.Stage.id] = p.times.TryGetValue(mStage.Stage.id, out best) && best > 0 ? Math.Min(best, seconds) : seconds;
+                // the next stage of the stage data opens at this difficulty
+                StageInfo next = mServers.State.battle.stages.Where(s => s.id > mStage.Stage.id).OrderBy(s => s.id).FirstOrDefault();
+                if (next != null && HighestStage(mStage.Difficulty) < next.id && mStage.Difficulty <= p.openStage.Count)
+                {
+                    p.openStage[mStage.Difficulty - 1] = next.id;
+                }
+                BattleResultNotify result = new BattleResultNotify();
+                result.newStars.AddRange(stars);
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RESULT_NOTITY, result, 0, "stars " + string.Join(",", stars) + " in " + seconds + " s");
+            }
+
+            // The player's reports in a stage that want no reply: position, moves, bullets, the 3 s statistics.
+            [Handles(MsgNode.E_CMD.BattleCharacterPos, MsgNode.E_CMD.BattleMove, MsgNode.E_CMD.DH_BULLET_INFO, MsgNode.E_CMD.CMD_CB_BATTLE_ACHIEVE_REQ)]
+            private void StageReport(short seq, byte[] body)
+            {
+            }
+
+            // A drop picked up: into the bag's first free slot; 226 when the bag is full, 275 when it is gone.
+            [Handles(MsgNode.E_CMD.e_cs_battle_item_pick_up)]
+            private void ItemPickUp(short seq, byte[] body)
+            {
+                BattleItemPickUp req = Wire.Read<BattleItemPickUp>(body);
+                BattleRspForItemPickUp rsp = new BattleRspForItemPickUp { id = req.id };
+                BagItem drop;
+                if (mStage == null || !mStage.Drops.TryGetValue(req.id, out drop))
+                {
+                    rsp.msg = new Message { code = 275 };
+                    Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP, rsp, seq, "refused: no drop " + req.id);
+                    return;
+                }
+                if (BagFull())
+                {
+                    rsp.msg = new Message { code = 226 };
+                    Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP, rsp, seq, "refused: the bag is full");
+                    return;
+                }
+                mStage.Drops.Remove(req.id);
+                rsp.bag = new HallRspForOpenBag();
+                rsp.bag.item_arr.Add(PutInBag(drop));
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP, rsp, seq, drop.name + " into the bag");
+            }
+
+            // A potion of the bag drunk: one fewer, hp up by the potion's heal; 314 when there is none, 315 at full hp.
+            [Handles(MsgNode.E_CMD.BATTLE_USE_POTION)]
+            private void UsePotion(short seq, byte[] body)
+            {
+                BattleRspForUsePotion rsp = new BattleRspForUsePotion();
+                CombatAttr attr = mCharacter.player.attr;
+                BagItem potion = mCharacter.bag.Where(b => Battle.potionTypeIds.Contains(b.typeId) && b.amount > 0).OrderBy(b => b.bag_index).FirstOrDefault();
+                int refusal = potion == null ? 314 : attr.hp >= attr.maxHp ? 315 : 0;
+                if (refusal != 0)
+                {
+                    rsp.msg = new Message { code = refusal };
+                    Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_FOR_USE_POTION, rsp, seq, "refused, code " + refusal);
+                    return;
+                }
+                long heal = Math.Min(Battle.potionHeal, attr.maxHp - attr.hp);
+                attr.hp += heal;
+                potion.amount--;
+                rsp.bagChange = new HallRspForOpenBag();
+                if (potion.amount <= 0)
+                {
+                    mCharacter.bag.Remove(potion);
+                    BagItem gone = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(potion));
+                    gone.amount = -1;
+                    rsp.bagChange.item_arr.Add(gone);
+                }
+                else
+                {
+                    rsp.bagChange.item_arr.Add(potion);
+                }
+                rsp.msg = new Message { code = 313 };
+                rsp.hpChange = heal;
+                rsp.attr = attr;
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_FOR_USE_POTION, rsp, seq, string.Format("+{0} hp, {1} left", heal, Math.Max(potion.amount, 0)));
+            }
+
+            private bool Pay(int price, int priceType)
+            {
+                Player p = mCharacter.player;
+                if (priceType == 2)
+                {
+                    if (p.money < price)
+                    {
+                        return false;
+                    }
+                    p.money -= price;
+                    return true;
+                }
+                if (p.gold < price)
+                {
+                    return false;
+                }
+                p.gold -= price;
+                return true;
+            }
+
+            // Revival (1 at the stage's start, 2 where the player fell): free ones first, then paid ones at the price;
+            // 311 ok, 312 no revival left, 233 the price can't be paid.
+            [Handles(MsgNode.E_CMD.BattleReborn)]
+            private void Reborn(short seq, byte[] body)
+            {
+                BattleReborn req = Wire.Read<BattleReborn>(body);
+                BattleRspForReborn rsp = new BattleRspForReborn();
+                if (mStage == null)
+                {
+                    return;
+                }
+                int refusal = 0;
+                if (mStage.Reborn >= Battle.freeReborn + Battle.paidReborn)
+                {
+                    refusal = 312;
+                }
+                else if (mStage.Reborn >= Battle.freeReborn && !Pay(Battle.rebornPrice, Battle.rebornPriceType))
+                {
+                    refusal = 233;
+                }
+                if (refusal != 0)
+                {
+                    rsp.msg = new Message { code = refusal, msg = refusal == 233 ? "Not enough to pay for the revival." : "No revival left." };
+                    Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_FOR_REBORN, rsp, seq, "refused, code " + refusal);
+                    return;
+                }
+                mStage.Reborn++;
+                mCharacter.player.attr.hp = mCharacter.player.attr.maxHp;
+                if (req.method == 1)
+                {
+                    mCharacter.player.pos = new Position { x = mStage.Stage.pos[0], y = mStage.Stage.pos[1] };
+                }
+                rsp.msg = new Message { code = 311 };
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_FOR_REBORN, rsp, seq, "revival " + mStage.Reborn + (req.method == 1 ? " at the start" : " here"));
+            }
+
+            // A price paid in battle (17 the auto-attack's cooldown, 19 a follower's revival): 266 ok, 233 too little.
+            [Handles(MsgNode.E_CMD.SystemConsumePrice, MsgNode.E_CMD.SYSTEM_CONSUME_PRICE_REQ)]
+            private void ConsumePrice(short seq, byte[] body)
+            {
+                SystemConsumePrice req = Wire.Read<SystemConsumePrice>(body);
+                SystemRspForConsumePrice rsp = new SystemRspForConsumePrice { eventId = req.eventId };
+                bool paid = req.price >= 0 && Pay(req.price, req.priceType);
+                rsp.msg = new Message { code = paid ? 266 : 233 };
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_RSP_CONSUME_PRICE, rsp, seq, paid ? "paid " + req.price + " for event " + req.eventId : "refused: too little to pay " + req.price);
+            }
+
+            private int HookTime
+            {
+                get
+                {
+                    if (mCharacter.battle.hookTime < 0)
+                    {
+                        mCharacter.battle.hookTime = Battle.hookTime;
+                    }
+                    return mCharacter.battle.hookTime;
+                }
+                set { mCharacter.battle.hookTime = Math.Max(0, value); }
+            }
+
+            private void SendHookTime(short seq, int code, string note)
+            {
+                RspUpdateHookTime rsp = new RspUpdateHookTime { msg = new Message { code = code }, remainTime = HookTime, player = mCharacter.player };
+                Send(MsgNode.E_CMD.E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME, rsp, seq, note + ", " + HookTime + " s left");
+            }
+
+            [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_START_HOOK)]
+            private void StartHook(short seq, byte[] body)
+            {
+                SendHookTime(seq, 0, "hook started");
+            }
+
+            // The hook's 300 s report: that much time used.
+            [Handles(MsgNode.E_CMD.HOOK_TIME_UPDATE)]
+            private void UpdateHookTime(short seq, byte[] body)
+            {
+                HookTime = HookTime - 300;
+                SendHookTime(seq, 0, "300 s used");
+            }
+
+            [Handles(MsgNode.E_CMD.STOP_HOOK)]
+            private void StopHook(short seq, byte[] body)
+            {
+            }
+
+            // A time pack bought with crystals: its time added; 233 when the crystals don't reach.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_BUY_HOOK_TIME)]
+            private void BuyHookTime(short seq, byte[] body)
+            {
+                BuyHookTime req = Wire.Read<BuyHookTime>(body);
+                HookTimeItem pack = Battle.hookTimePrice.FirstOrDefault(h => h.id == req.itemid);
+                if (pack == null || !Pay(pack.price, 2))
+                {
+                    SendHookTime(seq, 233, "refused: " + (pack == null ? "no time pack " + req.itemid : "too few crystals"));
+                    return;
+                }
+                HookTime = HookTime + pack.time;
+                SendHookTime(seq, 0, "bought " + pack.time + " s");
+            }
+        }
+    }
+}
