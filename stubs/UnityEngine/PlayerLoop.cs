@@ -94,6 +94,7 @@ namespace UnityEngine
             Application.loadedLevelField = -1; Application.loadedLevelNameField = "";
             Resources.Reset();
             PlayerPrefs.Reset();
+            Triggers.Reset();
         }
 
         static void Frame()
@@ -107,6 +108,7 @@ namespace UnityEngine
                 fixedTime += FixedTimeStep;
                 Time.deltaTimeField = FixedTimeStep;
                 Engine.FixedUpdate();
+                Triggers.Step();
             }
             Time.deltaTimeField = dt;
             Engine.RunStarts();
