@@ -692,7 +692,7 @@ public partial class DHCharacter : MonoBehaviour
     /// </summary>
     private IEnumerator disappearAndDestroy()
     {
-        if (m_showInfo.gameObject != null)
+        if (m_showInfo != null)
         {
             m_showInfo.gameObject.SetActive(false);
         }

@@ -634,6 +634,8 @@ public class DHPlayer : DHCharacter
     #region scene, blocks and navigation
     public void enterScene(Vector3 position)
     {
+        // The player, made inactive by the factory, shows once it enters a scene.
+        gameObject.SetActive(true);
         T_transform.position = position;
         stopMoving();
         mCamTarget = T_transform;

@@ -471,10 +471,11 @@ namespace GameServer
                 }
                 mStage.Over = true;
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_END_OF_LAST_WAVE, null, 0, "stage " + mStage.Stage.id + " cleared");
-                // the stars: solo, within the instance's time, in a team (never here), without a hit taken
+                // the stars: solo, within the instance's time, in a team (never here), without a hit taken; the
+                // result shows 2 for a star earned now, 1 for one earned before, 0 for one not earned
                 InstanceInfo inst = FindInstance(mStage.Stage.id / 100 * 100);
                 int seconds = (int)(DateTime.UtcNow - mStage.Start).TotalSeconds;
-                List<int> stars = new List<int>
+                List<int> earned = new List<int>
                 {
                     1,
                     inst == null || seconds <= inst.reqTimes ? 1 : 0,
@@ -483,11 +484,12 @@ namespace GameServer
                 };
                 BattleProgress p = mCharacter.battle;
                 List<int> old;
-                if (p.stars.TryGetValue(mStage.Stage.id, out old))
+                if (!p.stars.TryGetValue(mStage.Stage.id, out old))
                 {
-                    stars = stars.Select((s, i) => Math.Max(s, i < old.Count ? old[i] : 0)).ToList();
+                    old = new List<int>();
                 }
-                p.stars[mStage.Stage.id] = stars;
+                List<int> stars = earned.Select((s, i) => i < old.Count && old[i] == 1 ? 1 : s == 1 ? 2 : 0).ToList();
+                p.stars[mStage.Stage.id] = stars.Select(s => s > 0 ? 1 : 0).ToList();
                 int best;
                 p.times[mStage.Stage.id] = p.times.TryGetValue(mStage.Stage.id, out best) && best > 0 ? Math.Min(best, seconds) : seconds;
                 // the next stage of the stage data opens at this difficulty

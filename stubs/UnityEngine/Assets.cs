@@ -81,14 +81,20 @@ namespace UnityEngine
 
     public sealed class AssetBundle : Object
     {
-        // Bundles are art: a bundle file that exists opens, and what is loaded from it is a blank of the asked type.
+        // Bundles are art: a bundle file that exists opens, and what is loaded from it is a blank of the asked type; a
+        // GameObject asset that a view describes (Resources path assetbundles/<bundle>/<asset>) is built from it.
         public static AssetBundle CreateFromFile(string path)
         {
             if (path == null || !File.Exists(path)) return null;
             return new AssetBundle { name = Path.GetFileNameWithoutExtension(path) };
         }
         public Object mainAsset { get { return Resources.Blank(name, typeof(GameObject)); } }
-        public Object Load(string name, Type type) { return destroyed ? null : Resources.Blank(name, type); }
+        public Object Load(string name, Type type)
+        {
+            if (destroyed) return null;
+            GameObject view = type == typeof(Object) || type == typeof(GameObject) ? Views.Prefab("assetbundles/" + this.name + "/" + name) : null;
+            return view != null ? view : Resources.Blank(name, type);
+        }
         public AssetBundleRequest LoadAsync(string name, Type type) { return new AssetBundleRequest { isDoneField = true, asset = Load(name, type) }; }
         public Object[] LoadAll() { return new Object[0]; }
         public void Unload(bool unloadAllLoadedObjects) { destroyed = true; }

@@ -323,10 +323,24 @@ namespace UnityEngine
         internal static Component ComponentInChildren(GameObject g, Type type)
         {
             if (!g.activeInHierarchy && !g.isAsset) return null;
-            Component c = g.GetComponent(type);
+            // a script that an object below holds comes before a blank's revealing it
+            Component c = Held(g, type);
+            if (c != null) return c;
+            c = g.GetComponent(type);
             if (c != null) return c;
             foreach (Transform t in g.tr.children)
                 if (t.go.activeSelfField && !t.destroyed && (c = ComponentInChildren(t.go, type)) != null) return c;
+            return null;
+        }
+
+        static Component Held(GameObject g, Type type)
+        {
+            foreach (Component c in g.components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+            foreach (Transform t in g.tr.children)
+            {
+                Component c;
+                if (t.go.activeSelfField && !t.destroyed && (c = Held(t.go, type)) != null) return c;
+            }
             return null;
         }
 

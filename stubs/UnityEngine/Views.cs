@@ -80,6 +80,8 @@ namespace UnityEngine
                     if (e.ValueKind != JsonValueKind.True && e.ValueKind != JsonValueKind.False) Fail(path, "\"" + o.Name + "\": active takes true or false");
                     else g.SetActive(e.GetBoolean());
                 }
+                // "tag": the object's tag, as the prefab set it
+                if (o.Value.TryGetProperty("tag", out e)) g.tag = e.GetString();
                 JsonElement fields;
                 bool hasFields = o.Value.TryGetProperty("fields", out fields) && fields.ValueKind == JsonValueKind.Object;
                 List<string> scripts = new List<string>();
