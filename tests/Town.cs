@@ -58,6 +58,8 @@ public class Client : IDisposable
             f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
         }
         ((System.Collections.IDictionary)typeof(Messenger).GetField("eventTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+        // a new device: the platform's sign-in of an earlier start is not kept
+        OP_ADBaseRechargeMgr.mHaveLoginedOPAccount = false;
         StartProgram.Setup(new StartProgram.Settings { RunFolder = RunFolder, Account = Account });
         PlayerLoop.RealTime = true;
         Player = new Player(name);

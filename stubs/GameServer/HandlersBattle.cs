@@ -25,8 +25,7 @@ namespace GameServer
         // the instances of the world map (gate = the instance id, a stage's id rounded down to its hundred)
         public List<InstanceInfo> instances = new List<InstanceInfo>();
         public List<StageInfo> stages = new List<StageInfo>();
-        // the bag's potions that BATTLE_USE_POTION drinks (typeId), and what one heals
-        public List<int> potionTypeIds = new List<int>();
+        // what a potion of the bag (part 4100, as the client counts them) heals
         public int potionHeal = 200;
         // revival: free ones (after curr_cd seconds), then paid ones at a price (priceType 1 gold, 2 crystals)
         public int rebornCd = 10;
@@ -127,6 +126,7 @@ namespace GameServer
             }
 
             private static long mNextNpcCid = 3000000;
+            private const int POTION_PART = 4100;
 
             private BattleData Battle
             {
@@ -541,7 +541,7 @@ namespace GameServer
             {
                 BattleRspForUsePotion rsp = new BattleRspForUsePotion();
                 CombatAttr attr = mCharacter.player.attr;
-                BagItem potion = mCharacter.bag.Where(b => Battle.potionTypeIds.Contains(b.typeId) && b.amount > 0).OrderBy(b => b.bag_index).FirstOrDefault();
+                BagItem potion = mCharacter.bag.Where(b => b.part == POTION_PART && b.amount > 0).OrderByDescending(b => b.itemLv).FirstOrDefault();
                 int refusal = potion == null ? 314 : attr.hp >= attr.maxHp ? 315 : 0;
                 if (refusal != 0)
                 {

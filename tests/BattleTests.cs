@@ -1,0 +1,161 @@
+extern alias server;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using ServerState = server::GameServer.ServerState;
+
+// The world map and its stages (job 60): the town's PvE button, the instance's panel, single mode, into a stage;
+// there, at full hp, the potion button (job 62) is not pressed through.
+public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
+{
+    // The client after the stage steps, in the first stage.
+    public class InStage : Town
+    {
+        public readonly Steps Steps;
+        public readonly bool Rated, Described;
+
+        public InStage()
+        {
+            Steps = PlayFile("battle-stage.steps");
+            Rated = Logged("-> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP 1 instance(s)");
+            Described = Logged("-> E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP instance 930100");
+        }
+    }
+
+    private readonly InStage mTown;
+
+    public BattleStageTests(InStage town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_world_map_takes_the_player_into_a_stage()
+    {
+        Assert.Null(mTown.Steps.Failure);
+        Assert.True(mTown.Rated);
+        Assert.True(mTown.Described);
+        Assert.True(mTown.RunUntil(() => DHAppManager.m_isFinishLoading && Object.FindObjectsOfType(typeof(DHEnemy)).Length > 0, 5));
+        Assert.Equal("battle", Application.loadedLevelName);
+        Assert.Equal(930101, DHMain.currentScene.m_sceneId);
+        Assert.True(DHMain.player.activeInHierarchy);
+    }
+
+    [Fact]
+    public void A_potion_at_full_hp_is_not_drunk()
+    {
+        Assert.Null(mTown.Steps.Failure);
+        Assert.Equal(DHMain.playerFunction.HpMax, DHMain.playerFunction.hp);
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/BattleUI/potionBtn\"", "wait 1");
+        Assert.Null(steps.Failure);
+        Assert.False(mTown.Logged("<- BATTLE_USE_POTION"));
+        Assert.Equal(5, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount));
+    }
+}
+
+// A character who has cleared the first stage, so the second one is open to it, but whose level (1) is below that
+// stage's (5): the server refuses the scene (856) and the client offers the way back to town.
+public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran>
+{
+    public class Veteran : Town
+    {
+        public Veteran() : base("veteran", "Veteran", state =>
+        {
+            server::GameServer.Character c = state.NewCharacter(state.AddAccount("veteran"), 11, "Veteran");
+            c.battle.openStage.Add(930102);
+        })
+        {
+        }
+    }
+
+    private readonly Veteran mTown;
+
+    public BattleStageLevelTests(Veteran town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_stage_above_the_players_level_is_refused()
+    {
+        Steps steps = mTown.Play(
+            "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+            "press \"UI Root/MainPanel/MainUI/HallUI/pveBtn\"", "until -> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/mapPanel/pages/MapPage(Clone)/drag/items/InstanceMapItem(Clone)/titleBtn\"",
+            "until -> E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/modePanel/singleBtn\"", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/stagePanel/grid/Stage1/btn\"",
+            "until -> E_LC_MSG_SYSTEM_INIT_SCENE refused: level 1 < 5", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.False(DHAppManager.m_isFinishLoading);
+        QueryWindow query = (QueryWindow)Object.FindObjectOfType(typeof(QueryWindow));
+        Assert.NotNull(query);
+        Assert.Equal("Level not requied!", query.m_tipLabel.text);
+        steps = mTown.Play("press \"" + PathOf(query.m_confirmBtn1.transform) + "\"", "until -> E_LC_MSG_SYSTEM_INIT_SCENE scene 940200");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.RunUntil(() => Steps.CanBegin, 10));
+    }
+
+    private static string PathOf(Transform t)
+    {
+        return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+    }
+}
+
+// The fight (job 61) with the first drop picked up (job 64) and, hurt by the enemies, a potion (job 62).
+public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
+{
+    // The client after the fight steps: the stage's waves beaten, its rating shown, the drop picked up.
+    public class Fought : Town
+    {
+        public readonly Steps Steps;
+        public readonly bool RatingShown, Answered, Rated, PickedUp;
+
+        public Fought()
+        {
+            Steps = PlayFile("battle-fight.steps");
+            RatingShown = DHBattleRatingResultDialog.mSelf != null;
+            Answered = Logged("-> E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED");
+            Rated = Logged("-> E_LC_MSG_BATTLE_RESULT_NOTITY stars 2,");
+            PickedUp = Logged("-> E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP Red Potion into the bag");
+        }
+    }
+
+    private const string POTION = "UI Root/MainPanel/MainUI/BattleUI/potionBtn";
+    private readonly Fought mTown;
+
+    public BattleFightTests(Fought town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_attack_button_beats_the_stage()
+    {
+        Assert.Null(mTown.Steps.Failure);
+        Assert.True(mTown.Answered);
+        Assert.True(mTown.Rated);
+        Assert.True(mTown.RatingShown);
+        Assert.Empty(Object.FindObjectsOfType(typeof(DHEnemy)).Cast<DHEnemy>().Where(e => e.state != DHScripts.DH_CHAR_STATE.kStateDead));
+    }
+
+    [Fact]
+    public void A_drop_picked_up_goes_into_the_bag()
+    {
+        Assert.Null(mTown.Steps.Failure);
+        Assert.True(mTown.PickedUp);
+        Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(i => i.name == "Red Potion"));
+        Assert.Empty(BattleWindowMain.Self.DropList);
+    }
+
+    [Fact]
+    public void A_potion_heals_the_hurt_player()
+    {
+        Assert.True(DHMain.playerFunction.hp < DHMain.playerFunction.HpMax);
+        int potions = DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount);
+        Steps steps = mTown.Play("press \"" + POTION + "\"", "until -> E_LC_MSG_BATTLE_RSP_FOR_USE_POTION", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.Equal(DHMain.playerFunction.HpMax, DHMain.playerFunction.hp);
+        Assert.Equal(potions - 1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount));
+    }
+}
