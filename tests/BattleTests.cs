@@ -5,16 +5,17 @@ using Xunit;
 using ServerState = server::GameServer.ServerState;
 
 // The world map and its stages (job 60): the town's PvE button, the instance's panel, single mode, into a stage;
-// there, at full hp, the potion button (job 62) is not pressed through.
+// there the potion button (job 62): nothing at full hp, then, hurt by the enemy, a potion drunk. In name order.
+[TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
 {
-    // The client after the stage steps, in the first stage.
+    // The client of the battle jobs' account after the stage steps, in the first stage.
     public class InStage : Town
     {
         public readonly Steps Steps;
         public readonly bool Rated, Described;
 
-        public InStage()
+        public InStage() : base("fighter", string.Empty)
         {
             Steps = PlayFile("battle-stage.steps");
             Rated = Logged("-> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP 1 instance(s)");
@@ -30,7 +31,7 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
     }
 
     [Fact]
-    public void The_world_map_takes_the_player_into_a_stage()
+    public void A_the_world_map_takes_the_player_into_a_stage()
     {
         Assert.Null(mTown.Steps.Failure);
         Assert.True(mTown.Rated);
@@ -42,15 +43,29 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
     }
 
     [Fact]
-    public void A_potion_at_full_hp_is_not_drunk()
+    public void B_a_potion_at_full_hp_is_not_drunk()
     {
         Assert.Null(mTown.Steps.Failure);
         Assert.Equal(DHMain.playerFunction.HpMax, DHMain.playerFunction.hp);
-        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/BattleUI/potionBtn\"", "wait 1");
+        Steps steps = mTown.Play("press \"" + POTION + "\"", "wait 1");
         Assert.Null(steps.Failure);
         Assert.False(mTown.Logged("<- BATTLE_USE_POTION"));
         Assert.Equal(5, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount));
     }
+
+    [Fact]
+    public void C_a_potion_heals_the_hurt_player()
+    {
+        Steps steps = mTown.Play("wait 1", "press \"UI Root/MainPanel/MainUI/BattleUI/skill_base\"", "until strikes back, player hp 480", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.Equal(480, DHMain.playerFunction.hp);
+        steps = mTown.Play("press \"" + POTION + "\"", "until -> E_LC_MSG_BATTLE_RSP_FOR_USE_POTION +20 hp, 4 left", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.Equal(DHMain.playerFunction.HpMax, DHMain.playerFunction.hp);
+        Assert.Equal(4, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount));
+    }
+
+    private const string POTION = "UI Root/MainPanel/MainUI/BattleUI/potionBtn";
 }
 
 // A character who has cleared the first stage, so the second one is open to it, but whose level (1) is below that
@@ -59,11 +74,7 @@ public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran
 {
     public class Veteran : Town
     {
-        public Veteran() : base("veteran", "Veteran", state =>
-        {
-            server::GameServer.Character c = state.NewCharacter(state.AddAccount("veteran"), 11, "Veteran");
-            c.battle.openStage.Add(930102);
-        })
+        public Veteran() : base("fighter", string.Empty, state => state.FindAccount("fighter").characters[0].battle.openStage.Add(930102))
         {
         }
     }
@@ -102,7 +113,7 @@ public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran
     }
 }
 
-// The fight (job 61) with the first drop picked up (job 64) and, hurt by the enemies, a potion (job 62).
+// The fight (job 61) with the first drop picked up (job 64), and back to town.
 public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
 {
     // The client after the fight steps: the stage's waves beaten, its rating shown, the drop picked up.
@@ -111,17 +122,23 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
         public readonly Steps Steps;
         public readonly bool RatingShown, Answered, Rated, PickedUp;
 
-        public Fought()
+        public Fought() : base("fighter", string.Empty)
         {
-            Steps = PlayFile("battle-fight.steps");
-            RatingShown = DHBattleRatingResultDialog.mSelf != null;
-            Answered = Logged("-> E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED");
+            // the steps of the file, the rating seen as it shows (it closes itself after a few seconds)
+            string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-fight.steps"));
+            int rated = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_BATTLE_RESULT_NOTITY")) + 1;
+            Steps = Play(lines.Take(rated).ToArray());
             Rated = Logged("-> E_LC_MSG_BATTLE_RESULT_NOTITY stars 2,");
-            PickedUp = Logged("-> E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP Red Potion into the bag");
+            Answered = Logged("-> E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED");
+            RatingShown = RunUntil(() => DHBattleRatingResultDialog.mSelf != null, 3);
+            if (Steps.Failure == null)
+            {
+                Steps = Play(lines.Skip(rated).ToArray());
+                PickedUp = Logged("-> E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP Red Potion into the bag");
+            }
         }
     }
 
-    private const string POTION = "UI Root/MainPanel/MainUI/BattleUI/potionBtn";
     private readonly Fought mTown;
 
     public BattleFightTests(Fought town)
@@ -136,7 +153,7 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
         Assert.True(mTown.Answered);
         Assert.True(mTown.Rated);
         Assert.True(mTown.RatingShown);
-        Assert.Empty(Object.FindObjectsOfType(typeof(DHEnemy)).Cast<DHEnemy>().Where(e => e.state != DHScripts.DH_CHAR_STATE.kStateDead));
+        Assert.True(mTown.RunUntil(() => Steps.CanBegin, 10));
     }
 
     [Fact]
@@ -145,17 +162,5 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
         Assert.Null(mTown.Steps.Failure);
         Assert.True(mTown.PickedUp);
         Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(i => i.name == "Red Potion"));
-        Assert.Empty(BattleWindowMain.Self.DropList);
-    }
-
-    [Fact]
-    public void A_potion_heals_the_hurt_player()
-    {
-        Assert.True(DHMain.playerFunction.hp < DHMain.playerFunction.HpMax);
-        int potions = DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount);
-        Steps steps = mTown.Play("press \"" + POTION + "\"", "until -> E_LC_MSG_BATTLE_RSP_FOR_USE_POTION", "wait 0.5");
-        Assert.Null(steps.Failure);
-        Assert.Equal(DHMain.playerFunction.HpMax, DHMain.playerFunction.hp);
-        Assert.Equal(potions - 1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount));
     }
 }
