@@ -164,3 +164,33 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
         Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(i => i.name == "Red Potion"));
     }
 }
+
+// Auto-attack (job 66): the battle's hook button starts BTPlayerOnhook, whose 004_part trees find each enemy and
+// attack it through BLPlayerOnhook's handlers on the real player, until the stage's waves are beaten.
+public class BattleHookTests : IClassFixture<BattleHookTests.Fighter>
+{
+    public class Fighter : Town
+    {
+        public Fighter() : base("fighter", string.Empty)
+        {
+        }
+    }
+
+    private readonly Fighter mTown;
+
+    public BattleHookTests(Fighter town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_hook_button_lets_the_AI_beat_the_stage()
+    {
+        Steps steps = mTown.PlayFile("battle-hook.steps");
+        Assert.Null(steps.Failure);
+        // no attack was pressed: the hits are the AI's
+        Assert.True(mTown.Logged("<- BATTLE_CLIENT_SKILL_HITTED"));
+        Assert.True(mTown.Logged("-> E_LC_MESSAGE_TYPE_BATTLE_SHOW_NPC wave 2/2"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RESULT_NOTITY"));
+    }
+}

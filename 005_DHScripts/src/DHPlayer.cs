@@ -912,28 +912,30 @@ public class DHPlayer : DHCharacter
     }
 
     /// <summary>
-    /// The attack button: the next normal attack toward where the player faces.
+    /// An attack by touch or the AI: the next normal attack, facing left when isReverse (as the
+    /// callers pass it: DHSceneTouch with the touch's side, BTPlayerOnhook with the enemy's), its
+    /// hits reported to the server unless sendMsg is false.
     /// </summary>
-    public void RunAttack(bool sendMsg)
+    public void RunAttack(bool isReverse)
     {
-        RunAttack(sendMsg, IsReverse);
+        RunAttack(isReverse, true);
     }
 
-    public void RunAttack(bool sendMsg, bool isReverse)
+    public void RunAttack(bool isReverse, bool sendMsg)
     {
         Vector3 target = T_transform.position + (isReverse ? Vector3.left : Vector3.right);
         wantToAttackTarget(target, sendMsg);
     }
 
     /// <summary>
-    /// A skill button: the advanced action of that slot, toward where the player faces.
+    /// A skill by touch or the AI: the advanced action of that slot, facing as RunAttack.
     /// </summary>
-    public void RunSkill(int index, bool sendMsg)
+    public void RunSkill(int index, bool isReverse)
     {
-        RunSkill(index, sendMsg, IsReverse);
+        RunSkill(index, isReverse, true);
     }
 
-    public void RunSkill(int index, bool sendMsg, bool isReverse)
+    public void RunSkill(int index, bool isReverse, bool sendMsg)
     {
         DHAction action = AdvancedActionAtIndex(index);
         if (action == null)
