@@ -10,19 +10,20 @@ public class StepsTests : IClassFixture<Town>
         mTown = town;
     }
 
-    [Fact(Skip = "until the bag window's view (its bag panel's sort button) exists")]
+    [Fact]
     public void The_bag_sort_steps_reach_the_game_server()
     {
         Steps steps = mTown.PlayFile("bag-sort.steps");
         Assert.Null(steps.Failure);
         Assert.True(mTown.Logged("<- 5200"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_FOR_SORT_STORAGE_BAG bag sorted"));
     }
 
     [Fact]
-    public void A_press_on_an_object_that_is_not_there_fails()
+    public void A_press_on_a_hidden_button_fails_and_the_steps_stop()
     {
-        Steps steps = mTown.Play("press \"UI Root/MainPanel/noSuchButton\"", "until never");
-        Assert.Equal("inline:1: press \"UI Root/MainPanel/noSuchButton\": 'UI Root/MainPanel' has no child 'noSuchButton'", steps.Failure);
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/BattleUI/HookBtn\"   # the battle's hook button, hidden in town", "wait 0");
+        Assert.Equal("inline:1: press \"UI Root/MainPanel/MainUI/BattleUI/HookBtn\": 'UI Root/MainPanel/MainUI/BattleUI' is hidden", steps.Failure);
         Assert.False(steps.Done);
     }
 }
