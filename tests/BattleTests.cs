@@ -194,3 +194,69 @@ public class BattleHookTests : IClassFixture<BattleHookTests.Fighter>
         Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RESULT_NOTITY"));
     }
 }
+
+// Death and revival (job 63), with the revival's account (two strikes fell it): struck down in the second wave,
+// revived free by the death window once its countdown has run, the stage then beaten.
+public class BattleReviveTests : IClassFixture<BattleReviveTests.Fragile>
+{
+    public class Fragile : Town
+    {
+        public Fragile() : base("fragile", string.Empty)
+        {
+        }
+
+        protected Fragile(System.Action<ServerState> prepare) : base("fragile", string.Empty, prepare)
+        {
+        }
+    }
+
+    private readonly Fragile mTown;
+
+    public BattleReviveTests(Fragile town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_death_window_revives_the_player()
+    {
+        Steps steps = mTown.PlayFile("battle-revive.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RSP_FOR_REBORN revival 1 here"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RESULT_NOTITY"));
+        Assert.Equal(30, DHMain.playerFunction.hp);
+        Assert.False(DHMain.playerFunction.PreDead);
+        Assert.Equal(1, DHMain.playerFunction.m_rebornCount);
+    }
+}
+
+// With no free revival left (the state's free revivals 0), the death window's revival costs 20 crystals, which the
+// revival's account has not: the window's own check refuses it and nothing is sent.
+public class BattleRevivePriceTests : IClassFixture<BattleRevivePriceTests.Broke>
+{
+    public class Broke : BattleReviveTests.Fragile
+    {
+        public Broke() : base(state => state.battle.freeReborn = 0)
+        {
+        }
+    }
+
+    private readonly Broke mTown;
+
+    public BattleRevivePriceTests(Broke town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_revival_without_its_price_is_refused()
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-revive.steps"));
+        int down = System.Array.FindIndex(lines, l => l.StartsWith("until strikes back, player hp 0")) + 1;
+        Steps steps = mTown.Play(lines.Take(down).Concat(new[] { "wait 1", "press \"UI Root/MainPanel/RebornQueryWindow(Clone)/rebornBtn\"", "wait 1" }).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.False(mTown.Logged("<- BattleReborn"));
+        Assert.True(DHMain.playerFunction.PreDead || DHMain.playerFunction.state == DHScripts.DH_CHAR_STATE.kStateDead);
+        Assert.Equal(0, DHMain.playerFunction.m_rebornCount);
+    }
+}

@@ -664,6 +664,30 @@ public class DHPlayer : DHCharacter
         switchWeaponMountPoint();
     }
 
+    /// <summary>
+    /// The local player's death tells the battle (BattleWindowMain's "PlayerWinOrLose"), which
+    /// offers the revival.
+    /// </summary>
+    public override void doActionDead()
+    {
+        bool wasDying = PreDead;
+        base.doActionDead();
+        if (!wasDying && this == DHMain.playerFunction && PreDead)
+        {
+            Messenger.Broadcast<string, bool>("PlayerWinOrLose", string.Empty, true);
+        }
+    }
+
+    /// <summary>
+    /// A revival counts toward the stage's revivals (free ones first, then paid; DHMain clears the
+    /// count on the way in from town).
+    /// </summary>
+    public override void reborn()
+    {
+        base.reborn();
+        m_rebornCount++;
+    }
+
     public void quitScene()
     {
         StopCurrAction(true);

@@ -27,7 +27,7 @@ namespace GameServer
         public List<StageInfo> stages = new List<StageInfo>();
         // what a potion of the bag (part 4100, as the client counts them) heals
         public int potionHeal = 200;
-        // revival: free ones (after curr_cd seconds), then paid ones at a price (priceType 1 gold, 2 crystals)
+        // revival: free ones (after curr_cd seconds), then paid ones at a price (priceType 0 gold, 1 crystals)
         public int rebornCd = 10;
         public int freeReborn = 1;
         public int paidReborn = 3;
@@ -503,10 +503,21 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RESULT_NOTITY, result, 0, "stars " + string.Join(",", stars) + " in " + seconds + " s");
             }
 
-            // The player's reports in a stage that want no reply: position, moves, bullets, the 3 s statistics.
-            [Handles(MsgNode.E_CMD.BattleCharacterPos, MsgNode.E_CMD.BattleMove, MsgNode.E_CMD.DH_BULLET_INFO, MsgNode.E_CMD.CMD_CB_BATTLE_ACHIEVE_REQ)]
+            // The player's reports in a stage that want no reply: moves, bullets, the 3 s statistics.
+            [Handles(MsgNode.E_CMD.BattleMove, MsgNode.E_CMD.DH_BULLET_INFO, MsgNode.E_CMD.CMD_CB_BATTLE_ACHIEVE_REQ)]
             private void StageReport(short seq, byte[] body)
             {
+            }
+
+            // The player's position in a stage, where a revival "here" puts it back.
+            [Handles(MsgNode.E_CMD.BattleCharacterPos)]
+            private void StagePosition(short seq, byte[] body)
+            {
+                BattleCharacterPosition pos = Wire.Read<BattleCharacterPosition>(body);
+                if (pos.pos != null)
+                {
+                    mCharacter.player.pos = pos.pos;
+                }
             }
 
             // A drop picked up: into the bag's first free slot; 226 when the bag is full, 275 when it is gone.
@@ -570,24 +581,38 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_FOR_USE_POTION, rsp, seq, string.Format("+{0} hp, {1} left", heal, Math.Max(potion.amount, 0)));
             }
 
+            // A price paid as the client's price types say (DHBagUtils.OpenGoldNotEnoughTip): 0 gold, 5 crystals,
+            // 1 crystals with the bound ones; false when it can't be.
             private bool Pay(int price, int priceType)
             {
                 Player p = mCharacter.player;
-                if (priceType == 2)
+                switch (priceType)
                 {
-                    if (p.money < price)
-                    {
-                        return false;
-                    }
-                    p.money -= price;
-                    return true;
+                    case 0:
+                        if (p.gold < price)
+                        {
+                            return false;
+                        }
+                        p.gold -= price;
+                        return true;
+                    case 5:
+                        if (p.money < price)
+                        {
+                            return false;
+                        }
+                        p.money -= price;
+                        return true;
+                    case 1:
+                        if (p.money + p.bindMoney < price)
+                        {
+                            return false;
+                        }
+                        long fromBound = Math.Min(p.bindMoney, price);
+                        p.bindMoney -= fromBound;
+                        p.money -= price - fromBound;
+                        return true;
                 }
-                if (p.gold < price)
-                {
-                    return false;
-                }
-                p.gold -= price;
-                return true;
+                return false;
             }
 
             // Revival (1 at the stage's start, 2 where the player fell): free ones first, then paid ones at the price;
@@ -683,7 +708,7 @@ namespace GameServer
             {
                 BuyHookTime req = Wire.Read<BuyHookTime>(body);
                 HookTimeItem pack = Battle.hookTimePrice.FirstOrDefault(h => h.id == req.itemid);
-                if (pack == null || !Pay(pack.price, 2))
+                if (pack == null || !Pay(pack.price, 1))
                 {
                     SendHookTime(seq, 233, "refused: " + (pack == null ? "no time pack " + req.itemid : "too few crystals"));
                     return;
