@@ -260,3 +260,40 @@ public class BattleRevivePriceTests : IClassFixture<BattleRevivePriceTests.Broke
         Assert.Equal(0, DHMain.playerFunction.m_rebornCount);
     }
 }
+
+// A drop with the bag full (job 64): the fighter's bag of one place holds its potions, the first enemy drops a
+// piece of equipment; the drop's own check keeps it on the ground and sends nothing.
+public class BattlePickUpFullBagTests : IClassFixture<BattlePickUpFullBagTests.FullBag>
+{
+    public class FullBag : Town
+    {
+        public FullBag() : base("fighter", string.Empty, state =>
+        {
+            state.FindAccount("fighter").characters[0].player.bag_capacity = 1;
+            state.battle.stages[0].waves[0][0].drops[0] = new Cmd.BagItem { typeId = 2001, part = 1, name = "Rusty Axe", amount = 1, quality = 1, rqr_lv = 1, meshId = 1, matId = 1 };
+        })
+        {
+        }
+    }
+
+    private readonly FullBag mTown;
+
+    public BattlePickUpFullBagTests(FullBag town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_drop_with_the_bag_full_stays_on_the_ground()
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-fight.steps"));
+        int rated = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_BATTLE_RESULT_NOTITY")) + 1;
+        Steps steps = mTown.Play(lines.Take(rated).Concat(new[] { "wait 2" }).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(DHMain.playerFunction.BagIsFull());
+        Assert.False(mTown.Logged("<- e_cs_battle_item_pick_up"));
+        Assert.Single(BattleWindowMain.Self.DropList);
+        Assert.True(BattleWindowMain.Self.DropList[0].mDropItemScript.HasEnter);
+        Assert.Single(DHMain.playerFunction.mBagItemList);
+    }
+}
