@@ -297,3 +297,33 @@ public class BattlePickUpFullBagTests : IClassFixture<BattlePickUpFullBagTests.F
         Assert.Single(DHMain.playerFunction.mBagItemList);
     }
 }
+
+// The idle hook (job 67), with the idle hook's account (the first instance behind it): the hook settings' start
+// button, the server's start with the time left, the loop fighting the stage, its status window's close stopping it.
+public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
+{
+    public class Seasoned : Town
+    {
+        public Seasoned() : base("seasoned", string.Empty)
+        {
+        }
+    }
+
+    private readonly Seasoned mTown;
+
+    public BattleIdleHookTests(Seasoned town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_idle_hook_starts_fights_and_stops()
+    {
+        Steps steps = mTown.PlayFile("battle-idle-hook.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME hook started, 1800 s left"));
+        Assert.True(mTown.Logged("<- BATTLE_CLIENT_SKILL_HITTED"));
+        Assert.False(DHHookLoop.IsStarted);
+        Assert.Equal(30, DHHookLoop.MinuteRemain + 60 * DHHookLoop.HourRemain);
+    }
+}

@@ -683,10 +683,11 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME, rsp, seq, note + ", " + HookTime + " s left");
             }
 
+            // The idle hook started (CODE_START_HOOK_OK), or refused (233) with no time left.
             [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_START_HOOK)]
             private void StartHook(short seq, byte[] body)
             {
-                SendHookTime(seq, 0, "hook started");
+                SendHookTime(seq, HookTime > 0 ? MsgCode.CODE_START_HOOK_OK : 233, HookTime > 0 ? "hook started" : "refused: no hook time");
             }
 
             // The hook's 300 s report: that much time used.
