@@ -43,6 +43,45 @@ public class TownJobsTests : IClassFixture<Town>
         }
         Assert.True(mTown.WaitFor("\"Brisa\" left"));
     }
+
+    // Job 14: the town's NPCs stand where the server put them, with their talk from NPCTalk; the storage button walks
+    // the player to the storage's NPC before it asks for the storage.
+    [Fact]
+    public void The_NPCs_stand_in_town_and_the_storage_button_walks_to_the_Keeper()
+    {
+        Assert.True(mTown.RunUntil(() => DHNpcManager.getNPC(3) != null, 5));
+        DHNpc keeper = (DHNpc)DHNpcManager.getNPC(3);
+        Assert.Equal("Elder", DHNpcManager.getNPC(1).characterName);
+        Assert.Equal("I keep what you leave with me.", keeper.talk[0].msg);
+        Steps steps = mTown.PlayFile("town-14.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(keeper.IsTouchPlayer);
+    }
+
+    // Job 15: the main task's talk with the Elder, reached by the task panel's go button, ends in FinishTalk; its gold
+    // comes and the panel shows the next task.
+    [Fact]
+    public void The_first_task_is_talked_through_and_the_next_one_comes()
+    {
+        Assert.Equal("[ffff00]A word with the Elder", DHTaskPanel.Self.m_mainTask.text);
+        long gold = DHMain.playerFunction.mGold;
+        Steps steps = mTown.PlayFile("town-15.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.RunUntil(() => DHTaskPanel.Self.m_mainTask.text == "[ffff00]To the harbor", 5));
+        Assert.Equal("Talk to the Harbormaster.", DHTaskPanel.Self.m_mainTaskDes.text);
+        Assert.Equal(gold + 100, DHMain.playerFunction.mGold);
+    }
+
+    // Job 72: sound effects, music and the joystick switched from the settings window, kept in the settings.
+    [Fact]
+    public void Sound_music_and_joystick_are_switched_in_the_settings()
+    {
+        Steps steps = mTown.PlayFile("town-72.steps");
+        Assert.Null(steps.Failure);
+        Assert.Equal(-1, PlayerPrefs.GetInt("SoundEffectSwitch"));
+        Assert.Equal(-1, PlayerPrefs.GetInt("BgMusicSwitch"));
+        Assert.Equal(-1, PlayerPrefs.GetInt("JoyStickSwitch"));
+    }
 }
 
 // Job 10: the servers keep the player state in the run folder; a second start with the same account finds the
@@ -75,6 +114,47 @@ public class TownSecondStartTests : IDisposable
         Assert.True(mClient.Logged("GL_LOGIN_SUCCESS 1 character(s)"));
         Assert.True(mClient.Logged("into scene 940200"));
         Assert.Equal("Dalia", DHMain.playerFunction.characterName);
+    }
+}
+
+// Job 13: portals between the towns, and a portal's level check, each on a client of its own (they leave the town).
+public class TownPortalTests
+{
+    private class PortalTown : Town
+    {
+        public PortalTown(string account, string name) : base(account, name)
+        {
+        }
+    }
+
+    // Fiora's task leads to the second town: the go button walks into the portal to it and its INIT_SCENE comes.
+    [Fact]
+    public void A_portal_takes_the_player_to_the_Harbor()
+    {
+        using (PortalTown town = new PortalTown("porter", string.Empty))
+        {
+            Steps steps = town.PlayFile("town-13.steps");
+            Assert.Null(steps.Failure);
+            Assert.True(town.Logged("<- SYSTEM_ENTER_PORTAL"));
+            Assert.True(town.RunUntil(() => DHAppManager.m_isFinishLoading && DHMain.m_currentSceneInfo.sceneId == 940300, 10));
+            Assert.True(town.RunUntil(() => DHPortalManager.getPortal(940200) != null && DHNpcManager.getNPC(4) != null, 5));
+        }
+    }
+
+    // Helka (level 1) walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.
+    [Fact]
+    public void A_portal_above_the_players_level_refuses()
+    {
+        using (PortalTown town = new PortalTown("shore", string.Empty))
+        {
+            Steps steps = town.PlayFile("town-13-level.steps");
+            Assert.Null(steps.Failure);
+            PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
+            Assert.NotNull(popup);
+            Assert.Equal("Your level is too low for this place.", popup.m_tipLabel.text);
+            Assert.False(town.Logged("SYSTEM_ENTER_PORTAL"));
+            Assert.Equal(940300, DHMain.m_currentSceneInfo.sceneId);
+        }
     }
 }
 

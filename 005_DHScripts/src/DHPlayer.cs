@@ -651,9 +651,9 @@ public class DHPlayer : DHCharacter
     #endregion
 
     #region scene, blocks and navigation
+    // The player, made inactive at character select (DHCharacterFactory.createCharacter), shows in the scene it enters.
     public void enterScene(Vector3 position)
     {
-        // The player, made inactive by the factory, shows once it enters a scene.
         gameObject.SetActive(true);
         T_transform.position = position;
         stopMoving();
@@ -888,9 +888,10 @@ public class DHPlayer : DHCharacter
         set { mHitPanel = value; }
     }
 
+    // The overhead display that effects over the player hang on; the player itself while it has none.
     public MonoBehaviour ShowInfoCtrl
     {
-        get { return m_showInfo; }
+        get { return m_showInfo != null ? (MonoBehaviour)m_showInfo : this; }
     }
 
     public void AddToBufferPanel(DHBufferIcon icon)
