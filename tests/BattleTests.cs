@@ -113,7 +113,7 @@ public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran
     }
 }
 
-// The fight (job 61) with the first drop picked up (job 64), and back to town.
+// The fight (job 61) with the first drop picked up (job 64), back to town; then the instance's star reward (job 60).
 public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
 {
     // The client after the fight steps: the stage's waves beaten, its rating shown, the drop picked up.
@@ -157,11 +157,33 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
     }
 
     [Fact]
+    public void A_star_reward_of_the_instance_goes_into_the_bag()
+    {
+        Assert.True(mTown.RunUntil(() => Steps.CanBegin, 10));
+        if (!DHBattleHallUI.shared().foldBtn.isChecked)
+        {
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+        }
+        int items = DHMain.playerFunction.mBagItemList.Count;
+        Steps steps = mTown.Play(
+            "press \"UI Root/MainPanel/MainUI/HallUI/pveBtn\"", "until -> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/mapPanel/pages/MapPage(Clone)/drag/items/InstanceMapItem(Clone)/titleBtn\"",
+            "until -> E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP instance 930100, 2 star(s)", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/modePanel/rewards/template(Clone)\"",
+            "until -> E_LC_MSG_BATTLE_REQ_REWARD_RSP reward of 2 star(s)", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.Equal(items + 1, DHMain.playerFunction.mBagItemList.Count);
+        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 3);
+    }
+
+    [Fact]
     public void A_drop_picked_up_goes_into_the_bag()
     {
         Assert.Null(mTown.Steps.Failure);
         Assert.True(mTown.PickedUp);
-        Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(i => i.name == "Red Potion"));
+        // the fighter's five potions, and the one picked up in a place of its own
+        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 5);
+        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 1);
     }
 }
 
