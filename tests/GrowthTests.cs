@@ -138,6 +138,18 @@ public class GrowthTests : IClassFixture<Forge>
     }
 
     [Fact]
+    public void A_plan_and_two_pieces_forge_one_of_the_next_quality()
+    {
+        Steps steps = mForge.PlayFile("growth-forge-equipment.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.DoesNotContain(mForge.Smith.bag, i => i.ser_id == 900110 || i.ser_id == 900111 || i.ser_id == 900112);
+        Cmd.BagItem ring = mForge.Smith.bag.Single(i => i.name == "Copper Ring");
+        Assert.Equal(3, ring.quality);
+        Assert.Equal(3, DHMain.playerFunction.BagListFindItemById(ring.ser_id).quality);
+        Assert.Equal(1, DHAppManager.mStaBuyInsuranceChecked);
+    }
+
+    [Fact]
     public void Inherit_moves_the_strengthen_level_to_the_new_piece()
     {
         long gold = mForge.Smith.player.gold;
@@ -160,6 +172,47 @@ public class GrowthTests : IClassFixture<Forge>
         // the helm (V30A15, improved once to V31A16): V locked, A one up
         Assert.Equal("V31A17Q1", mForge.Smith.player.equipArr.Single(i => i.ser_id == 900002).attr);
         Assert.Equal(crystals - 5, mForge.Smith.player.money);
+    }
+
+    [Fact]
+    public void A_gem_is_inlaid_and_withdrawn()
+    {
+        int rubies = mForge.Smith.bag.Single(i => i.ser_id == 900103).amount;
+        Steps steps = mForge.PlayFile("growth-inlay.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.True(mForge.Logged("1 gem(s) set in \"New Boots\": D30Q2QS1010110"));
+        Assert.True(mForge.Logged("1 gem(s) back from \"New Boots\""));
+        Assert.Equal("D30Q2", mForge.Smith.bag.Single(i => i.ser_id == 900109).attr);
+        Assert.Equal(rubies, mForge.Smith.bag.Single(i => i.ser_id == 900103).amount);
+        Assert.Equal("D30Q2", DHMain.playerFunction.BagListFindItemById(900109).attr);
+    }
+
+    [Fact]
+    public void The_artifact_is_improved_and_the_next_one_unlocked()
+    {
+        Steps steps = mForge.Play(Part("growth-artifact.steps", "CloseBtn", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        // the unlock notice's confirm turned the carousel to the artifact just unlocked
+        Assert.Equal("Frost Bow", Forge.Label("UI Root/MainPanel/ArtifactWindow(Clone)/Root/AnchorRight/offset/AttrPanel/Attr/name"));
+        steps = mForge.Play(Part("growth-artifact.steps", "CloseBtn", false));
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(2, mForge.Smith.artifacts[1]);
+        Assert.Equal(1, mForge.Smith.artifacts[2]);
+        Assert.Equal(18, mForge.Smith.bag.Single(i => i.ser_id == 900105).amount);
+        Assert.Null(DHBattleMainPanel.instance.m_artifactWindow);
+    }
+
+    [Fact]
+    public void A_Mozun_is_unlocked_put_on_the_fighting_slot_and_improved()
+    {
+        Steps steps = mForge.PlayFile("growth-magic.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        int mozun = mForge.Smith.attackMozun;
+        Assert.NotEqual(0, mozun);
+        Assert.Equal(2, mForge.Smith.mozuns[mozun]);
+        Assert.Equal(mozun, DHMagicSystem.attackMozun.moZunId);
+        Assert.DoesNotContain(mForge.Smith.bag, i => i.ser_id == 900107);
+        Assert.Null(DHBattleMainPanel.instance.m_magicWindow);
     }
 
     [Fact]
@@ -197,13 +250,18 @@ public class GrowthClosedTests : IClassFixture<Town>
     }
 
     [Fact]
-    public void A_new_character_has_no_skill_or_improve_button()
+    public void A_new_character_has_no_skill_improve_artifact_or_Mozun_button()
     {
         Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
         Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/skillBtn\"");
         Assert.Contains("skillBtn", steps.Failure);
         steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/improveBtn\"");
         Assert.Contains("improveBtn", steps.Failure);
+        // the artifact opens at level 100, the Mozun at the level the server names (60)
+        steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/artifactBtn\"");
+        Assert.Contains("artifactBtn", steps.Failure);
+        steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/mozunBtn\"");
+        Assert.Contains("mozunBtn", steps.Failure);
         Assert.False(mTown.Logged("E_LC_MSG_HALL_REQ_FOR_SKILL_LIST"));
         mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"");
     }
