@@ -1,0 +1,351 @@
+extern alias server;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using ServerState = server::GameServer.ServerState;
+
+// The world map and its stages (job 60): the town's PvE button, the instance's panel, single mode, into a stage;
+// there the potion button (job 62): nothing at full hp, then, hurt by the enemy, a potion drunk. In name order.
+[TestCaseOrderer("SocialTests+ByName", "Tests")]
+public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
+{
+    // The client of the battle jobs' account after the stage steps, in the first stage.
+    public class InStage : Town
+    {
+        public readonly Steps Steps;
+        public readonly bool Rated, Described;
+
+        public InStage() : base("fighter", string.Empty)
+        {
+            Steps = PlayFile("battle-stage.steps");
+            Rated = Logged("-> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP 1 instance(s)");
+            Described = Logged("-> E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP instance 930100");
+        }
+    }
+
+    private readonly InStage mTown;
+
+    public BattleStageTests(InStage town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_the_world_map_takes_the_player_into_a_stage()
+    {
+        Assert.Null(mTown.Steps.Failure);
+        Assert.True(mTown.Rated);
+        Assert.True(mTown.Described);
+        Assert.True(mTown.RunUntil(() => DHAppManager.m_isFinishLoading && Object.FindObjectsOfType(typeof(DHEnemy)).Length > 0, 5));
+        Assert.Equal("battle", Application.loadedLevelName);
+        Assert.Equal(930101, DHMain.currentScene.m_sceneId);
+        Assert.True(DHMain.player.activeInHierarchy);
+    }
+
+    [Fact]
+    public void B_a_potion_at_full_hp_is_not_drunk()
+    {
+        Assert.Null(mTown.Steps.Failure);
+        Assert.Equal(DHMain.playerFunction.HpMax, DHMain.playerFunction.hp);
+        Steps steps = mTown.Play("press \"" + POTION + "\"", "wait 1");
+        Assert.Null(steps.Failure);
+        Assert.False(mTown.Logged("<- BATTLE_USE_POTION"));
+        Assert.Equal(5, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount));
+    }
+
+    [Fact]
+    public void C_a_potion_heals_the_hurt_player()
+    {
+        Steps steps = mTown.Play("wait 1", "press \"UI Root/MainPanel/MainUI/BattleUI/skill_base\"", "until strikes back, player hp 480", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.Equal(480, DHMain.playerFunction.hp);
+        steps = mTown.Play("press \"" + POTION + "\"", "until -> E_LC_MSG_BATTLE_RSP_FOR_USE_POTION +20 hp, 4 left", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.Equal(DHMain.playerFunction.HpMax, DHMain.playerFunction.hp);
+        Assert.Equal(4, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount));
+    }
+
+    private const string POTION = "UI Root/MainPanel/MainUI/BattleUI/potionBtn";
+}
+
+// A character who has cleared the first stage, so the second one is open to it, but whose level (1) is below that
+// stage's (5): the server refuses the scene (856) and the client offers the way back to town.
+public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran>
+{
+    public class Veteran : Town
+    {
+        public Veteran() : base("fighter", string.Empty, state => state.FindAccount("fighter").characters[0].battle.openStage.Add(930102))
+        {
+        }
+    }
+
+    private readonly Veteran mTown;
+
+    public BattleStageLevelTests(Veteran town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_stage_above_the_players_level_is_refused()
+    {
+        Steps steps = mTown.Play(
+            "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+            "press \"UI Root/MainPanel/MainUI/HallUI/pveBtn\"", "until -> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/mapPanel/pages/MapPage(Clone)/drag/items/InstanceMapItem(Clone)/titleBtn\"",
+            "until -> E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/modePanel/singleBtn\"", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/stagePanel/grid/Stage1/btn\"",
+            "until -> E_LC_MSG_SYSTEM_INIT_SCENE refused: level 1 < 5", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.False(DHAppManager.m_isFinishLoading);
+        QueryWindow query = (QueryWindow)Object.FindObjectOfType(typeof(QueryWindow));
+        Assert.NotNull(query);
+        Assert.Equal("Level not requied!", query.m_tipLabel.text);
+        steps = mTown.Play("press \"" + PathOf(query.m_confirmBtn1.transform) + "\"", "until -> E_LC_MSG_SYSTEM_INIT_SCENE scene 940200");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.RunUntil(() => Steps.CanBegin, 10));
+    }
+
+    private static string PathOf(Transform t)
+    {
+        return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+    }
+}
+
+// The fight (job 61) with the first drop picked up (job 64), back to town; then the instance's star reward (job 60).
+public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
+{
+    // The client after the fight steps: the stage's waves beaten, its rating shown, the drop picked up.
+    public class Fought : Town
+    {
+        public readonly Steps Steps;
+        public readonly bool RatingShown, Answered, Rated, PickedUp;
+
+        public Fought() : base("fighter", string.Empty)
+        {
+            // the steps of the file, the rating seen as it shows (it closes itself after a few seconds)
+            string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-fight.steps"));
+            int rated = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_BATTLE_RESULT_NOTITY")) + 1;
+            Steps = Play(lines.Take(rated).ToArray());
+            Rated = Logged("-> E_LC_MSG_BATTLE_RESULT_NOTITY stars 2,");
+            Answered = Logged("-> E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED");
+            RatingShown = RunUntil(() => DHBattleRatingResultDialog.mSelf != null, 3);
+            if (Steps.Failure == null)
+            {
+                Steps = Play(lines.Skip(rated).ToArray());
+                PickedUp = Logged("-> E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP Red Potion into the bag");
+            }
+        }
+    }
+
+    private readonly Fought mTown;
+
+    public BattleFightTests(Fought town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_attack_button_beats_the_stage()
+    {
+        Assert.Null(mTown.Steps.Failure);
+        Assert.True(mTown.Answered);
+        Assert.True(mTown.Rated);
+        Assert.True(mTown.RatingShown);
+        Assert.True(mTown.RunUntil(() => Steps.CanBegin, 10));
+    }
+
+    [Fact]
+    public void A_star_reward_of_the_instance_goes_into_the_bag()
+    {
+        Assert.True(mTown.RunUntil(() => Steps.CanBegin, 10));
+        if (!DHBattleHallUI.shared().foldBtn.isChecked)
+        {
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+        }
+        int items = DHMain.playerFunction.mBagItemList.Count;
+        Steps steps = mTown.Play(
+            "press \"UI Root/MainPanel/MainUI/HallUI/pveBtn\"", "until -> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/mapPanel/pages/MapPage(Clone)/drag/items/InstanceMapItem(Clone)/titleBtn\"",
+            "until -> E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP instance 930100, 2 star(s)", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/modePanel/rewards/template(Clone)\"",
+            "until -> E_LC_MSG_BATTLE_REQ_REWARD_RSP reward of 2 star(s)", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.Equal(items + 1, DHMain.playerFunction.mBagItemList.Count);
+        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 3);
+    }
+
+    [Fact]
+    public void A_drop_picked_up_goes_into_the_bag()
+    {
+        Assert.Null(mTown.Steps.Failure);
+        Assert.True(mTown.PickedUp);
+        // the fighter's five potions, and the one picked up in a place of its own
+        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 5);
+        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 1);
+    }
+}
+
+// Auto-attack (job 66): the battle's hook button starts BTPlayerOnhook, whose 004_part trees find each enemy and
+// attack it through BLPlayerOnhook's handlers on the real player, until the stage's waves are beaten.
+public class BattleHookTests : IClassFixture<BattleHookTests.Fighter>
+{
+    public class Fighter : Town
+    {
+        public Fighter() : base("fighter", string.Empty)
+        {
+        }
+    }
+
+    private readonly Fighter mTown;
+
+    public BattleHookTests(Fighter town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_hook_button_lets_the_AI_beat_the_stage()
+    {
+        Steps steps = mTown.PlayFile("battle-hook.steps");
+        Assert.Null(steps.Failure);
+        // no attack was pressed: the hits are the AI's
+        Assert.True(mTown.Logged("<- BATTLE_CLIENT_SKILL_HITTED"));
+        Assert.True(mTown.Logged("-> E_LC_MESSAGE_TYPE_BATTLE_SHOW_NPC wave 2/2"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RESULT_NOTITY"));
+    }
+}
+
+// Death and revival (job 63), with the revival's account (two strikes fell it): struck down in the second wave,
+// revived free by the death window once its countdown has run, the stage then beaten.
+public class BattleReviveTests : IClassFixture<BattleReviveTests.Fragile>
+{
+    public class Fragile : Town
+    {
+        public Fragile() : base("fragile", string.Empty)
+        {
+        }
+
+        protected Fragile(System.Action<ServerState> prepare) : base("fragile", string.Empty, prepare)
+        {
+        }
+    }
+
+    private readonly Fragile mTown;
+
+    public BattleReviveTests(Fragile town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_death_window_revives_the_player()
+    {
+        Steps steps = mTown.PlayFile("battle-revive.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RSP_FOR_REBORN revival 1 here"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RESULT_NOTITY"));
+        Assert.Equal(30, DHMain.playerFunction.hp);
+        Assert.False(DHMain.playerFunction.PreDead);
+        Assert.Equal(1, DHMain.playerFunction.m_rebornCount);
+    }
+}
+
+// With no free revival left (the state's free revivals 0), the death window's revival costs 20 crystals, which the
+// revival's account has not: the window's own check refuses it and nothing is sent.
+public class BattleRevivePriceTests : IClassFixture<BattleRevivePriceTests.Broke>
+{
+    public class Broke : BattleReviveTests.Fragile
+    {
+        public Broke() : base(state => state.battle.freeReborn = 0)
+        {
+        }
+    }
+
+    private readonly Broke mTown;
+
+    public BattleRevivePriceTests(Broke town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_revival_without_its_price_is_refused()
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-revive.steps"));
+        int down = System.Array.FindIndex(lines, l => l.StartsWith("until strikes back, player hp 0")) + 1;
+        Steps steps = mTown.Play(lines.Take(down).Concat(new[] { "wait 1", "press \"UI Root/MainPanel/RebornQueryWindow(Clone)/rebornBtn\"", "wait 1" }).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.False(mTown.Logged("<- BattleReborn"));
+        Assert.True(DHMain.playerFunction.PreDead || DHMain.playerFunction.state == DHScripts.DH_CHAR_STATE.kStateDead);
+        Assert.Equal(0, DHMain.playerFunction.m_rebornCount);
+    }
+}
+
+// A drop with the bag full (job 64): the fighter's bag of one place holds its potions, the first enemy drops a
+// piece of equipment; the drop's own check keeps it on the ground and sends nothing.
+public class BattlePickUpFullBagTests : IClassFixture<BattlePickUpFullBagTests.FullBag>
+{
+    public class FullBag : Town
+    {
+        public FullBag() : base("fighter", string.Empty, state =>
+        {
+            state.FindAccount("fighter").characters[0].player.bag_capacity = 1;
+            state.battle.stages[0].waves[0][0].drops[0] = new Cmd.BagItem { typeId = 2001, part = 1, name = "Rusty Axe", amount = 1, quality = 1, rqr_lv = 1, meshId = 1, matId = 1 };
+        })
+        {
+        }
+    }
+
+    private readonly FullBag mTown;
+
+    public BattlePickUpFullBagTests(FullBag town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_drop_with_the_bag_full_stays_on_the_ground()
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-fight.steps"));
+        int rated = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_BATTLE_RESULT_NOTITY")) + 1;
+        Steps steps = mTown.Play(lines.Take(rated).Concat(new[] { "wait 2" }).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(DHMain.playerFunction.BagIsFull());
+        Assert.False(mTown.Logged("<- e_cs_battle_item_pick_up"));
+        Assert.Single(BattleWindowMain.Self.DropList);
+        Assert.True(BattleWindowMain.Self.DropList[0].mDropItemScript.HasEnter);
+        Assert.Single(DHMain.playerFunction.mBagItemList);
+    }
+}
+
+// The idle hook (job 67), with the idle hook's account (the first instance behind it): the hook settings' start
+// button, the server's start with the time left, the loop fighting the stage, its status window's close stopping it.
+public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
+{
+    public class Seasoned : Town
+    {
+        public Seasoned() : base("seasoned", string.Empty)
+        {
+        }
+    }
+
+    private readonly Seasoned mTown;
+
+    public BattleIdleHookTests(Seasoned town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_idle_hook_starts_fights_and_stops()
+    {
+        Steps steps = mTown.PlayFile("battle-idle-hook.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME hook started, 1800 s left"));
+        Assert.True(mTown.Logged("<- BATTLE_CLIENT_SKILL_HITTED"));
+        Assert.False(DHHookLoop.IsStarted);
+        Assert.Equal(30, DHHookLoop.MinuteRemain + 60 * DHHookLoop.HourRemain);
+    }
+}
