@@ -233,13 +233,6 @@ namespace GameServer
                         Log("<- " + id);
                         Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_NORMAL_REWARD_INFO_5830, new HallRspForGetNormalRewardInfo(), seq, "no rewards");
                         return;
-                    case MsgNode.E_CMD.CMD_PK_ARENA_INFO:
-                        Log("<- " + id);
-                        RspPkArenaInfo arena = new RspPkArenaInfo();
-                        arena.currentBilling = mCharacter.player.currentPkBilling;
-                        arena.bestBilling = mCharacter.player.currentPkBilling;
-                        Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_PK_INFO, arena, seq, "rank " + arena.currentBilling);
-                        return;
                     default:
                         System.Reflection.MethodInfo handler;
                         if (Handlers.TryGetValue(id, out handler))
@@ -346,7 +339,7 @@ namespace GameServer
             private void EnteredScene(SystemEnteredScene req, short seq)
             {
                 Log("<- E_LC_MSG_SYSTEM_ENTERED_SCENE scene " + req.id + " type " + req.type);
-                if (EnterStage(req, seq))
+                if (EnterStage(req, seq) || EnterArenaScene(req, seq))
                 {
                     return;
                 }

@@ -373,6 +373,7 @@ namespace GameServer
                 BattleClientSkillHitted req = Wire.Read<BattleClientSkillHitted>(body);
                 if (mStage == null || mStage.Over)
                 {
+                    PkClientHit(req, seq);
                     return;
                 }
                 BattleRspForClientSkill rsp = new BattleRspForClientSkill();
@@ -447,7 +448,12 @@ namespace GameServer
             {
                 BattlePlayerBeHitted req = Wire.Read<BattlePlayerBeHitted>(body);
                 Enemy enemy;
-                if (mStage == null || mStage.Over || !mStage.Enemies.TryGetValue(req.cid, out enemy) || enemy.Hp <= 0)
+                if (mStage == null)
+                {
+                    PkBeingHit(req, seq);
+                    return;
+                }
+                if (mStage.Over || !mStage.Enemies.TryGetValue(req.cid, out enemy) || enemy.Hp <= 0)
                 {
                     return;
                 }

@@ -1,0 +1,393 @@
+// Stand-in for the game server's arena side: the PK arena's places (the characters of the player state that hold
+// one), the challenge attempts and their purchase, the reported result of a fight that the client simulates (a win
+// over a better place swaps the two places), the fight log; the arena's battle scenes. Prices, attempts and the
+// fixed rewards are the player state's "arena" block.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Cmd;
+
+namespace GameServer
+{
+    public partial class ServerState
+    {
+        public ArenaData arena = new ArenaData();
+    }
+
+    public class ArenaData
+    {
+        // the arena's battle scenes (the PK scene 960101 that DHJJCWindowCtrl.WannaPkSuccess switches to)
+        public List<SceneInfo> scenes = new List<SceneInfo>();
+        // the challenges a day, what a purchase adds, its price (priceType 0 gold, 5 crystals) and the purchases a day
+        public int challengeLimit = 5;
+        public int addLimit = 5;
+        public int price = 50;
+        public int priceType;
+        public int resets = 3;
+        // the honour a place earns an hour, and the fixed rewards of a fight (won / lost)
+        public int honorIncome = 10;
+        public int winHonor = 20;
+        public int loseHonor = 5;
+        public int winExp = 100;
+        public int winGold = 200;
+        // the opponents listed: the places above the character's, at most
+        public int listSize = 10;
+
+        public SceneInfo FindScene(int id)
+        {
+            return scenes.FirstOrDefault(s => s.id == id);
+        }
+    }
+
+    // A character's arena record: the challenges used today, the purchases made, the best place, the fights
+    // fought and suffered and their log (newest first).
+    public class PkRecord
+    {
+        public int used;
+        public int bought;
+        public int best;
+        public int fought;
+        public int won;
+        public int suffered;
+        public int held;
+        public List<PkLogEntry> log = new List<PkLogEntry>();
+    }
+
+    public class PkLogEntry
+    {
+        public long cid;
+        // true: this character challenged; false: it was challenged
+        public bool challenger;
+        // 1 the challenger won, 2 it lost
+        public int result;
+        public int place;
+        public int change;
+    }
+
+    public partial class Character
+    {
+        public PkRecord pk = new PkRecord();
+    }
+
+    public partial class GameTcpServer
+    {
+        private partial class Connection
+        {
+            // the opponent of the fight that TRY_PK allowed, and its copy's hp in the fight
+            private long mPkOpponent;
+            private long mPkOpponentHp;
+
+            private ArenaData Arena
+            {
+                get { return mServers.State.arena; }
+            }
+
+            private int PkLimit(Character c)
+            {
+                return Arena.challengeLimit + c.pk.bought * Arena.addLimit;
+            }
+
+            // SYSTEM_ENTERED_SCENE of an arena scene: its INIT_SCENE and BATTLE_SKILL_INIT as a stage's, without
+            // enemies (the opponent is the client's AI copy). False when the scene is none of the arena's.
+            private bool EnterArenaScene(SystemEnteredScene req, short seq)
+            {
+                SceneInfo scene = Arena.FindScene(req.id);
+                if (scene == null)
+                {
+                    return false;
+                }
+                SystemInitScene init = new SystemInitScene();
+                init.id = scene.id;
+                init.type = scene.type;
+                init.title = scene.title;
+                init.mapInfo = scene.MapInfo();
+                init.positionInterval = scene.positionInterval;
+                init.pos = new Position { x = scene.pos[0], y = scene.pos[1] };
+                StartPkFight();
+                init.player = PkPlayer();
+                init.backgroundMusic = scene.music;
+                Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("arena scene {0} map {1}", scene.id, scene.mapId));
+                BattleSkillInit skills = new BattleSkillInit();
+                foreach (Skill s in mCharacter.player.skill)
+                {
+                    skills.skills.Add(new BattleSkill { id = s.id });
+                }
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SKILL_INIT, skills, 0, skills.skills.Count + " skill(s)");
+                return true;
+            }
+
+            // the two sides of an arena fight (a bullet hits only another team's, and never team 0)
+            private const int PK_OWN_TEAM = 1;
+            private const int PK_OTHER_TEAM = 2;
+
+            // The player as the arena fight's replies give it: on its side of the fight.
+            private Player PkPlayer()
+            {
+                Player p = (Player)Wire.Read(typeof(Player), Wire.Write(mCharacter.player));
+                p.teamId = PK_OWN_TEAM;
+                return p;
+            }
+
+            // Both sides of a fight start at full hp.
+            private void StartPkFight()
+            {
+                Character other = mServers.State.FindCharacter(mPkOpponent);
+                mPkOpponentHp = other == null || other.player.attr == null ? 0 : Math.Max(other.player.attr.maxHp, 1);
+                mCharacter.player.attr.hp = mCharacter.player.attr.maxHp;
+            }
+
+            // The player's hits on the opponent's copy in an arena fight (BATTLE_CLIENT_SKILL_HITTED outside a
+            // stage): each takes the player's attackMax (the fixed rule of the stages).
+            private void PkClientHit(BattleClientSkillHitted req, short seq)
+            {
+                Character other = mServers.State.FindCharacter(mPkOpponent);
+                if (other == null || mPkOpponentHp <= 0 || mCharacter.player.attr.hp <= 0)
+                {
+                    return;
+                }
+                BattleRspForClientSkill rsp = new BattleRspForClientSkill();
+                rsp.states = new BattleSkillStates { attackerCid = mCharacter.player.cid, sid = req.sid };
+                long damage = Math.Max(1, (long)mCharacter.player.attr.attackMax);
+                foreach (BeHitInfo hit in req.beHitInfo.Where(h => h.cid == mPkOpponent).Take(1))
+                {
+                    mPkOpponentHp = Math.Max(0, mPkOpponentHp - damage);
+                    rsp.states.skillStatus.Add(new SkillState { cid = hit.cid, hpChange = damage, currHp = mPkOpponentHp, srcPos = hit.srcPos, desPos = hit.desPos, duration = hit.duration });
+                }
+                if (rsp.states.skillStatus.Count == 0)
+                {
+                    return;
+                }
+                rsp.player = PkPlayer();
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED, rsp, seq, other.player.name + " hp " + mPkOpponentHp);
+            }
+
+            // The opponent copy's hits on the player (BATTLE_BEING_HIT outside a stage): each takes the opponent's
+            // attackMax.
+            private void PkBeingHit(BattlePlayerBeHitted req, short seq)
+            {
+                Character other = mServers.State.FindCharacter(mPkOpponent);
+                CombatAttr attr = mCharacter.player.attr;
+                if (other == null || req.cid != mPkOpponent || mPkOpponentHp <= 0 || attr.hp <= 0)
+                {
+                    return;
+                }
+                long damage = Math.Min(attr.hp, Math.Max(1, (long)other.player.attr.attackMax));
+                attr.hp -= damage;
+                BattleBeHittedByServer rsp = new BattleBeHittedByServer { player = PkPlayer() };
+                rsp.skillStates = new BattleSkillStates { attackerCid = other.player.cid, sid = req.sid };
+                rsp.skillStates.skillStatus.Add(new SkillState { cid = mCharacter.player.cid, hpChange = damage, currHp = attr.hp });
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_BE_HITTED_BY_SERVER, rsp, seq, "by " + other.player.name + ", player hp " + attr.hp);
+            }
+
+            #region PK arena (job 56)
+
+            private RspPkArenaInfo PkInfo()
+            {
+                PkRecord r = mCharacter.pk;
+                RspPkArenaInfo info = new RspPkArenaInfo();
+                info.currentBilling = mCharacter.player.currentPkBilling;
+                info.bestBilling = r.best > 0 ? r.best : mCharacter.player.currentPkBilling;
+                info.honorIncome = mCharacter.player.currentPkBilling > 0 ? Arena.honorIncome : 0;
+                info.challengeAccount = r.used;
+                info.challengeLimit = PkLimit(mCharacter);
+                info.price = Arena.price;
+                info.priceType = Arena.priceType;
+                info.addLimit = Arena.addLimit;
+                info.resetNum = Math.Max(Arena.resets - r.bought, 0);
+                info.challengeTotal = r.fought;
+                info.challengeWinRate = r.fought > 0 ? (float)r.won / r.fought : 0;
+                info.beChallengedTotal = r.suffered;
+                info.beChallengedWinRate = r.suffered > 0 ? (float)r.held / r.suffered : 0;
+                return info;
+            }
+
+            [Handles(MsgNode.E_CMD.CMD_PK_ARENA_INFO)]
+            private void PkArenaInfo(short seq, byte[] body)
+            {
+                RspPkArenaInfo info = PkInfo();
+                Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_PK_INFO, info, seq, string.Format("rank {0}, {1}/{2} challenge(s) used", info.currentBilling, info.challengeAccount, info.challengeLimit));
+            }
+
+            // The opponents: the characters whose places are above the character's (all places when it has none),
+            // the nearest ones, and the character itself.
+            [Handles(MsgNode.E_CMD.CMD_PK_ARENA_INFO_LIST)]
+            private void PkArenaList(short seq, byte[] body)
+            {
+                int own = mCharacter.player.currentPkBilling;
+                RspPkArenaInfoList rsp = new RspPkArenaInfoList();
+                foreach (Character c in mServers.State.AllCharacters()
+                    .Where(c => c.player.currentPkBilling > 0 && c != mCharacter && (own == 0 || c.player.currentPkBilling < own))
+                    .OrderByDescending(c => c.player.currentPkBilling).Take(Arena.listSize).OrderBy(c => c.player.currentPkBilling))
+                {
+                    rsp.arenaInfo.Add(new ArenaInfo { characterShow = ShowOf(c), characterBilling = c.player.currentPkBilling });
+                }
+                if (own > 0)
+                {
+                    rsp.arenaInfo.Add(new ArenaInfo { characterShow = ShowOf(mCharacter), characterBilling = own });
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_PK_INFO_LIST, rsp, seq, string.Join(", ", rsp.arenaInfo.Select(a => a.characterBilling + " " + a.characterShow.name)));
+            }
+
+            // The opponent's data for its AI copy: as SYSTEM_REQ_GET_PC_INFO's, on the other side of the fight.
+            [Handles(MsgNode.E_CMD.CMD_SYSTEM_GET_PC_INFO)]
+            private void PkOpponentInfo(short seq, byte[] body)
+            {
+                SystemGetPcInfo req = Wire.Read<SystemGetPcInfo>(body);
+                Character other = mServers.State.FindCharacter(req.cid);
+                SystemRspForGetPcInfo rsp = new SystemRspForGetPcInfo();
+                if (other != null)
+                {
+                    rsp.characterShow = ShowOf(other);
+                    rsp.characterShow.teamId = PK_OTHER_TEAM;
+                    rsp.combatAttr = other.player.attr;
+                    rsp.bodyItem.AddRange(other.player.equipArr);
+                    rsp.skill.AddRange(other.player.skill);
+                    rsp.offline = LinkOf(other.player.cid) == null ? 1 : 0;
+                    rsp.sceneId = other.scene;
+                    rsp.combatPower = other.player.combatPower;
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_GET_PC_INFO, rsp, seq, other == null ? "no player " + req.cid : other.player.name + " (team " + PK_OTHER_TEAM + ")");
+            }
+
+            // A challenge: 800 when the day's challenges are used up, 801 for no such opponent; else one used.
+            [Handles(MsgNode.E_CMD.CMD_TRY_PK)]
+            private void TryPk(short seq, byte[] body)
+            {
+                TryPk req = Wire.Read<TryPk>(body);
+                Character other = mServers.State.FindCharacter(req.cid);
+                RspTryPk rsp = new RspTryPk();
+                PkRecord r = mCharacter.pk;
+                if (r.used >= PkLimit(mCharacter))
+                {
+                    rsp.msg = Code(800);
+                    Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_PK, rsp, seq, "refused 800: " + r.used + "/" + PkLimit(mCharacter) + " challenge(s) used");
+                    return;
+                }
+                if (other == null || other == mCharacter)
+                {
+                    rsp.msg = Code(801);
+                    Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_PK, rsp, seq, "refused 801: no opponent " + req.cid);
+                    return;
+                }
+                r.used++;
+                mPkOpponent = other.player.cid;
+                StartPkFight();
+                rsp.rest = PkLimit(mCharacter) - r.used;
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_PK, rsp, seq, "against " + other.player.name + ", " + rsp.rest + " challenge(s) left");
+            }
+
+            // The client's result of the fight (1: the challenger won, -1: it lost): a win over a better place
+            // swaps the two places; the fixed rewards; both sides' logs.
+            [Handles(MsgNode.E_CMD.PK_RESULT_REQUEST)]
+            private void PkResultReport(short seq, byte[] body)
+            {
+                PkResult req = Wire.Read<PkResult>(body);
+                Character other = mServers.State.FindCharacter(req.cid);
+                RspPkResult rsp = new RspPkResult();
+                if (other == null || req.cid != mPkOpponent)
+                {
+                    rsp.msg = Code(801);
+                    Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_PK_RESULT, rsp, seq, "no fight against " + req.cid);
+                    return;
+                }
+                mPkOpponent = 0;
+                bool won = req.result == 1;
+                Player me = mCharacter.player;
+                int mine = me.currentPkBilling, theirs = other.player.currentPkBilling;
+                rsp.lastBilling = mine;
+                if (won && theirs > 0 && (mine == 0 || theirs < mine))
+                {
+                    me.currentPkBilling = theirs;
+                    other.player.currentPkBilling = mine == 0 ? mServers.State.AllCharacters().Max(c => c.player.currentPkBilling) + 1 : mine;
+                }
+                rsp.currentBilling = me.currentPkBilling;
+                PkRecord r = mCharacter.pk;
+                r.fought++;
+                r.won += won ? 1 : 0;
+                if (me.currentPkBilling > 0 && (r.best == 0 || me.currentPkBilling < r.best))
+                {
+                    r.best = me.currentPkBilling;
+                }
+                other.pk.suffered++;
+                other.pk.held += won ? 0 : 1;
+                int change = rsp.lastBilling - rsp.currentBilling;
+                r.log.Insert(0, new PkLogEntry { cid = other.player.cid, challenger = true, result = won ? 1 : 2, place = me.currentPkBilling, change = change });
+                other.pk.log.Insert(0, new PkLogEntry { cid = me.cid, challenger = false, result = won ? 1 : 2, place = other.player.currentPkBilling, change = -change });
+                rsp.earnHonor = won ? Arena.winHonor : Arena.loseHonor;
+                rsp.earnExp = won ? Arena.winExp : 0;
+                rsp.earnGold = won ? Arena.winGold : 0;
+                me.honor += rsp.earnHonor;
+                me.curr_exp += rsp.earnExp;
+                me.gold += rsp.earnGold;
+                rsp.rest = Math.Max(PkLimit(mCharacter) - r.used, 0);
+                rsp.player = PkPlayer();
+                Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_PK_RESULT, rsp, seq, string.Format("{0} against {1}: rank {2} -> {3}, +{4} honour", won ? "won" : "lost", other.player.name, rsp.lastBilling, rsp.currentBilling, rsp.earnHonor));
+            }
+
+            // A purchase of challenges: refused when the day's purchases are made or the price can't be paid.
+            [Handles(MsgNode.E_CMD.CMD_ADDPKLIMIT)]
+            private void AddPkLimit(short seq, byte[] body)
+            {
+                RspAddPkLimit rsp = new RspAddPkLimit();
+                PkRecord r = mCharacter.pk;
+                Player me = mCharacter.player;
+                if (r.bought >= Arena.resets)
+                {
+                    rsp.msg = Code(802);
+                    Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_ADD_PK_LIMIT, rsp, seq, "refused: no purchase left");
+                    return;
+                }
+                long have = Arena.priceType == 0 ? me.gold : me.money;
+                if (have < Arena.price)
+                {
+                    rsp.msg = Code(Arena.priceType == 0 ? 201 : 202);
+                    Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_ADD_PK_LIMIT, rsp, seq, "refused: " + have + " < " + Arena.price);
+                    return;
+                }
+                if (Arena.priceType == 0)
+                {
+                    me.gold -= Arena.price;
+                }
+                else
+                {
+                    me.money -= Arena.price;
+                }
+                r.bought++;
+                RspPkArenaInfo info = PkInfo();
+                rsp.player = me;
+                rsp.challengeAccount = info.challengeAccount;
+                rsp.challengeLimit = info.challengeLimit;
+                rsp.price = info.price;
+                rsp.priceType = info.priceType;
+                rsp.addLimit = info.addLimit;
+                rsp.resetNum = info.resetNum;
+                Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_ADD_PK_LIMIT, rsp, seq, string.Format("{0}/{1} challenge(s) used, {2} purchase(s) left", rsp.challengeAccount, rsp.challengeLimit, rsp.resetNum));
+            }
+
+            [Handles(MsgNode.E_CMD.CMD_PK_ARENA_LOG)]
+            private void PkArenaLog(short seq, byte[] body)
+            {
+                PkRecord r = mCharacter.pk;
+                RspPkArenaLog rsp = new RspPkArenaLog();
+                rsp.challengeTotal = r.fought;
+                rsp.challengeWinRate = r.fought > 0 ? (float)r.won / r.fought : 0;
+                rsp.beChallengedTotal = r.suffered;
+                rsp.beChallengedWinRate = r.suffered > 0 ? (float)r.held / r.suffered : 0;
+                foreach (PkLogEntry e in r.log)
+                {
+                    Character c = mServers.State.FindCharacter(e.cid);
+                    if (c == null)
+                    {
+                        continue;
+                    }
+                    RspPkArenaLog.ArenaLog log = new RspPkArenaLog.ArenaLog { challengeResult = e.result, characterShow = ShowOf(c), challengeThenBilling = e.place, challengeBillingChange = e.change };
+                    (e.challenger ? rsp.challengeArenaLog : rsp.beChallengeArenaLog).Add(log);
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_PK_LOG, rsp, seq, rsp.challengeArenaLog.Count + " challenge(s), " + rsp.beChallengeArenaLog.Count + " suffered");
+            }
+
+            #endregion
+        }
+    }
+}
