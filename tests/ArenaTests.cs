@@ -57,4 +57,26 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         // 5000, the win's 200, the purchase's 50
         Assert.Equal(5150, DHPlayer.GetGoldAmount());
     }
+
+    // Job 58: the world boss's page, its reward ranks, the challenge into the boss's scene (the arena window of the
+    // tests before closed first; the activity buttons are unfolded already).
+    [Fact]
+    public void C_the_world_boss_is_challenged()
+    {
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/JJCWindow(Clone)/Root/CloseBtn\"", "wait 0.5").Failure);
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-world-boss.steps"));
+        int boss = System.Array.FindIndex(lines, l => l.Contains("Activity/bossBtn"));
+        int challenge = System.Array.FindIndex(lines, l => l.Contains("ChallengeBtn"));
+        Steps steps = mTown.Play(lines.Skip(boss).Take(challenge - boss).ToArray());
+        Assert.Null(steps.Failure);
+        DHWorldBossWindow window = (DHWorldBossWindow)Object.FindObjectOfType(typeof(DHWorldBossWindow));
+        Assert.True(window.root.activeSelf);
+        Assert.Equal(970101, window.dragpanel.CurContent.activityId);
+        Assert.Equal(2, window.rewardPanel.table.transform.childCount);
+        steps = mTown.Play(lines.Skip(challenge).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.Equal("battle", Application.loadedLevelName);
+        Assert.True(DHMain.IsBossMode);
+        Assert.Equal(970101, DHMain.m_currentSceneInfo.sceneId);
+    }
 }

@@ -43,6 +43,7 @@ public class WorldBossDragPanel : MonoBehaviour
             go.transform.localScale = Vector3.one;
             go.transform.localPosition = new Vector3(i * pageWidth, 0f, 0f);
             WorldBossDragContent content = go.GetComponent<WorldBossDragContent>();
+            content.activityId = panelData.panel[i].instanceId;
             content.InitData(panelData.panel[i], i);
             content.SetActivityId = SetActivityId;
             mContents.Add(content);

@@ -39,7 +39,10 @@ public class WorldBossRewardPanel : MonoBehaviour
             {
                 rewards += item.name + "X" + item.amount + " ";
             }
-            go.GetComponent<HurtRankItem>().SetNameRankValue(string.Empty, ranks, string.Empty, string.Empty, rewards, null);
+            // the row takes a rank number (as DHWorldBossWindow's rank rows give it), then shows the range
+            HurtRankItem row = go.GetComponent<HurtRankItem>();
+            row.SetNameRankValue(string.Empty, package.rankBegin.ToString(), string.Empty, string.Empty, rewards, null);
+            row.lblRank.text = ranks;
             mRows.Add(go);
         }
         if (table != null)

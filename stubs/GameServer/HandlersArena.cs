@@ -33,6 +33,9 @@ namespace GameServer
         // the opponents listed: the places above the character's, at most
         public int listSize = 10;
 
+        // the world bosses (job 58): each boss's page, its reward ranks; its instanceId is its battle scene (970000s)
+        public List<WorldBossPanel> worldBosses = new List<WorldBossPanel>();
+
         public SceneInfo FindScene(int id)
         {
             return scenes.FirstOrDefault(s => s.id == id);
@@ -67,6 +70,8 @@ namespace GameServer
     public partial class Character
     {
         public PkRecord pk = new PkRecord();
+        // the world bosses it has challenged
+        public List<int> bossesFought = new List<int>();
     }
 
     public partial class GameTcpServer
@@ -385,6 +390,62 @@ namespace GameServer
                     (e.challenger ? rsp.challengeArenaLog : rsp.beChallengeArenaLog).Add(log);
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_PK_LOG, rsp, seq, rsp.challengeArenaLog.Count + " challenge(s), " + rsp.beChallengeArenaLog.Count + " suffered");
+            }
+
+            #endregion
+
+            #region World boss (job 58)
+
+            // The bosses' pages, open now (nextStartLeft 0); a boss the character has fought is marked entered.
+            [Handles(MsgNode.E_CMD.CMD_GET_BOSS_INFO_C)]
+            private void WorldBossInfo(short seq, byte[] body)
+            {
+                WorldBossPanelData rsp = new WorldBossPanelData();
+                foreach (WorldBossPanel boss in Arena.worldBosses)
+                {
+                    WorldBossPanel page = (WorldBossPanel)Wire.Read(typeof(WorldBossPanel), Wire.Write(boss));
+                    page.rewards.Clear();
+                    page.enter = mCharacter.bossesFought.Contains(boss.instanceId) ? 1 : 0;
+                    rsp.panel.Add(page);
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_PANEL, rsp, seq, string.Join(", ", rsp.panel.Select(p => p.instanceId + " " + p.bossName)));
+            }
+
+            // A boss's reward ranks.
+            [Handles(MsgNode.E_CMD.CMD_WORLD_BOSS_PANEL_C)]
+            private void WorldBossRewards(short seq, byte[] body)
+            {
+                WorldBossClientReq req = Wire.Read<WorldBossClientReq>(body);
+                WorldBossPanel boss = Arena.worldBosses.FirstOrDefault(b => b.instanceId == req.instanceId) ?? new WorldBossPanel();
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_REWARD_DES, boss, seq, boss.rewards.Count + " reward rank(s) of " + req.instanceId);
+            }
+
+            // A challenge: 948 below the boss's level, else the way into its scene (a battle portal).
+            [Handles(MsgNode.E_CMD.CMD_WORLD_BOSS_CLIENT_REQ, MsgNode.E_CMD.WorldBossClientReq)]
+            private void WorldBossChallenge(short seq, byte[] body)
+            {
+                WorldBossClientReq req = Wire.Read<WorldBossClientReq>(body);
+                WorldBossPanel boss = Arena.worldBosses.FirstOrDefault(b => b.instanceId == req.instanceId);
+                RspApplyJoinCombat rsp = new RspApplyJoinCombat();
+                if (boss == null)
+                {
+                    rsp.msg = Code(947);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE, rsp, seq, "refused 947: no boss " + req.instanceId);
+                    return;
+                }
+                if (mCharacter.player.p_lv < boss.beginLv)
+                {
+                    rsp.msg = Code(948);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE, rsp, seq, "refused 948: level " + mCharacter.player.p_lv + " < " + boss.beginLv);
+                    return;
+                }
+                if (!mCharacter.bossesFought.Contains(boss.instanceId))
+                {
+                    mCharacter.bossesFought.Add(boss.instanceId);
+                }
+                rsp.portal = new Portal { type = 2, target = boss.instanceId };
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE, rsp, seq, "into " + boss.bossName + "'s scene " + boss.instanceId);
             }
 
             #endregion
