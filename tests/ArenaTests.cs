@@ -58,8 +58,15 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(5150, DHPlayer.GetGoldAmount());
     }
 
-    // Job 58: the world boss's page, its reward ranks, the challenge into the boss's scene (the arena window of the
-    // tests before closed first; the activity buttons are unfolded already).
+    // The lines of a step file from the one that holds a text (the activity buttons are unfolded by the tests before).
+    private static string[] From(string file, string text)
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", file));
+        return lines.Skip(System.Array.FindIndex(lines, l => l.Contains(text))).ToArray();
+    }
+
+    // Job 58: the world boss's page, its reward ranks, the challenge into the boss's scene, and back to town (the
+    // arena window of the tests before closed first).
     [Fact]
     public void C_the_world_boss_is_challenged()
     {
@@ -75,8 +82,69 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(2, window.rewardPanel.table.transform.childCount);
         steps = mTown.Play(lines.Skip(challenge).ToArray());
         Assert.Null(steps.Failure);
-        Assert.Equal("battle", Application.loadedLevelName);
-        Assert.True(DHMain.IsBossMode);
-        Assert.Equal(970101, DHMain.m_currentSceneInfo.sceneId);
+        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 970101"));
+        Assert.Equal("town", Application.loadedLevelName);
+    }
+}
+
+// The tower of Babel (job 55) with the arena's account, in a client of its own (after a battle's way back to town
+// the arena's client takes no more taps of the town's activity buttons; see the report).
+public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
+{
+    private readonly ArenaTests.Arena mTown;
+
+    public ArenaTowerTests(ArenaTests.Arena town)
+    {
+        mTown = town;
+    }
+
+    // Job 55: the tower's floors, a reset, the dare of the next floor into its scene, and back to town.
+    [Fact]
+    public void The_tower_is_reset_and_its_next_floor_dared()
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-tower.steps"));
+        int dare = System.Array.FindIndex(lines, l => l.Contains("DareBtn"));
+        Steps steps = mTown.Play(lines.Take(dare).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
+        Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.resetNumber);
+        Assert.Equal(12, DHTowerOfBabelMain.Self.TowerInfo.highestRecord);
+        steps = mTown.Play(lines.Skip(dare).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 961001"));
+        Assert.Equal(0, mTown.State.FindAccount("arena").characters[0].tower.floor);
+    }
+}
+
+// The gates' own checks (jobs 55, 57, 58, 59): a character of level 1 (the battle jobs' account, past the arena's task)
+// finds the arena's button but not the tower's (80), the hero battle's and world boss's (20) or the territory's (30).
+public class ArenaGateTests : IClassFixture<ArenaGateTests.Beginner>
+{
+    public class Beginner : Town
+    {
+        public Beginner() : base("fighter", string.Empty)
+        {
+        }
+    }
+
+    private readonly Beginner mTown;
+
+    public ArenaGateTests(Beginner town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_level_below_the_gates_hides_their_buttons()
+    {
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+            "press \"UI Root/MainPanel/MainUI/HallUI/Activity/towerBtn\"");
+        Assert.Contains("is hidden", steps.Failure);
+        DHBattleHallUI hall = DHBattleHallUI.shared();
+        Assert.True(hall.pkBtn.gameObject.activeSelf);
+        Assert.False(hall.towerBtn.gameObject.activeSelf);
+        Assert.False(hall.bossBtn.gameObject.activeSelf);
+        Assert.False(hall.heroBattleBtn.gameObject.activeSelf);
+        Assert.False(hall.lordLandBtn.gameObject.activeSelf);
     }
 }

@@ -36,6 +36,13 @@ namespace GameServer
         // the world bosses (job 58): each boss's page, its reward ranks; its instanceId is its battle scene (970000s)
         public List<WorldBossPanel> worldBosses = new List<WorldBossPanel>();
 
+        // the tower of Babel (job 55): its floors, the resets a day, the price of one more, the scene of its floors'
+        // battles (a floor's scene is floorScene + the floor)
+        public int towerLayers = 20;
+        public int towerResets = 1;
+        public Price towerResetPrice = new Price { price = 20, priceType = 5 };
+        public int floorScene = 961000;
+
         public SceneInfo FindScene(int id)
         {
             return scenes.FirstOrDefault(s => s.id == id);
@@ -56,6 +63,13 @@ namespace GameServer
         public List<PkLogEntry> log = new List<PkLogEntry>();
     }
 
+    public class TowerRecord
+    {
+        public int floor;
+        public int best;
+        public int resets;
+    }
+
     public class PkLogEntry
     {
         public long cid;
@@ -72,6 +86,8 @@ namespace GameServer
         public PkRecord pk = new PkRecord();
         // the world bosses it has challenged
         public List<int> bossesFought = new List<int>();
+        // the tower of Babel: the floor it has reached, its best, the resets used today
+        public TowerRecord tower = new TowerRecord();
     }
 
     public partial class GameTcpServer
@@ -390,6 +406,69 @@ namespace GameServer
                     (e.challenger ? rsp.challengeArenaLog : rsp.beChallengeArenaLog).Add(log);
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_PK_LOG, rsp, seq, rsp.challengeArenaLog.Count + " challenge(s), " + rsp.beChallengeArenaLog.Count + " suffered");
+            }
+
+            #endregion
+
+            #region Tower of Babel (job 55)
+
+            private RspTowerOfBabelInfo TowerInfo()
+            {
+                TowerRecord t = mCharacter.tower;
+                RspTowerOfBabelInfo info = new RspTowerOfBabelInfo();
+                info.totalLayer = Arena.towerLayers;
+                info.highestRecord = t.best;
+                info.currLayer = t.floor;
+                info.quickLayer = t.best;
+                info.resetNumber = Math.Max(Arena.towerResets - t.resets, 0);
+                info.resetPrice = Arena.towerResetPrice;
+                info.canBuyReset = 0;
+                info.resetNumberPerBuy = 1;
+                info.fastDarePrice = new Price();
+                info.fightForce = -1;
+                return info;
+            }
+
+            [Handles(MsgNode.E_CMD.eCmdRequestTowerOfBabelInfo)]
+            private void TowerOfBabelInfo(short seq, byte[] body)
+            {
+                RspTowerOfBabelInfo info = TowerInfo();
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_TOWEROFBABEL_OPEN_RSP_10201, info, seq, string.Format("floor {0}/{1}, best {2}, {3} reset(s) left", info.currLayer, info.totalLayer, info.highestRecord, info.resetNumber));
+            }
+
+            // A dare of the next floor: the way into the floor's battle scene; refused at the top.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_TOWER_DARE_REQ_10211)]
+            private void TowerDare(short seq, byte[] body)
+            {
+                TowerRecord t = mCharacter.tower;
+                ChallengeBabel rsp = new ChallengeBabel();
+                if (t.floor >= Arena.towerLayers)
+                {
+                    rsp.msg = Code(1122, "The top of the tower is reached.");
+                    Send(MsgNode.E_CMD.E_LG_MSG_TOWER_CHALLENGE_RSP_10212, rsp, seq, "refused: the top");
+                    return;
+                }
+                rsp.portal = new Portal { type = 2, target = Arena.floorScene + t.floor + 1 };
+                Send(MsgNode.E_CMD.E_LG_MSG_TOWER_CHALLENGE_RSP_10212, rsp, seq, "floor " + (t.floor + 1) + ", scene " + rsp.portal.target);
+            }
+
+            // A reset: back to the first floor, one of the day's resets used.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_TOWER_RESET_LAYER_REQ_10202)]
+            private void TowerReset(short seq, byte[] body)
+            {
+                TowerRecord t = mCharacter.tower;
+                RspTowerResetLayer rsp = new RspTowerResetLayer();
+                if (t.resets >= Arena.towerResets || t.floor == 0)
+                {
+                    rsp.msg = Code(1122, "No reset left.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_TOWER_RESET_LAYER_RSP_10203, rsp, seq, "refused: no reset left");
+                    return;
+                }
+                t.resets++;
+                t.floor = 0;
+                rsp.currLayer = 0;
+                rsp.resetNumber = Arena.towerResets - t.resets;
+                Send(MsgNode.E_CMD.E_LC_MSG_TOWER_RESET_LAYER_RSP_10203, rsp, seq, "floor 0, " + rsp.resetNumber + " reset(s) left");
             }
 
             #endregion
