@@ -113,7 +113,7 @@ public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran
     }
 }
 
-// The fight (job 61) with the first drop picked up (job 64), and back to town.
+// The fight (job 61) with the first drop picked up (job 64), back to town; then the instance's star reward (job 60).
 public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
 {
     // The client after the fight steps: the stage's waves beaten, its rating shown, the drop picked up.
@@ -157,11 +157,33 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
     }
 
     [Fact]
+    public void A_star_reward_of_the_instance_goes_into_the_bag()
+    {
+        Assert.True(mTown.RunUntil(() => Steps.CanBegin, 10));
+        if (!DHBattleHallUI.shared().foldBtn.isChecked)
+        {
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+        }
+        int items = DHMain.playerFunction.mBagItemList.Count;
+        Steps steps = mTown.Play(
+            "press \"UI Root/MainPanel/MainUI/HallUI/pveBtn\"", "until -> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/mapPanel/pages/MapPage(Clone)/drag/items/InstanceMapItem(Clone)/titleBtn\"",
+            "until -> E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP instance 930100, 2 star(s)", "wait 0.5",
+            "press \"UI Root/MainPanel/InstanceMap(Clone)/modePanel/rewards/template(Clone)\"",
+            "until -> E_LC_MSG_BATTLE_REQ_REWARD_RSP reward of 2 star(s)", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.Equal(items + 1, DHMain.playerFunction.mBagItemList.Count);
+        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 3);
+    }
+
+    [Fact]
     public void A_drop_picked_up_goes_into_the_bag()
     {
         Assert.Null(mTown.Steps.Failure);
         Assert.True(mTown.PickedUp);
-        Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(i => i.name == "Red Potion"));
+        // the fighter's five potions, and the one picked up in a place of its own
+        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 5);
+        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 1);
     }
 }
 
@@ -192,5 +214,138 @@ public class BattleHookTests : IClassFixture<BattleHookTests.Fighter>
         Assert.True(mTown.Logged("<- BATTLE_CLIENT_SKILL_HITTED"));
         Assert.True(mTown.Logged("-> E_LC_MESSAGE_TYPE_BATTLE_SHOW_NPC wave 2/2"));
         Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RESULT_NOTITY"));
+    }
+}
+
+// Death and revival (job 63), with the revival's account (two strikes fell it): struck down in the second wave,
+// revived free by the death window once its countdown has run, the stage then beaten.
+public class BattleReviveTests : IClassFixture<BattleReviveTests.Fragile>
+{
+    public class Fragile : Town
+    {
+        public Fragile() : base("fragile", string.Empty)
+        {
+        }
+
+        protected Fragile(System.Action<ServerState> prepare) : base("fragile", string.Empty, prepare)
+        {
+        }
+    }
+
+    private readonly Fragile mTown;
+
+    public BattleReviveTests(Fragile town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_death_window_revives_the_player()
+    {
+        Steps steps = mTown.PlayFile("battle-revive.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RSP_FOR_REBORN revival 1 here"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RESULT_NOTITY"));
+        Assert.Equal(30, DHMain.playerFunction.hp);
+        Assert.False(DHMain.playerFunction.PreDead);
+        Assert.Equal(1, DHMain.playerFunction.m_rebornCount);
+    }
+}
+
+// With no free revival left (the state's free revivals 0), the death window's revival costs 20 crystals, which the
+// revival's account has not: the window's own check refuses it and nothing is sent.
+public class BattleRevivePriceTests : IClassFixture<BattleRevivePriceTests.Broke>
+{
+    public class Broke : BattleReviveTests.Fragile
+    {
+        public Broke() : base(state => state.battle.freeReborn = 0)
+        {
+        }
+    }
+
+    private readonly Broke mTown;
+
+    public BattleRevivePriceTests(Broke town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_revival_without_its_price_is_refused()
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-revive.steps"));
+        int down = System.Array.FindIndex(lines, l => l.StartsWith("until strikes back, player hp 0")) + 1;
+        Steps steps = mTown.Play(lines.Take(down).Concat(new[] { "wait 1", "press \"UI Root/MainPanel/RebornQueryWindow(Clone)/rebornBtn\"", "wait 1" }).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.False(mTown.Logged("<- BattleReborn"));
+        Assert.True(DHMain.playerFunction.PreDead || DHMain.playerFunction.state == DHScripts.DH_CHAR_STATE.kStateDead);
+        Assert.Equal(0, DHMain.playerFunction.m_rebornCount);
+    }
+}
+
+// A drop with the bag full (job 64): the fighter's bag of one place holds its potions, the first enemy drops a
+// piece of equipment; the drop's own check keeps it on the ground and sends nothing.
+public class BattlePickUpFullBagTests : IClassFixture<BattlePickUpFullBagTests.FullBag>
+{
+    public class FullBag : Town
+    {
+        public FullBag() : base("fighter", string.Empty, state =>
+        {
+            state.FindAccount("fighter").characters[0].player.bag_capacity = 1;
+            state.battle.stages[0].waves[0][0].drops[0] = new Cmd.BagItem { typeId = 2001, part = 1, name = "Rusty Axe", amount = 1, quality = 1, rqr_lv = 1, meshId = 1, matId = 1 };
+        })
+        {
+        }
+    }
+
+    private readonly FullBag mTown;
+
+    public BattlePickUpFullBagTests(FullBag town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_drop_with_the_bag_full_stays_on_the_ground()
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-fight.steps"));
+        int rated = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_BATTLE_RESULT_NOTITY")) + 1;
+        Steps steps = mTown.Play(lines.Take(rated).Concat(new[] { "wait 2" }).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(DHMain.playerFunction.BagIsFull());
+        Assert.False(mTown.Logged("<- e_cs_battle_item_pick_up"));
+        Assert.Single(BattleWindowMain.Self.DropList);
+        Assert.True(BattleWindowMain.Self.DropList[0].mDropItemScript.HasEnter);
+        Assert.Single(DHMain.playerFunction.mBagItemList);
+    }
+}
+
+// The idle hook (job 67), with the idle hook's account (the first instance behind it): the hook settings' start
+// button, the server's start with the time left, the loop fighting the stage, its status window's close stopping it.
+public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
+{
+    public class Seasoned : Town
+    {
+        public Seasoned() : base("seasoned", string.Empty)
+        {
+        }
+    }
+
+    private readonly Seasoned mTown;
+
+    public BattleIdleHookTests(Seasoned town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_idle_hook_starts_fights_and_stops()
+    {
+        Steps steps = mTown.PlayFile("battle-idle-hook.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME hook started, 1800 s left"));
+        Assert.True(mTown.Logged("<- BATTLE_CLIENT_SKILL_HITTED"));
+        Assert.False(DHHookLoop.IsStarted);
+        Assert.Equal(30, DHHookLoop.MinuteRemain + 60 * DHHookLoop.HourRemain);
     }
 }
