@@ -87,8 +87,9 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
     }
 }
 
-// The tower of Babel (job 55) with the arena's account, in a client of its own (after a battle's way back to town
-// the arena's client takes no more taps of the town's activity buttons; see the report).
+// The territory (job 59) and the tower of Babel (job 55) with the arena's account, in a client of their own (after a
+// battle's way back to town the arena's client takes no more taps of the town's activity buttons); in name order.
+[TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
 {
     private readonly ArenaTests.Arena mTown;
@@ -98,9 +99,23 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
         mTown = town;
     }
 
+    // Job 59: the territory window with the price of a search; closed again.
+    [Fact]
+    public void A_the_territory_opens_with_the_price_of_a_search()
+    {
+        Steps steps = mTown.PlayFile("arena-territory.steps");
+        Assert.Null(steps.Failure);
+        DHLandLordWindow land = DHBattleMainPanel.instance.LandLordWindowCs;
+        Assert.True(land.root.activeSelf);
+        Assert.Equal("100", land.mFindGoldLabel.text);
+        Assert.False(land.mHaveSearch);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/LandLord(Clone)/Root/CloseBtn\"", "wait 0.5").Failure);
+        Assert.Null(DHBattleMainPanel.instance.LandLordWindowCs);
+    }
+
     // Job 55: the tower's floors, a reset, the dare of the next floor into its scene, and back to town.
     [Fact]
-    public void The_tower_is_reset_and_its_next_floor_dared()
+    public void B_the_tower_is_reset_and_its_next_floor_dared()
     {
         string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-tower.steps"));
         int dare = System.Array.FindIndex(lines, l => l.Contains("DareBtn"));

@@ -43,6 +43,10 @@ namespace GameServer
         public Price towerResetPrice = new Price { price = 20, priceType = 5 };
         public int floorScene = 961000;
 
+        // the territory (job 59): the price of a search (goldType 0 gold, 1 crystals)
+        public int landSearchPrice = 100;
+        public int landSearchPriceType;
+
         public SceneInfo FindScene(int id)
         {
             return scenes.FirstOrDefault(s => s.id == id);
@@ -469,6 +473,18 @@ namespace GameServer
                 rsp.currLayer = 0;
                 rsp.resetNumber = Arena.towerResets - t.resets;
                 Send(MsgNode.E_CMD.E_LC_MSG_TOWER_RESET_LAYER_RSP_10203, rsp, seq, "floor 0, " + rsp.resetNumber + " reset(s) left");
+            }
+
+            #endregion
+
+            #region Territory (job 59)
+
+            // Entering the territory: the price of a search, none made yet, no time to wait.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_ENTER_UNIONLAND)]
+            private void EnterTerritory(short seq, byte[] body)
+            {
+                TerritoryBattleResp rsp = new TerritoryBattleResp { gold = Arena.landSearchPrice, goldType = Arena.landSearchPriceType, isSearch = false, coolTime = 0 };
+                Send(MsgNode.E_CMD.E_LC_MSG_RSP_ENTER_UNIONLAND, rsp, seq, "a search for " + rsp.gold + (rsp.goldType == 1 ? " crystals" : " gold"));
             }
 
             #endregion
