@@ -50,7 +50,9 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
     [Fact]
     public void B_with_no_attempts_left_a_challenge_offers_to_buy_them()
     {
-        Steps steps = mTown.PlayFile("arena-pk-no-attempts.steps");
+        // the arena is open again after the fight (arena-pk.steps' end)
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-pk-no-attempts.steps"));
+        Steps steps = mTown.Play(lines.Skip(System.Array.FindIndex(lines, l => l.Contains("PkList/Table/3/PkBtn"))).ToArray());
         Assert.Null(steps.Failure);
         Assert.False(mTown.Logged("<- CMD_TRY_PK"));
         Assert.Equal(10, Jjc.curPkInfo.challengeLimit);
