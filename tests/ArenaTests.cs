@@ -1,0 +1,167 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The arena's jobs with the arena's account (a character of level 80 past the arena's task, at place 5 of the PK
+// arena with one attempt left), one client in town; in name order.
+[TestCaseOrderer("SocialTests+ByName", "Tests")]
+public class ArenaTests : IClassFixture<ArenaTests.Arena>
+{
+    public class Arena : Town
+    {
+        public Arena() : base("arena", string.Empty)
+        {
+        }
+    }
+
+    private readonly Arena mTown;
+
+    public ArenaTests(Arena town)
+    {
+        mTown = town;
+    }
+
+    private static DHJJCWindowCtrl Jjc
+    {
+        get { return DHJJCWindowCtrl.Self; }
+    }
+
+    // Job 56: the fight against the AI copy of the place above, its result reported and shown, the place taken.
+    [Fact]
+    public void A_the_arena_fight_is_won_and_the_place_taken()
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-pk.steps"));
+        int result = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_JJC_RSP_PK_RESULT")) + 1;
+        Steps steps = mTown.Play(lines.Take(result).ToArray());
+        Assert.Null(steps.Failure);
+        // the opponent was the AI copy, driven by the PlayerKill trees, and it reported the win
+        Assert.True(mTown.Logged("<- PK_RESULT_REQUEST"));
+        Assert.True(mTown.RunUntil(() => Jjc.rootOfResult.gameObject.activeSelf, 5));
+        Assert.True(Jjc.result_Win_Title.activeSelf);
+        Assert.Equal("battle", Application.loadedLevelName);
+        Assert.Equal(4, DHMain.playerFunction.RankPk);
+        steps = mTown.Play(lines.Skip(result).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.RunUntil(() => Jjc.root.gameObject.activeSelf && Jjc.curPkInfoList != null && Jjc.curPkInfoList.arenaInfo.Any(a => a.characterShow.name == "Valka" && a.characterBilling == 4), 5));
+        Assert.Equal(5, mTown.State.FindAccount("npc-osric").characters[0].player.currentPkBilling);
+    }
+
+    // Job 56's own check: no attempts left - no challenge is sent, a purchase is offered; attempts bought.
+    [Fact]
+    public void B_with_no_attempts_left_a_challenge_offers_to_buy_them()
+    {
+        // the arena is open again after the fight (arena-pk.steps' end)
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-pk-no-attempts.steps"));
+        Steps steps = mTown.Play(lines.Skip(System.Array.FindIndex(lines, l => l.Contains("PkList/Table/3/PkBtn"))).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.False(mTown.Logged("<- CMD_TRY_PK"));
+        Assert.Equal(10, Jjc.curPkInfo.challengeLimit);
+        // 5000, the win's 200, the purchase's 50
+        Assert.Equal(5150, DHPlayer.GetGoldAmount());
+    }
+
+    // The lines of a step file from the one that holds a text (the activity buttons are unfolded by the tests before).
+    private static string[] From(string file, string text)
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", file));
+        return lines.Skip(System.Array.FindIndex(lines, l => l.Contains(text))).ToArray();
+    }
+
+    // Job 58: the world boss's page, its reward ranks, the challenge into the boss's scene, and back to town (the
+    // arena window of the tests before closed first).
+    [Fact]
+    public void C_the_world_boss_is_challenged()
+    {
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/JJCWindow(Clone)/Root/CloseBtn\"", "wait 0.5").Failure);
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-world-boss.steps"));
+        int boss = System.Array.FindIndex(lines, l => l.Contains("Activity/bossBtn"));
+        int challenge = System.Array.FindIndex(lines, l => l.Contains("ChallengeBtn"));
+        Steps steps = mTown.Play(lines.Skip(boss).Take(challenge - boss).ToArray());
+        Assert.Null(steps.Failure);
+        DHWorldBossWindow window = (DHWorldBossWindow)Object.FindObjectOfType(typeof(DHWorldBossWindow));
+        Assert.True(window.root.activeSelf);
+        Assert.Equal(970101, window.dragpanel.CurContent.activityId);
+        Assert.Equal(2, window.rewardPanel.table.transform.childCount);
+        steps = mTown.Play(lines.Skip(challenge).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 970101"));
+        Assert.Equal("town", Application.loadedLevelName);
+    }
+}
+
+// The territory (job 59) and the tower of Babel (job 55) with the arena's account, in a client of their own (after a
+// battle's way back to town the arena's client takes no more taps of the town's activity buttons); in name order.
+[TestCaseOrderer("SocialTests+ByName", "Tests")]
+public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
+{
+    private readonly ArenaTests.Arena mTown;
+
+    public ArenaTowerTests(ArenaTests.Arena town)
+    {
+        mTown = town;
+    }
+
+    // Job 59: the territory window with the price of a search; closed again.
+    [Fact]
+    public void A_the_territory_opens_with_the_price_of_a_search()
+    {
+        Steps steps = mTown.PlayFile("arena-territory.steps");
+        Assert.Null(steps.Failure);
+        DHLandLordWindow land = DHBattleMainPanel.instance.LandLordWindowCs;
+        Assert.True(land.root.activeSelf);
+        Assert.Equal("100", land.mFindGoldLabel.text);
+        Assert.False(land.mHaveSearch);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/LandLord(Clone)/Root/CloseBtn\"", "wait 0.5").Failure);
+        Assert.Null(DHBattleMainPanel.instance.LandLordWindowCs);
+    }
+
+    // Job 55: the tower's floors, a reset, the dare of the next floor into its scene, and back to town.
+    [Fact]
+    public void B_the_tower_is_reset_and_its_next_floor_dared()
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-tower.steps"));
+        int dare = System.Array.FindIndex(lines, l => l.Contains("DareBtn"));
+        Steps steps = mTown.Play(lines.Take(dare).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
+        Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.resetNumber);
+        Assert.Equal(12, DHTowerOfBabelMain.Self.TowerInfo.highestRecord);
+        steps = mTown.Play(lines.Skip(dare).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 961001"));
+        Assert.Equal(0, mTown.State.FindAccount("arena").characters[0].tower.floor);
+    }
+}
+
+// The gates' own checks (jobs 55, 57, 58, 59): a character of level 1 (the battle jobs' account, past the arena's task)
+// finds the arena's button but not the tower's (80), the hero battle's and world boss's (20) or the territory's (30).
+public class ArenaGateTests : IClassFixture<ArenaGateTests.Beginner>
+{
+    public class Beginner : Town
+    {
+        public Beginner() : base("fighter", string.Empty)
+        {
+        }
+    }
+
+    private readonly Beginner mTown;
+
+    public ArenaGateTests(Beginner town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_level_below_the_gates_hides_their_buttons()
+    {
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+            "press \"UI Root/MainPanel/MainUI/HallUI/Activity/towerBtn\"");
+        Assert.Contains("is hidden", steps.Failure);
+        DHBattleHallUI hall = DHBattleHallUI.shared();
+        Assert.True(hall.pkBtn.gameObject.activeSelf);
+        Assert.False(hall.towerBtn.gameObject.activeSelf);
+        Assert.False(hall.bossBtn.gameObject.activeSelf);
+        Assert.False(hall.heroBattleBtn.gameObject.activeSelf);
+        Assert.False(hall.lordLandBtn.gameObject.activeSelf);
+    }
+}
