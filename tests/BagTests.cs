@@ -104,9 +104,9 @@ public class BagTests : IClassFixture<BagTown>
     public void Bag_shows_its_items_identifies_opens_a_row_and_sorts()
     {
         Play("bag-bag.steps");
-        Assert.Equal("5", Slot(3000101).GetIconSetCS().m_amountLabel.text);           // the red potions' stack
-        Assert.False(DHBagUtils.ItemIsUnidentified(Slot(3000103).Item.m_bagItem.attr)); // the helm identified
-        Assert.NotEqual(1, Me.BagListFindItemById(3000103).is_new);                    // no longer new
+        Assert.Equal("5", Slot(7700101).GetIconSetCS().m_amountLabel.text);           // the red potions' stack
+        Assert.False(DHBagUtils.ItemIsUnidentified(Slot(7700103).Item.m_bagItem.attr)); // the helm identified
+        Assert.NotEqual(1, Me.BagListFindItemById(7700103).is_new);                    // no longer new
         Assert.Equal(1, Me.GetBagIdentifyScrollAmount());
         Assert.Equal(9, DHBagUtils.m_staCurrMaxUsableBagRowCount);                     // row 9 opened
         Assert.False(((DHUIItemBagPage)DHUIBagPanel.mStaBagPanelSelf.m_bagPageList[1]).m_lockBtn4.activeSelf);
@@ -120,7 +120,7 @@ public class BagTests : IClassFixture<BagTown>
         Play("bag-identify-no-scrolls.steps");
         Assert.True(mTown.Logged("step bag-identify-no-scrolls.steps:13"));
         Assert.False(mTown.Logged("<- e_cs_identity_check_details"));
-        Assert.True(DHBagUtils.ItemIsUnidentified(Me.BagListFindItemById(3000114).attr));
+        Assert.True(DHBagUtils.ItemIsUnidentified(Me.BagListFindItemById(7700114).attr));
     }
 
     [Fact]
@@ -137,11 +137,11 @@ public class BagTests : IClassFixture<BagTown>
         int damage = Me.GetDamage();
         Play("bag-equip.steps");
         Assert.Equal("Steel Sword", Me.EquipListFindItemByPart(1).name);
-        Assert.Equal("Training Sword", Slot(3000100).Item.m_bagItem.name);               // the old sword in the bag
+        Assert.Equal("Training Sword", Slot(7700100).Item.m_bagItem.name);               // the old sword in the bag
         Assert.Equal(damage + 7 + 2, Me.GetDamage());                                   // S12 in place of S5, the rune's S2
         Assert.Equal("Damage " + (damage + 7 + 2), Label(BAG + "/CharPanel/Char/Damage"));       // and the rune's S2
         Assert.Equal("Red Rune", Me.EquipListFindItemByPart(21).name);
-        Assert.Null(Slot(3000112));                                                      // out of the bag
+        Assert.Null(Slot(7700112));                                                      // out of the bag
     }
 
     [Fact]
@@ -168,10 +168,10 @@ public class BagTests : IClassFixture<BagTown>
         Play("bag-use.steps");
         Assert.Equal(110, Me.CurrAcPoint);
         Assert.Equal(gold + 300, Me.mGold);
-        Assert.Null(Me.BagListFindItemById(3000107));                                  // the chest gone
-        Assert.Equal("7", Slot(3000101).GetIconSetCS().m_amountLabel.text);           // two more red potions
-        Assert.Equal("1", Slot(3000111).GetIconSetCS().m_amountLabel.text);           // one gold pouch left
-        Assert.Null(Me.BagListFindItemById(3000116));                                  // the choice chest gone:
+        Assert.Null(Me.BagListFindItemById(7700107));                                  // the chest gone
+        Assert.Equal("7", Slot(7700101).GetIconSetCS().m_amountLabel.text);           // two more red potions
+        Assert.Equal("1", Slot(7700111).GetIconSetCS().m_amountLabel.text);           // one gold pouch left
+        Assert.Null(Me.BagListFindItemById(7700116));                                  // the choice chest gone:
         Assert.Equal(3, Me.GetBagIdentifyScrollAmount());                               // its second item chosen
     }
 
@@ -197,9 +197,9 @@ public class BagTests : IClassFixture<BagTown>
     {
         Play("bag-sell.steps");
         Assert.True(mTown.Logged("Red Potion sold for 35 gold"));
-        Assert.Equal("7", Slot(3000101).GetIconSetCS().m_amountLabel.text);           // bought back
-        Assert.Null(Me.BagListFindItemById(3000113));                                  // white gear quick-sold
-        Assert.NotNull(Me.BagListFindItemById(3000100));                               // but not a strengthened piece
+        Assert.Equal("7", Slot(7700101).GetIconSetCS().m_amountLabel.text);           // bought back
+        Assert.Null(Me.BagListFindItemById(7700113));                                  // white gear quick-sold
+        Assert.NotNull(Me.BagListFindItemById(7700100));                               // but not a strengthened piece
         Assert.Equal(Me.mGold.ToString(), Label(BAG + "/Header/Money/Gold"));
     }
 
@@ -225,8 +225,8 @@ public class BagTests : IClassFixture<BagTown>
     public void The_storage_takes_and_gives_items_and_opens_a_row()
     {
         Play("bag-storage.steps");
-        Assert.NotNull(Me.BagListFindItemById(3000120));
-        Assert.NotNull(Me.mStorageItemList.Find(i => i.ser_id == 3000103));
+        Assert.NotNull(Me.BagListFindItemById(7700120));
+        Assert.NotNull(Me.mStorageItemList.Find(i => i.ser_id == 7700103));
         Assert.Equal(6, DHUIStoragePanel.m_staCurrMaxUsabelRowCount);
     }
 
@@ -235,7 +235,7 @@ public class BagTests : IClassFixture<BagTown>
     {
         Play("bag-pets.steps");
         Assert.Equal("Wolf Pup", Slot(Me.mBagItemList.Find(i => i.name == "Wolf Pup").ser_id).Item.m_bagItem.name);  // where the egg was
-        Assert.Null(Me.BagListFindItemById(3000108));
+        Assert.Null(Me.BagListFindItemById(7700108));
         Assert.Equal("Fox Kit", Me.GetEquipedPetItem().name);
         Transform skills = GameObject.Find("UI Root/MainPanel").transform.Find("BagWindowPanel(Clone)/CharPanel/Pet/Skills");
         Assert.Equal("Heals 15 HP every 10 s.", skills.GetComponentsInChildren<UILabel>(true).Single().text);     // the pet tab's skill line
@@ -247,7 +247,7 @@ public class BagTests : IClassFixture<BagTown>
         Play("bag-hatch-no-crystals.steps");
         Assert.True(mTown.Logged("step bag-hatch-no-crystals.steps:11"));   // the shortage shown (its window closed)
         Assert.False(mTown.Logged("<- 5700"));
-        Assert.NotNull(Me.BagListFindItemById(3000115));
+        Assert.NotNull(Me.BagListFindItemById(7700115));
     }
 
     [Fact]
@@ -256,7 +256,7 @@ public class BagTests : IClassFixture<BagTown>
         Play("bag-rename-empty.steps");
         Assert.False(mTown.Logged("<- E_LC_MSG_REQ_CHANGE_CHAR_NAME"));
         Assert.Equal("A name has 1 to 15 characters.", Label("FadeOutPopupWindow(Clone)/m_tipLabel"));
-        Assert.NotNull(Me.BagListFindItemById(3000110));
+        Assert.NotNull(Me.BagListFindItemById(7700110));
         CloseBag("press \"ChangeNameWindow(Clone)/Edit/CancelBtn\"");
     }
 
@@ -265,6 +265,6 @@ public class BagTests : IClassFixture<BagTown>
     {
         Play("bag-rename.steps");
         Assert.Equal("Wrenn", Me.characterName);
-        Assert.Null(Me.BagListFindItemById(3000110));
+        Assert.Null(Me.BagListFindItemById(7700110));
     }
 }
