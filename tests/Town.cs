@@ -132,7 +132,16 @@ public class Town : Client
     protected Town(string account, string name, Action<ServerState> prepare = null) : base(account)
     {
         prepare?.Invoke(State);
-        LaunchPastExpansionFile(name);
-        Assert.True(RunUntil(() => Steps.CanBegin, 60), "the client did not reach town");
+        try
+        {
+            LaunchPastExpansionFile(name);
+            Assert.True(RunUntil(() => Steps.CanBegin, 60), "the client did not reach town");
+        }
+        catch
+        {
+            // xunit disposes no fixture that threw: its servers would hold the ports for the classes after it
+            Dispose();
+            throw;
+        }
     }
 }
