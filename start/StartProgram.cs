@@ -41,6 +41,8 @@ public static class StartProgram
         // the town's buttons (DHBattleHallUI), the battle's buttons (the hook button, skills, friends, potion)
         PlayerLoop.RegisterSceneView("town", "UI Root", "Scenes/town/UI Root");
         PlayerLoop.RegisterSceneObject("town", "PromptManager", typeof(DHPromptManager));
+        // the push registration (DH_GoogleGCMMgr, kept across scenes): on the game server's link, which the town has
+        PlayerLoop.RegisterSceneObject("town", "DH_GoogleGCMMgr", typeof(DH_GoogleGCMMgr));
         // the first-pay window (DHFirstPayWindow.Self, shown by the reply to the first-pay button's request)
         PlayerLoop.RegisterSceneView("town", "FirstPayWindow", "Scenes/town/FirstPayWindow");
         // the stack of short prompts (DHNewPrompt.AddPrompt: a reward refused, a code not valid)

@@ -73,10 +73,13 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal(gold + 100, DHMain.playerFunction.mGold);
     }
 
-    // Job 73: the game's push notices switched off from the settings window, on the server and kept by the client.
+    // Job 73: the device's push registration reaches the server (DH_GoogleGCMMgr in town, CMD_REGISTER_GCM); the
+    // game's push notices switched off from the settings window, on the server and kept by the client.
     [Fact]
     public void Game_push_notices_are_switched_off()
     {
+        Assert.True(mTown.RunUntil(() => mTown.State.FindAccount("tester").gcmRegisterID == "gcm-" + SystemInfo.deviceUniqueIdentifier, 5));
+        Assert.Equal(mTown.State.FindAccount("tester").gcmRegisterID, PlayerPrefs.GetString("gcmRegisterID"));
         Steps steps = mTown.PlayFile("town-73.steps");
         Assert.Null(steps.Failure);
         Assert.False(mTown.State.FindAccount("tester").gameGcm);

@@ -160,7 +160,25 @@ namespace UnityEngine
                 return (ReturnType)(object)path;
             return Default<ReturnType>(methodName);
         }
-        public void Call(string methodName, params object[] args) { Default<object>(methodName); }
+        public void Call(string methodName, params object[] args)
+        {
+            // the activity runs what it is given on its UI thread; the game's push registration (RegisterGCM) is
+            // answered by the device's push service with this device's registration id, sent as UnitySendMessage
+            // sends to the game object of that name
+            if (methodName == "runOnUiThread" && args.Length == 1 && args[0] is AndroidJavaRunnable)
+            {
+                ((AndroidJavaRunnable)args[0])();
+                return;
+            }
+            if (className == "com.unity3d.player.UnityPlayer.currentActivity" && methodName == "RegisterGCM")
+            {
+                Debug.Log("AndroidJava stand-in: push registration of this device");
+                GameObject receiver = GameObject.Find("DH_GoogleGCMMgr");
+                if (receiver != null) receiver.SendMessage("RegisterGCMFinished", "gcm-" + SystemInfo.deviceUniqueIdentifier);
+                return;
+            }
+            Default<object>(methodName);
+        }
 
         public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
         {
