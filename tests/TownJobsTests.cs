@@ -59,15 +59,21 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.True(keeper.IsTouchPlayer);
     }
 
-    // Job 15: the main task's talk with the Elder, reached by the task panel's go button, ends in FinishTalk; its gold
+    // Jobs 15 and 71: the main task's talk with the Elder, reached by the task panel's go button, then its last step,
+    // the new character's first tutorial (DHTutorial03), played through to its end, which ends in FinishTalk; its gold
     // comes and the panel shows the next task.
     [Fact]
-    public void The_first_task_is_talked_through_and_the_next_one_comes()
+    public void The_first_task_is_talked_through_its_tutorial_played_and_the_next_one_comes()
     {
         Assert.Equal("[ffff00]A word with the Elder", DHTaskPanel.Self.m_mainTask.text);
         long gold = DHMain.playerFunction.mGold;
         Steps steps = mTown.PlayFile("town-15.steps");
         Assert.Null(steps.Failure);
+        Assert.IsType<DHTutorial03>(DHTutorialBase.currentShowTutorial);
+        Assert.False(mTown.Logged("<- 9220"));
+        steps = mTown.PlayFile("town-71.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(DHTutorialBase.currentShowTutorial == null);
         Assert.True(mTown.RunUntil(() => DHTaskPanel.Self.m_mainTask.text == "[ffff00]To the harbor", 5));
         Assert.Equal("Talk to the Harbormaster.", DHTaskPanel.Self.m_mainTaskDes.text);
         Assert.Equal(gold + 100, DHMain.playerFunction.mGold);
