@@ -221,7 +221,7 @@ public class BagTests : IClassFixture<BagTown>
     }
 
     // The storage button walks the player to the storage keeper (the town's NPC with the storage function) first.
-    [Fact(Skip = "until the player walks in town (the town's moving job): the storage opens when the keeper is reached")]
+    [Fact]
     public void The_storage_takes_and_gives_items_and_opens_a_row()
     {
         Play("bag-storage.steps");
