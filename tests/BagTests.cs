@@ -14,21 +14,24 @@ public class BagTown : Town
     }
 }
 
-// The bag's player with the action points clock of the server running fast (a point back every second).
-public class BagFastClockTown : Town
+// The bag's player with no room (state.json's "packrat" account: bag and storage full, gear and a pet worn, the
+// day's action point buys used up), with the action points clock of the server running fast (a point back every second).
+public class BagFullTown : Town
 {
-    public BagFastClockTown() : base("bagger", string.Empty, state => state.bagData.actionPoint.recoverSeconds = 1)
+    public BagFullTown() : base("packrat", string.Empty, state => state.bagData.actionPoint.recoverSeconds = 1)
     {
     }
 }
 
 // Action points come back by themselves below the maximum: the server's push (ACTION_POINT_RECOVER_RSP), shown on the
-// HUD's action point bar.
-public class BagActionPointClockTests : IClassFixture<BagFastClockTown>
+// HUD's action point bar; and the error paths of a full bag or storage and of no action point buys left.
+[TestCaseOrderer("WrittenOrder", "Tests")]
+public class BagFullTests : IClassFixture<BagFullTown>
 {
-    private readonly BagFastClockTown mTown;
+    private const string BAG = "UI Root/MainPanel/BagWindowPanel(Clone)";
+    private readonly BagFullTown mTown;
 
-    public BagActionPointClockTests(BagFastClockTown town)
+    public BagFullTests(BagFullTown town)
     {
         mTown = town;
     }
@@ -41,6 +44,53 @@ public class BagActionPointClockTests : IClassFixture<BagFastClockTown>
         Assert.True(mTown.RunUntil(() => DHMain.playerFunction.CurrAcPoint > points, 5));
         Assert.Equal(DHMain.playerFunction.CurrAcPoint + "/100",
             GameObject.Find("UI Root/MainPanel/MainUI/CommonUI/CharPanel/AcBtn/Label").GetComponent<UILabel>().text);
+    }
+
+    [Fact]
+    public void No_action_points_are_bought_past_the_days_buys()
+    {
+        Steps steps = mTown.PlayFile("bag-action-points-none-left.steps");
+        Assert.Null(steps.Failure);
+        Assert.Equal("No more action points can be bought today.", GameObject.Find("QueryWindow(Clone)/Tip").GetComponent<UILabel>().text);
+        Assert.Null(mTown.Play("press \"QueryWindow(Clone)/OneBtn/ConfirmBtn\"").Failure);
+    }
+
+    // plays a step file that leaves the bag window open with a notice of a full bag or storage, which no request follows
+    private void Refused(string file, string request, string notice)
+    {
+        Steps steps = mTown.PlayFile(file);
+        Assert.Null(steps.Failure);
+        Assert.False(mTown.Logged("<- " + request));
+        Assert.Equal(notice, GameObject.Find("PopupWindow(Clone)/m_tipLabel").GetComponent<UILabel>().text);
+        steps = mTown.Play("press \"" + BAG + "/BackBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5");
+        Assert.Null(steps.Failure);
+    }
+
+    // a storage item not taken into the full bag ("The bag is full."), then a bag item not put into the full storage
+    [Fact]
+    public void Nothing_moves_between_a_full_bag_and_a_full_storage()
+    {
+        Refused("bag-storage-full.steps", "5360", "The storage is full.");
+        Assert.Equal(15, DHMain.playerFunction.mBagItemList.Count);
+        Assert.Equal(5, DHMain.playerFunction.mStorageItemList.Count);
+    }
+
+    [Fact]
+    public void Goods_are_not_bought_into_a_full_bag()
+    {
+        Refused("bag-store-bag-full.steps", "PLAYER_BUY", "The bag is full.");
+    }
+
+    [Fact]
+    public void Gear_is_not_taken_off_into_a_full_bag()
+    {
+        Refused("bag-unequip-bag-full.steps", "5240", "The bag is full.");
+    }
+
+    [Fact]
+    public void A_pet_is_not_taken_off_into_a_full_bag()
+    {
+        Refused("bag-pet-off-bag-full.steps", "5240", "The bag is full.");
     }
 }
 
