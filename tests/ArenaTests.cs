@@ -115,21 +115,32 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(DHBattleMainPanel.instance.LandLordWindowCs);
     }
 
-    // Job 55: the tower's floors, a reset, the dare of the next floor into its scene, and back to town.
+    // Job 55: the tower's floors, a reset, the dare of the next floor into its scene, its guard beaten, the result with
+    // the floor's reward, the next floor dared from there; back in town the record panel shows the floor won.
     [Fact]
     public void B_the_tower_is_reset_and_its_next_floor_dared()
     {
         string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-tower.steps"));
         int dare = System.Array.FindIndex(lines, l => l.Contains("DareBtn"));
+        int next = System.Array.FindIndex(lines, l => l.Contains("NextBtn"));
         Steps steps = mTown.Play(lines.Take(dare).ToArray());
         Assert.Null(steps.Failure);
         Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
         Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.resetNumber);
         Assert.Equal(12, DHTowerOfBabelMain.Self.TowerInfo.highestRecord);
-        steps = mTown.Play(lines.Skip(dare).ToArray());
+        long gold = DHPlayer.GetGoldAmount();
+        steps = mTown.Play(lines.Skip(dare).Take(next - dare).ToArray());
         Assert.Null(steps.Failure);
-        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 961001"));
-        Assert.Equal(0, mTown.State.FindAccount("arena").characters[0].tower.floor);
+        DHTowerChanllengeResult result = (DHTowerChanllengeResult)Object.FindObjectOfType(typeof(DHTowerChanllengeResult));
+        Assert.True(result.m_winPanel.activeSelf);
+        Assert.Equal("Reward: 500 exp, 100 gold", result.m_rewardInfo.text);
+        Assert.Equal(gold + 100, DHPlayer.GetGoldAmount());
+        steps = mTown.Play(lines.Skip(next).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE tower floor 961002"));
+        Assert.Equal(1, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
+        UILabel record = DHTowerOfBabelMain.Self.m_recordPanel.GetComponentsInChildren<UILabel>().Single(l => l.text.Contains("floor"));
+        Assert.Equal("Valka cleared floor 1: 500 exp, 100 gold", record.text);
     }
 }
 

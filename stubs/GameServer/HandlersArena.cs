@@ -37,8 +37,9 @@ namespace GameServer
         public List<WorldBossPanel> worldBosses = new List<WorldBossPanel>();
 
         // the tower of Babel (job 55): its floors, the resets a day, the price of one more, the scene of its floors'
-        // battles (a floor's scene is floorScene + the floor)
+        // battles (a floor's scene is floorScene + the floor), the floors that are fought (their enemies and reward)
         public int towerLayers = 20;
+        public List<TowerFloor> towerFloors = new List<TowerFloor>();
         public int towerResets = 1;
         public Price towerResetPrice = new Price { price = 20, priceType = 5 };
         public int floorScene = 961000;
@@ -67,11 +68,20 @@ namespace GameServer
         public List<PkLogEntry> log = new List<PkLogEntry>();
     }
 
+    // A floor of the tower: a stage whose last wave beaten gives its reward.
+    public class TowerFloor : StageInfo
+    {
+        public int exp;
+        public int gold;
+    }
+
+    // A character's tower: the floor it has reached, its best, the resets used today, the floors' rewards won
     public class TowerRecord
     {
         public int floor;
         public int best;
         public int resets;
+        public List<TowerRewardInfo> records = new List<TowerRewardInfo>();
     }
 
     public class PkLogEntry
@@ -116,6 +126,10 @@ namespace GameServer
             // enemies (the opponent is the client's AI copy). False when the scene is none of the arena's.
             private bool EnterArenaScene(SystemEnteredScene req, short seq)
             {
+                if (EnterTowerFloor(req, seq))
+                {
+                    return true;
+                }
                 SceneInfo scene = Arena.FindScene(req.id);
                 if (scene == null)
                 {
@@ -430,6 +444,7 @@ namespace GameServer
                 info.resetNumberPerBuy = 1;
                 info.fastDarePrice = new Price();
                 info.fightForce = -1;
+                info.recordList.AddRange(t.records);
                 return info;
             }
 
@@ -440,8 +455,9 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_TOWEROFBABEL_OPEN_RSP_10201, info, seq, string.Format("floor {0}/{1}, best {2}, {3} reset(s) left", info.currLayer, info.totalLayer, info.highestRecord, info.resetNumber));
             }
 
-            // A dare of the next floor: the way into the floor's battle scene; refused at the top.
-            [Handles(MsgNode.E_CMD.E_LC_MSG_TOWER_DARE_REQ_10211)]
+            // A dare of the next floor (from the tower, or again / the next floor from a floor's result): the way into
+            // the floor's battle scene; refused at the top.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_TOWER_DARE_REQ_10211, MsgNode.E_CMD.E_LC_MESSAGE_TYPE_TOWER_CHALLENT)]
             private void TowerDare(short seq, byte[] body)
             {
                 TowerRecord t = mCharacter.tower;
@@ -473,6 +489,64 @@ namespace GameServer
                 rsp.currLayer = 0;
                 rsp.resetNumber = Arena.towerResets - t.resets;
                 Send(MsgNode.E_CMD.E_LC_MSG_TOWER_RESET_LAYER_RSP_10203, rsp, seq, "floor 0, " + rsp.resetNumber + " reset(s) left");
+            }
+
+            // SYSTEM_ENTERED_SCENE of a tower floor: only the next floor (1122 else), run as a stage is (the battle
+            // stand-in's waves and hits); its last wave beaten is TowerFloorWon's. False when the scene is no floor.
+            private bool EnterTowerFloor(SystemEnteredScene req, short seq)
+            {
+                TowerFloor floor = Arena.towerFloors.FirstOrDefault(f => f.id == req.id);
+                if (floor == null)
+                {
+                    return false;
+                }
+                SystemInitScene init = new SystemInitScene();
+                if (floor.id != Arena.floorScene + mCharacter.tower.floor + 1)
+                {
+                    init.msg = Code(1122, "Floor " + (floor.id - Arena.floorScene) + " is not open.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, "refused: floor " + floor.id + " not next");
+                    return true;
+                }
+                mStage = new StageRun { Stage = floor };
+                mCharacter.player.attr.hp = mCharacter.player.attr.maxHp;
+                init.id = floor.id;
+                init.type = floor.type;
+                init.title = floor.title;
+                init.mapInfo = floor.MapInfo();
+                init.positionInterval = floor.positionInterval;
+                init.pos = new Position { x = floor.pos[0], y = floor.pos[1] };
+                init.player = mCharacter.player;
+                init.backgroundMusic = floor.music;
+                init.detail = "W" + floor.waves.Count;
+                Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("tower floor {0} map {1}, {2} wave(s)", floor.id, floor.mapId, floor.waves.Count));
+                BattleSkillInit skills = new BattleSkillInit();
+                foreach (Skill s in mCharacter.player.skill)
+                {
+                    skills.skills.Add(new BattleSkill { id = s.id });
+                }
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SKILL_INIT, skills, 0, skills.skills.Count + " skill(s)");
+                return true;
+            }
+
+            // The last wave of a tower floor beaten: the floor reached, its reward given and kept for the record
+            // panel, the result (2 at the top: no next floor). False when the stage is no floor.
+            private bool TowerFloorWon()
+            {
+                TowerFloor floor = mStage.Stage as TowerFloor;
+                if (floor == null)
+                {
+                    return false;
+                }
+                TowerRecord t = mCharacter.tower;
+                t.floor = floor.id - Arena.floorScene;
+                t.best = Math.Max(t.best, t.floor);
+                TowerRewardInfo reward = new TowerRewardInfo { layer = t.floor, exp = floor.exp, gold = floor.gold };
+                t.records.Add(reward);
+                mCharacter.player.curr_exp += floor.exp;
+                mCharacter.player.gold += floor.gold;
+                babelResultInfo result = new babelResultInfo { exp = reward, player = mCharacter.player, result = t.floor >= Arena.towerLayers ? 2 : 1, nextFightForce = -1 };
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_TOWER_RESULT_10208, result, 0, string.Format("floor {0} won: +{1} exp, +{2} gold", t.floor, floor.exp, floor.gold));
+                return true;
             }
 
             #endregion

@@ -477,6 +477,11 @@ namespace GameServer
                 }
                 mStage.Over = true;
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_END_OF_LAST_WAVE, null, 0, "stage " + mStage.Stage.id + " cleared");
+                // a tower floor's and a world boss's end are the arena's (HandlersArena.cs)
+                if (TowerFloorWon())
+                {
+                    return;
+                }
                 // the stars: solo, within the instance's time, in a team (never here), without a hit taken; the
                 // result shows 2 for a star earned now, 1 for one earned before, 0 for one not earned
                 InstanceInfo inst = FindInstance(mStage.Stage.id / 100 * 100);
