@@ -61,36 +61,16 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
     }
 
     // The lines of a step file from the one that holds a text (the activity buttons are unfolded by the tests before).
-    private static string[] From(string file, string text)
+    internal static string[] From(string file, string text)
     {
         string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", file));
         return lines.Skip(System.Array.FindIndex(lines, l => l.Contains(text))).ToArray();
     }
-
-    // Job 58: the world boss's page, its reward ranks, the challenge into the boss's scene, and back to town (the
-    // arena window of the tests before closed first).
-    [Fact]
-    public void C_the_world_boss_is_challenged()
-    {
-        Assert.Null(mTown.Play("press \"UI Root/MainPanel/JJCWindow(Clone)/Root/CloseBtn\"", "wait 0.5").Failure);
-        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-world-boss.steps"));
-        int boss = System.Array.FindIndex(lines, l => l.Contains("Activity/bossBtn"));
-        int challenge = System.Array.FindIndex(lines, l => l.Contains("ChallengeBtn"));
-        Steps steps = mTown.Play(lines.Skip(boss).Take(challenge - boss).ToArray());
-        Assert.Null(steps.Failure);
-        DHWorldBossWindow window = (DHWorldBossWindow)Object.FindObjectOfType(typeof(DHWorldBossWindow));
-        Assert.True(window.root.activeSelf);
-        Assert.Equal(970101, window.dragpanel.CurContent.activityId);
-        Assert.Equal(2, window.rewardPanel.table.transform.childCount);
-        steps = mTown.Play(lines.Skip(challenge).ToArray());
-        Assert.Null(steps.Failure);
-        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 970101"));
-        Assert.Equal("town", Application.loadedLevelName);
-    }
 }
 
-// The territory (job 59) and the tower of Babel (job 55) with the arena's account, in a client of their own (after a
-// battle's way back to town the arena's client takes no more taps of the town's activity buttons); in name order.
+// The territory (job 59), the tower of Babel (job 55) and the world boss (job 58) with the arena's account, in a client
+// of their own (after the PK fight's way back to town the arena's client takes no more taps of the town's activity
+// buttons); in name order.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
 {
@@ -141,6 +121,50 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(1, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
         UILabel record = DHTowerOfBabelMain.Self.m_recordPanel.GetComponentsInChildren<UILabel>().Single(l => l.text.Contains("floor"));
         Assert.Equal("Valka cleared floor 1: 500 exp, 100 gold", record.text);
+    }
+
+    // Job 58: the world boss's page, its reward ranks, the challenge into the boss's scene (the tower window of the
+    // tests before closed first), the boss fought with the fight's damage rank shown and killed, the rank's reward
+    // claimed into the bag; back in town the boss's start pushed, the window opened again.
+    [Fact]
+    public void C_the_world_boss_is_challenged()
+    {
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/TowerOfBabel(Clone)/CloseBtn\"", "wait 0.5").Failure);
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-world-boss.steps"));
+        int boss = System.Array.FindIndex(lines, l => l.Contains("Activity/bossBtn"));
+        int challenge = System.Array.FindIndex(lines, l => l.Contains("ChallengeBtn"));
+        int claim = System.Array.FindIndex(lines, l => l.Contains("RewardBtn"));
+        Steps steps = mTown.Play(lines.Skip(boss).Take(challenge - boss).ToArray());
+        Assert.Null(steps.Failure);
+        DHWorldBossWindow window = (DHWorldBossWindow)Object.FindObjectOfType(typeof(DHWorldBossWindow));
+        Assert.True(window.root.activeSelf);
+        Assert.Equal(970101, window.dragpanel.CurContent.activityId);
+        Assert.Equal(2, window.rewardPanel.table.transform.childCount);
+        steps = mTown.Play(lines.Skip(challenge).Take(claim - challenge).ToArray());
+        Assert.Null(steps.Failure);
+        BattleSceneHurtRankUI rank = DHUIRootSingleton.instance.m_rankUI;
+        Assert.Equal(new[] { "Hild", "Valka" }, rank.infos.Take(2).Select(i => i.pName.text));
+        Assert.Equal("3000", rank.infos[1].damage.text);
+        Assert.False(rank.infos[2].go.activeSelf);
+        Assert.Equal("2", ((TipBagItemPanel)Object.FindObjectOfType(typeof(TipBagItemPanel))).lblRank.text);
+        steps = mTown.Play(lines.Skip(claim).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.Equal(1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Small Chest").Sum(i => i.amount));
+        Assert.Equal("town", Application.loadedLevelName);
+        Assert.Equal("WORLDBOSS_ACTIVITY_BUTTON_LABEL", DHBattleHallUI.shared().lblWorldBossTime.text);
+    }
+
+    // Job 58's own check: within the cooling after the fight a challenge is refused (968) and the cooling window shows
+    // the seconds left and the crystals that skip them.
+    [Fact]
+    public void D_a_challenge_while_cooling_opens_the_cooling_window()
+    {
+        Steps steps = mTown.Play(ArenaTests.From("arena-world-boss-cooling.steps", "ChallengeBtn"));
+        Assert.Null(steps.Failure);
+        DHCoolingWindow cooling = (DHCoolingWindow)Object.FindObjectOfType(typeof(DHCoolingWindow));
+        Assert.NotNull(cooling);
+        Assert.Equal("10", cooling.mCrystalNum.text);
+        Assert.Equal("town", Application.loadedLevelName);
     }
 }
 

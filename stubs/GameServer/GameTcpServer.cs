@@ -367,6 +367,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, bag, 0, mCharacter.bag.Count + " item(s)");
                 SendUnreadMail();
                 SceneEntered(scene);
+                WorldBossNews();
             }
         }
     }

@@ -35,6 +35,11 @@ namespace GameServer
 
         // the world bosses (job 58): each boss's page, its reward ranks; its instanceId is its battle scene (970000s)
         public List<WorldBossPanel> worldBosses = new List<WorldBossPanel>();
+        // the bosses' scenes (the boss as their one wave), the wait after a boss's fight before the next (cooling
+        // seconds) and the crystals that skip it
+        public List<StageInfo> bossScenes = new List<StageInfo>();
+        public int bossCooling = 60;
+        public int bossCoolingPrice = 10;
 
         // the tower of Babel (job 55): its floors, the resets a day, the price of one more, the scene of its floors'
         // battles (a floor's scene is floorScene + the floor), the floors that are fought (their enemies and reward)
@@ -100,6 +105,11 @@ namespace GameServer
         public PkRecord pk = new PkRecord();
         // the world bosses it has challenged
         public List<int> bossesFought = new List<int>();
+        // the damage it dealt to each boss in its last fight, the rewards of the bosses it helped kill (not yet claimed),
+        // when its last fight of each boss ended (unix seconds)
+        public Dictionary<int, long> bossDamage = new Dictionary<int, long>();
+        public List<WorldBossPlayer> bossRewards = new List<WorldBossPlayer>();
+        public Dictionary<int, long> bossFightEnd = new Dictionary<int, long>();
         // the tower of Babel: the floor it has reached, its best, the resets used today
         public TowerRecord tower = new TowerRecord();
     }
@@ -126,7 +136,7 @@ namespace GameServer
             // enemies (the opponent is the client's AI copy). False when the scene is none of the arena's.
             private bool EnterArenaScene(SystemEnteredScene req, short seq)
             {
-                if (EnterTowerFloor(req, seq))
+                if (EnterTowerFloor(req, seq) || EnterBossScene(req, seq))
                 {
                     return true;
                 }
@@ -589,7 +599,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_REWARD_DES, boss, seq, boss.rewards.Count + " reward rank(s) of " + req.instanceId);
             }
 
-            // A challenge: 948 below the boss's level, else the way into its scene (a battle portal).
+            // A challenge: 948 below the boss's level, 968 while cooling, else the way into its scene (a battle portal).
             [Handles(MsgNode.E_CMD.CMD_WORLD_BOSS_CLIENT_REQ, MsgNode.E_CMD.WorldBossClientReq)]
             private void WorldBossChallenge(short seq, byte[] body)
             {
@@ -608,6 +618,14 @@ namespace GameServer
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE, rsp, seq, "refused 948: level " + mCharacter.player.p_lv + " < " + boss.beginLv);
                     return;
                 }
+                // 968 within the cooling after its last fight ("seconds left,price"); persist 1 pays the crystals that skip it
+                long end, left = mCharacter.bossFightEnd.TryGetValue(boss.instanceId, out end) ? end + Arena.bossCooling - DateTimeOffset.UtcNow.ToUnixTimeSeconds() : 0;
+                if (left > 0 && (req.persist != 1 || !Pay(Arena.bossCoolingPrice, 1)))
+                {
+                    rsp.msg = Code(968, left + "," + Arena.bossCoolingPrice);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE, rsp, seq, "refused 968: cooling, " + rsp.msg.msg);
+                    return;
+                }
                 if (!mCharacter.bossesFought.Contains(boss.instanceId))
                 {
                     mCharacter.bossesFought.Add(boss.instanceId);
@@ -615,6 +633,126 @@ namespace GameServer
                 rsp.portal = new Portal { type = 2, target = boss.instanceId };
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE, rsp, seq, "into " + boss.bossName + "'s scene " + boss.instanceId);
+            }
+
+
+            // SYSTEM_ENTERED_SCENE of a boss's scene: run as a stage is (the battle stand-in's waves and hits), the
+            // damage of this fight from 0. False when the scene is no boss's.
+            private bool EnterBossScene(SystemEnteredScene req, short seq)
+            {
+                StageInfo scene = Arena.bossScenes.FirstOrDefault(b => b.id == req.id);
+                if (scene == null)
+                {
+                    return false;
+                }
+                mStage = new StageRun { Stage = scene };
+                mCharacter.bossDamage[scene.id] = 0;
+                mCharacter.player.attr.hp = mCharacter.player.attr.maxHp;
+                SystemInitScene init = new SystemInitScene();
+                init.id = scene.id;
+                init.type = scene.type;
+                init.title = scene.title;
+                init.mapInfo = scene.MapInfo();
+                init.positionInterval = scene.positionInterval;
+                init.pos = new Position { x = scene.pos[0], y = scene.pos[1] };
+                init.player = mCharacter.player;
+                init.backgroundMusic = scene.music;
+                init.detail = "W1";
+                Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("boss scene {0} map {1}", scene.id, scene.mapId));
+                BattleSkillInit skills = new BattleSkillInit();
+                foreach (Skill s in mCharacter.player.skill)
+                {
+                    skills.skills.Add(new BattleSkill { id = s.id });
+                }
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SKILL_INIT, skills, 0, skills.skills.Count + " skill(s)");
+                return true;
+            }
+
+            // The boss's fighters by the damage of their last fight (the characters of the player state), best first.
+            private List<WorldBossPlayer> BossRank(int boss)
+            {
+                long damage;
+                return mServers.State.AllCharacters().Where(c => c.bossDamage.TryGetValue(boss, out damage) && damage > 0)
+                    .OrderByDescending(c => c.bossDamage[boss])
+                    .Select((c, i) => new WorldBossPlayer { player = c.player, damage = c.bossDamage[boss], rank = i + 1 }).ToList();
+            }
+
+            // The player's hits on a boss (after the battle stand-in's answer): the fight's damage rank.
+            private void WorldBossHurt(long damage)
+            {
+                if (!Arena.bossScenes.Contains(mStage.Stage) || damage <= 0)
+                {
+                    return;
+                }
+                int boss = mStage.Stage.id;
+                mCharacter.bossDamage[boss] += damage;
+                List<WorldBossPlayer> rank = BossRank(boss);
+                WorldBossBattleInfo info = new WorldBossBattleInfo { damage = mCharacter.bossDamage[boss], countOfPlayer = rank.Count };
+                info.rank = rank.First(p => p.player == mCharacter.player).rank;
+                info.player.AddRange(rank);
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_BATTLEINFO, info, 0, string.Format("damage {0}, rank {1} of {2}", info.damage, info.rank, info.countOfPlayer));
+            }
+
+            // The boss's last wave beaten: the kill told, the reward of the player's rank kept until claimed and shown,
+            // the cooling from now. False when the stage is no boss's.
+            private bool WorldBossKilled()
+            {
+                if (!Arena.bossScenes.Contains(mStage.Stage))
+                {
+                    return false;
+                }
+                int boss = mStage.Stage.id;
+                mCharacter.bossFightEnd[boss] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_KILLBOSS, null, 0, "boss " + boss + " killed");
+                WorldBossPlayer mine = BossRank(boss).First(p => p.player == mCharacter.player);
+                WorldBossPanel page = Arena.worldBosses.FirstOrDefault(b => b.instanceId == boss);
+                WorldBossRewardPackage package = page == null ? null : page.rewards.FirstOrDefault(r => r.rankBegin <= mine.rank && mine.rank <= r.rankEnd);
+                WorldBossPlayer reward = new WorldBossPlayer { rank = mine.rank, damage = mine.damage, lastName = mCharacter.player.name };
+                if (package != null)
+                {
+                    reward.rewards.AddRange(package.rewards);
+                    mCharacter.bossRewards.Add(reward);
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_SHOW_REWARLD_INFO, reward, 0, string.Format("rank {0}, {1} reward(s)", reward.rank, reward.rewards.Count));
+                return true;
+            }
+
+            // A claim of the rewards kept: into the bag; 959 when there is none, 226 when the bag can't take them.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_HALL_REQ_WORLDBOSS_GET_REWARLD)]
+            private void WorldBossClaim(short seq, byte[] body)
+            {
+                RspMineIncomeInfo rsp = new RspMineIncomeInfo();
+                List<BagItem> items = mCharacter.bossRewards.SelectMany(r => r.rewards).ToList();
+                if (items.Count == 0 || mCharacter.bag.Count + items.Count > mCharacter.player.bag_capacity)
+                {
+                    rsp.msg = Code(items.Count == 0 ? 959 : 226);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_GET_REWARLD, rsp, seq, "refused " + rsp.msg.code);
+                    return;
+                }
+                mCharacter.bossRewards.Clear();
+                rsp.bag = new HallRspForOpenBag();
+                foreach (BagItem item in items)
+                {
+                    rsp.bag.item_arr.Add(PutInBag(item));
+                }
+                rsp.item.AddRange(items);
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_GET_REWARLD, rsp, seq, string.Join(", ", items.Select(i => i.amount + " " + i.name)) + " into the bag");
+            }
+
+            // Entering a town: the start of each boss open now that the character's level reaches, and the rewards it
+            // has to claim.
+            private void WorldBossNews()
+            {
+                foreach (WorldBossPanel boss in Arena.worldBosses.Where(b => b.nextStartLeft == 0 && mCharacter.player.p_lv >= b.beginLv))
+                {
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_START, new WorldBossBroadcast { instanceId = boss.instanceId, startSecond = 0 }, 0, "boss " + boss.instanceId + " open");
+                }
+                if (mCharacter.bossRewards.Count > 0)
+                {
+                    WorldBossGlobalInfo info = new WorldBossGlobalInfo { rewardNumber = mCharacter.bossRewards.Count };
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_REQ_WORLDBOSS_HAS_REWARD, info, 0, info.rewardNumber + " reward(s) to claim");
+                }
             }
 
             #endregion

@@ -415,6 +415,7 @@ namespace GameServer
                 {
                     Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_CHARACTER_DEAD, dead, 0, "cid " + dead.cid + ", " + dead.dropItemArr.Count + " drop(s)");
                 }
+                WorldBossHurt(rsp.states.skillStatus.Sum(s => s.hpChange));
                 foreach (Enemy enemy in strikers)
                 {
                     StrikeBack(enemy);
@@ -478,7 +479,7 @@ namespace GameServer
                 mStage.Over = true;
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_END_OF_LAST_WAVE, null, 0, "stage " + mStage.Stage.id + " cleared");
                 // a tower floor's and a world boss's end are the arena's (HandlersArena.cs)
-                if (TowerFloorWon())
+                if (TowerFloorWon() || WorldBossKilled())
                 {
                     return;
                 }
