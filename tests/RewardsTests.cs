@@ -202,6 +202,63 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Equal(1, Me.rewards.mineFreeUsed);
     }
 
+    // The query that the client opens when crystals are short: its text, then it is closed with the activity window.
+    private void CloseCrystalsShortQueryAndActivities()
+    {
+        QueryWithCheckBoxWindow query = (QueryWithCheckBoxWindow)Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow));
+        Assert.NotNull(query);
+        Assert.Equal(Localization.GetValue("CRYSTAL_NOT_ENOUGH_TIP_CHARGE"), query.m_tipLabel.text);
+        Object.Destroy(query.gameObject);
+        Assert.Null(mTown.Play("wait 0.2", "press \"UI Root/MainPanel/ActivityWindow(Clone)/Root/CloseBtn\"").Failure);
+    }
+
+    [Fact]
+    public void With_no_free_dig_and_no_crystals_a_dig_is_not_sent()
+    {
+        if (Me.rewards.mineFreeUsed == 0)
+        {
+            The_activity_window_opens_on_the_mine_and_its_free_dig_gives_its_items();
+        }
+        Play("rewards-mine-short.steps");
+        Assert.False(mTown.Logged("-> E_LC_MSG_ACTIVITY_RSP_GET_MIND_RESULT"));
+        CloseCrystalsShortQueryAndActivities();
+    }
+
+    // The activity button's count of free times (DHBattleHallUI.RefreshActivityAmount).
+    private static string ActivityBadge()
+    {
+        Transform amount = DHBattleHallUI.shared().activityBtn.transform.Find("Amount");
+        return amount.gameObject.activeSelf ? amount.Find("Label").GetComponent<UILabel>().text : "0";
+    }
+
+    [Fact]
+    public void The_luck_cards_free_flip_gives_the_card_in_turn_and_the_free_times_count_it()
+    {
+        if (Me.rewards.luckCardFlips > 0)
+        {
+            return;    // the other luck card test flipped first
+        }
+        int items = Me.bag.Count;
+        Play("rewards-luckcard.steps");
+        Assert.Equal(items + 1, Me.bag.Count);
+        Assert.Contains(Me.bag, b => b.typeId == 4501);
+        Assert.Equal(1, DHMain.playerFunction.CalculateItemsAmount(0, 45, 2));
+        Assert.Equal(Me.rewards.mineFreeUsed == 0 ? "1" : "0", ActivityBadge());
+    }
+
+    [Fact]
+    public void With_no_free_flip_and_no_crystals_the_cards_are_not_washed()
+    {
+        if (Me.rewards.luckCardFlips == 0)
+        {
+            The_luck_cards_free_flip_gives_the_card_in_turn_and_the_free_times_count_it();
+        }
+        Play("rewards-luckcard-short.steps");
+        Assert.True(GameObject.Find("UI Root/MainPanel/ActivityWindow(Clone)/Root/Pages/LuckCard/Root/WashBtn").activeSelf);
+        Assert.False(mTown.Logged("-> E_LC_MSG_ACTIVITY_RSP_GET_CARD_RESULT"));
+        CloseCrystalsShortQueryAndActivities();
+    }
+
     [Fact]
     public void The_follis_part_gives_the_reward_of_a_day_in_town()
     {

@@ -32,6 +32,7 @@ namespace GameServer
         // the festival exchanges of the exchange window and the activity window's festival page, by activityId
         public List<Exchange> exchanges = new List<Exchange>();
         public Mine mine = new Mine();
+        public LuckCard luckCard = new LuckCard();
         // follis events (login days, 2): each reward's rewardType = the days in town it needs
         public List<Follis> follis = new List<Follis>();
         public Invite invite = new Invite();
@@ -74,6 +75,17 @@ namespace GameServer
         public string detail = string.Empty;
         public Price price = new Price();
         public List<BagItem> items = new List<BagItem>();
+    }
+
+    // The luck card: free flips a day (and the VIP level's freeLuckyCard), then a price; a flip gives the cards' items
+    // in turn (no odds).
+    public class LuckCard
+    {
+        public int freeADay;
+        public string timeShow = string.Empty;
+        public string detail = string.Empty;
+        public Price price = new Price();
+        public List<BagItem> cards = new List<BagItem>();
     }
 
     public class Follis
@@ -153,6 +165,10 @@ namespace GameServer
         // the character whose invite code this one entered (0: none)
         public long inviter;
         public int mineFreeUsed;
+        // the luck card: the day of the free flips used, the flips so far
+        public string luckCardDay = string.Empty;
+        public int luckCardFreeUsed;
+        public int luckCardFlips;
     }
 
     public partial class ServerState
@@ -673,7 +689,65 @@ namespace GameServer
                 {
                     mine.feeTimes = MineFreeLeft();
                 }
+                foreach (RspActivityInfo.ActivityInfo card in rsp.activity.Where(a => a.activityType == 8500))
+                {
+                    card.feeTimes = LuckCardFreeLeft();
+                }
                 return rsp;
+            }
+
+            private int LuckCardFreeLeft()
+            {
+                if (Progress.luckCardDay != RewardDay)
+                {
+                    Progress.luckCardDay = RewardDay;
+                    Progress.luckCardFreeUsed = 0;
+                }
+                SystemRechargeInfo.Vip vip = Rewards.vipLevels.FirstOrDefault(v => v.vipLv == mCharacter.player.vipLv);
+                return Math.Max(0, Rewards.luckCard.freeADay + (vip == null ? 0 : vip.freeLuckyCard) - Progress.luckCardFreeUsed);
+            }
+
+            private RspTurnoverCardInfo LuckCardInfo()
+            {
+                RspTurnoverCardInfo info = new RspTurnoverCardInfo();
+                info.timeShow = Rewards.luckCard.timeShow;
+                info.detail = Rewards.luckCard.detail;
+                info.freeTota = LuckCardFreeLeft();
+                info.price = info.freeTota > 0 ? new Price() : CopyMsg(Rewards.luckCard.price);
+                info.item.AddRange(Rewards.luckCard.cards.Select(CopyMsg));
+                return info;
+            }
+
+            [Handles(MsgNode.E_CMD.REQ_TURNOVER_CARD_INFO)]
+            private void LuckCardInfoRequest(short seq, byte[] body)
+            {
+                RspTurnoverCardInfo info = LuckCardInfo();
+                Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_CARD_INFO, info, seq, info.item.Count + " card(s), " + info.freeTota + " free flip(s)");
+            }
+
+            // A flip: free while the day's free flips last, then paid; it gives the next card in turn.
+            [Handles(MsgNode.E_CMD.REQ_TURNOVER_CARD)]
+            private void LuckCardFlip(short seq, byte[] body)
+            {
+                RspExchangeInfo rsp = new RspExchangeInfo();
+                bool free = LuckCardFreeLeft() > 0;
+                if (Rewards.luckCard.cards.Count == 0 || (!free && !PayPrice(Rewards.luckCard.price)))
+                {
+                    rsp.msg = RewardMsg(REWARD_TAKEN, PriceShort(Rewards.luckCard.price));
+                    Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_CARD_RESULT, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                if (free)
+                {
+                    Progress.luckCardFreeUsed++;
+                }
+                BagItem prize = Rewards.luckCard.cards[Progress.luckCardFlips % Rewards.luckCard.cards.Count];
+                Progress.luckCardFlips++;
+                rsp.item.Add(CopyMsg(prize));
+                rsp.bag = GrantItems(new[] { prize });
+                rsp.player = mCharacter.player;
+                rsp.rspTurnoverCardInfo = LuckCardInfo();
+                Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_CARD_RESULT, rsp, seq, "flipped: " + prize.name + (free ? " (free)" : "") + ", " + rsp.rspTurnoverCardInfo.freeTota + " free left");
             }
 
             private int MineFreeLeft()
