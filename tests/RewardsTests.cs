@@ -62,6 +62,26 @@ public class RewardsTests : IClassFixture<Town>
     }
 
     [Fact]
+    public void Recharge_info_with_no_VIP_rows_opens_no_recharge_window()
+    {
+        var vip = mTown.State.rewards.vipLevels;
+        mTown.State.rewards.vipLevels = vip.Take(0).ToList();
+        try
+        {
+            Play("rewards-recharge-novip.steps");
+        }
+        finally
+        {
+            mTown.State.rewards.vipLevels = vip;
+        }
+        Assert.Null(GameObject.Find("UI Root/MainPanel/NewRechargeWindow(Clone)"));
+        QueryWindow query = (QueryWindow)Object.FindObjectOfType(typeof(QueryWindow));
+        Assert.Equal("ERROR 2008", query.m_tipLabel.text);
+        Assert.Null(mTown.Play("press \"QueryWindow(Clone)/OneBtn/ConfirmBtn\"").Failure);
+        DHFirstPayWindow.Self.OnClose();
+    }
+
+    [Fact]
     public void The_rewards_window_gives_the_first_login_day_the_level_1_reward_and_a_gift_codes_reward()
     {
         long gold = Me.player.gold;
@@ -329,6 +349,18 @@ public class VipTests : IClassFixture<VipTown>
         Assert.Equal("rewards-vip-notreached.steps:9: press \"" + VIP_PAGE + "vipItem01/Reward/ReceiveBtn\": '" + VIP_PAGE
             + "vipItem01/Reward/ReceiveBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
         Assert.False(mTown.Logged("<- NTH_HALL_RECEIVE_GROW_UP_REWARD"));
+    }
+
+    // Job 46: after the first-pay reward, the recharge window offers the day's recharge reward, which needs a recharge
+    // that day (billing stays unpaid).
+    [Fact]
+    public void With_no_recharge_today_the_days_recharge_reward_takes_no_tap()
+    {
+        Steps steps = Play("rewards-dayrecharge.steps");
+        Assert.Equal("rewards-dayrecharge.steps:7: press \"UI Root/MainPanel/NewRechargeWindow(Clone)/RechargePanel/Reward/ReceiveBtn\": 'UI Root/MainPanel/"
+            + "NewRechargeWindow(Clone)/RechargePanel/Reward/ReceiveBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.Equal(Localization.GetValue("DAY_FIRST_RECHARGE"), GameObject.Find("UI Root/MainPanel/NewRechargeWindow(Clone)/RechargePanel/Reward/Title").GetComponent<UILabel>().text);
+        Assert.False(mTown.Logged("<- E_LC_MSG_RECV_DAY_RECHARGE_REWARD"));
     }
 
     // (on this client: its character has entered no invite code)
