@@ -20,18 +20,23 @@ public class RewardsTests : IClassFixture<Town>
     }
 
     // A step file begins in town with no window open and the town's buttons folded, as after the way in.
-    private Steps Play(string file, bool toTheEnd = true)
+    internal static void Fold(Town town)
     {
         Messenger.Broadcast("DELEGATE_NAME_CLOSE_ALL_WINDOW");
         if (DHBattleHallUI.shared().foldBtn.isChecked)
         {
-            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"").Failure);
+            Assert.Null(town.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"").Failure);
         }
         if (DHActivityFoldBtn.Self.m_checkBox.isChecked)
         {
-            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn\"").Failure);
+            Assert.Null(town.Play("press \"UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn\"").Failure);
         }
-        mTown.Play("wait 0.5");
+        town.Play("wait 0.5");
+    }
+
+    private Steps Play(string file, bool toTheEnd = true)
+    {
+        Fold(mTown);
         int exceptions = PlayerLoop.Exceptions.Count;
         Steps steps = mTown.PlayFile(file);
         if (toTheEnd)
@@ -323,8 +328,7 @@ public class VipTests : IClassFixture<VipTown>
 
     private Steps Play(string file)
     {
-        Messenger.Broadcast("DELEGATE_NAME_CLOSE_ALL_WINDOW");
-        mTown.Play("wait 0.3");
+        RewardsTests.Fold(mTown);
         int exceptions = PlayerLoop.Exceptions.Count;
         Steps steps = mTown.PlayFile(file);
         Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
@@ -361,6 +365,17 @@ public class VipTests : IClassFixture<VipTown>
             + "NewRechargeWindow(Clone)/RechargePanel/Reward/ReceiveBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
         Assert.Equal(Localization.GetValue("DAY_FIRST_RECHARGE"), GameObject.Find("UI Root/MainPanel/NewRechargeWindow(Clone)/RechargePanel/Reward/Title").GetComponent<UILabel>().text);
         Assert.False(mTown.Logged("<- E_LC_MSG_RECV_DAY_RECHARGE_REWARD"));
+    }
+
+    // Job 54: ten rolls, paid with the character's bound crystals.
+    [Fact]
+    public void Ten_rolls_of_the_carnival_give_the_next_ten_slots_for_450_crystals()
+    {
+        long gold = DHMain.playerFunction.mGold;
+        Assert.Null(Play("rewards-carnival-ten.steps").Failure);
+        Assert.Equal(50, DHPlayer.GetBoundCrystalAmount());
+        Assert.Equal(gold + 2000 + 5000 + 10000, DHMain.playerFunction.mGold);    // slots 2, 5 and 8
+        Object.Destroy(GameObject.Find("CarnivalWindow(Clone)"));
     }
 
     // (on this client: its character has entered no invite code)
