@@ -107,6 +107,14 @@ public class RewardsTests : IClassFixture<Town>
     }
 
     [Fact]
+    public void With_no_gift_code_typed_nothing_is_sent()
+    {
+        Play("rewards-rewards-nocode.steps");
+        Assert.Equal(Localization.GetValue("CDKEY_EMPTY_TIP"), DHUtils.mStaPopupWindow.m_tipLabel.text);
+        Assert.False(mTown.Logged("<- NTH_HALL_EXCHANGE__REWARD"));
+    }
+
+    [Fact]
     public void The_liveness_window_takes_the_reward_that_the_login_task_reaches()
     {
         if (Me.rewards.livenessTaken.Contains(10))
@@ -292,6 +300,16 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Equal(gold + 600, Me.player.gold);
         Assert.Equal(gold + 600, DHMain.playerFunction.mGold);
         Assert.Contains("folli:201", Me.rewards.claimed);
+    }
+
+    [Fact]
+    public void A_follis_reward_of_days_not_reached_takes_no_tap()
+    {
+        Steps steps = Play("rewards-follis-notreached.steps", false);
+        Assert.Equal("rewards-follis-notreached.steps:10: press \"UI Root/MainPanel/RewardWindow(Clone)/Follis/Root/Page/List/Table/1/AwardBtn\": 'UI Root/MainPanel/"
+            + "RewardWindow(Clone)/Follis/Root/Page/List/Table/1/AwardBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- CMD_FOLLI_REWARD"));
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/RewardWindow(Clone)/CloseBtn\"").Failure);
     }
 
     [Fact]
