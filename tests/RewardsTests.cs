@@ -313,6 +313,16 @@ public class RewardsTests : IClassFixture<Town>
     }
 
     [Fact]
+    public void A_share_reward_for_friends_not_invited_takes_no_tap()
+    {
+        Steps steps = Play("rewards-invite-notreached.steps", false);
+        Assert.Equal("rewards-invite-notreached.steps:13: press \"UI Root/MainPanel/RewardWindow(Clone)/Main/Invite/Slots/1/2/GetBtn\": 'UI Root/MainPanel/"
+            + "RewardWindow(Clone)/Main/Invite/Slots/1/2/GetBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- E_LH_MSG_HALL_REQUEST_FOR_HALL_REQUEST_INVITE_SHARE_REWARD_5744"));
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/RewardWindow(Clone)/CloseBtn\"").Failure);
+    }
+
+    [Fact]
     public void The_invite_page_takes_another_players_code_gives_the_share_reward_and_shares()
     {
         long gold = Me.player.gold;
