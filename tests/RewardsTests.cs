@@ -455,9 +455,9 @@ public class PromotionTests : IClassFixture<PromotionTown>
     [Fact]
     public void The_town_offers_the_sale_and_a_double_tap_buys_its_goods()
     {
-        if (DHSalesPromotionWindow.Self != null)
+        if (Me.rewards.promotionBought.Count > 0)
         {
-            return;    // the other promotion test bought first
+            return;    // another promotion test bought first
         }
         long gold = Me.player.gold;
         int items = Me.bag.Count;
@@ -473,6 +473,10 @@ public class PromotionTests : IClassFixture<PromotionTown>
     {
         if (DHSalesPromotionWindow.Self == null)
         {
+            if (Me.rewards.promotionBought.Count > 0)
+            {
+                return;    // the short-of-gold test ran it and closed the window
+            }
             The_town_offers_the_sale_and_a_double_tap_buys_its_goods();
         }
         string ends = mTown.State.rewards.promotion.ends;
@@ -489,5 +493,25 @@ public class PromotionTests : IClassFixture<PromotionTown>
         Assert.Equal(gold, Me.player.gold);
         Assert.False(DHMain.m_showSalesBtn);
         Assert.True(mTown.Logged("-> E_LC_MSG_SALESPROMOTION_BUY_RSP refused"));
+    }
+
+    // (the window that the town's start opened is closed by this test: the test of the sale that is over runs first)
+    [Fact]
+    public void With_too_little_gold_for_the_goods_the_window_closes_and_nothing_is_bought()
+    {
+        if (DHSalesPromotionWindow.Self == null && Me.rewards.promotionBought.Count > 0)
+        {
+            return;
+        }
+        Goods_of_a_sale_that_is_over_are_not_sold();
+        Object.Destroy(((QueryWindow)Object.FindObjectOfType(typeof(QueryWindow))).gameObject);    // "expired"
+        long gold = Me.player.gold;
+        Play("rewards-promotion-short.steps");
+        Assert.Equal(gold - 250, Me.player.gold);
+        Assert.Equal(2, Me.rewards.promotionBought[1]);
+        Assert.Null(DHSalesPromotionWindow.Self);
+        QueryWithCheckBoxWindow query = (QueryWithCheckBoxWindow)Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow));
+        Assert.Equal(Localization.GetValue("GOLD_NOT_ENOUGH_TIP_CHARGE"), query.m_tipLabel.text);
+        Object.Destroy(query.gameObject);
     }
 }
