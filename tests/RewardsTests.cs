@@ -334,10 +334,11 @@ public class RewardsTests : IClassFixture<Town>
     }
 }
 
-// The client of a character that has reached VIP 1 (the player state's account "vip").
+// The client of a character that has reached VIP 1 (the player state's account "vip"); its server hides the rewards
+// window's gift-code tab (disableRecharge 2).
 public class VipTown : Town
 {
-    public VipTown() : base("vip", string.Empty)
+    public VipTown() : base("vip", string.Empty, state => state.rewards.disableRecharge = 2)
     {
     }
 }
@@ -406,6 +407,14 @@ public class VipTests : IClassFixture<VipTown>
         Object.Destroy(GameObject.Find("CarnivalWindow(Clone)"));
     }
 
+    // Job 48: with the server's disableRecharge 2 the rewards window has no gift-code tab.
+    [Fact]
+    public void With_disableRecharge_2_the_rewards_window_has_no_gift_code_tab()
+    {
+        Steps steps = Play("rewards-rewards-nogift.steps");
+        Assert.Equal("rewards-rewards-nogift.steps:10: press \"UI Root/MainPanel/RewardWindow(Clone)/Main/Tabs/Gift\": 'UI Root/MainPanel/RewardWindow(Clone)/Main/Tabs/Gift' is hidden", steps.Failure);
+    }
+
     // (on this client: its character has entered no invite code)
     [Fact]
     public void An_invite_code_too_short_is_not_sent()
@@ -417,11 +426,13 @@ public class VipTests : IClassFixture<VipTown>
 }
 
 // The client of the VIP 1 character of the player state (level 5, its login days and first-pay reward taken): the
-// town offers it the sales promotion at the start (what the process has shown before is a new process's again).
+// town offers it the sales promotion at the start (what the process has shown before is a new process's again); its
+// server switches recharge off (disableRecharge 1).
 public class PromotionTown : Town
 {
     public PromotionTown() : base("vip", string.Empty, state =>
     {
+        state.rewards.disableRecharge = 1;
         DHAppManager.mStaAutoShowLoginReward = true;
         DHAppManager.mStaAutoShowFirstPay = true;
     })
@@ -493,6 +504,21 @@ public class PromotionTests : IClassFixture<PromotionTown>
         Assert.Equal(gold, Me.player.gold);
         Assert.False(DHMain.m_showSalesBtn);
         Assert.True(mTown.Logged("-> E_LC_MSG_SALESPROMOTION_BUY_RSP refused"));
+    }
+
+    // Job 44: with recharge switched off by the server the recharge button asks for nothing.
+    [Fact]
+    public void With_recharge_switched_off_the_recharge_button_sends_no_query()
+    {
+        if (Me.rewards.promotionBought.Count == 0)
+        {
+            The_town_offers_the_sale_and_a_double_tap_buys_its_goods();    // the town's start offers the sale first
+        }
+        Play("rewards-recharge-disabled.steps");
+        Assert.False(mTown.Logged("-> E_LC_MSG_SYSTEM_RSP_FOR_GET_RECHARGE_INFO_9510"));
+        QueryWindow query = (QueryWindow)Object.FindObjectOfType(typeof(QueryWindow));
+        Assert.Equal(Localization.GetValue("RECHARGE_DISABLE"), query.m_tipLabel.text);
+        Assert.Null(mTown.Play("press \"QueryWindow(Clone)/OneBtn/ConfirmBtn\"").Failure);
     }
 
     // (the window that the town's start opened is closed by this test: the test of the sale that is over runs first)

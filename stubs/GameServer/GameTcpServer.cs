@@ -306,6 +306,7 @@ namespace GameServer
                 rsp.mapInfo = scene.MapInfo();
                 rsp.player = character.player;
                 rsp.firstRechargeStatus = character.rewards.firstRechargeStatus;
+                rsp.disableRecharge = mServers.State.rewards.disableRecharge;
                 FirstEnterScene(rsp);
                 FirstEnterBag(rsp);
                 FirstEnterGrowth(rsp, seq);

@@ -15,6 +15,8 @@ namespace GameServer
     {
         public string currency = "USD";
         public float rate = 1;
+        // sent at the first enter: 1 recharge and VIP are switched off, 2 the rewards window's gift-code tab is hidden
+        public int disableRecharge;
         public List<SystemRechargeInfo.Recharge> rechargePacks = new List<SystemRechargeInfo.Recharge>();
         public List<SystemRechargeInfo.Vip> vipLevels = new List<SystemRechargeInfo.Vip>();
         // the first recharge's reward (shown by the first-pay window and the recharge window)
