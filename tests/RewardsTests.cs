@@ -192,6 +192,17 @@ public class RewardsTests : IClassFixture<Town>
         Object.Destroy(GameObject.Find("CarnivalWindow(Clone)"));
     }
 
+    [Fact]
+    public void With_no_crystals_ten_rolls_are_not_sent()
+    {
+        Play("rewards-carnival-ten-short.steps");
+        Assert.False(mTown.Logged("<- E_R_MSG_ROLL_TEN_TIME"));
+        QueryWithCheckBoxWindow query = (QueryWithCheckBoxWindow)Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow));
+        Assert.Equal(Localization.GetValue("CRYSTAL_NOT_ENOUGH_TIP_CHARGE"), query.m_tipLabel.text);
+        Object.Destroy(query.gameObject);
+        Object.Destroy(GameObject.Find("CarnivalWindow(Clone)"));
+    }
+
     private int Potions()
     {
         return Me.bag.Where(b => b.part == 0 && b.iconId == 0 && b.quality == 1).Sum(b => b.amount);
