@@ -20,18 +20,23 @@ public class RewardsTests : IClassFixture<Town>
     }
 
     // A step file begins in town with no window open and the town's buttons folded, as after the way in.
-    private Steps Play(string file, bool toTheEnd = true)
+    internal static void Fold(Town town)
     {
         Messenger.Broadcast("DELEGATE_NAME_CLOSE_ALL_WINDOW");
         if (DHBattleHallUI.shared().foldBtn.isChecked)
         {
-            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"").Failure);
+            Assert.Null(town.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"").Failure);
         }
         if (DHActivityFoldBtn.Self.m_checkBox.isChecked)
         {
-            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn\"").Failure);
+            Assert.Null(town.Play("press \"UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn\"").Failure);
         }
-        mTown.Play("wait 0.5");
+        town.Play("wait 0.5");
+    }
+
+    private Steps Play(string file, bool toTheEnd = true)
+    {
+        Fold(mTown);
         int exceptions = PlayerLoop.Exceptions.Count;
         Steps steps = mTown.PlayFile(file);
         if (toTheEnd)
@@ -62,6 +67,26 @@ public class RewardsTests : IClassFixture<Town>
     }
 
     [Fact]
+    public void Recharge_info_with_no_VIP_rows_opens_no_recharge_window()
+    {
+        var vip = mTown.State.rewards.vipLevels;
+        mTown.State.rewards.vipLevels = vip.Take(0).ToList();
+        try
+        {
+            Play("rewards-recharge-novip.steps");
+        }
+        finally
+        {
+            mTown.State.rewards.vipLevels = vip;
+        }
+        Assert.Null(GameObject.Find("UI Root/MainPanel/NewRechargeWindow(Clone)"));
+        QueryWindow query = (QueryWindow)Object.FindObjectOfType(typeof(QueryWindow));
+        Assert.Equal("ERROR 2008", query.m_tipLabel.text);
+        Assert.Null(mTown.Play("press \"QueryWindow(Clone)/OneBtn/ConfirmBtn\"").Failure);
+        DHFirstPayWindow.Self.OnClose();
+    }
+
+    [Fact]
     public void The_rewards_window_gives_the_first_login_day_the_level_1_reward_and_a_gift_codes_reward()
     {
         long gold = Me.player.gold;
@@ -79,6 +104,14 @@ public class RewardsTests : IClassFixture<Town>
     {
         Play("rewards-rewards-badcode.steps");
         Assert.Contains("The gift code NOPE is not valid.", Prompts());
+    }
+
+    [Fact]
+    public void With_no_gift_code_typed_nothing_is_sent()
+    {
+        Play("rewards-rewards-nocode.steps");
+        Assert.Equal(Localization.GetValue("CDKEY_EMPTY_TIP"), DHUtils.mStaPopupWindow.m_tipLabel.text);
+        Assert.False(mTown.Logged("<- NTH_HALL_EXCHANGE__REWARD"));
     }
 
     [Fact]
@@ -159,6 +192,17 @@ public class RewardsTests : IClassFixture<Town>
         Object.Destroy(GameObject.Find("CarnivalWindow(Clone)"));
     }
 
+    [Fact]
+    public void With_no_crystals_ten_rolls_are_not_sent()
+    {
+        Play("rewards-carnival-ten-short.steps");
+        Assert.False(mTown.Logged("<- E_R_MSG_ROLL_TEN_TIME"));
+        QueryWithCheckBoxWindow query = (QueryWithCheckBoxWindow)Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow));
+        Assert.Equal(Localization.GetValue("CRYSTAL_NOT_ENOUGH_TIP_CHARGE"), query.m_tipLabel.text);
+        Object.Destroy(query.gameObject);
+        Object.Destroy(GameObject.Find("CarnivalWindow(Clone)"));
+    }
+
     private int Potions()
     {
         return Me.bag.Where(b => b.part == 0 && b.iconId == 0 && b.quality == 1).Sum(b => b.amount);
@@ -202,6 +246,63 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Equal(1, Me.rewards.mineFreeUsed);
     }
 
+    // The query that the client opens when crystals are short: its text, then it is closed with the activity window.
+    private void CloseCrystalsShortQueryAndActivities()
+    {
+        QueryWithCheckBoxWindow query = (QueryWithCheckBoxWindow)Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow));
+        Assert.NotNull(query);
+        Assert.Equal(Localization.GetValue("CRYSTAL_NOT_ENOUGH_TIP_CHARGE"), query.m_tipLabel.text);
+        Object.Destroy(query.gameObject);
+        Assert.Null(mTown.Play("wait 0.2", "press \"UI Root/MainPanel/ActivityWindow(Clone)/Root/CloseBtn\"").Failure);
+    }
+
+    [Fact]
+    public void With_no_free_dig_and_no_crystals_a_dig_is_not_sent()
+    {
+        if (Me.rewards.mineFreeUsed == 0)
+        {
+            The_activity_window_opens_on_the_mine_and_its_free_dig_gives_its_items();
+        }
+        Play("rewards-mine-short.steps");
+        Assert.False(mTown.Logged("-> E_LC_MSG_ACTIVITY_RSP_GET_MIND_RESULT"));
+        CloseCrystalsShortQueryAndActivities();
+    }
+
+    // The activity button's count of free times (DHBattleHallUI.RefreshActivityAmount).
+    private static string ActivityBadge()
+    {
+        Transform amount = DHBattleHallUI.shared().activityBtn.transform.Find("Amount");
+        return amount.gameObject.activeSelf ? amount.Find("Label").GetComponent<UILabel>().text : "0";
+    }
+
+    [Fact]
+    public void The_luck_cards_free_flip_gives_the_card_in_turn_and_the_free_times_count_it()
+    {
+        if (Me.rewards.luckCardFlips > 0)
+        {
+            return;    // the other luck card test flipped first
+        }
+        int items = Me.bag.Count;
+        Play("rewards-luckcard.steps");
+        Assert.Equal(items + 1, Me.bag.Count);
+        Assert.Contains(Me.bag, b => b.typeId == 4501);
+        Assert.Equal(1, DHMain.playerFunction.CalculateItemsAmount(0, 45, 2));
+        Assert.Equal(Me.rewards.mineFreeUsed == 0 ? "1" : "0", ActivityBadge());
+    }
+
+    [Fact]
+    public void With_no_free_flip_and_no_crystals_the_cards_are_not_washed()
+    {
+        if (Me.rewards.luckCardFlips == 0)
+        {
+            The_luck_cards_free_flip_gives_the_card_in_turn_and_the_free_times_count_it();
+        }
+        Play("rewards-luckcard-short.steps");
+        Assert.True(GameObject.Find("UI Root/MainPanel/ActivityWindow(Clone)/Root/Pages/LuckCard/Root/WashBtn").activeSelf);
+        Assert.False(mTown.Logged("-> E_LC_MSG_ACTIVITY_RSP_GET_CARD_RESULT"));
+        CloseCrystalsShortQueryAndActivities();
+    }
+
     [Fact]
     public void The_follis_part_gives_the_reward_of_a_day_in_town()
     {
@@ -210,6 +311,26 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Equal(gold + 600, Me.player.gold);
         Assert.Equal(gold + 600, DHMain.playerFunction.mGold);
         Assert.Contains("folli:201", Me.rewards.claimed);
+    }
+
+    [Fact]
+    public void A_follis_reward_of_days_not_reached_takes_no_tap()
+    {
+        Steps steps = Play("rewards-follis-notreached.steps", false);
+        Assert.Equal("rewards-follis-notreached.steps:10: press \"UI Root/MainPanel/RewardWindow(Clone)/Follis/Root/Page/List/Table/1/AwardBtn\": 'UI Root/MainPanel/"
+            + "RewardWindow(Clone)/Follis/Root/Page/List/Table/1/AwardBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- CMD_FOLLI_REWARD"));
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/RewardWindow(Clone)/CloseBtn\"").Failure);
+    }
+
+    [Fact]
+    public void A_share_reward_for_friends_not_invited_takes_no_tap()
+    {
+        Steps steps = Play("rewards-invite-notreached.steps", false);
+        Assert.Equal("rewards-invite-notreached.steps:13: press \"UI Root/MainPanel/RewardWindow(Clone)/Main/Invite/Slots/1/2/GetBtn\": 'UI Root/MainPanel/"
+            + "RewardWindow(Clone)/Main/Invite/Slots/1/2/GetBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.False(mTown.Logged("<- E_LH_MSG_HALL_REQUEST_FOR_HALL_REQUEST_INVITE_SHARE_REWARD_5744"));
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/RewardWindow(Clone)/CloseBtn\"").Failure);
     }
 
     [Fact]
@@ -224,10 +345,11 @@ public class RewardsTests : IClassFixture<Town>
     }
 }
 
-// The client of a character that has reached VIP 1 (the player state's account "vip").
+// The client of a character that has reached VIP 1 (the player state's account "vip"); its server hides the rewards
+// window's gift-code tab (disableRecharge 2).
 public class VipTown : Town
 {
-    public VipTown() : base("vip", string.Empty)
+    public VipTown() : base("vip", string.Empty, state => state.rewards.disableRecharge = 2)
     {
     }
 }
@@ -246,8 +368,7 @@ public class VipTests : IClassFixture<VipTown>
 
     private Steps Play(string file)
     {
-        Messenger.Broadcast("DELEGATE_NAME_CLOSE_ALL_WINDOW");
-        mTown.Play("wait 0.3");
+        RewardsTests.Fold(mTown);
         int exceptions = PlayerLoop.Exceptions.Count;
         Steps steps = mTown.PlayFile(file);
         Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
@@ -274,6 +395,37 @@ public class VipTests : IClassFixture<VipTown>
         Assert.False(mTown.Logged("<- NTH_HALL_RECEIVE_GROW_UP_REWARD"));
     }
 
+    // Job 46: after the first-pay reward, the recharge window offers the day's recharge reward, which needs a recharge
+    // that day (billing stays unpaid).
+    [Fact]
+    public void With_no_recharge_today_the_days_recharge_reward_takes_no_tap()
+    {
+        Steps steps = Play("rewards-dayrecharge.steps");
+        Assert.Equal("rewards-dayrecharge.steps:7: press \"UI Root/MainPanel/NewRechargeWindow(Clone)/RechargePanel/Reward/ReceiveBtn\": 'UI Root/MainPanel/"
+            + "NewRechargeWindow(Clone)/RechargePanel/Reward/ReceiveBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.Equal(Localization.GetValue("DAY_FIRST_RECHARGE"), GameObject.Find("UI Root/MainPanel/NewRechargeWindow(Clone)/RechargePanel/Reward/Title").GetComponent<UILabel>().text);
+        Assert.False(mTown.Logged("<- E_LC_MSG_RECV_DAY_RECHARGE_REWARD"));
+    }
+
+    // Job 54: ten rolls, paid with the character's bound crystals.
+    [Fact]
+    public void Ten_rolls_of_the_carnival_give_the_next_ten_slots_for_450_crystals()
+    {
+        long gold = DHMain.playerFunction.mGold;
+        Assert.Null(Play("rewards-carnival-ten.steps").Failure);
+        Assert.Equal(50, DHPlayer.GetBoundCrystalAmount());
+        Assert.Equal(gold + 2000 + 5000 + 10000, DHMain.playerFunction.mGold);    // slots 2, 5 and 8
+        Object.Destroy(GameObject.Find("CarnivalWindow(Clone)"));
+    }
+
+    // Job 48: with the server's disableRecharge 2 the rewards window has no gift-code tab.
+    [Fact]
+    public void With_disableRecharge_2_the_rewards_window_has_no_gift_code_tab()
+    {
+        Steps steps = Play("rewards-rewards-nogift.steps");
+        Assert.Equal("rewards-rewards-nogift.steps:10: press \"UI Root/MainPanel/RewardWindow(Clone)/Main/Tabs/Gift\": 'UI Root/MainPanel/RewardWindow(Clone)/Main/Tabs/Gift' is hidden", steps.Failure);
+    }
+
     // (on this client: its character has entered no invite code)
     [Fact]
     public void An_invite_code_too_short_is_not_sent()
@@ -285,11 +437,13 @@ public class VipTests : IClassFixture<VipTown>
 }
 
 // The client of the VIP 1 character of the player state (level 5, its login days and first-pay reward taken): the
-// town offers it the sales promotion at the start (what the process has shown before is a new process's again).
+// town offers it the sales promotion at the start (what the process has shown before is a new process's again); its
+// server switches recharge off (disableRecharge 1).
 public class PromotionTown : Town
 {
     public PromotionTown() : base("vip", string.Empty, state =>
     {
+        state.rewards.disableRecharge = 1;
         DHAppManager.mStaAutoShowLoginReward = true;
         DHAppManager.mStaAutoShowFirstPay = true;
     })
@@ -323,9 +477,9 @@ public class PromotionTests : IClassFixture<PromotionTown>
     [Fact]
     public void The_town_offers_the_sale_and_a_double_tap_buys_its_goods()
     {
-        if (DHSalesPromotionWindow.Self != null)
+        if (Me.rewards.promotionBought.Count > 0)
         {
-            return;    // the other promotion test bought first
+            return;    // another promotion test bought first
         }
         long gold = Me.player.gold;
         int items = Me.bag.Count;
@@ -341,6 +495,10 @@ public class PromotionTests : IClassFixture<PromotionTown>
     {
         if (DHSalesPromotionWindow.Self == null)
         {
+            if (Me.rewards.promotionBought.Count > 0)
+            {
+                return;    // the short-of-gold test ran it and closed the window
+            }
             The_town_offers_the_sale_and_a_double_tap_buys_its_goods();
         }
         string ends = mTown.State.rewards.promotion.ends;
@@ -357,5 +515,40 @@ public class PromotionTests : IClassFixture<PromotionTown>
         Assert.Equal(gold, Me.player.gold);
         Assert.False(DHMain.m_showSalesBtn);
         Assert.True(mTown.Logged("-> E_LC_MSG_SALESPROMOTION_BUY_RSP refused"));
+    }
+
+    // Job 44: with recharge switched off by the server the recharge button asks for nothing.
+    [Fact]
+    public void With_recharge_switched_off_the_recharge_button_sends_no_query()
+    {
+        if (Me.rewards.promotionBought.Count == 0)
+        {
+            The_town_offers_the_sale_and_a_double_tap_buys_its_goods();    // the town's start offers the sale first
+        }
+        Play("rewards-recharge-disabled.steps");
+        Assert.False(mTown.Logged("-> E_LC_MSG_SYSTEM_RSP_FOR_GET_RECHARGE_INFO_9510"));
+        QueryWindow query = (QueryWindow)Object.FindObjectOfType(typeof(QueryWindow));
+        Assert.Equal(Localization.GetValue("RECHARGE_DISABLE"), query.m_tipLabel.text);
+        Assert.Null(mTown.Play("press \"QueryWindow(Clone)/OneBtn/ConfirmBtn\"").Failure);
+    }
+
+    // (the window that the town's start opened is closed by this test: the test of the sale that is over runs first)
+    [Fact]
+    public void With_too_little_gold_for_the_goods_the_window_closes_and_nothing_is_bought()
+    {
+        if (DHSalesPromotionWindow.Self == null && Me.rewards.promotionBought.Count > 0)
+        {
+            return;
+        }
+        Goods_of_a_sale_that_is_over_are_not_sold();
+        Object.Destroy(((QueryWindow)Object.FindObjectOfType(typeof(QueryWindow))).gameObject);    // "expired"
+        long gold = Me.player.gold;
+        Play("rewards-promotion-short.steps");
+        Assert.Equal(gold - 250, Me.player.gold);
+        Assert.Equal(2, Me.rewards.promotionBought[1]);
+        Assert.Null(DHSalesPromotionWindow.Self);
+        QueryWithCheckBoxWindow query = (QueryWithCheckBoxWindow)Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow));
+        Assert.Equal(Localization.GetValue("GOLD_NOT_ENOUGH_TIP_CHARGE"), query.m_tipLabel.text);
+        Object.Destroy(query.gameObject);
     }
 }
