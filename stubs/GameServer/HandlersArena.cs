@@ -14,7 +14,7 @@ namespace GameServer
         public ArenaData arena = new ArenaData();
     }
 
-    public class ArenaData
+    public partial class ArenaData
     {
         // the arena's battle scenes (the PK scene 960101 that DHJJCWindowCtrl.WannaPkSuccess switches to)
         public List<SceneInfo> scenes = new List<SceneInfo>();
@@ -184,6 +184,10 @@ namespace GameServer
                 }
                 rsp.player = PkPlayer();
                 Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED, rsp, seq, other.player.name + " hp " + mPkOpponentHp);
+                if (mPkOpponentHp <= 0 && mHeroOpponent == mPkOpponent)
+                {
+                    HeroBattleOver(true);
+                }
             }
 
             // The opponent copy's hits on the player (BATTLE_BEING_HIT outside a stage): each takes the opponent's
@@ -253,8 +257,9 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_PK_INFO_LIST, rsp, seq, string.Join(", ", rsp.arenaInfo.Select(a => a.characterBilling + " " + a.characterShow.name)));
             }
 
-            // The opponent's data for its AI copy: as SYSTEM_REQ_GET_PC_INFO's, on the other side of the fight.
-            [Handles(MsgNode.E_CMD.CMD_SYSTEM_GET_PC_INFO)]
+            // The opponent's data for its copy (the PK arena's, the hero battle's, a landlord's): as SYSTEM_REQ_GET_PC_INFO's, on the
+            // other side of the fight.
+            [Handles(MsgNode.E_CMD.CMD_SYSTEM_GET_PC_INFO, MsgNode.E_CMD.SYSTEM_GET_PC_INFO, MsgNode.E_CMD.E_LC_MSG_SOCIAL_GET_PC_INFO)]
             private void PkOpponentInfo(short seq, byte[] body)
             {
                 SystemGetPcInfo req = Wire.Read<SystemGetPcInfo>(body);
@@ -479,12 +484,15 @@ namespace GameServer
 
             #region Territory (job 59)
 
-            // Entering the territory: the price of a search, none made yet, no time to wait.
+            // Entering the territory: the price of a search, whether one was made, no time to wait; the listed lands
+            // and the rules.
             [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_ENTER_UNIONLAND)]
             private void EnterTerritory(short seq, byte[] body)
             {
-                TerritoryBattleResp rsp = new TerritoryBattleResp { gold = Arena.landSearchPrice, goldType = Arena.landSearchPriceType, isSearch = false, coolTime = 0 };
-                Send(MsgNode.E_CMD.E_LC_MSG_RSP_ENTER_UNIONLAND, rsp, seq, "a search for " + rsp.gold + (rsp.goldType == 1 ? " crystals" : " gold"));
+                TerritoryBattleResp rsp = new TerritoryBattleResp { gold = Arena.landSearchPrice, goldType = Arena.landSearchPriceType, isSearch = mCharacter.land.searches > 0, coolTime = 0 };
+                rsp.territoryMsg.AddRange(ListedLands());
+                rsp.contents.AddRange(Arena.landRules.Select(r => new TerritoryRule { content = r }));
+                Send(MsgNode.E_CMD.E_LC_MSG_RSP_ENTER_UNIONLAND, rsp, seq, "a search for " + rsp.gold + (rsp.goldType == 1 ? " crystals" : " gold") + ", " + string.Join(", ", rsp.territoryMsg.Select(t => t.name)));
             }
 
             #endregion
@@ -541,6 +549,462 @@ namespace GameServer
                 rsp.portal = new Portal { type = 2, target = boss.instanceId };
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE, rsp, seq, "into " + boss.bossName + "'s scene " + boss.instanceId);
+            }
+
+            #endregion
+        }
+    }
+}
+
+// ---- The hero battle (job 57) and the territory's lands (job 59) ----
+namespace GameServer
+{
+    public partial class ArenaData
+    {
+        // the hero battle's level brackets (a page each; remainTime -1: open now), the characters of the player state
+        // met in turn, the points of a win, the round's time, and each rank's reward (the last: every other rank)
+        public List<HeroBattleLable> heroBattles = new List<HeroBattleLable>();
+        public List<long> heroOpponents = new List<long>();
+        public int heroWinPoint = 10;
+        public int heroTimeLimit = 60;
+        public List<HeroBattleReward.RankItem> heroRewards = new List<HeroBattleReward.RankItem>();
+
+        // the territory's lands (the first four are listed, the others found by searches) and its rules
+        public List<Land> lands = new List<Land>();
+        public List<string> landRules = new List<string>();
+        // how long a land taken stays protected (s)
+        public int landProtect = 3600;
+    }
+
+    // A land of the territory: its lord (0: none), the prices of a view and of a rob (type 0 gold, 1 crystals), its
+    // output and what of it is stored for the lord to collect, since when it is held (unix seconds).
+    public class Land
+    {
+        public int tId;
+        public string name;
+        public int roomLevel;
+        public long lordCid;
+        public int viewPay;
+        public int viewPayType;
+        public int robPay;
+        public int robPayType;
+        public string outputDes;
+        public int resource;
+        public long takenAt;
+    }
+
+    // A character's hero battle: its points, rounds fought and won, the opponent it meets next, the reward it has
+    // earned and not yet taken.
+    public class HeroRecord
+    {
+        public int points;
+        public int fought;
+        public int won;
+        public int next;
+        public List<BagItem> reward = new List<BagItem>();
+    }
+
+    public class LandRecord
+    {
+        public int searches;
+    }
+
+    public partial class Character
+    {
+        public HeroRecord hero = new HeroRecord();
+        public LandRecord land = new LandRecord();
+    }
+
+    public partial class GameTcpServer
+    {
+        private partial class Connection
+        {
+            #region Hero battle (job 57)
+
+            // the hero battle's round: its opponent (the AI-less copy that the client shows), until the game over
+            private long mHeroOpponent;
+
+            private static long Now()
+            {
+                return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            }
+
+            private HeroBattleLable HeroBracket(int activity)
+            {
+                return Arena.heroBattles.FirstOrDefault(b => b.activity_id == activity);
+            }
+
+            // The character's place by hero battle points among those who have some (0: none).
+            private int HeroRank(Character c)
+            {
+                return c.hero.points <= 0 ? 0 : 1 + mServers.State.AllCharacters().Count(o => o.hero.points > c.hero.points);
+            }
+
+            private List<BagItem> HeroRewardOf(int rank)
+            {
+                HeroBattleReward.RankItem r = Arena.heroRewards.FirstOrDefault(x => x.rank == rank) ?? Arena.heroRewards.LastOrDefault();
+                return r == null || rank == 0 ? new List<BagItem>() : r.item;
+            }
+
+            // The brackets' pages: the three best by points on each, the ranks and their rewards, the character's own.
+            [Handles(MsgNode.E_CMD.HERO_BATTLE_INFO)]
+            private void HeroBattleInfo(short seq, byte[] body)
+            {
+                RspHeroBattleInfo rsp = new RspHeroBattleInfo();
+                List<Character> best = mServers.State.AllCharacters().Where(c => c.hero.points > 0).OrderByDescending(c => c.hero.points).Take(3).ToList();
+                HeroRecord mine = mCharacter.hero;
+                foreach (HeroBattleLable bracket in Arena.heroBattles)
+                {
+                    HeroBattleLable page = (HeroBattleLable)Wire.Read(typeof(HeroBattleLable), Wire.Write(bracket));
+                    page.firstCs = best.Count > 0 ? ShowOf(best[0]) : null;
+                    page.secondCs = best.Count > 1 ? ShowOf(best[1]) : null;
+                    page.thirdCs = best.Count > 2 ? ShowOf(best[2]) : null;
+                    page.reward = new HeroBattleReward { weekPoint = mine.points, weekBilling = HeroRank(mCharacter), winPercent = mine.fought > 0 ? (float)mine.won / mine.fought : 0, detail = bracket.detail };
+                    page.reward.currentRewards.AddRange(Arena.heroRewards);
+                    page.reward.weekRewards.AddRange(Arena.heroRewards);
+                    for (int i = 0; i < best.Count; i++)
+                    {
+                        page.reward.rankPlayers.Add(new HeroBattleReward.RankItem { rank = i + 1, name = best[i].player.name, cid = best[i].player.cid });
+                    }
+                    if (mine.reward.Count > 0)
+                    {
+                        page.reward.myRank = new HeroBattleReward.RankItem { rank = HeroRank(mCharacter), name = mCharacter.player.name, cid = mCharacter.player.cid };
+                        page.reward.myRank.item.AddRange(mine.reward);
+                    }
+                    rsp.labels.Add(page);
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_GET_INFO, rsp, seq, string.Join(", ", rsp.labels.Select(l => "level " + l.min_level + "-" + l.max_level + (l.remainTime < 0 ? " open" : " closed"))));
+                // the state of the character's bracket for the town's button (-1: open)
+                HeroBattleLable own = Arena.heroBattles.FirstOrDefault(b => mCharacter.player.p_lv >= b.min_level && mCharacter.player.p_lv <= b.max_level);
+                if (own != null)
+                {
+                    Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_NOTIFY_HALL_STATUE, new HeroBattleStatusResponse { remain_time = own.remainTime }, 0, "hall status " + own.remainTime);
+                }
+            }
+
+            // A join: 870, into the battle; else a refusal code (871 no such bracket or not open, 872 outside its levels).
+            [Handles(MsgNode.E_CMD.HERO_BATTLE_SEND_JOIN)]
+            private void HeroBattleJoin(short seq, byte[] body)
+            {
+                HeroBattleSendJoin req = Wire.Read<HeroBattleSendJoin>(body);
+                HeroBattleLable bracket = HeroBracket(req.activity_id);
+                int lv = mCharacter.player.p_lv;
+                int code = bracket == null || bracket.remainTime >= 0 ? 871 : lv < bracket.min_level || lv > bracket.max_level ? 872 : 870;
+                Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_JOIN, new HeroBattleRspJoin { msg = Code(code) }, seq, code == 870 ? "joined " + req.activity_id : "refused " + code);
+            }
+
+            // The next opponent in turn, the player on the left (0); -1 when the player state has none.
+            [Handles(MsgNode.E_CMD.HERO_BATTLE_REQ_COMPETITOR)]
+            private void HeroBattleCompetitor(short seq, byte[] body)
+            {
+                HeroBattleReqCompetitorRsp rsp = new HeroBattleReqCompetitorRsp { position = 0, cid = -1 };
+                List<long> others = Arena.heroOpponents.Where(c => c != mCharacter.player.cid && mServers.State.FindCharacter(c) != null).ToList();
+                if (others.Count > 0)
+                {
+                    rsp.cid = others[mCharacter.hero.next % others.Count];
+                    mCharacter.hero.next++;
+                }
+                mHeroOpponent = rsp.cid;
+                Character other = mServers.State.FindCharacter(rsp.cid);
+                Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_COMPETITOR, rsp, seq, other == null ? "no opponent" : "against " + other.player.name);
+            }
+
+            // Both sides ready: the round's countdown, then its start; both sides at full hp.
+            [Handles(MsgNode.E_CMD.HERO_BATTLE_READY)]
+            private void HeroBattleReady(short seq, byte[] body)
+            {
+                if (mServers.State.FindCharacter(mHeroOpponent) == null)
+                {
+                    return;
+                }
+                mPkOpponent = mHeroOpponent;
+                StartPkFight();
+                Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_NOTIFY_BEGIN, new HeroBattleCountDown { remainTime = 3 }, 0, "the round in 3 s");
+                Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_START, new HeroBattleStart { timeLimit = Arena.heroTimeLimit }, seq, Arena.heroTimeLimit + " s");
+            }
+
+            // The end of a hero battle's round (the opponent's copy or the player down): the points of a win, the
+            // place they give and its reward, kept until taken.
+            private void HeroBattleOver(bool won)
+            {
+                Character other = mServers.State.FindCharacter(mHeroOpponent);
+                mHeroOpponent = 0;
+                mPkOpponent = 0;
+                HeroRecord h = mCharacter.hero;
+                h.fought++;
+                HeroBattleGameOver over = new HeroBattleGameOver { result = won ? 1 : 0, point = won ? Arena.heroWinPoint : 0 };
+                if (won)
+                {
+                    h.won++;
+                    h.points += Arena.heroWinPoint;
+                }
+                over.totalPoint = h.points;
+                over.rank = HeroRank(mCharacter);
+                over.reward.AddRange(HeroRewardOf(over.rank));
+                h.reward.Clear();
+                h.reward.AddRange(over.reward);
+                Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_GAME_OVER, over, 0, string.Format("{0} against {1}: {2} point(s), rank {3}", won ? "won" : "lost", other == null ? "?" : other.player.name, h.points, over.rank));
+            }
+
+            [Handles(MsgNode.E_CMD.HERO_BATTLE_QUIT)]
+            private void HeroBattleQuit(short seq, byte[] body)
+            {
+                mHeroOpponent = 0;
+                mPkOpponent = 0;
+                Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_QUIT, new HeroBattleQuitRsp(), seq, "left the hero battle");
+            }
+
+            // The reward earned: 267 and into the bag; 268 when there is none.
+            [Handles(MsgNode.E_CMD.HERO_BATTLE_GET_REWARD)]
+            private void HeroBattleTakeReward(short seq, byte[] body)
+            {
+                HeroBattleGetRewardRsp rsp = new HeroBattleGetRewardRsp();
+                HeroRecord h = mCharacter.hero;
+                if (h.reward.Count == 0)
+                {
+                    rsp.msg = Code(268);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_GET_REWARD, rsp, seq, "refused 268: no reward");
+                    return;
+                }
+                rsp.msg = Code(267);
+                rsp.bag = Changes(h.reward.Select(AddToBag).ToArray());
+                string names = string.Join(", ", h.reward.Select(i => i.amount + " " + i.name));
+                h.reward.Clear();
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_GET_REWARD, rsp, seq, "taken: " + names);
+            }
+
+            #endregion
+
+            #region Territory's lands (job 59)
+
+            // the land robbed, whose taking waits for the fight's result and the player's choice
+            private int mLandPending;
+
+            private Land FindLand(int tId)
+            {
+                return Arena.lands.FirstOrDefault(l => l.tId == tId);
+            }
+
+            private TerritoryMsg LandMsg(Land l)
+            {
+                Character lord = mServers.State.FindCharacter(l.lordCid);
+                return new TerritoryMsg
+                {
+                    tId = l.tId, name = l.name, roomLevel = l.roomLevel, lordCid = l.lordCid, viewPay = l.viewPay, viewPayType = l.viewPayType,
+                    robPay = l.robPay, robPayType = l.robPayType, guildName = lord == null || lord.player.guildInfo == null ? string.Empty : lord.player.guildInfo.guildName,
+                };
+            }
+
+            private IEnumerable<TerritoryMsg> ListedLands()
+            {
+                return Arena.lands.Take(4).Select(LandMsg);
+            }
+
+            private long Held(Land l)
+            {
+                return l.lordCid == 0 ? 0 : Math.Max(0, Now() - l.takenAt);
+            }
+
+            // A price paid in gold (0) or crystals (1); false when the character has not enough.
+            private bool PayLand(int price, int type)
+            {
+                Player me = mCharacter.player;
+                if ((type == 1 ? me.money : me.gold) < price)
+                {
+                    return false;
+                }
+                if (type == 1)
+                {
+                    me.money -= price;
+                }
+                else
+                {
+                    me.gold -= price;
+                }
+                return true;
+            }
+
+            // A search: its price paid, the next of the lands past the listed ones that is not the character's.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_SEARCH_UNIONLAND)]
+            private void SearchTerritory(short seq, byte[] body)
+            {
+                TerritorySeachResp rsp = new TerritorySeachResp();
+                List<Land> found = Arena.lands.Skip(4).Where(l => l.lordCid != mCharacter.player.cid).ToList();
+                if (found.Count == 0 || !PayLand(Arena.landSearchPrice, Arena.landSearchPriceType))
+                {
+                    rsp.message = Code(201, found.Count == 0 ? "No land found." : "Not enough to pay the search.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_RSP_SEARCH_UNIONLAND, rsp, seq, "refused: " + rsp.message.msg);
+                    return;
+                }
+                Land land = found[mCharacter.land.searches % found.Count];
+                mCharacter.land.searches++;
+                rsp.isSearch = true;
+                rsp.territoryMsg = LandMsg(land);
+                rsp.player = mCharacter.player;
+                rsp.searchGold = Arena.landSearchPrice;
+                Send(MsgNode.E_CMD.E_LC_MSG_RSP_SEARCH_UNIONLAND, rsp, seq, "found " + land.name + " (" + land.tId + ")");
+            }
+
+            // A land's details, its view price paid.
+            [Handles(MsgNode.E_CMD.TerritoryViewMsg)]
+            private void ViewLandlord(short seq, byte[] body)
+            {
+                TerritoryViewReq req = Wire.Read<TerritoryViewReq>(body);
+                Land land = FindLand(req.tId);
+                TerritoryViewResp rsp = new TerritoryViewResp();
+                if (land == null || !PayLand(land.viewPay, land.viewPayType))
+                {
+                    rsp.msg = Code(201, land == null ? "No such land." : "Not enough to pay the view.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_RSP_VIEW_LANDLORD, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                Character lord = mServers.State.FindCharacter(land.lordCid);
+                rsp.lordCid = land.lordCid;
+                rsp.name = land.name;
+                rsp.lordName = lord == null ? string.Empty : lord.player.name;
+                rsp.robTime = Held(land);
+                rsp.protectTime = land.lordCid == 0 ? 0 : Math.Max(0, Arena.landProtect - Held(land));
+                rsp.outputDes = land.outputDes;
+                rsp.robResource = land.resource;
+                rsp.battle = lord == null ? 0 : lord.player.combatPower;
+                rsp.guildName = LandMsg(land).guildName;
+                rsp.robPay = land.robPay;
+                rsp.robPayType = land.robPayType;
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_RSP_VIEW_LANDLORD, rsp, seq, land.name + ", lord " + (lord == null ? "none" : lord.player.name) + ", " + land.resource + " stored");
+            }
+
+            // The character's own land: held since, its output stored; a message when it holds none.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_VIEW_SELF_LAND)]
+            private void ViewSelfLand(short seq, byte[] body)
+            {
+                Land land = Arena.lands.FirstOrDefault(l => l.lordCid == mCharacter.player.cid);
+                TerritoryViewSelfResp rsp = new TerritoryViewSelfResp();
+                if (land == null)
+                {
+                    rsp.message = Code(1201, "You hold no land.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_RSP_VIEW_SELF_LAND, rsp, seq, "refused: no land");
+                    return;
+                }
+                rsp.name = land.name;
+                rsp.robTime = Held(land);
+                rsp.protectTime = Math.Max(0, Arena.landProtect - Held(land));
+                rsp.outputDes = land.outputDes;
+                rsp.robResource = land.resource;
+                rsp.contents.AddRange(Arena.landRules.Select(r => new TerritoryRule { content = r }));
+                Send(MsgNode.E_CMD.E_LC_MSG_RSP_VIEW_SELF_LAND, rsp, seq, land.name + ", " + land.resource + " stored");
+            }
+
+            // The output stored on the character's land, as gold.
+            [Handles(MsgNode.E_CMD.TerritoryOutMsg)]
+            private void CollectLandOutput(short seq, byte[] body)
+            {
+                Land land = Arena.lands.FirstOrDefault(l => l.lordCid == mCharacter.player.cid);
+                TerritoryReceiveResp rsp = new TerritoryReceiveResp();
+                if (land == null || land.resource <= 0)
+                {
+                    rsp.msg = Code(1201, land == null ? "You hold no land." : "Nothing to collect.");
+                    rsp.robResource = 0;
+                    Send(MsgNode.E_CMD.E_LC_MSG_RSP_GET_SELF_OUTPUT, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                int got = land.resource;
+                mCharacter.player.gold += got;
+                land.resource = 0;
+                rsp.msg = Code(0, "Collected " + got + " gold.");
+                rsp.robResource = 0;
+                Send(MsgNode.E_CMD.E_LC_MSG_RSP_GET_SELF_OUTPUT, rsp, seq, "collected " + got + " gold");
+            }
+
+            // A rob, its price paid: a land with a lord is fought for (his copy on the client), one without is
+            // offered at once (1200: take it or not).
+            [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_ROB_LANDLORD)]
+            private void RobLandlord(short seq, byte[] body)
+            {
+                TerritoryRobReq req = Wire.Read<TerritoryRobReq>(body);
+                Land land = FindLand(req.tId);
+                TerritoryRobResp rsp = new TerritoryRobResp();
+                if (land == null || land.lordCid == mCharacter.player.cid || !PayLand(land.robPay, land.robPayType))
+                {
+                    rsp.msg = Code(201, land == null ? "No such land." : land.lordCid == mCharacter.player.cid ? "The land is yours." : "Not enough to pay the rob.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_RSP_ROB_LANDLORD, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                rsp.player = mCharacter.player;
+                mLandPending = land.tId;
+                Character lord = mServers.State.FindCharacter(land.lordCid);
+                if (lord == null)
+                {
+                    rsp.msg = Code(1200, land.name + " has no lord. Take it?");
+                    Send(MsgNode.E_CMD.E_LC_MSG_RSP_ROB_LANDLORD, rsp, seq, land.name + " has no lord: take it?");
+                    return;
+                }
+                mPkOpponent = lord.player.cid;
+                StartPkFight();
+                rsp.msg = Code(0, "Fight " + lord.player.name + "!");
+                rsp.isFight = true;
+                rsp.lordCid = lord.player.cid;
+                Send(MsgNode.E_CMD.E_LC_MSG_RSP_ROB_LANDLORD, rsp, seq, "fight " + lord.player.name + " for " + land.name);
+            }
+
+            // The client's result of the fight for a land (1: the robber won): a win offers the land (1200).
+            [Handles(MsgNode.E_CMD.PK_CORE_LAND_RANK_PK_RESULT_REQUEST)]
+            private void LandFightResult(short seq, byte[] body)
+            {
+                PkResult req = Wire.Read<PkResult>(body);
+                Land land = FindLand(mLandPending);
+                TerritoryRobBattleResultResp rsp = new TerritoryRobBattleResultResp();
+                Character lord = land == null ? null : mServers.State.FindCharacter(land.lordCid);
+                if (land == null || lord == null || req.cid != mPkOpponent)
+                {
+                    rsp.message = Code(1201, "No fight for a land.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_RSP_SEND_BATTLE_RESULT, rsp, seq, "no fight against " + req.cid);
+                    return;
+                }
+                mPkOpponent = 0;
+                rsp.result = req.result == 1 ? 1 : 0;
+                rsp.player = mCharacter.player;
+                rsp.territoryMsg.AddRange(ListedLands());
+                if (rsp.result == 1)
+                {
+                    rsp.message = Code(1200, "You beat " + lord.player.name + ". Take " + land.name + "?");
+                }
+                else
+                {
+                    mLandPending = 0;
+                    rsp.message = Code(1201, lord.player.name + " keeps " + land.name + ".");
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_RSP_SEND_BATTLE_RESULT, rsp, seq, (rsp.result == 1 ? "won against " : "lost against ") + lord.player.name + " for " + land.name);
+            }
+
+            // The choice on a land won or unguarded: taken (the land held before is left) or given up.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_GIVEUP_TAKEN_LAND)]
+            private void TakeOrGiveUpLand(short seq, byte[] body)
+            {
+                TerritoryIsGiveUpOwnReq req = Wire.Read<TerritoryIsGiveUpOwnReq>(body);
+                Land land = FindLand(mLandPending);
+                mLandPending = 0;
+                TerritoryIsGiveUpOwnResp rsp = new TerritoryIsGiveUpOwnResp();
+                if (land == null)
+                {
+                    rsp.message = Code(1201, "No land to take.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_RSP_GIVEUP_TAKEN_LAND, rsp, seq, "refused: no land won");
+                    return;
+                }
+                if (!req.isQuit)
+                {
+                    foreach (Land old in Arena.lands.Where(l => l.lordCid == mCharacter.player.cid))
+                    {
+                        old.lordCid = 0;
+                    }
+                    land.lordCid = mCharacter.player.cid;
+                    land.takenAt = Now();
+                }
+                rsp.message = Code(0, req.isQuit ? "You leave " + land.name + "." : land.name + " is yours.");
+                rsp.territoryMsg.AddRange(ListedLands());
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_RSP_GIVEUP_TAKEN_LAND, rsp, seq, (req.isQuit ? "gave up " : "took ") + land.name);
             }
 
             #endregion
