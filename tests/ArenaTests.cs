@@ -131,6 +131,53 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
         Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 961001"));
         Assert.Equal(0, mTown.State.FindAccount("arena").characters[0].tower.floor);
     }
+
+    // The lines of a step file from the one that holds a text (the window or the function buttons are open from the
+    // tests before).
+    private static string[] StepsFrom(string file, string text)
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", file));
+        return lines.Skip(System.Array.FindIndex(lines, l => l.Contains(text))).ToArray();
+    }
+
+    // Job 59: a search finds Osric's land, its view, the rob: the fight against his AI copy won and the land taken,
+    // back to town where the window opens again; the own land's output collected (after the tests before, the function
+    // buttons are unfolded).
+    [Fact]
+    public void T1_the_territory_land_is_searched_robbed_taken_and_its_output_collected()
+    {
+        var me = mTown.State.FindAccount("arena").characters[0];
+        long gold = me.player.gold;
+        Steps steps = mTown.Play(StepsFrom("arena-territory-rob.steps", "lordLandBtn"));
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("<- PK_CORE_LAND_RANK_PK_RESULT_REQUEST"));
+        Assert.Equal("town", Application.loadedLevelName);
+        DHLandLordWindow land = DHBattleMainPanel.instance.LandLordWindowCs;
+        Assert.True(land.root.activeSelf);
+        Assert.True(land.mMyLandPanel.activeSelf);
+        Assert.Equal(me.player.cid, mTown.State.arena.lands.Single(l => l.name == "Reed Isle").lordCid);
+        // the search's 100, the view's 20, the rob's 100, the output's 300
+        Assert.Equal(gold + 80, me.player.gold);
+    }
+
+    // Job 59: a land without a lord needs no fight; not taken, it is given up.
+    [Fact]
+    public void T2_the_territory_land_without_a_lord_is_given_up()
+    {
+        Steps steps = mTown.Play(StepsFrom("arena-territory-give-up.steps", "Rare41Btn"));
+        Assert.Null(steps.Failure);
+        Assert.Equal(0, mTown.State.arena.lands.Single(l => l.name == "Dragon Isle").lordCid);
+    }
+
+    // Job 59's own check: a rob that can't be paid asks no server.
+    [Fact]
+    public void T3_the_territory_rob_that_cannot_be_paid_is_not_sent()
+    {
+        Steps steps = mTown.Play(StepsFrom("arena-territory-rob-no-gold.steps", "Rare42Btn"));
+        Assert.Null(steps.Failure);
+        Assert.False(mTown.Logged("<- E_LC_MSG_REQ_ROB_LANDLORD"));
+        Assert.NotNull(Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow)));
+    }
 }
 
 // The gates' own checks (jobs 55, 57, 58, 59): a character of level 1 (the battle jobs' account, past the arena's task)
