@@ -709,7 +709,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_COMPETITOR, rsp, seq, other == null ? "no opponent" : "against " + other.player.name);
             }
 
-            // Both sides ready: the round's countdown, then its start; both sides at full hp.
+            // Both sides ready: the round's countdown, then its start; both sides at full hp; the opponent walks up.
             [Handles(MsgNode.E_CMD.HERO_BATTLE_READY)]
             private void HeroBattleReady(short seq, byte[] body)
             {
@@ -721,6 +721,11 @@ namespace GameServer
                 StartPkFight();
                 Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_NOTIFY_BEGIN, new HeroBattleCountDown { remainTime = 3 }, 0, "the round in 3 s");
                 Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_START, new HeroBattleStart { timeLimit = Arena.heroTimeLimit }, seq, Arena.heroTimeLimit + " s");
+                // the opponent walks up to the player (who stands on the left, 1.5 inside the arena's bound)
+                SceneInfo arena = Arena.FindScene(960101);
+                float left = arena == null ? -3 : arena.bound[0] + 1.5f;
+                BattleCharacterPosition walk = new BattleCharacterPosition { cid = mHeroOpponent, pos = new Position { x = left + 1, y = 0 } };
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_PLAYER_POS, walk, 0, "the opponent walks up");
             }
 
             // The end of a hero battle's round (the opponent's copy or the player down): the points of a win, the
