@@ -89,8 +89,9 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
     }
 }
 
-// The territory (job 59) and the tower of Babel (job 55) with the arena's account, in a client of their own (after a
-// battle's way back to town the arena's client takes no more taps of the town's activity buttons); in name order.
+// The territory (job 59), the tower of Babel (job 55) and the hero battle (job 57) with the arena's account, in a client
+// of their own (after the world boss's way back to town the arena's client takes no more taps of the town's activity
+// buttons); in name order.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
 {
@@ -173,10 +174,50 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     [Fact]
     public void T3_the_territory_rob_that_cannot_be_paid_is_not_sent()
     {
-        Steps steps = mTown.Play(StepsFrom("arena-territory-rob-no-gold.steps", "Rare42Btn"));
+        string[] lines = StepsFrom("arena-territory-rob-no-gold.steps", "Rare42Btn");
+        int tip = System.Array.FindIndex(lines, l => l.Contains("m_cancelBtn"));
+        Steps steps = mTown.Play(lines.Take(tip).ToArray());
         Assert.Null(steps.Failure);
         Assert.False(mTown.Logged("<- E_LC_MSG_REQ_ROB_LANDLORD"));
         Assert.NotNull(Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow)));
+        Assert.Null(mTown.Play(lines.Skip(tip).ToArray()).Failure);
+        Assert.Null(DHBattleMainPanel.instance.LandLordWindowCs);
+    }
+
+    // Job 57's refusal: a reward asked for before one is earned is refused (268) and said so; the window closed again
+    // (after the tests before, the activity buttons are
+    // unfolded).
+    [Fact]
+    public void U1_a_hero_battle_reward_not_earned_is_refused()
+    {
+        string[] lines = StepsFrom("arena-hero-battle-no-reward.steps", "heroBattleBtn");
+        int refused = System.Array.FindIndex(lines, l => l.Contains("refused 268")) + 1;
+        Steps steps = mTown.Play(lines.Take(refused).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.RunUntil(() => Object.FindObjectOfType(typeof(PopupWindow)) != null, 2));
+        Assert.Equal(Localization.GetValue("268"), ((PopupWindow)Object.FindObjectOfType(typeof(PopupWindow))).m_tipLabel.text);
+        Assert.Null(mTown.Play(lines.Skip(refused).ToArray()).Failure);
+        Assert.False(DHHeroBattleWindowCtrl.Self.m_rootPanel.activeSelf);
+    }
+
+    // Job 57: the hero battle joined, Osric met (his copy walks up), beaten: the game over shown with its reward, the
+    // battle left; in town the reward taken into the bag.
+    [Fact]
+    public void U2_the_hero_battle_is_won_and_its_reward_taken()
+    {
+        string[] lines = StepsFrom("arena-hero-battle.steps", "heroBattleBtn");
+        int over = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_HEROBATTLE_RSP_GAME_OVER")) + 2;
+        Steps steps = mTown.Play(lines.Take(over).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("<- HERO_BATTLE_READY"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_HEROBATTLE_RSP_NOTIFY_BEGIN"));
+        TipBagItemPanel result = (TipBagItemPanel)Object.FindObjectOfType(typeof(TipBagItemPanel));
+        Assert.NotNull(result);
+        Assert.Equal("1", result.lblRank.text);
+        steps = mTown.Play(lines.Skip(over).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.Equal("town", Application.loadedLevelName);
+        Assert.Equal(3, mTown.State.FindAccount("arena").characters[0].bag.Where(i => i.name == "Small Chest").Sum(i => i.amount));
     }
 }
 
