@@ -624,11 +624,6 @@ namespace GameServer
             // the hero battle's round: its opponent (the AI-less copy that the client shows), until the game over
             private long mHeroOpponent;
 
-            private static long Now()
-            {
-                return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            }
-
             private HeroBattleLable HeroBracket(int activity)
             {
                 return Arena.heroBattles.FirstOrDefault(b => b.activity_id == activity);
@@ -786,6 +781,11 @@ namespace GameServer
             // the land robbed, whose taking waits for the fight's result and the player's choice
             private int mLandPending;
 
+            private static long UnixNow()
+            {
+                return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            }
+
             private Land FindLand(int tId)
             {
                 return Arena.lands.FirstOrDefault(l => l.tId == tId);
@@ -808,7 +808,7 @@ namespace GameServer
 
             private long Held(Land l)
             {
-                return l.lordCid == 0 ? 0 : Math.Max(0, Now() - l.takenAt);
+                return l.lordCid == 0 ? 0 : Math.Max(0, UnixNow() - l.takenAt);
             }
 
             // A price paid in gold (0) or crystals (1); false when the character has not enough.
@@ -1004,7 +1004,7 @@ namespace GameServer
                         old.lordCid = 0;
                     }
                     land.lordCid = mCharacter.player.cid;
-                    land.takenAt = Now();
+                    land.takenAt = UnixNow();
                 }
                 rsp.message = Code(0, req.isQuit ? "You leave " + land.name + "." : land.name + " is yours.");
                 rsp.territoryMsg.AddRange(ListedLands());
