@@ -2,10 +2,13 @@
 // a frame at most:
 //   press <path>           a tap (NGUI's press, release and OnClick) on the live, active object at <path>
 //   type <path> <text>     the text into the UIInput at <path> (a path holding spaces is written in "quotes")
+//   drag <from> <to>       a press on <from> held DRAG_HOLD s, then moved over <to> and let go there (OnDrop)
 //   wait <seconds>
 //   until <text>           until a line of the run's output contains <text>, at most 30 s
-// '#' starts a comment; blank lines are skipped. Each step is echoed as a [player] line; a step that can't be
-// done says why and the steps stop (Failure). RunOutput is the run's output that `until` reads.
+// A part of a path "Name[n]" is the n-th (from 0) of its parent's children named Name, e.g. one of a list's
+// rows that are all named Template(Clone). '#' starts a comment; blank lines are skipped. Each step is echoed as
+// a [player] line; a step that can't be done says why and the steps stop (Failure). RunOutput is the run's
+// output that `until` reads.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,6 +19,7 @@ using UnityEngine;
 public class Steps
 {
     public const float UNTIL_SECONDS = 30f;
+    public const float DRAG_HOLD = 0.5f;
     private const string ECHO = "[player] step ";
 
     private readonly string mSource;
@@ -25,6 +29,7 @@ public class Steps
     private string mStep;
     private float mStepStart;
     private int mFrom = -1;
+    private GameObject mDragged;
 
     public bool Done { get; private set; }
     public string Failure { get; private set; }
@@ -94,6 +99,7 @@ public class Steps
         if (Take(out why))
         {
             mStep = null;
+            mDragged = null;
         }
         else if (why != null)
         {
@@ -154,6 +160,39 @@ public class Steps
                 }
                 input.text = text;
                 return true;
+            case "drag":
+                path = Word(rest, out text);
+                string to = Unquote(text);
+                if (path.Length == 0 || to.Length == 0)
+                {
+                    why = "usage: drag <from-path> <to-path>";
+                    return false;
+                }
+                if (mDragged == null)
+                {
+                    if ((mDragged = Find(path, out why)) != null && !UICamera.Press(mDragged, true))
+                    {
+                        why = "'" + path + "' takes no press (its collider is off or its layer is outside the UI camera's mask)";
+                    }
+                    return false;
+                }
+                if (Time.realtimeSinceStartup - mStepStart < DRAG_HOLD)
+                {
+                    return false;
+                }
+                if ((go = Find(to, out why)) == null)
+                {
+                    UICamera.Press(mDragged, false);
+                    return false;
+                }
+                Vector3 delta = go.transform.position - mDragged.transform.position;
+                if (!UICamera.DragTo(go, new Vector2(delta.x, delta.y)))
+                {
+                    why = "'" + to + "' takes no drop (it was let go of, its collider is off or its layer is outside the UI camera's mask)";
+                    UICamera.Press(mDragged, false);
+                    return false;
+                }
+                return true;
             case "wait":
                 float seconds;
                 if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
@@ -180,7 +219,7 @@ public class Steps
                 }
                 return false;
             default:
-                why = "no such step (press, type, wait, until)";
+                why = "no such step (press, type, drag, wait, until)";
                 return false;
         }
     }
@@ -203,10 +242,16 @@ public class Steps
         return text.StartsWith("\"") ? text.Substring(1, end - 1) : text.Substring(0, end);
     }
 
-    // The live, active object at path, as GameObject.Find takes it; else why not: what part is missing or hidden.
+    // The live, active object at path, as GameObject.Find takes it (a part "Name[n]": the n-th child of that
+    // name); else why not: what part is missing or hidden.
     private static GameObject Find(string path, out string why)
     {
         why = null;
+        int bracket = path.IndexOf('[');
+        if (bracket >= 0)
+        {
+            return FindNth(path, bracket, out why);
+        }
         GameObject go = GameObject.Find(path);
         if (go != null)
         {
@@ -233,6 +278,51 @@ public class Steps
         }
         why = "'" + string.Join("/", parts, 0, n) + "' has no child '" + parts[n] + "'";
         return null;
+    }
+
+    // The path up to the part before the first "Name[n]", then each part down from there among the children.
+    private static GameObject FindNth(string path, int bracket, out string why)
+    {
+        why = "'" + path + "': an indexed part is a child of another";
+        int start = path.LastIndexOf('/', bracket);
+        GameObject go = start < 0 ? null : Find(path.Substring(0, start), out why);
+        if (go == null)
+        {
+            return null;
+        }
+        string done = path.Substring(0, start);
+        foreach (string part in path.Substring(start + 1).Split('/'))
+        {
+            string name = part;
+            int n = 0;
+            int open = part.LastIndexOf('[');
+            if (open > 0 && part.EndsWith("]") && int.TryParse(part.Substring(open + 1, part.Length - open - 2), out n))
+            {
+                name = part.Substring(0, open);
+            }
+            GameObject next = null;
+            foreach (Transform child in go.transform)
+            {
+                if (child.name == name && n-- == 0)
+                {
+                    next = child.gameObject;
+                    break;
+                }
+            }
+            done += "/" + part;
+            if (next == null)
+            {
+                why = "'" + done + "' is missing";
+                return null;
+            }
+            if (!next.activeInHierarchy)
+            {
+                why = "'" + done + "' is hidden";
+                return null;
+            }
+            go = next;
+        }
+        return go;
     }
 }
 

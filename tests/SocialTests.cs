@@ -380,4 +380,25 @@ public class SocialTests : IClassFixture<SocialTown>
             mTown.Play("press \"" + stall + "/Stall/My/ChangeName/CancelBtn\"");
         });
     }
+
+    // Orrin buys Bram's Iron Sword (dragged from his stall onto the bag): the price goes to Bram less the tax, the
+    // sword into Orrin's bag; then Orrin's Red Potions go up on his own stall (a double tap in the bag).
+    [Fact]
+    public void T19_Stall_item_bought_from_another_and_one_put_up()
+    {
+        long orrin = Character("Orrin").player.gold;
+        long bram = Character("Bram").player.gold;
+        WithWindow("UI Root/MainPanel/StallWindow(Clone)/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-stall-buy.steps");
+            Assert.Null(steps.Failure);
+            Assert.Equal(orrin - 800, DHMain.playerFunction.mGold);
+            Assert.Equal(bram + 760, Character("Bram").player.gold);
+            Assert.Empty(Character("Bram").stall);
+            Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Iron Sword");
+            Assert.Equal(new[] { "Red Potion" }, Character("Orrin").stall.Select(s => s.item.name));
+            Assert.Equal(500, Character("Orrin").stall[0].item.price);
+            Assert.DoesNotContain(Character("Orrin").bag, b => b.bag_index == 100);
+        });
+    }
 }

@@ -1102,12 +1102,15 @@ namespace GameServer
                 return taken;
             }
 
+            // the bag's first place, as the client numbers them (the bag area's bagIndexStart)
+            private const int BAG_FIRST = 100;
+
             // Puts a copy of the item into the character's bag at the first free place, with a new serial.
             private static BagItem AddToBag(Character c, BagItem item)
             {
                 BagItem copy = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(item));
                 copy.ser_id = c.bag.Concat(c.player.equipArr).Select(b => b.ser_id).DefaultIfEmpty(0).Max() + 1;
-                int index = 0;
+                int index = BAG_FIRST;
                 while (c.bag.Any(b => b.bag_index == index))
                 {
                     index++;
@@ -1459,9 +1462,9 @@ namespace GameServer
                         mCharacter.stall.Remove(s);
                         mCharacter.bag.Add(s.item);
                         int index = req.targetIndex;
-                        if (mCharacter.bag.Any(b => b != s.item && b.bag_index == index))
+                        if (index < BAG_FIRST || mCharacter.bag.Any(b => b != s.item && b.bag_index == index))
                         {
-                            index = 0;
+                            index = BAG_FIRST;
                             while (mCharacter.bag.Any(b => b != s.item && b.bag_index == index))
                             {
                                 index++;

@@ -1,6 +1,6 @@
 // Stands in for the NGUI UI library (2.x): UICamera, the event dispatch. There is no screen to touch: the start
-// program and the tests touch an object through Click / Press / Drag / Drop / TypeText, and UICamera sends the
-// object the messages NGUI sends (OnPress, OnSelect, OnClick, OnDoubleClick, OnDrag, OnDrop, OnInput).
+// program and the tests touch an object through Click / Press / Drag / DragTo / Drop / TypeText, and UICamera sends
+// the object the messages NGUI sends (OnPress, OnSelect, OnClick, OnDoubleClick, OnDrag, OnDrop, OnInput).
 // An object is reached only when it is active, its collider (if it has one) is on, and an enabled UICamera's
 // event mask holds its layer (when there is any UICamera).
 using System.Collections.Generic;
@@ -114,6 +114,22 @@ public class UICamera : MonoBehaviour
     public static bool Drop(GameObject dragged, GameObject target)
     {
         if (!Reaches(target)) return false;
+        Notify(target, "OnDrop", dragged);
+        return true;
+    }
+
+    // The pressed object is moved by delta over target and let go there: OnDrag to the pressed object, its
+    // OnPress(false) (no click), then target's OnDrop with it, as NGUI sends them when a touch is lifted over
+    // another object.
+    public static bool DragTo(GameObject target, Vector2 delta)
+    {
+        if (currentTouch == null || currentTouch.pressed == null || !Reaches(target)) return false;
+        GameObject dragged = currentTouch.pressed;
+        lastTouchPosition = lastTouchPosition + delta;
+        currentTouch.pos = lastTouchPosition;
+        Notify(dragged, "OnDrag", delta);
+        hoveredObject = target;
+        Lift(false);
         Notify(target, "OnDrop", dragged);
         return true;
     }

@@ -126,7 +126,9 @@ namespace UnityEngine
         }
         public Component GetComponent(string type)
         {
-            foreach (Component c in components) if (!c.destroyed && c.GetType().Name == type) return c;
+            // the script of that name or one derived from it (e.g. an abstract slot class), as Unity finds it
+            foreach (Component c in components)
+                for (Type t = c.GetType(); t != null && !c.destroyed; t = t.BaseType) if (t.Name == type) return c;
             return blank ? Engine.Reveal(this, Engine.FindType(type)) : null;
         }
         internal List<Component> GetComponents(Type type)
