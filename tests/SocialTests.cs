@@ -230,9 +230,10 @@ public class SocialTests : IClassFixture<SocialTown>
     }
 
     // Silver Hand's master (Kestrel, another start process) agrees to Orrin's application; Orrin is told and
-    // finds himself among its members.
+    // finds himself among its members. Kestrel then appoints Orrin vice master, which Orrin's client takes, and
+    // expels Ysolde.
     [Fact]
-    public void T11_Guild_application_agreed_by_its_master()
+    public void T11_Guild_application_agreed_and_members_managed_by_its_master()
     {
         WithWindow(GUILD + "/CloseBtn", () =>
         {
@@ -244,6 +245,8 @@ public class SocialTests : IClassFixture<SocialTown>
             string[] members = Labels(GUILD + "/Main/Info/Members/Table");
             Assert.Contains("Orrin", members);
             Assert.Contains("Kestrel", members);
+            Assert.Equal(1, DHPlayer.GuildPid());
+            Assert.DoesNotContain(mTown.State.FindGuild(1).members, m => m.cid == 3000004);
         });
     }
 
