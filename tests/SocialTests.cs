@@ -251,11 +251,12 @@ public class SocialTests : IClassFixture<SocialTown>
     }
 
     // A donation (its token bought with crystals) raises the guild's funds; a guild skill learnt at the altar;
-    // the store's goods.
+    // a good of the store bought for its gold.
     [Fact]
     public void T12_Guild_donation_altar_skill_and_store()
     {
         long fund = mTown.State.FindGuild(1).money;
+        long gold = Character("Orrin").player.gold;
         WithWindow(GUILD + "/CloseBtn", () =>
         {
             Steps steps = mTown.PlayFile("social-guild-donate.steps");
@@ -263,18 +264,40 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Equal(fund + 100, mTown.State.FindGuild(1).money);
             Assert.Equal(1, Character("Orrin").guildSkills.Single(s => s.id == 1).level);
             Assert.Contains("Great Red Potion", Labels(GUILD + "/Main/Store/Goods/Table"));
+            Assert.Equal(gold - 20, DHMain.playerFunction.mGold);
+            Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Great Red Potion");
         });
     }
 
-    // A guild boss called for its price in crystals; its damage rank lists the guild's members.
+    // A good above the store's level (its slot locked) is refused by the store itself: a prompt, no request.
     [Fact]
-    public void T13_Guild_boss_called_and_its_damage_rank()
+    public void T12a_Guild_store_good_above_the_store_s_level_is_refused()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            string banner = GUILD + "/Main/Store/Goods/Table/Template(Clone)[1]/Slot";
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/guildBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_GUILD_INFO", "wait 0.5",
+                "press \"" + GUILD + "/Main/Tabs/Store\"", "until -> E_LC_MSG_SOCIAL_GUILD_STORE_RSP", "wait 0.5",
+                "press \"" + banner + "\"", "press \"" + banner + "\"", "wait 0.5");
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.GetValue("GUILD_STORE_LEVEL_IS_LOW"),
+                UnityEngine.Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text));
+            Assert.False(mTown.Logged("<- PLAYER_BUY"));
+        });
+    }
+
+    // A guild boss called for its price in crystals, then challenged: into its scene and back to town, where the
+    // guild window opens again; its damage rank lists the guild's members.
+    [Fact]
+    public void T13_Guild_boss_called_challenged_and_its_damage_rank()
     {
         WithWindow(GUILD + "/CloseBtn", () =>
         {
             Steps steps = mTown.PlayFile("social-guild-boss.steps");
             Assert.Null(steps.Failure);
             Assert.Contains(95101, mTown.State.FindGuild(1).openBosses);
+            Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 95101"));
             Assert.Contains("Orrin", Labels(GUILD + "/Main/Hunting/Rank/Table"));
         });
     }

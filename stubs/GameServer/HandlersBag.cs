@@ -604,7 +604,7 @@ namespace GameServer
                 HallRspForBuy rsp = new HallRspForBuy();
                 // the goods of the scene's NPCs (state.json "npcs": an NPC's itemArr; a good's item ser_id is the id a buy names)
                 PNPC.SellItem good = mServers.State.npcs.Where(n => n.scene == mCharacter.scene && (req.npc_id == 0 || n.npc.cid == req.npc_id))
-                    .SelectMany(n => n.npc.itemArr).FirstOrDefault(g => g.item.ser_id == req.item_id);
+                    .SelectMany(n => n.npc.itemArr).FirstOrDefault(g => g.item.ser_id == req.item_id) ?? GuildStoreGood(req.item_id);
                 int amount = Math.Max(req.amount, 1);
                 long price = good == null ? 0 : good.item.price * amount;
                 // 236: not sold here; 222: no room in the bag; 237: not enough money of the price's kind

@@ -922,6 +922,15 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_GUILD_STORE_CONTRI, new GuildStoreResultRes { contribute = mCharacter.guildContribution }, 0, "contribution " + mCharacter.guildContribution);
             }
 
+            // A good of the guild store, bought as the NPC store's are (5120, its ser_id; the bag area's Buy):
+            // only by a member, and not above the store's level.
+            private PNPC.SellItem GuildStoreGood(long id)
+            {
+                GuildState g;
+                BagItem item = MyMembership(out g) == null ? null : mServers.State.guildStore.FirstOrDefault(i => i.ser_id == id && i.itemLv <= g.storeLevel);
+                return item == null ? null : new PNPC.SellItem { item = item };
+            }
+
             private GuildBossPanel BossOf(GuildState g, GuildBossState b)
             {
                 GuildBossPanel panel = new GuildBossPanel { instanceId = b.instanceId, bossName = b.name, bossRes = b.res, needGuildLevel = b.needGuildLevel, resetMoney = b.resetMoney, blood = 100 };
@@ -1003,6 +1012,33 @@ namespace GameServer
                     rsp.player = mCharacter.player;
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_GUILD_RESET_BOSS_RSP, rsp, seq, rsp.msg.msg);
+            }
+
+            // A challenge of a boss (HALL_REQ_WORLDBOSS_CHALLENGE): a guild boss that the member's guild has
+            // called gives the way into its scene (a battle portal), one not called 1122; any other boss is the
+            // world boss's (the arena area's challenge).
+            [Handles(MsgNode.E_CMD.E_LC_MSG_HALL_REQ_WORLDBOSS_CHALLENGE)]
+            private void GuildBossChallenge(short seq, byte[] body)
+            {
+                int id = Wire.Read<WorldBossClientReq>(body).instanceId;
+                GuildBossState boss = mServers.State.guildBosses.FirstOrDefault(b => b.instanceId == id);
+                if (boss == null)
+                {
+                    WorldBossChallenge(seq, body);
+                    return;
+                }
+                GuildState g;
+                RspApplyJoinCombat rsp = new RspApplyJoinCombat();
+                if (MyMembership(out g) == null || !g.openBosses.Contains(id))
+                {
+                    rsp.msg = Code(1122, boss.name + " has not been called.");
+                }
+                else
+                {
+                    rsp.portal = new Portal { type = 2, target = id };
+                    rsp.player = mCharacter.player;
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE, rsp, seq, rsp.msg == null ? "into " + boss.name + "'s scene " + id : "refused 1122");
             }
 
             #endregion
