@@ -250,6 +250,21 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
+    // Orrin, now vice master, taps the master's row: the options are by post, and the master's row has none.
+    [Fact]
+    public void T11a_Guild_master_s_row_has_no_options_for_a_vice_master()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/guildBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_GUILD_INFO", "wait 0.5",
+                "press \"" + GUILD + "/Main/Info/Members/Table/Template(Clone)[0]\"", "wait 0.2");
+            Assert.Null(steps.Failure);
+            Assert.Equal("Kestrel", GameObject.Find(GUILD + "/Main/Info/Members/Table").transform.GetChild(0).GetComponent<DHGuildInfoItem>().Info.cName);
+            Assert.Null(GameObject.Find(GUILD + "/Main/Option"));
+        });
+    }
+
     // A donation (its token bought with crystals) raises the guild's funds; a guild skill learnt at the altar;
     // a good of the store bought for its gold.
     [Fact]
@@ -425,6 +440,26 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Equal(new[] { "Red Potion" }, Character("Orrin").stall.Select(s => s.item.name));
             Assert.Equal(500, Character("Orrin").stall[0].item.price);
             Assert.DoesNotContain(Character("Orrin").bag, b => b.bag_index == 100);
+        });
+    }
+
+    // A unit price of 0 is refused by the put-up panel itself: no request, the item stays in the bag.
+    [Fact]
+    public void T20_Stall_item_put_up_at_no_price_is_refused()
+    {
+        string stall = "UI Root/MainPanel/StallWindow(Clone)";
+        string slot = stall + "/Root/Bag/Pages/BagPage0/BagSlot1";
+        WithWindow(stall + "/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/stallBtn\"", "wait 1", "press \"" + stall + "/Root/Tabs/Stall\"",
+                "until -> E_LC_MSG_STALL_RSP_GET_STALL_DETAIL", "wait 0.5", "press \"" + slot + "\"", "press \"" + slot + "\"", "wait 0.5",
+                "type \"" + stall + "/RootOfPut/Price\" 0", "press \"" + stall + "/RootOfPut/ConfirmBtn\"", "wait 0.2");
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.instance.Get("Stall_Sell_Item_Price_Error"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
+            Assert.False(mTown.Logged("<- E_CS_MSG_STALL_SWAP_ITEM"));
+            Assert.Contains(Character("Orrin").bag, b => b.bag_index == 101);
+            mTown.Play("press \"" + stall + "/RootOfPut/CancelBtn\"");
         });
     }
 }
