@@ -159,20 +159,15 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     [Fact]
     public void D_a_challenge_while_cooling_opens_the_cooling_window()
     {
-        Steps steps = mTown.Play(ArenaTests.From("arena-world-boss-cooling.steps", "ChallengeBtn"));
+        string[] lines = ArenaTests.From("arena-world-boss-cooling.steps", "ChallengeBtn");
+        int close = System.Array.FindIndex(lines, l => l.Contains("CoolingWindow(Clone)/CloseBtn"));
+        Steps steps = mTown.Play(lines.Take(close).ToArray());
         Assert.Null(steps.Failure);
         DHCoolingWindow cooling = (DHCoolingWindow)Object.FindObjectOfType(typeof(DHCoolingWindow));
         Assert.NotNull(cooling);
         Assert.Equal("10", cooling.mCrystalNum.text);
         Assert.Equal("town", Application.loadedLevelName);
-    }
-
-    // The lines of a step file from the one that holds a text (the window or the function buttons are open from the
-    // tests before).
-    private static string[] StepsFrom(string file, string text)
-    {
-        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", file));
-        return lines.Skip(System.Array.FindIndex(lines, l => l.Contains(text))).ToArray();
+        Assert.Null(mTown.Play(lines.Skip(close).ToArray()).Failure);
     }
 
     // Job 59: a search finds Osric's land, its view, the rob: the fight against his AI copy won and the land taken,
@@ -183,7 +178,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     {
         var me = mTown.State.FindAccount("arena").characters[0];
         long gold = me.player.gold;
-        Steps steps = mTown.Play(StepsFrom("arena-territory-rob.steps", "lordLandBtn"));
+        Steps steps = mTown.Play(ArenaTests.From("arena-territory-rob.steps", "lordLandBtn"));
         Assert.Null(steps.Failure);
         Assert.True(mTown.Logged("<- PK_CORE_LAND_RANK_PK_RESULT_REQUEST"));
         Assert.Equal("town", Application.loadedLevelName);
@@ -199,7 +194,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     [Fact]
     public void T2_the_territory_land_without_a_lord_is_given_up()
     {
-        Steps steps = mTown.Play(StepsFrom("arena-territory-give-up.steps", "Rare41Btn"));
+        Steps steps = mTown.Play(ArenaTests.From("arena-territory-give-up.steps", "Rare41Btn"));
         Assert.Null(steps.Failure);
         Assert.Equal(0, mTown.State.arena.lands.Single(l => l.name == "Dragon Isle").lordCid);
     }
@@ -208,7 +203,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     [Fact]
     public void T3_the_territory_rob_that_cannot_be_paid_is_not_sent()
     {
-        string[] lines = StepsFrom("arena-territory-rob-no-gold.steps", "Rare42Btn");
+        string[] lines = ArenaTests.From("arena-territory-rob-no-gold.steps", "Rare42Btn");
         int tip = System.Array.FindIndex(lines, l => l.Contains("m_cancelBtn"));
         Steps steps = mTown.Play(lines.Take(tip).ToArray());
         Assert.Null(steps.Failure);
@@ -224,7 +219,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     [Fact]
     public void U1_a_hero_battle_reward_not_earned_is_refused()
     {
-        string[] lines = StepsFrom("arena-hero-battle-no-reward.steps", "heroBattleBtn");
+        string[] lines = ArenaTests.From("arena-hero-battle-no-reward.steps", "heroBattleBtn");
         int refused = System.Array.FindIndex(lines, l => l.Contains("refused 268")) + 1;
         Steps steps = mTown.Play(lines.Take(refused).ToArray());
         Assert.Null(steps.Failure);
@@ -239,7 +234,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     [Fact]
     public void U2_the_hero_battle_is_won_and_its_reward_taken()
     {
-        string[] lines = StepsFrom("arena-hero-battle.steps", "heroBattleBtn");
+        string[] lines = ArenaTests.From("arena-hero-battle.steps", "heroBattleBtn");
         int over = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_HEROBATTLE_RSP_GAME_OVER")) + 2;
         Steps steps = mTown.Play(lines.Take(over).ToArray());
         Assert.Null(steps.Failure);

@@ -13,7 +13,8 @@ public class SocialTown : Town
     private readonly string mOtherRun;
     private readonly object mLogLock = new object();
 
-    public SocialTown() : base("veteran", "Orrin")
+    // no world boss event runs (it greets a character of level 20 or more in town with its tip, before a friend's prompt)
+    public SocialTown() : base("veteran", "Orrin", state => state.arena.worldBosses.ForEach(b => b.nextStartLeft = 3600))
     {
         ServerLog = Path.Combine(RunFolder, "servers.log");
         mOtherRun = RunFolder + "-other";
