@@ -4,6 +4,8 @@
 //   type <path> <text>     the text into the UIInput at <path> (a path holding spaces is written in "quotes")
 //   wait <seconds>
 //   until <text>           until a line of the run's output contains <text>, at most 30 s
+//   touch <path>           a tap on the screen where the main camera shows the scene object at <path>
+//   joystick <dx> <dy> <seconds>   the joystick pushed dx,dy pixels from its centre and held
 // '#' starts a comment; blank lines are skipped. Each step is echoed as a [player] line; a step that can't be
 // done says why and the steps stop (Failure). RunOutput is the run's output that `until` reads.
 using System;
@@ -25,6 +27,7 @@ public class Steps
     private string mStep;
     private float mStepStart;
     private int mFrom = -1;
+    private GameObject mHeld;
 
     public bool Done { get; private set; }
     public string Failure { get; private set; }
@@ -179,10 +182,91 @@ public class Steps
                     why = "no line with \"" + rest + "\" in " + UNTIL_SECONDS + " s";
                 }
                 return false;
+            case "touch":
+                path = Unquote(rest);
+                if ((go = Find(path, out why)) == null)
+                {
+                    return false;
+                }
+                Vector2 point;
+                if (!OnScreen(go, out point))
+                {
+                    why = "'" + path + "' is not on the screen (no camera shows the scene, or it is out of its view)";
+                    return false;
+                }
+                if ((go = ScenePanel(out why)) == null)
+                {
+                    return false;
+                }
+                UICamera.lastTouchPosition = point;
+                UICamera.Click(go);
+                return true;
+            case "joystick":
+                string[] args = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                float dx, dy, held;
+                if (args.Length != 3 || !float.TryParse(args[0], NumberStyles.Float, CultureInfo.InvariantCulture, out dx)
+                    || !float.TryParse(args[1], NumberStyles.Float, CultureInfo.InvariantCulture, out dy)
+                    || !float.TryParse(args[2], NumberStyles.Float, CultureInfo.InvariantCulture, out held))
+                {
+                    why = "usage: joystick <dx> <dy> <seconds>";
+                    return false;
+                }
+                if (mHeld == null)
+                {
+                    if ((go = ScenePanel(out why)) == null)
+                    {
+                        return false;
+                    }
+                    if (DHSceneTouch.Self.joystick == null)
+                    {
+                        why = "the scene's touch panel has no joystick";
+                        return false;
+                    }
+                    // the finger goes down at the joystick's centre and moves by dx,dy
+                    UICamera.lastTouchPosition = DHSceneTouch.Self.joystick.DefaultPosition();
+                    UICamera.Press(go, true);
+                    UICamera.MoveTouch(new Vector2(dx, dy));
+                    mHeld = go;
+                }
+                if (Time.realtimeSinceStartup - mStepStart < held)
+                {
+                    return false;
+                }
+                UICamera.Press(mHeld, false);
+                mHeld = null;
+                return true;
             default:
-                why = "no such step (press, type, wait, until)";
+                why = "no such step (press, type, wait, until, touch, joystick)";
                 return false;
         }
+    }
+
+    // The screen point where the main camera shows the object (its collider's middle, else its place).
+    private static bool OnScreen(GameObject go, out Vector2 at)
+    {
+        at = Vector2.zero;
+        Camera camera = Camera.main;
+        if (camera == null)
+        {
+            return false;
+        }
+        Collider c = go.collider;
+        Vector3 p = camera.WorldToScreenPoint(c != null ? c.bounds.center : go.transform.position);
+        at = new Vector2(p.x, p.y);
+        return p.z > 0f && p.x >= 0f && p.x <= Screen.width && p.y >= 0f && p.y <= Screen.height;
+    }
+
+    // What a touch on the screen where the UI has nothing reaches: the scene's touch panel (DHSceneTouch), which
+    // passes it on to the joystick and raycasts into the scene.
+    private static GameObject ScenePanel(out string why)
+    {
+        why = null;
+        if (DHSceneTouch.Self == null || !UICamera.Reaches(DHSceneTouch.Self.gameObject))
+        {
+            why = "the scene's touch panel (DHSceneTouch) takes no touch";
+            return null;
+        }
+        return DHSceneTouch.Self.gameObject;
     }
 
     private static string Unquote(string text)

@@ -32,12 +32,20 @@ public class TownJobsTests : IClassFixture<Town>
             .FirstOrDefault(p => p.m_catchedShow != null && p.m_catchedShow.name == name);
     }
 
-    // Job 12: another player comes into town, moves and leaves; the hall shows it where it is.
+    // Job 12: another player comes into town, moves and leaves; the hall shows it where it is. This one walks by its
+    // joystick: the server keeps where it went and shows it to the other.
     [Fact]
-    public void Another_player_in_town_is_seen_where_it_moves()
+    public void Another_player_in_town_is_seen_where_it_moves_and_sees_this_one_walk()
     {
+        Steps steps = Steps.FromFile(Path.Combine(AppContext.BaseDirectory, "steps", "town-12.steps"));
+        mTown.RunUntil(() => { steps.Act(); return true; });   // the steps begin: they wait for the other player
+        float x = DHMain.playerFunction.transform.position.x;
         using (Peer peer = Peer.IntoTown("peer12", "Brisa"))
         {
+            mTown.RunUntil(() => { steps.Act(); return steps.Finished; });
+            Assert.Null(steps.Failure);
+            Assert.True(DHMain.playerFunction.transform.position.x > x + 1);
+            Assert.True(mTown.State.FindAccount("tester").characters.Single().player.pos.x > x);
             Assert.True(mTown.RunUntil(() => OtherPlayer("Brisa") != null), "the other player is not shown");
             peer.MoveTo(3, 1);
             Assert.True(mTown.RunUntil(() => OtherPlayer("Brisa").transform.position.x == 3 && OtherPlayer("Brisa").transform.position.z == 1));
@@ -46,7 +54,7 @@ public class TownJobsTests : IClassFixture<Town>
     }
 
     // Job 14: the town's NPCs stand where the server put them, with the talk it gives; the storage button walks
-    // the player to the storage's NPC before it asks for the storage.
+    // the player to the storage's NPC before it asks for the storage; the talk button over the NPC gives its talk.
     [Fact]
     public void The_NPCs_stand_in_town_and_the_storage_button_walks_to_the_Keeper()
     {
@@ -57,6 +65,10 @@ public class TownJobsTests : IClassFixture<Town>
         Steps steps = mTown.PlayFile("town-14.steps");
         Assert.Null(steps.Failure);
         Assert.True(keeper.IsTouchPlayer);
+        Assert.True(DHDialogPanel.isShow);
+        Assert.Equal("I keep what you leave with me.", DHDialogPanel.Self.m_speech.text);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/DialogPanel(Clone)/Next\"", "wait 0.5").Failure);
+        Assert.False(DHDialogPanel.isShow);
     }
 
     // Job 15: the main task's talk with the Elder, reached by the task panel's go button, ends in FinishTalk; its gold

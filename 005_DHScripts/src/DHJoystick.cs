@@ -25,7 +25,6 @@ public class DHJoystick : MonoBehaviour
     private Vector2 mCenter;
     private Vector2 mDirection = Vector2.zero;
     private bool mPressed;
-    private bool mVisible = true;
 
     public static void setJoystickUserMode(bool userMode)
     {
@@ -50,13 +49,19 @@ public class DHJoystick : MonoBehaviour
         return mDefaultPos;
     }
 
+    // A level loaded, a window opened or a talk began: the thumb goes back and the walk stops; the joystick stays in
+    // play (DHUIRootSingleton shows and hides its panel).
     public void Refresh(bool visible)
     {
-        mVisible = visible;
-        gameObject.SetActive(visible);
-        if (!visible)
+        Release();
+    }
+
+    // While the thumb is held off the centre, the player keeps walking that way.
+    void Update()
+    {
+        if (mPressed && mDirection != Vector2.zero)
         {
-            Release();
+            Walk();
         }
     }
 
@@ -95,8 +100,13 @@ public class DHJoystick : MonoBehaviour
             return;
         }
         mDirection = new Vector2(delta.x / length, delta.y / length);
+        Walk();
+    }
+
+    private void Walk()
+    {
         DHPlayer player = DHMain.playerFunction;
-        if (player != null && mVisible)
+        if (player != null)
         {
             // One step ahead on the ground plane: screen x is world x, screen y is world z.
             Vector3 target = player.T_transform.position + new Vector3(mDirection.x, 0f, mDirection.y);

@@ -1,5 +1,5 @@
 // Stands in for the NGUI UI library (2.x): UICamera, the event dispatch. There is no screen to touch: the start
-// program and the tests touch an object through Click / Press / Drag / Drop / TypeText, and UICamera sends the
+// program and the tests touch an object through Click / Press / Drag / MoveTouch / Drop / TypeText, and UICamera sends the
 // object the messages NGUI sends (OnPress, OnSelect, OnClick, OnDoubleClick, OnDrag, OnDrop, OnInput).
 // An object is reached only when it is active, its collider (if it has one) is on, and an enabled UICamera's
 // event mask holds its layer (when there is any UICamera).
@@ -103,10 +103,18 @@ public class UICamera : MonoBehaviour
     public static bool Drag(GameObject go, Vector2 delta)
     {
         if (!Press(go, true)) return false;
-        lastTouchPosition = lastTouchPosition + delta;
-        if (currentTouch != null) currentTouch.pos = lastTouchPosition;
-        Notify(go, "OnDrag", delta);
+        MoveTouch(delta);
         Lift(false);
+        return true;
+    }
+
+    // The finger that is down moves by delta: OnDrag to the object it pressed.
+    public static bool MoveTouch(Vector2 delta)
+    {
+        if (currentTouch == null || currentTouch.pressed == null) return false;
+        lastTouchPosition = lastTouchPosition + delta;
+        currentTouch.pos = lastTouchPosition;
+        Notify(currentTouch.pressed, "OnDrag", delta);
         return true;
     }
 

@@ -1,5 +1,5 @@
 // Stands in for Unity's engine (UnityEngine): animation, audio, rendering, camera and physics components.
-// They keep the values the scripts set and read; nothing is rendered, played or simulated, physics queries find nothing.
+// They keep the values the scripts set and read; nothing is rendered, played or simulated; a raycast meets the colliders' bounds.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -237,6 +237,43 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static RaycastHit[] RaycastAll(Ray ray, float distance) { return new RaycastHit[0]; }
+        // The colliders the ray meets within distance, nearest first: those on, of active objects outside the "Ignore
+        // Raycast" layer, each taken as its bounds (an upright box; no mesh shapes here).
+        public static RaycastHit[] RaycastAll(Ray ray, float distance)
+        {
+            List<RaycastHit> hits = new List<RaycastHit>();
+            foreach (Object o in Engine.FindObjects(typeof(Collider)))
+            {
+                Collider c = (Collider)o;
+                float d;
+                if (c.enabled && c.gameObject.layer != 2 && c.Size != Vector3.zero && Meets(ray, c.bounds, out d) && d <= distance)
+                    hits.Add(new RaycastHit { m_point = ray.origin + ray.direction * d, m_distance = d, m_transform = c.transform });
+            }
+            hits.Sort((a, b) => a.m_distance.CompareTo(b.m_distance));
+            return hits.ToArray();
+        }
+
+        // Where the ray enters the box (0 when it starts inside), by the slabs of its three axes.
+        static bool Meets(Ray ray, Bounds b, out float enter)
+        {
+            float near = 0f, far = float.MaxValue;
+            float[] origin = { ray.origin.x, ray.origin.y, ray.origin.z }, direction = { ray.direction.x, ray.direction.y, ray.direction.z };
+            float[] center = { b.center.x, b.center.y, b.center.z }, size = { b.size.x, b.size.y, b.size.z };
+            for (int i = 0; i < 3; i++)
+            {
+                float o = origin[i], dir = direction[i], half = Mathf.Abs(size[i]) * 0.5f;
+                float lo = center[i] - half, hi = center[i] + half;
+                if (Mathf.Abs(dir) < 1e-6f)
+                {
+                    if (o < lo || o > hi) { enter = 0f; return false; }
+                    continue;
+                }
+                float t1 = (lo - o) / dir, t2 = (hi - o) / dir;
+                near = Mathf.Max(near, Mathf.Min(t1, t2));
+                far = Mathf.Min(far, Mathf.Max(t1, t2));
+            }
+            enter = near;
+            return near <= far;
+        }
     }
 }
