@@ -306,6 +306,7 @@ namespace GameServer
                 rsp.mapInfo = scene.MapInfo();
                 rsp.player = character.player;
                 rsp.firstRechargeStatus = character.rewards.firstRechargeStatus;
+                rsp.disableRecharge = mServers.State.rewards.disableRecharge;
                 FirstEnterScene(rsp);
                 FirstEnterBag(rsp);
                 FirstEnterGrowth(rsp, seq);
@@ -367,6 +368,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, bag, 0, mCharacter.bag.Count + " item(s)");
                 SendUnreadMail();
                 SceneEntered(scene);
+                WorldBossNews();
             }
         }
     }
