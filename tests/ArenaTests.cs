@@ -235,6 +235,8 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     public void U2_the_hero_battle_is_won_and_its_reward_taken()
     {
         string[] lines = ArenaTests.From("arena-hero-battle.steps", "heroBattleBtn");
+        var me = mTown.State.FindAccount("arena").characters[0];
+        int chests = me.bag.Where(i => i.name == "Small Chest").Sum(i => i.amount);
         int over = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_HEROBATTLE_RSP_GAME_OVER")) + 2;
         Steps steps = mTown.Play(lines.Take(over).ToArray());
         Assert.Null(steps.Failure);
@@ -246,7 +248,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
         steps = mTown.Play(lines.Skip(over).ToArray());
         Assert.Null(steps.Failure);
         Assert.Equal("town", Application.loadedLevelName);
-        Assert.Equal(3, mTown.State.FindAccount("arena").characters[0].bag.Where(i => i.name == "Small Chest").Sum(i => i.amount));
+        Assert.Equal(chests + 3, me.bag.Where(i => i.name == "Small Chest").Sum(i => i.amount));
     }
 }
 
