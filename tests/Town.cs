@@ -68,13 +68,37 @@ public class Client : IDisposable
         PlayerLoop.Start();
     }
 
-    // A start on a device that has the expansion file already (the first start fetches it and quits).
+    // A start on a device that has the expansion file already (the first start fetches it and quits). The first start
+    // is run once in a test process; the clients after it begin from the files it left (the expansion file and the
+    // resource versions in PlayerPrefs), copied into their run folder.
     public void LaunchPastExpansionFile(string name = "")
     {
         StartServers();
+        if (sFirstStart == null)
+        {
+            Launch(name);
+            Assert.True(RunUntil(() => PlayerLoop.HasQuit));
+            sFirstStart = Path.Combine(Path.GetTempPath(), "dh-first-start-" + Environment.ProcessId);
+            CopyFolder(RunFolder, sFirstStart);
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => Directory.Delete(sFirstStart, true);
+        }
+        else
+        {
+            CopyFolder(sFirstStart, RunFolder);
+        }
         Launch(name);
-        Assert.True(RunUntil(() => PlayerLoop.HasQuit));
-        Launch(name);
+    }
+
+    private static string sFirstStart;
+
+    private static void CopyFolder(string from, string to)
+    {
+        foreach (string file in new[] { "persistent", "external" }.SelectMany(d => Directory.GetFiles(Path.Combine(from, d), "*", SearchOption.AllDirectories)))
+        {
+            string target = Path.Combine(to, Path.GetRelativePath(from, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target, true);
+        }
     }
 
     public bool RunUntil(Func<bool> condition, int seconds = 30)
