@@ -107,7 +107,7 @@ public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran
         Assert.True(mTown.RunUntil(() => Steps.CanBegin, 10));
     }
 
-    private static string PathOf(Transform t)
+    public static string PathOf(Transform t)
     {
         return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
     }
@@ -321,7 +321,9 @@ public class BattlePickUpFullBagTests : IClassFixture<BattlePickUpFullBagTests.F
 }
 
 // The idle hook (job 67), with the idle hook's account (the first instance behind it): the hook settings' start
-// button, the server's start with the time left, the loop fighting the stage, its status window's close stopping it.
+// button, the server's start with the time left, the loop fighting the stage, its status window's close stopping it;
+// then, its time used up, the time packs bought. In name order.
+[TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
 {
     public class Seasoned : Town
@@ -339,7 +341,7 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
     }
 
     [Fact]
-    public void The_idle_hook_starts_fights_and_stops()
+    public void A_the_idle_hook_starts_fights_and_stops()
     {
         Steps steps = mTown.PlayFile("battle-idle-hook.steps");
         Assert.Null(steps.Failure);
@@ -347,5 +349,34 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
         Assert.True(mTown.Logged("<- BATTLE_CLIENT_SKILL_HITTED"));
         Assert.False(DHHookLoop.IsStarted);
         Assert.Equal(30, DHHookLoop.MinuteRemain + 60 * DHHookLoop.HourRemain);
+    }
+
+    // The dearer pack (100 crystals) with 50: the server's refusal shown, nothing paid.
+    [Fact]
+    public void B_a_time_pack_beyond_the_crystals_is_refused()
+    {
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/BattleUI/HookSettingBtn\"", "wait 0.5", "press \"HookSettingUI(Clone)/buyTimeBtn\"", "wait 0.5",
+            "press \"BuyHookTimeDialag(Clone)/packs/pack2\"", "press \"BuyHookTimeDialag(Clone)/buyBtn\"",
+            "until -> E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME refused: too few crystals", "wait 0.5");
+        Assert.Null(steps.Failure);
+        QueryWindow query = (QueryWindow)Object.FindObjectOfType(typeof(QueryWindow));
+        Assert.NotNull(query);
+        Assert.Equal("Not enough crystals.", query.m_tipLabel.text);
+        Assert.Equal(50, DHPlayer.GetCrystalAmount());
+        Assert.Null(mTown.Play("press \"" + BattleStageLevelTests.PathOf(query.m_confirmBtn1.transform) + "\"", "press \"BuyHookTimeDialag(Clone)/closeBtn\"", "wait 0.5").Failure);
+    }
+
+    // With no time left (as the idler account of battle-hook-time.steps), the start offers the time packs: the first
+    // bought with 10 of the 50 crystals, then the hook starts with its hour.
+    [Fact]
+    public void C_with_no_time_left_a_time_pack_is_bought()
+    {
+        mTown.State.FindAccount("seasoned").characters[0].battle.hookTime = 0;
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-hook-time.steps"));
+        Steps steps = mTown.Play(lines.Skip(System.Array.FindIndex(lines, l => l.Contains("HookSettingBtn"))).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME refused: no hook time"));
+        Assert.Equal(40, DHPlayer.GetCrystalAmount());
+        Assert.Equal(1, DHHookLoop.HourRemain);
     }
 }

@@ -309,6 +309,7 @@ namespace GameServer
                 FirstEnterScene(rsp);
                 FirstEnterBag(rsp);
                 FirstEnterGrowth(rsp, seq);
+                FirstEnterBattle(rsp);
                 Send(MsgNode.E_CMD.E_LC_MSG_GL_RSP_FOR_FIRST_ENTER_SCENE, rsp, seq,
                     string.Format("cid {0} \"{1}\" into scene {2} map {3}", character.player.cid, character.player.name, scene.id, scene.mapId));
             }

@@ -683,17 +683,24 @@ namespace GameServer
                 set { mCharacter.battle.hookTime = Math.Max(0, value); }
             }
 
+            // The idle hook's time left and its time packs, for the first enter scene.
+            private void FirstEnterBattle(GlRspForFirstEnterScene rsp)
+            {
+                rsp.hookTimeRemain = HookTime;
+                rsp.hookTimePrice.AddRange(Battle.hookTimePrice);
+            }
+
             private void SendHookTime(short seq, int code, string note)
             {
                 RspUpdateHookTime rsp = new RspUpdateHookTime { msg = new Message { code = code }, remainTime = HookTime, player = mCharacter.player };
                 Send(MsgNode.E_CMD.E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME, rsp, seq, note + ", " + HookTime + " s left");
             }
 
-            // The idle hook started (CODE_START_HOOK_OK), or refused (233) with no time left.
+            // The idle hook started (CODE_START_HOOK_OK), or refused with no time left (CODE_START_NO_HOOK_TIME).
             [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_START_HOOK)]
             private void StartHook(short seq, byte[] body)
             {
-                SendHookTime(seq, HookTime > 0 ? MsgCode.CODE_START_HOOK_OK : 233, HookTime > 0 ? "hook started" : "refused: no hook time");
+                SendHookTime(seq, HookTime > 0 ? MsgCode.CODE_START_HOOK_OK : MsgCode.CODE_START_NO_HOOK_TIME, HookTime > 0 ? "hook started" : "refused: no hook time");
             }
 
             // The hook's 300 s report: that much time used.
@@ -709,7 +716,7 @@ namespace GameServer
             {
             }
 
-            // A time pack bought with crystals: its time added; 233 when the crystals don't reach.
+            // A time pack bought with crystals: its time added (CODE_BUYHOOKTIME_OK); 241 when the crystals don't reach.
             [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_BUY_HOOK_TIME)]
             private void BuyHookTime(short seq, byte[] body)
             {
@@ -717,11 +724,11 @@ namespace GameServer
                 HookTimeItem pack = Battle.hookTimePrice.FirstOrDefault(h => h.id == req.itemid);
                 if (pack == null || !Pay(pack.price, 1))
                 {
-                    SendHookTime(seq, 233, "refused: " + (pack == null ? "no time pack " + req.itemid : "too few crystals"));
+                    SendHookTime(seq, 241, "refused: " + (pack == null ? "no time pack " + req.itemid : "too few crystals"));
                     return;
                 }
                 HookTime = HookTime + pack.time;
-                SendHookTime(seq, 0, "bought " + pack.time + " s");
+                SendHookTime(seq, MsgCode.CODE_BUYHOOKTIME_OK, "bought " + pack.time + " s");
             }
         }
     }
