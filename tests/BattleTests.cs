@@ -5,7 +5,8 @@ using Xunit;
 using ServerState = server::GameServer.ServerState;
 
 // The world map and its stages (job 60): the town's PvE button, the instance's panel, single mode, into a stage;
-// there the potion button (job 62): nothing at full hp, then, hurt by the enemy, a potion drunk. In name order.
+// there the potion button (job 62): nothing at full hp, then, hurt by the enemy, a potion drunk; then the skill
+// button (job 61). In name order.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
 {
@@ -63,6 +64,15 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
         Assert.Null(steps.Failure);
         Assert.Equal(DHMain.playerFunction.HpMax, DHMain.playerFunction.hp);
         Assert.Equal(4, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount));
+    }
+
+    // Job 61's skill: the character's skill set in the first slot (key 1) is the first skill button's; its hit reported.
+    [Fact]
+    public void D_the_skill_button_hits_with_its_skill()
+    {
+        Assert.Equal(11302001, DHMain.playerFunction.AdvancedActionAtIndex(0).Id);
+        Steps steps = mTown.Play("wait 0.5", "press \"UI Root/MainPanel/MainUI/BattleUI/skill0\"", "until -> E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED skill 11302001");
+        Assert.Null(steps.Failure);
     }
 
     private const string POTION = "UI Root/MainPanel/MainUI/BattleUI/potionBtn";

@@ -280,6 +280,14 @@ public class DHPlayer : DHCharacter
         }
         LivenessPoint = player.livenessPoint;
         SkillRemainUpNum = player.skillRemainUpNum;
+        // the skills set in the skill window's slots (key 1 to 4) fill the battle's skill buttons
+        foreach (Skill skill in player.skill)
+        {
+            if (skill.key > 0)
+            {
+                SetAdvancedAction(skill);
+            }
+        }
         VipLv = player.vipLv;
         m_teamId = player.teamId;
         combatPower = player.combatPower;

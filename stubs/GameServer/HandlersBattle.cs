@@ -409,7 +409,7 @@ namespace GameServer
                     mCharacter.player.curr_exp += enemy.Info.exp;
                 }
                 rsp.player = mCharacter.player;
-                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED, rsp, seq,
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED, rsp, seq, "skill " + req.sid + ": " +
                     string.Join(", ", rsp.states.skillStatus.Select(s => "cid " + s.cid + " hp " + s.currHp)) + (rsp.characterDeadArr.Count > 0 ? ", " + rsp.characterDeadArr.Count + " dead" : string.Empty));
                 foreach (BattleCharacterDead dead in rsp.characterDeadArr)
                 {
