@@ -75,6 +75,18 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
         Assert.Null(steps.Failure);
     }
 
+    // Job 62's cooldown: hurt again within the 30 s after the potion, the potion button takes no tap; nothing is sent.
+    [Fact]
+    public void E_a_potion_within_the_cooldown_is_not_drunk()
+    {
+        Steps steps = mTown.Play("wait 1", "press \"UI Root/MainPanel/MainUI/BattleUI/skill_base\"", "until strikes back, player hp 480", "wait 0.5");
+        Assert.Null(steps.Failure);
+        steps = mTown.Play("press \"" + POTION + "\"");
+        Assert.Contains("takes no tap", steps.Failure);
+        Assert.False(mTown.Logged("<- BATTLE_USE_POTION"));
+        Assert.Equal(480, DHMain.playerFunction.hp);
+    }
+
     private const string POTION = "UI Root/MainPanel/MainUI/BattleUI/potionBtn";
 }
 
