@@ -135,6 +135,37 @@ public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran
     }
 }
 
+// The map resources' update (job 60), with the map resources' account (the third instance open, its updateVer newer
+// than the client's): the resource list from the login server's getMap, its package downloaded and unpacked, the new
+// version kept; the instance then goes on to its own request.
+public class BattleMapUpdateTests : IClassFixture<BattleMapUpdateTests.Traveller>
+{
+    public class Traveller : Town
+    {
+        public Traveller() : base("traveller", string.Empty)
+        {
+        }
+    }
+
+    private readonly Traveller mTown;
+
+    public BattleMapUpdateTests(Traveller town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_instance_updates_its_map_resources_first()
+    {
+        Steps steps = mTown.PlayFile("battle-map-update.steps");
+        Assert.Null(steps.Failure);
+        Assert.Equal("1.1.0", DHAppManager.mStaIMapResourceVer);
+        Assert.Equal("1.1.0", PlayerPrefs.GetString("MapResourceVer1.2"));
+        Assert.True(System.IO.File.Exists(System.IO.Path.Combine(DHAppManager.mStaDataPath, "imap.txt")));
+        Assert.Null(Object.FindObjectOfType(typeof(DHInstanceMapUpdateWindow)));
+    }
+}
+
 // The fight (job 61) with the first drop picked up (job 64), back to town; then the instance's star reward (job 60).
 public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
 {

@@ -1,7 +1,8 @@
 // Stand-in for the game's login server (http://login.game.example:18081/...): the expansion-file
 // URL and download, the update check (launch.jsp), the sign-in servlet with the server list (the platform's
 // sign-in, the register and login dialogs' user name and password), the
-// recharge order number (getNo), the map-resource list (getMap) and the guest-account bind (modify.jsp).
+// recharge order number (getNo), the map-resource list (getMap) and its package (imap) and the guest-account bind
+// (modify.jsp).
 using System;
 using System.Linq;
 using System.Security.Cryptography;
@@ -63,6 +64,12 @@ namespace GameServer
             string body = await new System.IO.StreamReader(ctx.Request.Body, Encoding.UTF8).ReadToEndAsync();
             string root = "http://" + ctx.Request.Host.Value + "/game_login/";
             string reply;
+            if (page == "imap")
+            {
+                mServers.Log("login", "GET imap");
+                await Results.Bytes(MapPackage(), "application/zip").ExecuteAsync(ctx);
+                return;
+            }
             lock (mServers)
             {
                 switch (page)
@@ -85,8 +92,8 @@ namespace GameServer
                         reply = string.Format("<billNo>{0:yyyyMMddHHmmss}{1:D6}</billNo>", DateTime.Now, ++mBillNo);
                         break;
                     case "getMap":
-                        // No map resources are offered: the client reports that there is nothing to fetch.
-                        reply = "<map/>";
+                        // The map resources of the version the client needs (an instance's updateVer): one package.
+                        reply = MapList(ctx.Request.Query["needVersion"], root);
                         break;
                     case "modify.jsp":
                         reply = Bind(ctx.Request.Query["username"], ctx.Request.Query["password"], ctx.Request.Query["newname"], ctx.Request.Query["newpwd"]);
@@ -106,6 +113,31 @@ namespace GameServer
             mServers.Log("login", ctx.Request.Method + " " + path + " -> " + reply);
             ctx.Response.ContentType = "text/xml; charset=utf-8";
             await ctx.Response.WriteAsync(reply);
+        }
+
+        // The map-resource package: a zip of one placeholder file (the maps' art is blank).
+        private static byte[] MapPackage()
+        {
+            System.IO.MemoryStream zip = new System.IO.MemoryStream();
+            using (System.IO.Compression.ZipArchive archive = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
+            {
+                using (System.IO.StreamWriter w = new System.IO.StreamWriter(archive.CreateEntry("imap.txt").Open()))
+                {
+                    w.Write("map resources");
+                }
+            }
+            return zip.ToArray();
+        }
+
+        private static string MapList(string version, string root)
+        {
+            if (string.IsNullOrEmpty(version))
+            {
+                return "<map/>";
+            }
+            int size = MapPackage().Length;
+            return string.Format("<map><resource><version ver=\"{0}\" total=\"{1}\" status=\"1\"><file name=\"imap{0}.zip\" src=\"{2}imap\" size=\"{1}\"/></version></resource></map>",
+                System.Security.SecurityElement.Escape(version), size, root);
         }
 
         private bool IsOlder(string clientVersion)

@@ -189,7 +189,7 @@ namespace UnityEngine
         internal static void Reset() { deltaTimeField = 0f; timeField = realField = 0.0; scale = 1f; frames = 0; }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, WindowsPlayer = 2, WindowsWebPlayer = 5, WindowsEditor = 7, XBOX360 = 10 }
+    public enum RuntimePlatform { OSXEditor = 0, WindowsPlayer = 2, WindowsWebPlayer = 5, WindowsEditor = 7, XBOX360 = 10, LinuxPlayer = 13 }
 
     public static class Application
     {
@@ -197,7 +197,8 @@ namespace UnityEngine
         internal static string loadedLevelNameField = "";
         internal static bool quitRequested;
 
-        public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
+        // the desktop player of the system it runs on (the code joins file paths with '\\' on a Windows one)
+        public static RuntimePlatform platform { get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : RuntimePlatform.LinuxPlayer; } }
         public static bool isPlaying { get { return true; } }
         public static int targetFrameRate { get; set; }
         public static int loadedLevel { get { return loadedLevelField; } }
