@@ -61,36 +61,16 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
     }
 
     // The lines of a step file from the one that holds a text (the activity buttons are unfolded by the tests before).
-    private static string[] From(string file, string text)
+    internal static string[] From(string file, string text)
     {
         string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", file));
         return lines.Skip(System.Array.FindIndex(lines, l => l.Contains(text))).ToArray();
     }
-
-    // Job 58: the world boss's page, its reward ranks, the challenge into the boss's scene, and back to town (the
-    // arena window of the tests before closed first).
-    [Fact]
-    public void C_the_world_boss_is_challenged()
-    {
-        Assert.Null(mTown.Play("press \"UI Root/MainPanel/JJCWindow(Clone)/Root/CloseBtn\"", "wait 0.5").Failure);
-        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-world-boss.steps"));
-        int boss = System.Array.FindIndex(lines, l => l.Contains("Activity/bossBtn"));
-        int challenge = System.Array.FindIndex(lines, l => l.Contains("ChallengeBtn"));
-        Steps steps = mTown.Play(lines.Skip(boss).Take(challenge - boss).ToArray());
-        Assert.Null(steps.Failure);
-        DHWorldBossWindow window = (DHWorldBossWindow)Object.FindObjectOfType(typeof(DHWorldBossWindow));
-        Assert.True(window.root.activeSelf);
-        Assert.Equal(970101, window.dragpanel.CurContent.activityId);
-        Assert.Equal(2, window.rewardPanel.table.transform.childCount);
-        steps = mTown.Play(lines.Skip(challenge).ToArray());
-        Assert.Null(steps.Failure);
-        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 970101"));
-        Assert.Equal("town", Application.loadedLevelName);
-    }
 }
 
-// The territory (job 59) and the tower of Babel (job 55) with the arena's account, in a client of their own (after a
-// battle's way back to town the arena's client takes no more taps of the town's activity buttons); in name order.
+// The territory (job 59), the tower of Babel (job 55), the world boss (job 58) and the hero battle (job 57) with the
+// arena's account, in a client of their own (after the PK fight's way back to town the arena's client takes no more taps
+// of the town's activity buttons); in name order.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
 {
@@ -115,21 +95,163 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(DHBattleMainPanel.instance.LandLordWindowCs);
     }
 
-    // Job 55: the tower's floors, a reset, the dare of the next floor into its scene, and back to town.
+    // Job 55: the tower's floors, a reset, the dare of the next floor into its scene, its guard beaten, the result with
+    // the floor's reward, the next floor dared from there; back in town the record panel shows the floor won.
     [Fact]
     public void B_the_tower_is_reset_and_its_next_floor_dared()
     {
         string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-tower.steps"));
         int dare = System.Array.FindIndex(lines, l => l.Contains("DareBtn"));
+        int next = System.Array.FindIndex(lines, l => l.Contains("NextBtn"));
         Steps steps = mTown.Play(lines.Take(dare).ToArray());
         Assert.Null(steps.Failure);
         Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
         Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.resetNumber);
         Assert.Equal(12, DHTowerOfBabelMain.Self.TowerInfo.highestRecord);
-        steps = mTown.Play(lines.Skip(dare).ToArray());
+        long gold = DHPlayer.GetGoldAmount();
+        steps = mTown.Play(lines.Skip(dare).Take(next - dare).ToArray());
         Assert.Null(steps.Failure);
-        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 961001"));
-        Assert.Equal(0, mTown.State.FindAccount("arena").characters[0].tower.floor);
+        DHTowerChanllengeResult result = (DHTowerChanllengeResult)Object.FindObjectOfType(typeof(DHTowerChanllengeResult));
+        Assert.True(result.m_winPanel.activeSelf);
+        Assert.Equal("Reward: 500 exp, 100 gold", result.m_rewardInfo.text);
+        Assert.Equal(gold + 100, DHPlayer.GetGoldAmount());
+        steps = mTown.Play(lines.Skip(next).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE tower floor 961002"));
+        Assert.Equal(1, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
+        UILabel record = DHTowerOfBabelMain.Self.m_recordPanel.GetComponentsInChildren<UILabel>().Single(l => l.text.Contains("floor"));
+        Assert.Equal("Valka cleared floor 1: 500 exp, 100 gold", record.text);
+    }
+
+    // Job 58: the world boss's page, its reward ranks, the challenge into the boss's scene (the tower window of the
+    // tests before closed first), the boss fought with the fight's damage rank shown and killed, the rank's reward
+    // claimed into the bag; back in town the boss's start pushed, the window opened again.
+    [Fact]
+    public void C_the_world_boss_is_challenged()
+    {
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/TowerOfBabel(Clone)/CloseBtn\"", "wait 0.5").Failure);
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-world-boss.steps"));
+        int boss = System.Array.FindIndex(lines, l => l.Contains("Activity/bossBtn"));
+        int challenge = System.Array.FindIndex(lines, l => l.Contains("ChallengeBtn"));
+        int claim = System.Array.FindIndex(lines, l => l.Contains("RewardBtn"));
+        Steps steps = mTown.Play(lines.Skip(boss).Take(challenge - boss).ToArray());
+        Assert.Null(steps.Failure);
+        DHWorldBossWindow window = (DHWorldBossWindow)Object.FindObjectOfType(typeof(DHWorldBossWindow));
+        Assert.True(window.root.activeSelf);
+        Assert.Equal(970101, window.dragpanel.CurContent.activityId);
+        Assert.Equal(2, window.rewardPanel.table.transform.childCount);
+        steps = mTown.Play(lines.Skip(challenge).Take(claim - challenge).ToArray());
+        Assert.Null(steps.Failure);
+        BattleSceneHurtRankUI rank = DHUIRootSingleton.instance.m_rankUI;
+        Assert.Equal(new[] { "Hild", "Valka" }, rank.infos.Take(2).Select(i => i.pName.text));
+        Assert.Equal("3000", rank.infos[1].damage.text);
+        Assert.False(rank.infos[2].go.activeSelf);
+        Assert.Equal("2", ((TipBagItemPanel)Object.FindObjectOfType(typeof(TipBagItemPanel))).lblRank.text);
+        steps = mTown.Play(lines.Skip(claim).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.Equal(1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Small Chest").Sum(i => i.amount));
+        Assert.Equal("town", Application.loadedLevelName);
+        Assert.Equal("WORLDBOSS_ACTIVITY_BUTTON_LABEL", DHBattleHallUI.shared().lblWorldBossTime.text);
+    }
+
+    // Job 58's own check: within the cooling after the fight a challenge is refused (968) and the cooling window shows
+    // the seconds left and the crystals that skip them.
+    [Fact]
+    public void D_a_challenge_while_cooling_opens_the_cooling_window()
+    {
+        Steps steps = mTown.Play(ArenaTests.From("arena-world-boss-cooling.steps", "ChallengeBtn"));
+        Assert.Null(steps.Failure);
+        DHCoolingWindow cooling = (DHCoolingWindow)Object.FindObjectOfType(typeof(DHCoolingWindow));
+        Assert.NotNull(cooling);
+        Assert.Equal("10", cooling.mCrystalNum.text);
+        Assert.Equal("town", Application.loadedLevelName);
+    }
+
+    // The lines of a step file from the one that holds a text (the window or the function buttons are open from the
+    // tests before).
+    private static string[] StepsFrom(string file, string text)
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", file));
+        return lines.Skip(System.Array.FindIndex(lines, l => l.Contains(text))).ToArray();
+    }
+
+    // Job 59: a search finds Osric's land, its view, the rob: the fight against his AI copy won and the land taken,
+    // back to town where the window opens again; the own land's output collected (after the tests before, the function
+    // buttons are unfolded).
+    [Fact]
+    public void T1_the_territory_land_is_searched_robbed_taken_and_its_output_collected()
+    {
+        var me = mTown.State.FindAccount("arena").characters[0];
+        long gold = me.player.gold;
+        Steps steps = mTown.Play(StepsFrom("arena-territory-rob.steps", "lordLandBtn"));
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("<- PK_CORE_LAND_RANK_PK_RESULT_REQUEST"));
+        Assert.Equal("town", Application.loadedLevelName);
+        DHLandLordWindow land = DHBattleMainPanel.instance.LandLordWindowCs;
+        Assert.True(land.root.activeSelf);
+        Assert.True(land.mMyLandPanel.activeSelf);
+        Assert.Equal(me.player.cid, mTown.State.arena.lands.Single(l => l.name == "Reed Isle").lordCid);
+        // the search's 100, the view's 20, the rob's 100, the output's 300
+        Assert.Equal(gold + 80, me.player.gold);
+    }
+
+    // Job 59: a land without a lord needs no fight; not taken, it is given up.
+    [Fact]
+    public void T2_the_territory_land_without_a_lord_is_given_up()
+    {
+        Steps steps = mTown.Play(StepsFrom("arena-territory-give-up.steps", "Rare41Btn"));
+        Assert.Null(steps.Failure);
+        Assert.Equal(0, mTown.State.arena.lands.Single(l => l.name == "Dragon Isle").lordCid);
+    }
+
+    // Job 59's own check: a rob that can't be paid asks no server.
+    [Fact]
+    public void T3_the_territory_rob_that_cannot_be_paid_is_not_sent()
+    {
+        string[] lines = StepsFrom("arena-territory-rob-no-gold.steps", "Rare42Btn");
+        int tip = System.Array.FindIndex(lines, l => l.Contains("m_cancelBtn"));
+        Steps steps = mTown.Play(lines.Take(tip).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.False(mTown.Logged("<- E_LC_MSG_REQ_ROB_LANDLORD"));
+        Assert.NotNull(Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow)));
+        Assert.Null(mTown.Play(lines.Skip(tip).ToArray()).Failure);
+        Assert.Null(DHBattleMainPanel.instance.LandLordWindowCs);
+    }
+
+    // Job 57's refusal: a reward asked for before one is earned is refused (268) and said so; the window closed again
+    // (after the tests before, the activity buttons are
+    // unfolded).
+    [Fact]
+    public void U1_a_hero_battle_reward_not_earned_is_refused()
+    {
+        string[] lines = StepsFrom("arena-hero-battle-no-reward.steps", "heroBattleBtn");
+        int refused = System.Array.FindIndex(lines, l => l.Contains("refused 268")) + 1;
+        Steps steps = mTown.Play(lines.Take(refused).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.RunUntil(() => Object.FindObjectOfType(typeof(PopupWindow)) != null, 2));
+        Assert.Equal(Localization.GetValue("268"), ((PopupWindow)Object.FindObjectOfType(typeof(PopupWindow))).m_tipLabel.text);
+        Assert.Null(mTown.Play(lines.Skip(refused).ToArray()).Failure);
+        Assert.False(DHHeroBattleWindowCtrl.Self.m_rootPanel.activeSelf);
+    }
+
+    // Job 57: the hero battle joined, Osric met (his copy walks up), beaten: the game over shown with its reward, the
+    // battle left; in town the reward taken into the bag.
+    [Fact]
+    public void U2_the_hero_battle_is_won_and_its_reward_taken()
+    {
+        string[] lines = StepsFrom("arena-hero-battle.steps", "heroBattleBtn");
+        int over = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_HEROBATTLE_RSP_GAME_OVER")) + 2;
+        Steps steps = mTown.Play(lines.Take(over).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("<- HERO_BATTLE_READY"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_HEROBATTLE_RSP_NOTIFY_BEGIN"));
+        TipBagItemPanel result = (TipBagItemPanel)Object.FindObjectOfType(typeof(TipBagItemPanel));
+        Assert.NotNull(result);
+        Assert.Equal("1", result.lblRank.text);
+        steps = mTown.Play(lines.Skip(over).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.Equal("town", Application.loadedLevelName);
+        Assert.Equal(3, mTown.State.FindAccount("arena").characters[0].bag.Where(i => i.name == "Small Chest").Sum(i => i.amount));
     }
 }
 

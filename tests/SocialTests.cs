@@ -230,9 +230,10 @@ public class SocialTests : IClassFixture<SocialTown>
     }
 
     // Silver Hand's master (Kestrel, another start process) agrees to Orrin's application; Orrin is told and
-    // finds himself among its members.
+    // finds himself among its members. Kestrel then appoints Orrin vice master, which Orrin's client takes, and
+    // expels Ysolde.
     [Fact]
-    public void T11_Guild_application_agreed_by_its_master()
+    public void T11_Guild_application_agreed_and_members_managed_by_its_master()
     {
         WithWindow(GUILD + "/CloseBtn", () =>
         {
@@ -244,15 +245,33 @@ public class SocialTests : IClassFixture<SocialTown>
             string[] members = Labels(GUILD + "/Main/Info/Members/Table");
             Assert.Contains("Orrin", members);
             Assert.Contains("Kestrel", members);
+            Assert.Equal(1, DHPlayer.GuildPid());
+            Assert.DoesNotContain(mTown.State.FindGuild(1).members, m => m.cid == 3000004);
+        });
+    }
+
+    // Orrin, now vice master, taps the master's row: the options are by post, and the master's row has none.
+    [Fact]
+    public void T11a_Guild_master_s_row_has_no_options_for_a_vice_master()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/guildBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_GUILD_INFO", "wait 0.5",
+                "press \"" + GUILD + "/Main/Info/Members/Table/Template(Clone)[0]\"", "wait 0.2");
+            Assert.Null(steps.Failure);
+            Assert.Equal("Kestrel", GameObject.Find(GUILD + "/Main/Info/Members/Table").transform.GetChild(0).GetComponent<DHGuildInfoItem>().Info.cName);
+            Assert.Null(GameObject.Find(GUILD + "/Main/Option"));
         });
     }
 
     // A donation (its token bought with crystals) raises the guild's funds; a guild skill learnt at the altar;
-    // the store's goods.
+    // a good of the store bought for its gold.
     [Fact]
     public void T12_Guild_donation_altar_skill_and_store()
     {
         long fund = mTown.State.FindGuild(1).money;
+        long gold = Character("Orrin").player.gold;
         WithWindow(GUILD + "/CloseBtn", () =>
         {
             Steps steps = mTown.PlayFile("social-guild-donate.steps");
@@ -260,18 +279,40 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Equal(fund + 100, mTown.State.FindGuild(1).money);
             Assert.Equal(1, Character("Orrin").guildSkills.Single(s => s.id == 1).level);
             Assert.Contains("Great Red Potion", Labels(GUILD + "/Main/Store/Goods/Table"));
+            Assert.Equal(gold - 20, DHMain.playerFunction.mGold);
+            Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Great Red Potion");
         });
     }
 
-    // A guild boss called for its price in crystals; its damage rank lists the guild's members.
+    // A good above the store's level (its slot locked) is refused by the store itself: a prompt, no request.
     [Fact]
-    public void T13_Guild_boss_called_and_its_damage_rank()
+    public void T12a_Guild_store_good_above_the_store_s_level_is_refused()
+    {
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            string banner = GUILD + "/Main/Store/Goods/Table/Template(Clone)[1]/Slot";
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/guildBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_GUILD_INFO", "wait 0.5",
+                "press \"" + GUILD + "/Main/Tabs/Store\"", "until -> E_LC_MSG_SOCIAL_GUILD_STORE_RSP", "wait 0.5",
+                "press \"" + banner + "\"", "press \"" + banner + "\"", "wait 0.5");
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.GetValue("GUILD_STORE_LEVEL_IS_LOW"),
+                UnityEngine.Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text));
+            Assert.False(mTown.Logged("<- PLAYER_BUY"));
+        });
+    }
+
+    // A guild boss called for its price in crystals, then challenged: into its scene and back to town, where the
+    // guild window opens again; its damage rank lists the guild's members.
+    [Fact]
+    public void T13_Guild_boss_called_challenged_and_its_damage_rank()
     {
         WithWindow(GUILD + "/CloseBtn", () =>
         {
             Steps steps = mTown.PlayFile("social-guild-boss.steps");
             Assert.Null(steps.Failure);
             Assert.Contains(95101, mTown.State.FindGuild(1).openBosses);
+            Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 95101"));
             Assert.Contains("Orrin", Labels(GUILD + "/Main/Hunting/Rank/Table"));
         });
     }
@@ -378,6 +419,47 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Contains(Localization.instance.Get("Stall_Name_Length"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
             Assert.Equal("Orrin Shop", Character("Orrin").stallName);
             mTown.Play("press \"" + stall + "/Stall/My/ChangeName/CancelBtn\"");
+        });
+    }
+
+    // Orrin buys Bram's Iron Sword (dragged from his stall onto the bag): the price goes to Bram less the tax, the
+    // sword into Orrin's bag; then Orrin's Red Potions go up on his own stall (a double tap in the bag).
+    [Fact]
+    public void T19_Stall_item_bought_from_another_and_one_put_up()
+    {
+        long orrin = Character("Orrin").player.gold;
+        long bram = Character("Bram").player.gold;
+        WithWindow("UI Root/MainPanel/StallWindow(Clone)/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-stall-buy.steps");
+            Assert.Null(steps.Failure);
+            Assert.Equal(orrin - 800, DHMain.playerFunction.mGold);
+            Assert.Equal(bram + 760, Character("Bram").player.gold);
+            Assert.Empty(Character("Bram").stall);
+            Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Iron Sword");
+            Assert.Equal(new[] { "Red Potion" }, Character("Orrin").stall.Select(s => s.item.name));
+            Assert.Equal(500, Character("Orrin").stall[0].item.price);
+            Assert.DoesNotContain(Character("Orrin").bag, b => b.bag_index == 100);
+        });
+    }
+
+    // A unit price of 0 is refused by the put-up panel itself: no request, the item stays in the bag.
+    [Fact]
+    public void T20_Stall_item_put_up_at_no_price_is_refused()
+    {
+        string stall = "UI Root/MainPanel/StallWindow(Clone)";
+        string slot = stall + "/Root/Bag/Pages/BagPage0/BagSlot1";
+        WithWindow(stall + "/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/stallBtn\"", "wait 1", "press \"" + stall + "/Root/Tabs/Stall\"",
+                "until -> E_LC_MSG_STALL_RSP_GET_STALL_DETAIL", "wait 0.5", "press \"" + slot + "\"", "press \"" + slot + "\"", "wait 0.5",
+                "type \"" + stall + "/RootOfPut/Price\" 0", "press \"" + stall + "/RootOfPut/ConfirmBtn\"", "wait 0.2");
+            Assert.Null(steps.Failure);
+            Assert.Contains(Localization.instance.Get("Stall_Sell_Item_Price_Error"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
+            Assert.False(mTown.Logged("<- E_CS_MSG_STALL_SWAP_ITEM"));
+            Assert.Contains(Character("Orrin").bag, b => b.bag_index == 101);
+            mTown.Play("press \"" + stall + "/RootOfPut/CancelBtn\"");
         });
     }
 }
