@@ -5,7 +5,8 @@ using Xunit;
 using ServerState = server::GameServer.ServerState;
 
 // The world map and its stages (job 60): the town's PvE button, the instance's panel, single mode, into a stage;
-// there the potion button (job 62): nothing at full hp, then, hurt by the enemy, a potion drunk. In name order.
+// there the potion button (job 62): nothing at full hp, then, hurt by the enemy, a potion drunk; then the skill
+// button (job 61). In name order.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
 {
@@ -65,6 +66,27 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
         Assert.Equal(4, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount));
     }
 
+    // Job 61's skill: the character's skill set in the first slot (key 1) is the first skill button's; its hit reported.
+    [Fact]
+    public void D_the_skill_button_hits_with_its_skill()
+    {
+        Assert.Equal(11302001, DHMain.playerFunction.AdvancedActionAtIndex(0).Id);
+        Steps steps = mTown.Play("wait 0.5", "press \"UI Root/MainPanel/MainUI/BattleUI/skill0\"", "until -> E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED skill 11302001");
+        Assert.Null(steps.Failure);
+    }
+
+    // Job 62's cooldown: hurt again within the 30 s after the potion, the potion button takes no tap; nothing is sent.
+    [Fact]
+    public void E_a_potion_within_the_cooldown_is_not_drunk()
+    {
+        Steps steps = mTown.Play("wait 1", "press \"UI Root/MainPanel/MainUI/BattleUI/skill_base\"", "until strikes back, player hp 480", "wait 0.5");
+        Assert.Null(steps.Failure);
+        steps = mTown.Play("press \"" + POTION + "\"");
+        Assert.Contains("takes no tap", steps.Failure);
+        Assert.False(mTown.Logged("<- BATTLE_USE_POTION"));
+        Assert.Equal(480, DHMain.playerFunction.hp);
+    }
+
     private const string POTION = "UI Root/MainPanel/MainUI/BattleUI/potionBtn";
 }
 
@@ -107,9 +129,40 @@ public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran
         Assert.True(mTown.RunUntil(() => Steps.CanBegin, 10));
     }
 
-    private static string PathOf(Transform t)
+    public static string PathOf(Transform t)
     {
         return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+    }
+}
+
+// The map resources' update (job 60), with the map resources' account (the third instance open, its updateVer newer
+// than the client's): the resource list from the login server's getMap, its package downloaded and unpacked, the new
+// version kept; the instance then goes on to its own request.
+public class BattleMapUpdateTests : IClassFixture<BattleMapUpdateTests.Traveller>
+{
+    public class Traveller : Town
+    {
+        public Traveller() : base("traveller", string.Empty)
+        {
+        }
+    }
+
+    private readonly Traveller mTown;
+
+    public BattleMapUpdateTests(Traveller town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void The_instance_updates_its_map_resources_first()
+    {
+        Steps steps = mTown.PlayFile("battle-map-update.steps");
+        Assert.Null(steps.Failure);
+        Assert.Equal("1.1.0", DHAppManager.mStaIMapResourceVer);
+        Assert.Equal("1.1.0", PlayerPrefs.GetString("MapResourceVer1.2"));
+        Assert.True(System.IO.File.Exists(System.IO.Path.Combine(DHAppManager.mStaDataPath, "imap.txt")));
+        Assert.Null(Object.FindObjectOfType(typeof(DHInstanceMapUpdateWindow)));
     }
 }
 
@@ -321,7 +374,9 @@ public class BattlePickUpFullBagTests : IClassFixture<BattlePickUpFullBagTests.F
 }
 
 // The idle hook (job 67), with the idle hook's account (the first instance behind it): the hook settings' start
-// button, the server's start with the time left, the loop fighting the stage, its status window's close stopping it.
+// button, the server's start with the time left, the loop fighting the stage, its status window's close stopping it;
+// then, its time used up, the time packs bought. In name order.
+[TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
 {
     public class Seasoned : Town
@@ -339,7 +394,7 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
     }
 
     [Fact]
-    public void The_idle_hook_starts_fights_and_stops()
+    public void A_the_idle_hook_starts_fights_and_stops()
     {
         Steps steps = mTown.PlayFile("battle-idle-hook.steps");
         Assert.Null(steps.Failure);
@@ -347,5 +402,34 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
         Assert.True(mTown.Logged("<- BATTLE_CLIENT_SKILL_HITTED"));
         Assert.False(DHHookLoop.IsStarted);
         Assert.Equal(30, DHHookLoop.MinuteRemain + 60 * DHHookLoop.HourRemain);
+    }
+
+    // The dearer pack (100 crystals) with 50: the server's refusal shown, nothing paid.
+    [Fact]
+    public void B_a_time_pack_beyond_the_crystals_is_refused()
+    {
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/BattleUI/HookSettingBtn\"", "wait 0.5", "press \"HookSettingUI(Clone)/buyTimeBtn\"", "wait 0.5",
+            "press \"BuyHookTimeDialag(Clone)/packs/pack2\"", "press \"BuyHookTimeDialag(Clone)/buyBtn\"",
+            "until -> E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME refused: too few crystals", "wait 0.5");
+        Assert.Null(steps.Failure);
+        QueryWindow query = (QueryWindow)Object.FindObjectOfType(typeof(QueryWindow));
+        Assert.NotNull(query);
+        Assert.Equal("Not enough crystals.", query.m_tipLabel.text);
+        Assert.Equal(50, DHPlayer.GetCrystalAmount());
+        Assert.Null(mTown.Play("press \"" + BattleStageLevelTests.PathOf(query.m_confirmBtn1.transform) + "\"", "press \"BuyHookTimeDialag(Clone)/closeBtn\"", "wait 0.5").Failure);
+    }
+
+    // With no time left (as the idler account of battle-hook-time.steps), the start offers the time packs: the first
+    // bought with 10 of the 50 crystals, then the hook starts with its hour.
+    [Fact]
+    public void C_with_no_time_left_a_time_pack_is_bought()
+    {
+        mTown.State.FindAccount("seasoned").characters[0].battle.hookTime = 0;
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-hook-time.steps"));
+        Steps steps = mTown.Play(lines.Skip(System.Array.FindIndex(lines, l => l.Contains("HookSettingBtn"))).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME refused: no hook time"));
+        Assert.Equal(40, DHPlayer.GetCrystalAmount());
+        Assert.Equal(1, DHHookLoop.HourRemain);
     }
 }
