@@ -162,6 +162,17 @@ namespace GameServer
                 }
             }
 
+            // The player's skills as a battle scene starts (BATTLE_SKILL_INIT).
+            private void SendSkillInit()
+            {
+                BattleSkillInit skills = new BattleSkillInit();
+                foreach (Skill s in mCharacter.player.skill)
+                {
+                    skills.skills.Add(new BattleSkill { id = s.id });
+                }
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SKILL_INIT, skills, 0, skills.skills.Count + " skill(s)");
+            }
+
             private void Send(MsgNode.E_CMD id, object msg, short seqID, string note)
             {
                 byte[] body = msg == null ? new byte[0] : Wire.Write(msg);
@@ -354,14 +365,7 @@ namespace GameServer
                     return;
                 }
                 mCharacter.scene = scene.id;
-                init.id = scene.id;
-                init.type = scene.type;
-                init.title = scene.title;
-                init.mapInfo = scene.MapInfo();
-                init.positionInterval = scene.positionInterval;
-                init.pos = new Position { x = scene.pos[0], y = scene.pos[1] };
-                init.player = mCharacter.player;
-                init.backgroundMusic = scene.music;
+                scene.Describe(init, mCharacter.player);
                 AddDifficulties(init);
                 Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("scene {0} map {1}", scene.id, scene.mapId));
                 HallRspForOpenBag bag = new HallRspForOpenBag();

@@ -146,22 +146,10 @@ namespace GameServer
                     return false;
                 }
                 SystemInitScene init = new SystemInitScene();
-                init.id = scene.id;
-                init.type = scene.type;
-                init.title = scene.title;
-                init.mapInfo = scene.MapInfo();
-                init.positionInterval = scene.positionInterval;
-                init.pos = new Position { x = scene.pos[0], y = scene.pos[1] };
                 StartPkFight();
-                init.player = PkPlayer();
-                init.backgroundMusic = scene.music;
+                scene.Describe(init, PkPlayer());
                 Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("arena scene {0} map {1}", scene.id, scene.mapId));
-                BattleSkillInit skills = new BattleSkillInit();
-                foreach (Skill s in mCharacter.player.skill)
-                {
-                    skills.skills.Add(new BattleSkill { id = s.id });
-                }
-                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SKILL_INIT, skills, 0, skills.skills.Count + " skill(s)");
+                SendSkillInit();
                 return true;
             }
 
@@ -524,22 +512,10 @@ namespace GameServer
                 }
                 mStage = new StageRun { Stage = floor };
                 mCharacter.player.attr.hp = mCharacter.player.attr.maxHp;
-                init.id = floor.id;
-                init.type = floor.type;
-                init.title = floor.title;
-                init.mapInfo = floor.MapInfo();
-                init.positionInterval = floor.positionInterval;
-                init.pos = new Position { x = floor.pos[0], y = floor.pos[1] };
-                init.player = mCharacter.player;
-                init.backgroundMusic = floor.music;
+                floor.Describe(init, mCharacter.player);
                 init.detail = "W" + floor.waves.Count;
                 Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("tower floor {0} map {1}, {2} wave(s)", floor.id, floor.mapId, floor.waves.Count));
-                BattleSkillInit skills = new BattleSkillInit();
-                foreach (Skill s in mCharacter.player.skill)
-                {
-                    skills.skills.Add(new BattleSkill { id = s.id });
-                }
-                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SKILL_INIT, skills, 0, skills.skills.Count + " skill(s)");
+                SendSkillInit();
                 return true;
             }
 
@@ -657,22 +633,10 @@ namespace GameServer
                 mCharacter.bossDamage[scene.id] = 0;
                 mCharacter.player.attr.hp = mCharacter.player.attr.maxHp;
                 SystemInitScene init = new SystemInitScene();
-                init.id = scene.id;
-                init.type = scene.type;
-                init.title = scene.title;
-                init.mapInfo = scene.MapInfo();
-                init.positionInterval = scene.positionInterval;
-                init.pos = new Position { x = scene.pos[0], y = scene.pos[1] };
-                init.player = mCharacter.player;
-                init.backgroundMusic = scene.music;
+                scene.Describe(init, mCharacter.player);
                 init.detail = "W1";
                 Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("boss scene {0} map {1}", scene.id, scene.mapId));
-                BattleSkillInit skills = new BattleSkillInit();
-                foreach (Skill s in mCharacter.player.skill)
-                {
-                    skills.skills.Add(new BattleSkill { id = s.id });
-                }
-                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SKILL_INIT, skills, 0, skills.skills.Count + " skill(s)");
+                SendSkillInit();
                 return true;
             }
 

@@ -289,23 +289,11 @@ namespace GameServer
                 }
                 mStage = new StageRun { Stage = stage, Difficulty = difficulty };
                 mCharacter.player.attr.hp = mCharacter.player.attr.maxHp;
-                init.id = stage.id;
-                init.type = stage.type;
-                init.title = stage.title;
-                init.mapInfo = stage.MapInfo();
-                init.positionInterval = stage.positionInterval;
-                init.pos = new Position { x = stage.pos[0], y = stage.pos[1] };
-                init.player = mCharacter.player;
-                init.backgroundMusic = stage.music;
+                stage.Describe(init, mCharacter.player);
                 init.detail = "W" + stage.waves.Count;
                 init.autoAttackLimit = 0;
                 Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("stage {0} map {1}, {2} wave(s)", stage.id, stage.mapId, stage.waves.Count));
-                BattleSkillInit skills = new BattleSkillInit();
-                foreach (Skill s in mCharacter.player.skill)
-                {
-                    skills.skills.Add(new BattleSkill { id = s.id });
-                }
-                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SKILL_INIT, skills, 0, skills.skills.Count + " skill(s)");
+                SendSkillInit();
                 return true;
             }
 

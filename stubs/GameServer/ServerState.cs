@@ -126,6 +126,19 @@ namespace GameServer
         public int music;
         public int positionInterval = 3;
 
+        // The scene as INIT_SCENE gives it, with the player's data.
+        public void Describe(SystemInitScene init, Player player)
+        {
+            init.id = id;
+            init.type = type;
+            init.title = title;
+            init.mapInfo = MapInfo();
+            init.positionInterval = positionInterval;
+            init.pos = new Position { x = pos[0], y = pos[1] };
+            init.player = player;
+            init.backgroundMusic = music;
+        }
+
         public MapInfo MapInfo()
         {
             MapInfo map = new MapInfo();
