@@ -116,6 +116,8 @@ namespace GameServer
                 public bool Hurt;
                 public int Reborn;
                 public bool Over;
+                // the room's players: the one who started the stage, then those who joined by invite
+                public readonly List<Connection> Members = new List<Connection>();
             }
 
             private class Enemy
@@ -287,7 +289,14 @@ namespace GameServer
                     Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, "refused: stage " + stage.id + " not open");
                     return true;
                 }
-                mStage = new StageRun { Stage = stage, Difficulty = difficulty };
+                // an invited player who agreed joins the inviter's run of the same stage
+                StageRun room = mJoining == null ? null : mJoining.mStage;
+                mStage = room != null && room.Stage == stage ? room : new StageRun { Stage = stage, Difficulty = difficulty };
+                mJoining = null;
+                lock (mStage.Members)
+                {
+                    mStage.Members.Add(this);
+                }
                 mCharacter.player.attr.hp = mCharacter.player.attr.maxHp;
                 init.id = stage.id;
                 init.type = stage.type;
@@ -318,7 +327,16 @@ namespace GameServer
                 {
                     return;
                 }
-                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_CREATE_PC, new BattlePcInit(), 0, "no other player");
+                // the room's other players to this one, and this one to them
+                BattlePcInit pcs = new BattlePcInit();
+                foreach (Connection other in RoomOthers())
+                {
+                    pcs.pcInitInfo.Add(PcInit(other.mCharacter));
+                    BattlePcInit me = new BattlePcInit();
+                    me.pcInitInfo.Add(PcInit(mCharacter));
+                    other.Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_CREATE_PC, me, 0, mCharacter.player.name + " joins");
+                }
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_CREATE_PC, pcs, 0, pcs.pcInitInfo.Count == 0 ? "no other player" : string.Join(", ", pcs.pcInitInfo.Select(i => i.characterShow.name)));
                 BattleNpcResInit res = new BattleNpcResInit();
                 foreach (IGrouping<int, EnemyInfo> g in mStage.Stage.waves.SelectMany(w => w).GroupBy(e => e.matId))
                 {
@@ -350,13 +368,23 @@ namespace GameServer
             private void ShowWave()
             {
                 BattleShowNPC show = new BattleShowNPC();
-                foreach (EnemyInfo e in mStage.Stage.waves[mStage.Wave])
+                // a player who joins a room mid-wave is shown the wave's living enemies
+                List<Enemy> living = mStage.Enemies.Values.Where(e => e.Hp > 0).ToList();
+                if (living.Count == 0)
                 {
-                    Enemy enemy = new Enemy { Info = e, Cid = ++mNextNpcCid, Hp = e.hp };
-                    mStage.Enemies[enemy.Cid] = enemy;
+                    foreach (EnemyInfo e in mStage.Stage.waves[mStage.Wave])
+                    {
+                        Enemy enemy = new Enemy { Info = e, Cid = ++mNextNpcCid, Hp = e.hp };
+                        mStage.Enemies[enemy.Cid] = enemy;
+                        living.Add(enemy);
+                    }
+                }
+                foreach (Enemy enemy in living)
+                {
+                    EnemyInfo e = enemy.Info;
                     show.npc.Add(new BattleNPC
                     {
-                        cid = enemy.Cid, hp = e.hp, maxHp = e.hp, pos = new Position { x = e.pos[0], y = e.pos[1] }, speed = e.speed,
+                        cid = enemy.Cid, hp = (int)enemy.Hp, maxHp = e.hp, pos = new Position { x = e.pos[0], y = e.pos[1] }, speed = e.speed,
                         ctype = e.ctype, name = e.name, teamId = 2, npcType = e.npcType, meshId = e.meshId, matId = e.matId, level = e.level,
                     });
                 }
@@ -735,6 +763,138 @@ namespace GameServer
                 }
                 HookTime = HookTime + pack.time;
                 SendHookTime(seq, MsgCode.CODE_BUYHOOKTIME_OK, "bought " + pack.time + " s");
+            }
+
+            // Team (job 65): the inviter's stage run is the room; a friend on line who agrees to an invite enters the
+            // same stage and is added to it as another player; each one's CREATE_PC goes to the other. A kick is put
+            // to the room's other players (neither the launcher nor the one kicked); it passes unless one of them
+            // refuses, and at once when there is nobody to ask.
+            private Connection mJoining;
+            private Connection mKicked;
+            private readonly List<Connection> mKickVoters = new List<Connection>();
+
+            private List<Connection> RoomOthers()
+            {
+                if (mStage == null)
+                {
+                    return new List<Connection>();
+                }
+                lock (mStage.Members)
+                {
+                    lock (Live)
+                    {
+                        return mStage.Members.Where(m => m != this && m.mStage == mStage && Live.Contains(m)).ToList();
+                    }
+                }
+            }
+
+            private static BattlePcInit.BattlePcInitInfo PcInit(Character c)
+            {
+                CharacterShow show = c.Show();
+                show.pos = c.player.pos ?? new Position();
+                return new BattlePcInit.BattlePcInitInfo { characterShow = show, combatAttr = c.player.attr };
+            }
+
+            private Portal RoomPortal()
+            {
+                return new Portal { target = mStage.Stage.id, type = mStage.Stage.type, difficulty = mStage.Difficulty, targetCid = mCharacter.player.cid };
+            }
+
+            // 318 the friend is not on; 317 the friend is in a stage; otherwise the friend gets the invite (316).
+            [Handles(MsgNode.E_CMD.BATTLE_INVITE_TO_JOIN)]
+            private void InviteToJoin(short seq, byte[] body)
+            {
+                Connection other = LinkOf(Wire.Read<BattleInviteToJoin>(body).cid);
+                int code = other == null || other == this || mStage == null ? 318 : other.mStage != null ? 317 : 316;
+                if (code == 316)
+                {
+                    BattleInviteInfo invite = new BattleInviteInfo
+                    {
+                        characterShow = ShowOf(mCharacter), instanceId = mStage.Stage.id, instanceName = mStage.Stage.title,
+                        difficulty = mStage.Difficulty, portal = RoomPortal(),
+                    };
+                    other.Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INVITE_BE_JOIN, invite, 0, mCharacter.player.name + " invites " + other.mCharacter.player.name + " to stage " + mStage.Stage.id);
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INVITE_JOIN_RSP, new BattleRspForInviteToJoin { msg = new Message { code = code } }, seq, "code " + code);
+            }
+
+            // The invited friend agrees: the inviter's stage as a portal (318 when the inviter has left it).
+            [Handles(MsgNode.E_CMD.BATTLE_JOIN_AGREE)]
+            private void JoinAgree(short seq, byte[] body)
+            {
+                Connection inviter = LinkOf(Wire.Read<BattleJoinAgree>(body).cid);
+                BattleRspForInviteInfo rsp = new BattleRspForInviteInfo();
+                if (inviter == null || inviter.mStage == null || inviter.mStage.Over)
+                {
+                    rsp.msg = new Message { code = 318 };
+                    Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INVITE_BE_JOIN_AGREE_RSP, rsp, seq, "refused: the inviter is in no stage");
+                    return;
+                }
+                mJoining = inviter;
+                rsp.portal = inviter.RoomPortal();
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INVITE_BE_JOIN_AGREE_RSP, rsp, seq, "joins " + inviter.mCharacter.player.name + " in stage " + rsp.portal.target);
+            }
+
+            // 2600: a kick of a player of the room (323 the vote started; 324 no such player in the room).
+            [Handles((MsgNode.E_CMD)2600)]
+            private void LaunchKick(short seq, byte[] body)
+            {
+                long cid = Wire.Read<BattleLaunchKick>(body).cid;
+                Connection kicked = RoomOthers().FirstOrDefault(m => m.mCharacter.player.cid == cid);
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_WANNA_KICK_SOMEONE, new BattleRspForLaunchKick { msg = new Message { code = kicked == null ? 324 : 323 } }, seq,
+                    kicked == null ? "refused: no player " + cid + " in the room" : "vote on " + kicked.mCharacter.player.name);
+                if (kicked == null)
+                {
+                    return;
+                }
+                mKicked = kicked;
+                mKickVoters.Clear();
+                mKickVoters.AddRange(RoomOthers().Where(m => m != kicked));
+                foreach (Connection voter in mKickVoters)
+                {
+                    voter.Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_KICK_VOTE_NOTIFY, new BattleKickAsk { characterShow = ShowOf(kicked.mCharacter) }, 0, "kick " + kicked.mCharacter.player.name + "?");
+                }
+                if (mKickVoters.Count == 0)
+                {
+                    EndKick(true);
+                }
+            }
+
+            [Handles(MsgNode.E_CMD.BATTLE_REPLY_KICK)]
+            private void ReplyKick(short seq, byte[] body)
+            {
+                BattleReplyKick req = Wire.Read<BattleReplyKick>(body);
+                Connection launcher = RoomOthers().Concat(new[] { this }).FirstOrDefault(m => m.mKicked != null && m.mKicked.mCharacter.player.cid == req.cid && m.mKickVoters.Contains(this));
+                if (launcher == null)
+                {
+                    return;
+                }
+                launcher.mKickVoters.Remove(this);
+                if (req.agree == 0 || launcher.mKickVoters.Count == 0)
+                {
+                    launcher.EndKick(req.agree != 0);
+                }
+            }
+
+            // SOMEONE_WAS_KICK to the whole room, 328 passed (the one kicked goes back to town) or 329 refused.
+            private void EndKick(bool passed)
+            {
+                Connection kicked = mKicked;
+                mKicked = null;
+                mKickVoters.Clear();
+                BattleKickNotice notice = new BattleKickNotice { characterShow = ShowOf(kicked.mCharacter), msg = new Message { code = passed ? 328 : 329 } };
+                foreach (Connection m in RoomOthers().Concat(new[] { this }))
+                {
+                    m.Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_SOMEONE_WAS_KICK, notice, 0, kicked.mCharacter.player.name + (passed ? " kicked" : " stays"));
+                }
+                if (passed)
+                {
+                    lock (mStage.Members)
+                    {
+                        mStage.Members.Remove(kicked);
+                    }
+                }
             }
         }
     }
