@@ -433,3 +433,32 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
         Assert.Equal(1, DHHookLoop.HourRemain);
     }
 }
+
+// Team (job 65): Aldric (account leader) in the first stage invites his friend Wenna (account helper, a second
+// client), who agrees from her notice and comes into his stage run: each is shown to the other (CREATE_PC).
+public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
+{
+    public class Leader : SocialTown
+    {
+        public Leader() : base("leader", string.Empty, null)
+        {
+        }
+    }
+
+    private readonly Leader mTown;
+
+    public BattleTeamTests(Leader town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_an_invited_friend_joins_the_stage()
+    {
+        SocialTown.Other wenna = mTown.StartOther("helper", "battle-team-other.steps");
+        Steps steps = mTown.PlayFile("battle-team.steps");
+        Assert.True(0 == mTown.End(wenna), wenna.Output);
+        Assert.Null(steps.Failure);
+        Assert.Contains(TeamWindowMain.m_staTeamerList.Cast<GameObject>(), o => o != null && o.GetComponent<DHPassiveRole>().cid == 5800001);
+    }
+}

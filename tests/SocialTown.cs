@@ -1,7 +1,9 @@
+extern alias server;
 using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using ServerState = server::GameServer.ServerState;
 
 // The client of the social area's tests: Orrin of the account "veteran" (level 32, past the guild's level),
 // whose friends Maren (account player2) and Kestrel are characters of the player state. The servers' output
@@ -14,7 +16,12 @@ public class SocialTown : Town
     private readonly object mLogLock = new object();
 
     // no world boss event runs (it greets a character of level 20 or more in town with its tip, before a friend's prompt)
-    public SocialTown() : base("veteran", "Orrin", state => state.arena.worldBosses.ForEach(b => b.nextStartLeft = 3600))
+    public SocialTown() : this("veteran", "Orrin", state => state.arena.worldBosses.ForEach(b => b.nextStartLeft = 3600))
+    {
+    }
+
+    // another account's client with a second player (the battle's team)
+    protected SocialTown(string account, string name, Action<ServerState> prepare) : base(account, name, prepare)
     {
         ServerLog = Path.Combine(RunFolder, "servers.log");
         mOtherRun = RunFolder + "-other";
