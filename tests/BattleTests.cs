@@ -459,6 +459,6 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         Steps steps = mTown.PlayFile("battle-team.steps");
         Assert.True(0 == mTown.End(wenna), wenna.Output);
         Assert.Null(steps.Failure);
-        Assert.Contains(TeamWindowMain.m_staTeamerList.Cast<GameObject>(), o => o != null && o.GetComponent<DHPassiveRole>().cid == 5800001);
+        Assert.True(mTown.RunUntil(() => TeamWindowMain.m_staTeamerList.Cast<GameObject>().Any(o => o != null && o.activeInHierarchy && o.GetComponent<DHPassiveRole>().cid == 5800001), 3));
     }
 }

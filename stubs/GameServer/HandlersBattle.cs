@@ -350,7 +350,14 @@ namespace GameServer
                     status = 1,
                     combatAttr = mCharacter.player.attr,
                 });
-                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SHOW_PC, show, 0, "cid " + mCharacter.player.cid);
+                // the room's players placed at the stage's start too, and this one placed for them
+                foreach (Connection other in RoomOthers())
+                {
+                    other.Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SHOW_PC, show, 0, "cid " + mCharacter.player.cid);
+                    show = new BattleShowPC { showPcInfo = { show.showPcInfo[0] } };
+                    show.showPcInfo.Add(new BattleShowPC.BattleShowPCInfo { pc = new PcPosition { cid = other.mCharacter.player.cid, pos = show.showPcInfo[0].pc.pos }, status = 1, combatAttr = other.mCharacter.player.attr });
+                }
+                Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SHOW_PC, show, 0, string.Join(", ", show.showPcInfo.Select(i => "cid " + i.pc.cid)));
                 BattleInitRebornInfo reborn = new BattleInitRebornInfo
                 {
                     curr_cd = Battle.rebornCd,
