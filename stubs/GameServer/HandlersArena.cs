@@ -987,23 +987,10 @@ namespace GameServer
                 return l.lordCid == 0 ? 0 : Math.Max(0, UnixNow() - l.takenAt);
             }
 
-            // A price paid in gold (0) or crystals (1); false when the character has not enough.
+            // A price paid in gold (0) or crystals (1: the bag's type 5, no bound ones); false when the character has not enough.
             private bool PayLand(int price, int type)
             {
-                Player me = mCharacter.player;
-                if ((type == 1 ? me.money : me.gold) < price)
-                {
-                    return false;
-                }
-                if (type == 1)
-                {
-                    me.money -= price;
-                }
-                else
-                {
-                    me.gold -= price;
-                }
-                return true;
+                return Pay(price, type == 1 ? 5 : 0);
             }
 
             // A search: its price paid, the next of the lands past the listed ones that is not the character's.

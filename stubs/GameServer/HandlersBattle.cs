@@ -617,37 +617,10 @@ namespace GameServer
             }
 
             // A price paid as the client's price types say (DHBagUtils.OpenGoldNotEnoughTip): 0 gold, 5 crystals,
-            // 1 crystals with the bound ones; false when it can't be.
+            // 1 crystals with the bound ones (PayPrice); false when it can't be, or for another type.
             private bool Pay(int price, int priceType)
             {
-                Player p = mCharacter.player;
-                switch (priceType)
-                {
-                    case 0:
-                        if (p.gold < price)
-                        {
-                            return false;
-                        }
-                        p.gold -= price;
-                        return true;
-                    case 5:
-                        if (p.money < price)
-                        {
-                            return false;
-                        }
-                        p.money -= price;
-                        return true;
-                    case 1:
-                        if (p.money + p.bindMoney < price)
-                        {
-                            return false;
-                        }
-                        long fromBound = Math.Min(p.bindMoney, price);
-                        p.bindMoney -= fromBound;
-                        p.money -= price - fromBound;
-                        return true;
-                }
-                return false;
+                return (priceType == 0 || priceType == 1 || priceType == 5) && PayPrice(new Price { price = price, priceType = priceType });
             }
 
             // Revival (1 at the stage's start, 2 where the player fell): free ones first, then paid ones at the price;

@@ -133,9 +133,7 @@ public class UICamera : MonoBehaviour
     {
         if (currentTouch == null || currentTouch.pressed == null || !Reaches(target)) return false;
         GameObject dragged = currentTouch.pressed;
-        lastTouchPosition = lastTouchPosition + delta;
-        currentTouch.pos = lastTouchPosition;
-        Notify(dragged, "OnDrag", delta);
+        MoveTouch(delta);
         hoveredObject = target;
         Lift(false);
         Notify(target, "OnDrop", dragged);
