@@ -435,7 +435,10 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
 }
 
 // Team (job 65): Aldric (account leader) in the first stage invites his friend Wenna (account helper, a second
-// client), who agrees from her notice and comes into his stage run: each is shown to the other (CREATE_PC).
+// client), who agrees from her notice and comes into his stage run: each is shown to the other (CREATE_PC). Then
+// she calls for help from town and comes into his stage so; and his call for help to her in town is refused. In
+// name order.
+[TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
 {
     public class Leader : SocialTown
@@ -460,5 +463,53 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         Assert.True(0 == mTown.End(wenna), wenna.Output);
         Assert.Null(steps.Failure);
         Assert.True(mTown.RunUntil(() => TeamWindowMain.m_staTeamerList.Cast<GameObject>().Any(o => o != null && o.activeInHierarchy && o.GetComponent<DHPassiveRole>().cid == 5800001), 3));
+    }
+
+    // Call for help: Wenna, in town, picks her friend Aldric in his stage from the social window and presses Help;
+    // she comes into his run of the stage, shown to him as his teammate.
+    [Fact]
+    public void B_a_friend_called_for_help_joins_the_stage()
+    {
+        BackToTown();
+        SocialTown.Other wenna = mTown.StartOther("helper", "battle-team-help-other.steps");
+        Steps steps = mTown.PlayFile("battle-team-help.steps");
+        Assert.True(0 == mTown.End(wenna), wenna.Output);
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.RunUntil(() => TeamWindowMain.m_staTeamerList.Cast<GameObject>().Any(o => o != null && o.activeInHierarchy && o.GetComponent<DHPassiveRole>().cid == 5800001), 3));
+    }
+
+    // Help called to a friend who is in town, in no stage: the server refuses (319), the client prompts it.
+    [Fact]
+    public void C_help_to_a_friend_in_no_stage_is_refused()
+    {
+        BackToTown();
+        SocialTown.Other wenna = mTown.StartOther("helper", "battle-team-help-refused-other.steps");
+        const string SOCIAL = "UI Root/MainPanel/SocialWindow(Clone)/Root";
+        Steps steps = mTown.Play("until -> E_LC_MSG_SOCIAL_RSP_GET_ATTENTION_LIST",
+            "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+            "press \"UI Root/MainPanel/MainUI/HallUI/socialBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_ATTENTION_LIST", "wait 0.5",
+            "press \"" + SOCIAL + "/FriendTab/Friends/Table/0\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_PC_INFO", "wait 0.5",
+            "press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/Help\"", "until -> E_LC_MSG_BATTLE_INVITE_RSP_WANNA_JOIN code 319", "wait 0.5");
+        Assert.True(0 == mTown.End(wenna), wenna.Output);
+        Assert.Null(steps.Failure);
+        Assert.Contains("Your friend is in no stage.", Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text));
+        Assert.Equal("town", Application.loadedLevelName);
+    }
+
+    // The leader back in town from the stage of the test before (the town button asks first: with a teammate, in
+    // the window that also offers to ask the teammates as friends), the function buttons folded as a new town has them.
+    private void BackToTown()
+    {
+        if (Application.loadedLevelName == "battle")
+        {
+            string confirm = BattleWindowMain.mTeamersCidList.Count > 0 ? "BackToTownQueryWindow_UI Root (2D)(Clone)/m_confirmBtn" : "QueryWindow(Clone)/TwoBtn/ConfirmBtn";
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/BattleUI/townBtn\"", "wait 0.5", "press \"" + confirm + "\"",
+                "until -> E_LC_MSG_SYSTEM_INIT_SCENE scene 940200").Failure);
+        }
+        Assert.True(mTown.RunUntil(() => Steps.CanBegin, 10));
+        if (DHBattleHallUI.shared().foldBtn.isChecked)
+        {
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+        }
     }
 }

@@ -6,10 +6,11 @@ namespace Cmd {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CharAttention")]
   public class CharAttention : global::ProtoBuf.IExtensible {
     /// <summary>
-    /// relation values: 0 none, 1 friend (the social windows set and test these).
+    /// relation values: 0 none, 1 added as a friend (the social windows set and test these), 2 friends both ways
+    /// (the flag of DHSocialItemIconController, the help button of DHSocialSelectionWindowController).
     /// </summary>
     public const int RELATION_NULL = 0;
-    public const int RELATION_FRIEND = 1;
+    public const int RELATION_FRIEND = 2;
     private global::ProtoBuf.IExtension extensionObject;
     private long _cid = default(long);
     private int _pid = default(int);

@@ -768,12 +768,18 @@ namespace GameServer
                 return new Portal { target = mStage.Stage.id, type = mStage.Stage.type, difficulty = mStage.Difficulty, targetCid = mCharacter.player.cid };
             }
 
-            // 318 the friend is not on; 317 the friend is in a stage; otherwise the friend gets the invite (316).
+            // 318 the friend is not on; 317 the friend is in a stage; otherwise the friend gets the invite (316). The
+            // call for help sends the same request (PUNCH_INVITE_TO_JOIN is its id) from town, in no stage.
             [Handles(MsgNode.E_CMD.BATTLE_INVITE_TO_JOIN)]
             private void InviteToJoin(short seq, byte[] body)
             {
+                if (mStage == null)
+                {
+                    TryToJoin(seq, body);
+                    return;
+                }
                 Connection other = LinkOf(Wire.Read<BattleInviteToJoin>(body).cid);
-                int code = other == null || other == this || mStage == null ? 318 : other.mStage != null ? 317 : 316;
+                int code = other == null || other == this ? 318 : other.mStage != null ? 317 : 316;
                 if (code == 316)
                 {
                     BattleInviteInfo invite = new BattleInviteInfo
@@ -786,22 +792,74 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INVITE_JOIN_RSP, new BattleRspForInviteToJoin { msg = new Message { code = code } }, seq, "code " + code);
             }
 
+            // The other player's run of a stage as a portal, which this player's entry (INIT_SCENE) joins; null when
+            // the other is not on or in no stage (or its stage is over).
+            private Portal JoinRoomOf(Connection other)
+            {
+                if (other == null || other == this || other.mStage == null || other.mStage.Over)
+                {
+                    return null;
+                }
+                mJoining = other;
+                return other.RoomPortal();
+            }
+
             // The invited friend agrees: the inviter's stage as a portal (318 when the inviter has left it).
             [Handles(MsgNode.E_CMD.BATTLE_JOIN_AGREE)]
             private void JoinAgree(short seq, byte[] body)
             {
                 Connection inviter = LinkOf(Wire.Read<BattleJoinAgree>(body).cid);
                 BattleRspForInviteInfo rsp = new BattleRspForInviteInfo();
-                if (inviter == null || inviter.mStage == null || inviter.mStage.Over)
+                rsp.portal = JoinRoomOf(inviter);
+                if (rsp.portal == null)
                 {
                     rsp.msg = new Message { code = 318 };
                     Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INVITE_BE_JOIN_AGREE_RSP, rsp, seq, "refused: the inviter is in no stage");
                     return;
                 }
-                mJoining = inviter;
-                rsp.portal = inviter.RoomPortal();
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INVITE_BE_JOIN_AGREE_RSP, rsp, seq, "joins " + inviter.mCharacter.player.name + " in stage " + rsp.portal.target);
+            }
+
+            // Call for help: a friend in a stage is asked for (PUNCH_INVITE_TO_JOIN), then joined (PUNCH_TRY_TO_JOIN)
+            // as an invited friend joins. 318 the friend is not on; 319 (our choice among the codes the client's
+            // handler prompts) the friend is in no stage. No price: the client confirms at once.
+            private int HelpRefusal(Connection friend)
+            {
+                return friend == null || friend == this ? 318 : friend.mStage == null || friend.mStage.Over ? 319 : 0;
+            }
+
+            private void TryToJoin(short seq, byte[] body)
+            {
+                Connection friend = LinkOf(Wire.Read<BattleInviteToJoin>(body).cid);
+                int code = HelpRefusal(friend);
+                BattleRspTryToJoin rsp = new BattleRspTryToJoin();
+                if (code != 0)
+                {
+                    rsp.msg = new Message { code = code };
+                    Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INVITE_RSP_WANNA_JOIN, rsp, seq, "code " + code);
+                    return;
+                }
+                rsp.portal = friend.RoomPortal();
+                rsp.targetName = friend.mCharacter.player.name;
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INVITE_RSP_WANNA_JOIN, rsp, seq, "stage " + rsp.portal.target + " of " + rsp.targetName);
+            }
+
+            [Handles(MsgNode.E_CMD.PUNCH_TRY_TO_JOIN)]
+            private void ConfirmTryToJoin(short seq, byte[] body)
+            {
+                Connection friend = LinkOf(Wire.Read<BattleConfirmTryToJoin>(body).cid);
+                BattleRspConfirmTryToJoin rsp = new BattleRspConfirmTryToJoin();
+                rsp.portal = JoinRoomOf(friend);
+                if (rsp.portal == null)
+                {
+                    int code = HelpRefusal(friend);
+                    rsp.msg = new Message { code = code };
+                    Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INVITE_RSP_WANNA_JOIN_CONFIM, rsp, seq, "code " + code);
+                    return;
+                }
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_INVITE_RSP_WANNA_JOIN_CONFIM, rsp, seq, "joins " + friend.mCharacter.player.name + " in stage " + rsp.portal.target);
             }
 
             // 2600: a kick of a player of the room (323 the vote started; 324 no such player in the room).

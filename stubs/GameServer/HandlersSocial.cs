@@ -1202,6 +1202,13 @@ namespace GameServer
 
             #region Friends and blacklist (job 38)
 
+            // 0 none, 1 this character's friend (added, not added back), 2 friends both ways (the selection window's
+            // help button and the battle's invite list take only these)
+            private int RelationTo(Character c)
+            {
+                return !mCharacter.friends.Contains(c.player.cid) ? 0 : c.friends.Contains(mCharacter.player.cid) ? 2 : 1;
+            }
+
             private CharAttention AttentionOf(Character c)
             {
                 CharAttention a = new CharAttention();
@@ -1213,7 +1220,7 @@ namespace GameServer
                 SceneInfo scene = mServers.State.FindScene(c.scene);
                 a.sceneName = scene == null ? string.Empty : scene.title;
                 a.offline = LinkOf(c.player.cid) == null ? 1 : 0;
-                a.relation = mCharacter.friends.Contains(c.player.cid) ? 1 : 0;
+                a.relation = RelationTo(c);
                 return a;
             }
 
@@ -1335,7 +1342,7 @@ namespace GameServer
                     rsp.bodyItem.AddRange(other.player.equipArr);
                     rsp.skill.AddRange(other.player.skill);
                     rsp.offline = LinkOf(other.player.cid) == null ? 1 : 0;
-                    rsp.relation = mCharacter.friends.Contains(other.player.cid) ? 1 : 0;
+                    rsp.relation = RelationTo(other);
                     rsp.sceneId = other.scene;
                     rsp.combatPower = other.player.combatPower;
                     GuildState guild = mServers.State.GuildOf(other);
