@@ -60,31 +60,12 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(5150, DHPlayer.GetGoldAmount());
     }
 
-    // The lines of a step file from the one that holds a text (the activity buttons are unfolded by the tests before).
-    internal static string[] From(string file, string text)
-    {
-        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", file));
-        return lines.Skip(System.Array.FindIndex(lines, l => l.Contains(text))).ToArray();
-    }
-}
-
-// The territory (job 59), the tower of Babel (job 55), the world boss (job 58) and the hero battle (job 57) with the
-// arena's account, in a client of their own (after the PK fight's way back to town the arena's client takes no more taps
-// of the town's activity buttons); in name order.
-[TestCaseOrderer("SocialTests+ByName", "Tests")]
-public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
-{
-    private readonly ArenaTests.Arena mTown;
-
-    public ArenaTowerTests(ArenaTests.Arena town)
-    {
-        mTown = town;
-    }
-
-    // Job 59: the territory window with the price of a search; closed again.
+    // Job 59: the territory window with the price of a search; closed again (the arena window of the tests before
+    // closed first).
     [Fact]
-    public void A_the_territory_opens_with_the_price_of_a_search()
+    public void C_the_territory_opens_with_the_price_of_a_search()
     {
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/JJCWindow(Clone)/Root/CloseBtn\"", "wait 0.5").Failure);
         Steps steps = mTown.PlayFile("arena-territory.steps");
         Assert.Null(steps.Failure);
         DHLandLordWindow land = DHBattleMainPanel.instance.LandLordWindowCs;
@@ -98,9 +79,9 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     // Job 55: the tower's floors, a reset, the dare of the next floor into its scene, its guard beaten, the result with
     // the floor's reward, the next floor dared from there; back in town the record panel shows the floor won.
     [Fact]
-    public void B_the_tower_is_reset_and_its_next_floor_dared()
+    public void D_the_tower_is_reset_and_its_next_floor_dared()
     {
-        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-tower.steps"));
+        string[] lines = From("arena-tower.steps", "Activity/towerBtn");
         int dare = System.Array.FindIndex(lines, l => l.Contains("DareBtn"));
         int next = System.Array.FindIndex(lines, l => l.Contains("NextBtn"));
         Steps steps = mTown.Play(lines.Take(dare).ToArray());
@@ -115,9 +96,14 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
         Assert.True(result.m_winPanel.activeSelf);
         Assert.Equal("Reward: 500 exp, 100 gold", result.m_rewardInfo.text);
         Assert.Equal(gold + 100, DHPlayer.GetGoldAmount());
-        steps = mTown.Play(lines.Skip(next).ToArray());
+        int again = System.Array.FindLastIndex(lines, l => l.Contains("Activity/towerBtn"));
+        steps = mTown.Play(lines.Skip(next).Take(again - next).ToArray());
         Assert.Null(steps.Failure);
         Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE tower floor 961002"));
+        // back in town the arena window opens again (B's challenge asked for it and was not sent): closed
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/JJCWindow(Clone)/Root/CloseBtn\"", "wait 0.5").Failure);
+        steps = mTown.Play(lines.Skip(again).ToArray());
+        Assert.Null(steps.Failure);
         Assert.Equal(1, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
         UILabel record = DHTowerOfBabelMain.Self.m_recordPanel.GetComponentsInChildren<UILabel>().Single(l => l.text.Contains("floor"));
         Assert.Equal("Valka cleared floor 1: 500 exp, 100 gold", record.text);
@@ -127,7 +113,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     // tests before closed first), the boss fought with the fight's damage rank shown and killed, the rank's reward
     // claimed into the bag; back in town the boss's start pushed, the window opened again.
     [Fact]
-    public void C_the_world_boss_is_challenged()
+    public void E_the_world_boss_is_challenged()
     {
         Assert.Null(mTown.Play("press \"UI Root/MainPanel/TowerOfBabel(Clone)/CloseBtn\"", "wait 0.5").Failure);
         string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "arena-world-boss.steps"));
@@ -157,9 +143,9 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     // Job 58's own check: within the cooling after the fight a challenge is refused (968) and the cooling window shows
     // the seconds left and the crystals that skip them.
     [Fact]
-    public void D_a_challenge_while_cooling_opens_the_cooling_window()
+    public void F_a_challenge_while_cooling_opens_the_cooling_window()
     {
-        string[] lines = ArenaTests.From("arena-world-boss-cooling.steps", "ChallengeBtn");
+        string[] lines = From("arena-world-boss-cooling.steps", "ChallengeBtn");
         int close = System.Array.FindIndex(lines, l => l.Contains("CoolingWindow(Clone)/CloseBtn"));
         Steps steps = mTown.Play(lines.Take(close).ToArray());
         Assert.Null(steps.Failure);
@@ -178,7 +164,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     {
         var me = mTown.State.FindAccount("arena").characters[0];
         long gold = me.player.gold;
-        Steps steps = mTown.Play(ArenaTests.From("arena-territory-rob.steps", "lordLandBtn"));
+        Steps steps = mTown.Play(From("arena-territory-rob.steps", "lordLandBtn"));
         Assert.Null(steps.Failure);
         Assert.True(mTown.Logged("<- PK_CORE_LAND_RANK_PK_RESULT_REQUEST"));
         Assert.Equal("town", Application.loadedLevelName);
@@ -194,7 +180,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     [Fact]
     public void T2_the_territory_land_without_a_lord_is_given_up()
     {
-        Steps steps = mTown.Play(ArenaTests.From("arena-territory-give-up.steps", "Rare41Btn"));
+        Steps steps = mTown.Play(From("arena-territory-give-up.steps", "Rare41Btn"));
         Assert.Null(steps.Failure);
         Assert.Equal(0, mTown.State.arena.lands.Single(l => l.name == "Dragon Isle").lordCid);
     }
@@ -203,7 +189,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     [Fact]
     public void T3_the_territory_rob_that_cannot_be_paid_is_not_sent()
     {
-        string[] lines = ArenaTests.From("arena-territory-rob-no-gold.steps", "Rare42Btn");
+        string[] lines = From("arena-territory-rob-no-gold.steps", "Rare42Btn");
         int tip = System.Array.FindIndex(lines, l => l.Contains("m_cancelBtn"));
         Steps steps = mTown.Play(lines.Take(tip).ToArray());
         Assert.Null(steps.Failure);
@@ -219,7 +205,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     [Fact]
     public void U1_a_hero_battle_reward_not_earned_is_refused()
     {
-        string[] lines = ArenaTests.From("arena-hero-battle-no-reward.steps", "heroBattleBtn");
+        string[] lines = From("arena-hero-battle-no-reward.steps", "heroBattleBtn");
         int refused = System.Array.FindIndex(lines, l => l.Contains("refused 268")) + 1;
         Steps steps = mTown.Play(lines.Take(refused).ToArray());
         Assert.Null(steps.Failure);
@@ -234,7 +220,7 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
     [Fact]
     public void U2_the_hero_battle_is_won_and_its_reward_taken()
     {
-        string[] lines = ArenaTests.From("arena-hero-battle.steps", "heroBattleBtn");
+        string[] lines = From("arena-hero-battle.steps", "heroBattleBtn");
         var me = mTown.State.FindAccount("arena").characters[0];
         int chests = me.bag.Where(i => i.name == "Small Chest").Sum(i => i.amount);
         int over = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_HEROBATTLE_RSP_GAME_OVER")) + 2;
@@ -249,6 +235,13 @@ public class ArenaTowerTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(steps.Failure);
         Assert.Equal("town", Application.loadedLevelName);
         Assert.Equal(chests + 3, me.bag.Where(i => i.name == "Small Chest").Sum(i => i.amount));
+    }
+
+    // The lines of a step file from the one that holds a text (the activity buttons are unfolded by the tests before).
+    internal static string[] From(string file, string text)
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", file));
+        return lines.Skip(System.Array.FindIndex(lines, l => l.Contains(text))).ToArray();
     }
 }
 
