@@ -2,8 +2,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The arena's jobs with the arena's account (a character of level 80 past the arena's task, at place 5 of the PK
-// arena with one attempt left), one client in town; in name order.
+// The arena's jobs (the PK arena 56, the territory 59, the tower of Babel 55, the world boss 58, the hero battle 57) with
+// the arena's account (a character of level 80 past the arena's task, at place 5 of the PK arena with one attempt left),
+// one client in town; in name order, each test going on from where the one before left the player.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class ArenaTests : IClassFixture<ArenaTests.Arena>
 {
