@@ -22,6 +22,8 @@ public class Steps
 {
     public const float UNTIL_SECONDS = 30f;
     public const float DRAG_HOLD = 0.5f;
+    // A wait's frames run as fast as they can (the tests: the client's own time passes, and nothing outside it is waited for)
+    public static bool HurryWaits;
     private const string ECHO = "[player] step ";
 
     private readonly string mSource;
@@ -203,7 +205,9 @@ public class Steps
                     why = "usage: wait <seconds>";
                     return false;
                 }
-                return Time.realtimeSinceStartup - mStepStart >= seconds;
+                bool waited = Time.realtimeSinceStartup - mStepStart >= seconds;
+                PlayerLoop.Hurry = HurryWaits && !waited;
+                return waited;
             case "until":
                 if (rest.Length == 0)
                 {

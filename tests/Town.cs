@@ -64,6 +64,7 @@ public class Client : IDisposable
         typeof(DHAction).GetField("m_xmlDoc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         StartProgram.Setup(new StartProgram.Settings { RunFolder = RunFolder, Account = Account });
         PlayerLoop.RealTime = true;
+        Steps.HurryWaits = true;
         Player = new Player(name);
         PlayerLoop.Start();
     }

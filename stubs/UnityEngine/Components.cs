@@ -138,12 +138,16 @@ namespace UnityEngine
     public sealed class Camera : Behaviour
     {
         internal float orthographicSize = 5f;
+        static readonly List<Camera> made = new List<Camera>();
+        Camera() { made.Add(this); }
         public static Camera main
         {
             get
             {
-                foreach (Object o in Engine.FindObjects(typeof(Camera)))
-                    if (((Camera)o).enabled && ((Camera)o).CompareTag("MainCamera")) return (Camera)o;
+                // the cameras made, not a walk of the whole scene: the code asks for the main camera every frame
+                made.RemoveAll(c => c.destroyed);
+                foreach (Camera c in made)
+                    if (!c.go.isAsset && c.go.activeInHierarchy && c.enabled && c.CompareTag("MainCamera")) return c;
                 return null;
             }
         }

@@ -12,6 +12,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> sceneObjects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        static readonly List<MonoBehaviour> unstarted = new List<MonoBehaviour>();   // the behaviours' order, the ones not started yet
         static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
@@ -25,7 +26,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             foreach (GameObject g in sceneObjects.ToArray()) if (!g.destroyed && g.tr.parentField == null) DestroyNow(g);
-            sceneObjects.Clear(); behaviours.Clear(); destroyQueue.Clear(); coroutines.Clear(); invokes.Clear();
+            sceneObjects.Clear(); behaviours.Clear(); unstarted.Clear(); destroyQueue.Clear(); coroutines.Clear(); invokes.Clear();
             loading = false; deferred.Clear(); deferredWake.Clear();
         }
 
@@ -141,6 +142,7 @@ namespace UnityEngine
             if (b != null && !g.isAsset)
             {
                 behaviours.Add(b);
+                unstarted.Add(b);
                 if (g.activeInHierarchy) Activate(b);
             }
             // the wired placeholders wake after the script that holds them
@@ -527,14 +529,22 @@ namespace UnityEngine
             List<MonoBehaviour> list = new List<MonoBehaviour>();
             ComponentsInChildren(root, typeof(MonoBehaviour), true, c => list.Add((MonoBehaviour)c));
             behaviours.AddRange(list);
+            unstarted.AddRange(list);
             foreach (MonoBehaviour b in list) if (!b.destroyed && b.go.activeInHierarchy) Activate(b);
         }
 
         // ---------- the frame ----------
+        static readonly Dictionary<string, Dictionary<Type, bool>> answers = new Dictionary<string, Dictionary<Type, bool>>();   // which types have a frame's method
         static void Each(string message, Func<MonoBehaviour, bool> when)
         {
+            Dictionary<Type, bool> has;
+            if (!answers.TryGetValue(message, out has)) answers[message] = has = new Dictionary<Type, bool>();
             foreach (MonoBehaviour b in behaviours.ToArray())
-                if (!b.destroyed && b.enabledField && b.go.activeInHierarchy && when(b)) Message(b, message);
+            {
+                bool h;
+                if (!has.TryGetValue(b.GetType(), out h)) has[b.GetType()] = h = Methods(b.GetType(), message).Length > 0;
+                if (h && !b.destroyed && b.enabledField && b.go.activeInHierarchy && when(b)) Message(b, message);
+            }
         }
 
         internal static void RunStarts()
@@ -542,7 +552,7 @@ namespace UnityEngine
             for (int pass = 0; pass < 10; pass++)
             {
                 bool any = false;
-                foreach (MonoBehaviour b in behaviours.ToArray())
+                foreach (MonoBehaviour b in unstarted.ToArray())
                 {
                     if (b.started || b.destroyed || !b.enabledField || !b.go.activeInHierarchy) continue;
                     b.started = true; any = true;
@@ -550,6 +560,7 @@ namespace UnityEngine
                 }
                 if (!any) break;
             }
+            unstarted.RemoveAll(b => b.started || b.destroyed);
         }
 
         internal static void FixedUpdate() { Each("FixedUpdate", b => b.started); ResumeCoroutines(Wait.FixedUpdate); }

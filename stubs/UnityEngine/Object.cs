@@ -95,7 +95,14 @@ namespace UnityEngine
         public bool activeSelf { get { return activeSelfField; } }
         public bool activeInHierarchy
         {
-            get { return activeSelfField && !destroyed && (tr.parentField == null || tr.parentField.go.activeInHierarchy); }
+            get
+            {
+                for (GameObject g = this; ; g = g.tr.parentField.go)
+                {
+                    if (!g.activeSelfField || g.destroyed) return false;
+                    if ((object)g.tr.parentField == null || g.tr.parentField.destroyed) return true;
+                }
+            }
         }
 
         public void SetActive(bool value)

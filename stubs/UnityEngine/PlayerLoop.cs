@@ -18,6 +18,8 @@ namespace UnityEngine
         public static string ExternalStoragePath;  // what android.os.Environment reports as external storage
         public static float FrameTime = 0.02f, FixedTimeStep = 0.02f;
         public static bool RealTime;                // pace frames to the wall clock (the start program), else run as fast as possible
+        public static bool Hurry;                   // while RealTime, frames for a while run as fast as they can, and the pace goes on after them
+        static long hurried;                        // the milliseconds of game time the hurried frames ran ahead of the wall clock
         public static readonly List<Exception> Exceptions = new List<Exception>();
         public static bool HasQuit { get; internal set; }
 
@@ -87,7 +89,7 @@ namespace UnityEngine
             scenes.Clear();
             prefabs.Clear();
             sceneObjects.Clear();
-            pendingLevel = -1; pendingOp = null; fixedTime = 0.0; HasQuit = false; Application.quitRequested = false;
+            pendingLevel = -1; pendingOp = null; fixedTime = 0.0; HasQuit = false; Hurry = false; hurried = 0; Application.quitRequested = false;
             Exceptions.Clear();
             Time.Reset();
             clock.Reset();
@@ -127,8 +129,9 @@ namespace UnityEngine
             if (Application.quitRequested) HasQuit = true;
             if (RealTime)
             {
-                int wait = (int)(Time.realtimeSinceStartup * 1000f - clock.ElapsedMilliseconds);
-                if (wait > 0) Thread.Sleep(wait);
+                int wait = (int)(Time.realtimeSinceStartup * 1000f - hurried - clock.ElapsedMilliseconds);
+                if (wait > 0 && Hurry) hurried += wait;
+                else if (wait > 0) Thread.Sleep(wait);
             }
         }
 

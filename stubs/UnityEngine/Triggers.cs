@@ -35,14 +35,15 @@ namespace UnityEngine
             List<Collider> colliders = new List<Collider>();
             foreach (GameObject g in Engine.sceneObjects.ToArray())
                 if (!g.destroyed && g.activeInHierarchy)
-                    foreach (Component k in g.GetComponents(typeof(Collider)))
+                    foreach (Component k in g.components)
                         if (k is Collider c && Live(c) && !(c is CharacterController)) colliders.Add(c);
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+            bool[] body = colliders.ConvertAll(HasBody).ToArray();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    if (a.gameObject == b.gameObject || !(a.isTrigger || b.isTrigger) || !(HasBody(a) || HasBody(b))) continue;
+                    if (!(body[i] || body[j]) || !(a.isTrigger || b.isTrigger) || a.gameObject == b.gameObject) continue;
                     if (Overlap(a.bounds, b.bounds)) now.Add((a, b));
                 }
             foreach ((Collider, Collider) p in now)
