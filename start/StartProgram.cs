@@ -51,6 +51,8 @@ public static class StartProgram
         // battle holds the same UI root, for a start that enters battle first; after town it keeps town's (DHUIRootSingleton)
         PlayerLoop.RegisterSceneView("battle", "UI Root", "Scenes/town/UI Root");
         PlayerLoop.RegisterSceneObject("battle", "PromptManager", typeof(DHPromptManager));
+        // the battle's stack of short prompts as the town's (a teammate in or out, a kick's result)
+        PlayerLoop.RegisterSceneView("battle", "NewPrompt", "Scenes/town/NewPrompt");
         PlayerLoop.RegisterPrefab("Prefabs/CommonUI/AsyncLoadingSceneWin", typeof(AsyncLoadingScene));
     }
 

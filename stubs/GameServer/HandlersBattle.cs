@@ -920,6 +920,14 @@ namespace GameServer
                     {
                         mStage.Members.Remove(kicked);
                     }
+                    // the others' clients take the one kicked off as a player who left the room (status -1)
+                    BattlePcInit left = new BattlePcInit();
+                    left.pcInitInfo.Add(PcInit(kicked.mCharacter));
+                    left.pcInitInfo[0].characterShow.status = -1;
+                    foreach (Connection m in RoomOthers().Concat(new[] { this }))
+                    {
+                        m.Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_CREATE_PC, left, 0, kicked.mCharacter.player.name + " leaves");
+                    }
                 }
             }
         }
