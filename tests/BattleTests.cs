@@ -496,10 +496,35 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         Assert.Equal("town", Application.loadedLevelName);
     }
 
+    // The kick: Aldric, with Wenna in his stage, kicks her from her friend button's panel; with nobody else to vote it
+    // passes at once: her client goes back to town (her steps), his prompts it and takes her off his team.
+    [Fact]
+    public void D_a_teammate_is_kicked_out_of_the_stage()
+    {
+        BackToTown();
+        SocialTown.Other wenna = mTown.StartOther("helper", "battle-team-kicked-other.steps");
+        Steps steps = mTown.PlayFile("battle-team.steps");
+        Assert.Null(steps.Failure);
+        steps = mTown.PlayFile("battle-team-kick.steps");
+        Assert.True(0 == mTown.End(wenna), wenna.Output);
+        Assert.Null(steps.Failure);
+        string[] prompts = Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text).ToArray();
+        Assert.Contains("The player was kicked out.", prompts);
+        Assert.Contains("Wenna has left the team.", prompts);
+    }
+
     // The leader back in town from the stage of the test before (the town button asks first: with a teammate, in
-    // the window that also offers to ask the teammates as friends), the function buttons folded as a new town has them.
+    // the window that also offers to ask the teammates as friends), the social window of the test before closed, the
+    // function buttons folded as a new town has them.
     private void BackToTown()
     {
+        foreach (string close in new[] { "SocialSelectionWindow(Clone)/Root/CloseBtn", "SocialWindow(Clone)/Root/CloseBtn" })
+        {
+            if (GameObject.Find("UI Root/MainPanel/" + close) != null)
+            {
+                Assert.Null(mTown.Play("press \"UI Root/MainPanel/" + close + "\"", "wait 0.5").Failure);
+            }
+        }
         if (Application.loadedLevelName == "battle")
         {
             string confirm = BattleWindowMain.mTeamersCidList.Count > 0 ? "BackToTownQueryWindow_UI Root (2D)(Clone)/m_confirmBtn" : "QueryWindow(Clone)/TwoBtn/ConfirmBtn";
