@@ -13,6 +13,9 @@ namespace UnityEngine
         internal static readonly List<GameObject> sceneObjects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<MonoBehaviour> unstarted = new List<MonoBehaviour>();   // the behaviours' order, the ones not started yet
+        static bool anyDestroyed;                 // a behaviour was destroyed: the lists drop it at the frame's end
+        // the behaviours, in their order, that have a frame's method
+        static readonly Dictionary<string, List<MonoBehaviour>> receivers = new[] { "FixedUpdate", "Update", "LateUpdate" }.ToDictionary(m => m, m => new List<MonoBehaviour>());
         static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
@@ -26,7 +29,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             foreach (GameObject g in sceneObjects.ToArray()) if (!g.destroyed && g.tr.parentField == null) DestroyNow(g);
-            sceneObjects.Clear(); behaviours.Clear(); unstarted.Clear(); destroyQueue.Clear(); coroutines.Clear(); invokes.Clear();
+            sceneObjects.Clear(); behaviours.Clear(); unstarted.Clear(); foreach (List<MonoBehaviour> r in receivers.Values) r.Clear(); destroyQueue.Clear(); coroutines.Clear(); invokes.Clear();
             loading = false; deferred.Clear(); deferredWake.Clear();
         }
 
@@ -141,8 +144,7 @@ namespace UnityEngine
             MonoBehaviour b = c as MonoBehaviour;
             if (b != null && !g.isAsset)
             {
-                behaviours.Add(b);
-                unstarted.Add(b);
+                Track(b);
                 if (g.activeInHierarchy) Activate(b);
             }
             // the wired placeholders wake after the script that holds them
@@ -379,6 +381,12 @@ namespace UnityEngine
                 destroyQueue.Clear();
                 foreach (Object o in batch) if (o) DestroyNow(o);
             }
+            if (anyDestroyed)
+            {
+                anyDestroyed = false;
+                behaviours.RemoveAll(b => b.destroyed);
+                foreach (List<MonoBehaviour> r in receivers.Values) r.RemoveAll(b => b.destroyed);
+            }
         }
 
         internal static void DestroyNow(Object o)
@@ -424,7 +432,7 @@ namespace UnityEngine
                 if (b.awoken) Message(b, "OnDestroy");
                 StopCoroutines(b, null);
                 CancelInvoke(b, null);
-                behaviours.Remove(b);
+                anyDestroyed = true;
             }
             c.destroyed = true;
         }
@@ -528,23 +536,22 @@ namespace UnityEngine
         {
             List<MonoBehaviour> list = new List<MonoBehaviour>();
             ComponentsInChildren(root, typeof(MonoBehaviour), true, c => list.Add((MonoBehaviour)c));
-            behaviours.AddRange(list);
-            unstarted.AddRange(list);
+            foreach (MonoBehaviour b in list) Track(b);
             foreach (MonoBehaviour b in list) if (!b.destroyed && b.go.activeInHierarchy) Activate(b);
         }
 
         // ---------- the frame ----------
-        static readonly Dictionary<string, Dictionary<Type, bool>> answers = new Dictionary<string, Dictionary<Type, bool>>();   // which types have a frame's method
+        static void Track(MonoBehaviour b)
+        {
+            behaviours.Add(b);
+            unstarted.Add(b);
+            foreach (KeyValuePair<string, List<MonoBehaviour>> r in receivers) if (Methods(b.GetType(), r.Key).Length > 0) r.Value.Add(b);
+        }
+
         static void Each(string message, Func<MonoBehaviour, bool> when)
         {
-            Dictionary<Type, bool> has;
-            if (!answers.TryGetValue(message, out has)) answers[message] = has = new Dictionary<Type, bool>();
-            foreach (MonoBehaviour b in behaviours.ToArray())
-            {
-                bool h;
-                if (!has.TryGetValue(b.GetType(), out h)) has[b.GetType()] = h = Methods(b.GetType(), message).Length > 0;
-                if (h && !b.destroyed && b.enabledField && b.go.activeInHierarchy && when(b)) Message(b, message);
-            }
+            foreach (MonoBehaviour b in receivers[message].ToArray())
+                if (!b.destroyed && b.enabledField && b.go.activeInHierarchy && when(b)) Message(b, message);
         }
 
         internal static void RunStarts()
