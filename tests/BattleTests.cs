@@ -462,7 +462,7 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         Steps steps = mTown.PlayFile("battle-team.steps");
         Assert.True(0 == mTown.End(wenna), wenna.Output);
         Assert.Null(steps.Failure);
-        Assert.True(mTown.RunUntil(() => TeamWindowMain.m_staTeamerList.Cast<GameObject>().Any(o => o != null && o.activeInHierarchy && o.GetComponent<DHPassiveRole>().cid == 5800001), 3));
+        Assert.True(WennaIsTeammate());
     }
 
     // Call for help: Wenna, in town, picks her friend Aldric in his stage from the social window and presses Help;
@@ -475,7 +475,7 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         Steps steps = mTown.PlayFile("battle-team-help.steps");
         Assert.True(0 == mTown.End(wenna), wenna.Output);
         Assert.Null(steps.Failure);
-        Assert.True(mTown.RunUntil(() => TeamWindowMain.m_staTeamerList.Cast<GameObject>().Any(o => o != null && o.activeInHierarchy && o.GetComponent<DHPassiveRole>().cid == 5800001), 3));
+        Assert.True(WennaIsTeammate());
     }
 
     // Help called to a friend who is in town, in no stage: the server refuses (319), the client prompts it.
@@ -511,6 +511,12 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         string[] prompts = Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text).ToArray();
         Assert.Contains("The player was kicked out.", prompts);
         Assert.Contains("Wenna has left the team.", prompts);
+    }
+
+    // Wenna (5800001) shown in Aldric's stage as his teammate.
+    private bool WennaIsTeammate()
+    {
+        return mTown.RunUntil(() => TeamWindowMain.m_staTeamerList.Cast<GameObject>().Any(o => o != null && o.activeInHierarchy && o.GetComponent<DHPassiveRole>().cid == 5800001), 3);
     }
 
     // The leader back in town from the stage of the test before (the town button asks first: with a teammate, in

@@ -317,11 +317,11 @@ namespace GameServer
                 }
                 // the room's other players to this one, and this one to them
                 BattlePcInit pcs = new BattlePcInit();
+                BattlePcInit me = new BattlePcInit();
+                me.pcInitInfo.Add(PcInit(mCharacter));
                 foreach (Connection other in RoomOthers())
                 {
                     pcs.pcInitInfo.Add(PcInit(other.mCharacter));
-                    BattlePcInit me = new BattlePcInit();
-                    me.pcInitInfo.Add(PcInit(mCharacter));
                     other.Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_CREATE_PC, me, 0, mCharacter.player.name + " joins");
                 }
                 Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_CREATE_PC, pcs, 0, pcs.pcInitInfo.Count == 0 ? "no other player" : string.Join(", ", pcs.pcInitInfo.Select(i => i.characterShow.name)));
@@ -339,11 +339,11 @@ namespace GameServer
                     combatAttr = mCharacter.player.attr,
                 });
                 // the room's players placed at the stage's start too, and this one placed for them
+                BattleShowPC mine = new BattleShowPC { showPcInfo = { show.showPcInfo[0] } };
                 foreach (Connection other in RoomOthers())
                 {
-                    other.Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SHOW_PC, show, 0, "cid " + mCharacter.player.cid);
-                    show = new BattleShowPC { showPcInfo = { show.showPcInfo[0] } };
-                    show.showPcInfo.Add(new BattleShowPC.BattleShowPCInfo { pc = new PcPosition { cid = other.mCharacter.player.cid, pos = show.showPcInfo[0].pc.pos }, status = 1, combatAttr = other.mCharacter.player.attr });
+                    other.Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SHOW_PC, mine, 0, "cid " + mCharacter.player.cid);
+                    show.showPcInfo.Add(new BattleShowPC.BattleShowPCInfo { pc = new PcPosition { cid = other.mCharacter.player.cid, pos = mine.showPcInfo[0].pc.pos }, status = 1, combatAttr = other.mCharacter.player.attr });
                 }
                 Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SHOW_PC, show, 0, string.Join(", ", show.showPcInfo.Select(i => "cid " + i.pc.cid)));
                 BattleInitRebornInfo reborn = new BattleInitRebornInfo
@@ -796,7 +796,7 @@ namespace GameServer
             // the other is not on or in no stage (or its stage is over).
             private Portal JoinRoomOf(Connection other)
             {
-                if (other == null || other == this || other.mStage == null || other.mStage.Over)
+                if (HelpRefusal(other) != 0)
                 {
                     return null;
                 }
