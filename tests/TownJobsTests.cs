@@ -352,7 +352,8 @@ public class TownShutDownTests
     }
 }
 
-// Job 77: the comment window the server offers (the account commenter) gives its reward for the comment.
+// Job 77: the comment window the server offers (the account commenter) shows its reward's icon and amount and gives
+// the reward for the comment.
 public class TownCommentTests
 {
     private class CommentTown : Town
@@ -367,6 +368,11 @@ public class TownCommentTests
     {
         using (CommentTown town = new CommentTown())
         {
+            DHCommentsWindow window = null;
+            Assert.True(town.RunUntil(() => (window = (DHCommentsWindow)UnityEngine.Object.FindObjectOfType(typeof(DHCommentsWindow))) != null, 5));
+            Assert.Equal("3", window.numLabel.text);
+            Assert.Equal("Blue Potion", window.slot.Item.m_bagItem.name);
+            Assert.Equal("1002", window.slot.GetIconSprite().spriteName);
             Steps steps = town.PlayFile("town-77.steps");
             Assert.Null(steps.Failure);
             Assert.Contains(town.State.FindAccount("commenter").characters.Single().bag, b => b.name == "Blue Potion" && b.amount == 3);

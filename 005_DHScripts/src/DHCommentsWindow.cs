@@ -32,7 +32,6 @@ public class DHCommentsWindow : MonoBehaviour
         if (Info == null || DHBattleMainPanel.instance == null || DHMain.currentSceneType != DHSceneType.eTown)
             return;
 
-        // The new window is not passed Info, so SetInfo is not called here.
         GameObject tempGo = (GameObject)GameObject.Instantiate(Resources.Load("Prefabs/CommonUI/CommentsWindow"));
 
         if (tempGo != null)
@@ -40,6 +39,7 @@ public class DHCommentsWindow : MonoBehaviour
             tempGo.transform.parent = DHBattleMainPanel.instance.transform;
             tempGo.transform.localPosition = new Vector3(0, 0, -2);
             tempGo.transform.localScale = Vector3.one;
+            tempGo.GetComponent<DHCommentsWindow>().SetInfo(Info);
         }
     }
    
