@@ -152,7 +152,8 @@ public class TownJobsTests : IClassFixture<Town>
 }
 
 // Job 7, on a client of its own: Evander of the account keyholder, whose password (abc123) the login server gives the
-// client to keep.
+// client to keep. The refusal first, then the change.
+[TestCaseOrderer("WrittenOrder", "Tests")]
 public class TownPasswordTests : IClassFixture<TownPasswordTests.KeyTown>
 {
     public class KeyTown : Town
@@ -181,6 +182,29 @@ public class TownPasswordTests : IClassFixture<TownPasswordTests.KeyTown>
         Assert.Equal("The new password and its confirmation differ.", popup.m_tipLabel.text);
         Assert.Null(mTown.Play("press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"", "press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"",
             "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+    }
+
+    // Job 7: a wrong old password is refused by the panel, which sends nothing; the right one changes the password on
+    // the login server (modify.jsp), and the client keeps the new one.
+    [Fact]
+    public void A_wrong_old_password_is_refused_and_the_right_one_changes_it()
+    {
+        bool refused = false;
+        Steps steps = Steps.FromFile(Path.Combine(AppContext.BaseDirectory, "steps", "town-7-change.steps"));
+        mTown.RunUntil(() =>
+        {
+            refused |= UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).Cast<PopupWindow>().Any(p => p.m_tipLabel.text == "The old password is wrong.");
+            steps.Act();
+            return steps.Finished;
+        }, 60);
+        Assert.Null(steps.Failure);
+        Assert.True(refused, "the wrong old password was not refused");
+        Assert.False(mTown.Logged("Wrong account or password"));
+        Assert.Equal(DHUtils.GetMD5("xyz789"), mTown.State.FindAccount("keyholder").password);
+        Assert.Equal(DHUtils.GetMD5("xyz789"), DHMain.App.getPassword());
+        Assert.Equal("The password is changed.", DHUtils.mStaQueryWindowControl.m_tipLabel.text);
+        Assert.Null(mTown.Play("press \"QueryWindow(Clone)/OneBtn/ConfirmBtn\"", "press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"",
+            "press \"UI Root/MainPanel/SystemSetting(Clone)/CloseBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
     }
 }
 

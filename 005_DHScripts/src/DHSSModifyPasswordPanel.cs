@@ -113,6 +113,14 @@ public class DHSSModifyPasswordPanel : MonoBehaviour
                 m_NewPwdInputCT.label.color = Color.red;
                 m_ConfirmPwdInputCT.label.color = Color.red;
             }
+            else
+            {
+                // the login server's modify.jsp, as the bind panel sends it: the same name, the new password
+                string url = string.Format("http://login.game.example:18081//istorm_login/modify.jsp?username={0}&password={1}&newname={0}&newpwd={2}&version={3}",
+                                           DHMain.App.getUserName(), DHMain.App.getPassword(), DHUtils.GetMD5(m_NewPwdInputCT.text), "1.8.0");
+                DHMain.App.httpRequest(url, ModifyResponse);
+                DHUtils.OpenHalfWaitingWindow(null);
+            }
         }
         else if (string.IsNullOrEmpty(m_OldPwdInputCT.text))
         {
@@ -161,10 +169,30 @@ public class DHSSModifyPasswordPanel : MonoBehaviour
         }
         return ret;
     }
+    void ModifyResponse(byte[] data, Http.HttpState state)
+    {
+        DHUtils.CloseHalfWaitingWindow();
+        if (state != Http.HttpState.E_HTTP_STATE_DOWNLOAD_FINISHED)
+        {
+            DHUtils.OpenCommonDialog(Localization.instance.Get("NETWORK_TIP_CAN_NOT_CONNECT"));
+            return;
+        }
+        TBXML tbxml = new TBXML(System.Text.Encoding.UTF8.GetString(data));
+        TBXML.TBXMLElement root = tbxml.GetRootXMLElement();
+        TBXML.TBXMLElement result = root == null ? null : tbxml.childElement("result", root);
+        if (result != null && tbxml.textForElement(result) == "1")
+        {
+            Messenger.Broadcast(DHMacro.DLG_NAME_MODIFY_PASSWORD_SUCC);
+        }
+        else if (root != null && tbxml.childElement("msg", root) != null)
+        {
+            DHUtils.OpenPopupWindow(tbxml.textForElement(tbxml.childElement("msg", root)));
+        }
+    }
     void ModifySucc()
     {
         DHUtils.CloseHalfWaitingWindow();
-        DHMain.App.setPassword(m_ConfirmPwdInputCT.text);
+        DHMain.App.setPassword(DHUtils.GetMD5(m_ConfirmPwdInputCT.text));
         m_OldPwdInputCT.text = string.Empty;
         m_NewPwdInputCT.text = string.Empty;
         m_ConfirmPwdInputCT.text = string.Empty;

@@ -2,7 +2,7 @@
 // URL and download, the update check (launch.jsp), the sign-in servlet with the server list (the platform's
 // sign-in, the register and login dialogs' user name and password), the
 // recharge order number (getNo), the map-resource list (getMap) and its package (imap) and the guest-account bind
-// (modify.jsp).
+// and password change (modify.jsp).
 using System;
 using System.Linq;
 using System.Security.Cryptography;
@@ -223,7 +223,8 @@ namespace GameServer
             {
                 return "<bind><result>0</result><msg>Wrong account or password.</msg></bind>";
             }
-            if (string.IsNullOrEmpty(newName) || state.FindAccount(newName) != null)
+            // the bind gives the account a new name; the password change keeps its own
+            if (string.IsNullOrEmpty(newName) || (state.FindAccount(newName) ?? account) != account)
             {
                 return "<bind><result>0</result><msg>That account name is taken.</msg></bind>";
             }
