@@ -241,6 +241,39 @@ public class TownSecondStartTests : IDisposable
     }
 }
 
+// Job 3: resources newer than the client's (the player state's resourceVersions): launch.jsp lists their package, the
+// login window's update panel downloads and unpacks it and keeps the new version before the sign-in goes on; the next
+// start asks for nothing.
+public class TownResourceUpdateTests : IDisposable
+{
+    private readonly Client mClient = new Client();
+    private readonly string mResourceVer = DHAppManager.mStaResourceVer;
+
+    public void Dispose()
+    {
+        mClient.Dispose();
+        DHAppManager.mStaResourceVer = mResourceVer;
+    }
+
+    [Fact]
+    public void Newer_resources_are_downloaded_once()
+    {
+        mClient.State.resourceVersions.Add("1.1.8");
+        mClient.LaunchPastExpansionFile("Rowan");
+        Assert.True(mClient.WaitFor("GET ires"));
+        Assert.True(mClient.WaitFor("/game_login/login ->"), "the sign-in did not follow the update");
+        Assert.Equal("1.1.8", PlayerPrefs.GetString("ResourceVer"));
+        Assert.True(File.Exists(Path.Combine(DHAppManager.mStaDataPath, "ires.txt")));
+        Assert.False(File.Exists(Path.Combine(DHAppManager.mStaDataPath, "ires1.1.8.zip")));
+
+        int from = RunOutput.Count;
+        mClient.Launch("Rowan");
+        Assert.True(mClient.RunUntil(() => RunOutput.IndexOf("/game_login/login ->", from) >= 0));
+        Assert.True(RunOutput.IndexOf("launch.jsp ->", from) >= 0);
+        Assert.True(RunOutput.IndexOf("<resource>", from) < 0 && RunOutput.IndexOf("GET ires", from) < 0);
+    }
+}
+
 // Job 13: portals between the towns, and a portal's level check, each on a client of its own (they leave the town).
 public class TownPortalTests
 {

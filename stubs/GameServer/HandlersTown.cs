@@ -1,7 +1,8 @@
 // Stand-in for the game server's town and account side: other players' moves in a scene, the scene's
 // portals and NPCs, the main task and its talk steps, the bulletins and server notices, the push
 // switches, feedback and QQ groups, the comment reward. The data is under its own keys of the player
-// state (portals, npcs, tasks, taskGold, bulletins, popupBulletins, qqGroups, feedbackAnswer, commentReward).
+// state (portals, npcs, tasks, taskGold, bulletins, popupBulletins, qqGroups, feedbackAnswer, commentReward,
+// resourceVersions).
 using System.Collections.Generic;
 using System.Linq;
 using Cmd;
@@ -21,6 +22,8 @@ namespace GameServer
         public List<int> qqGroups = new List<int>();
         public string feedbackAnswer = string.Empty;
         public BagItem commentReward;
+        // the resource versions that launch.jsp offers a client whose resource version is older (none by default)
+        public List<string> resourceVersions = new List<string>();
         // accounts that got their server notice since the servers started (not kept)
         [System.Text.Json.Serialization.JsonIgnore]
         public HashSet<long> noticed = new HashSet<long>();

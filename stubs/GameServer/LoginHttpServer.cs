@@ -1,5 +1,5 @@
 // Stand-in for the game's login server (http://login.game.example:18081/...): the expansion-file
-// URL and download, the update check (launch.jsp), the sign-in servlet with the server list (the platform's
+// URL and download, the update check (launch.jsp) with the resource packages newer than the client's (ires), the sign-in servlet with the server list (the platform's
 // sign-in, the register and login dialogs' user name and password), the
 // recharge order number (getNo), the map-resource list (getMap) and its package (imap) and the guest-account bind
 // and password change (modify.jsp).
@@ -64,10 +64,10 @@ namespace GameServer
             string body = await new System.IO.StreamReader(ctx.Request.Body, Encoding.UTF8).ReadToEndAsync();
             string root = "http://" + ctx.Request.Host.Value + "/game_login/";
             string reply;
-            if (page == "imap")
+            if (page == "imap" || page == "ires")
             {
-                mServers.Log("login", "GET imap");
-                await Results.Bytes(MapPackage(), "application/zip").ExecuteAsync(ctx);
+                mServers.Log("login", "GET " + page);
+                await Results.Bytes(Package(page + ".txt"), "application/zip").ExecuteAsync(ctx);
                 return;
             }
             lock (mServers)
@@ -115,13 +115,13 @@ namespace GameServer
             await ctx.Response.WriteAsync(reply);
         }
 
-        // The map-resource package: a zip of one placeholder file (the maps' art is blank).
-        private static byte[] MapPackage()
+        // A map-resource or resource package: a zip of one placeholder file (the art is blank).
+        private static byte[] Package(string entry)
         {
             System.IO.MemoryStream zip = new System.IO.MemoryStream();
             using (System.IO.Compression.ZipArchive archive = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
             {
-                using (System.IO.StreamWriter w = new System.IO.StreamWriter(archive.CreateEntry("imap.txt").Open()))
+                using (System.IO.StreamWriter w = new System.IO.StreamWriter(archive.CreateEntry(entry).Open()))
                 {
                     w.Write("map resources");
                 }
@@ -135,20 +135,26 @@ namespace GameServer
             {
                 return "<map/>";
             }
-            int size = MapPackage().Length;
+            int size = Package("imap.txt").Length;
             return string.Format("<map><resource><version ver=\"{0}\" total=\"{1}\" status=\"1\"><file name=\"imap{0}.zip\" src=\"{2}imap\" size=\"{1}\"/></version></resource></map>",
                 System.Security.SecurityElement.Escape(version), size, root);
         }
 
         private bool IsOlder(string clientVersion)
         {
+            return IsOlder(clientVersion, mServers.State.version);
+        }
+
+        private static bool IsOlder(string clientVersion, string version)
+        {
             Version client;
-            return Version.TryParse(clientVersion, out client) && client < Version.Parse(mServers.State.version);
+            return Version.TryParse(clientVersion, out client) && client < Version.Parse(version);
         }
 
         private string Launch(string json, string root)
         {
             string clientVersion = null;
+            string resourceVersion = null;
             try
             {
                 JsonElement info = JsonDocument.Parse(json).RootElement;
@@ -156,6 +162,10 @@ namespace GameServer
                 if (info.TryGetProperty("clientVersion", out v))
                 {
                     clientVersion = v.GetString();
+                }
+                if (info.TryGetProperty("resourceVersion", out v))
+                {
+                    resourceVersion = v.GetString();
                 }
             }
             catch (JsonException)
@@ -166,7 +176,13 @@ namespace GameServer
                 return string.Format("<launch><loginServerUrl>{0}login</loginServerUrl><versionStatus>2</versionStatus><bulletin>Version {1} is out.</bulletin><updateUrl>{0}update</updateUrl></launch>",
                     root, mServers.State.version);
             }
-            return string.Format("<launch><loginServerUrl>{0}login</loginServerUrl><versionStatus>1</versionStatus></launch>", root);
+            // The resource versions newer than the client's, one package each, in order: the last is the client's next.
+            int size = Package("ires.txt").Length;
+            string files = string.Concat(mServers.State.resourceVersions.Where(r => IsOlder(resourceVersion, r))
+                .Select(r => string.Format("<version ver=\"{0}\" total=\"{1}\" status=\"1\"><file name=\"ires{0}.zip\" src=\"{2}ires\" size=\"{1}\"/></version>",
+                    System.Security.SecurityElement.Escape(r), size, root)));
+            return string.Format("<launch><loginServerUrl>{0}login</loginServerUrl><versionStatus>1</versionStatus>{1}</launch>", root,
+                files.Length > 0 ? "<resource>" + files + "</resource>" : string.Empty);
         }
 
         // The platform's sign-in (act = the platform, a user name), the register dialog (act=register, a new user
