@@ -2,7 +2,8 @@
 // after the window has shown for half a second - the expansion-file dialog's confirm, Play (or Continue) on
 // the login window, the first server of the list, and on character select the name typed into the name
 // input (or the dice's random name) and the create button, or enter when a character exists.
-// A press is what NGUI sends to the pressed object: the OnClick message, taken by the button's script.
+// A press is a tap as the steps' press makes it (NGUI's press, release and OnClick), taken by the scripts the button
+// holds (the scenes' views); a hidden button, or one whose collider is off (a server under maintenance), takes none.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -21,11 +22,11 @@ public class Player
         mName = name;
     }
 
-    public static void Press(GameObject button, Type script)
+    public static bool Press(GameObject button)
     {
-        Console.WriteLine("[player] presses " + button.name + " in " + Application.loadedLevelName);
-        button.GetComponent(script);
-        button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        bool taken = UICamera.Click(button);
+        Console.WriteLine("[player] " + (taken ? "presses " : "can't press ") + button.name + " in " + Application.loadedLevelName);
+        return taken;
     }
 
     public static void Type(GameObject input, string text)
@@ -58,7 +59,7 @@ public class Player
                 DHMain main = (DHMain)UnityEngine.Object.FindObjectOfType(typeof(DHMain));
                 if (main != null && main.mQueryWindowGO.activeInHierarchy && Once("obb"))
                 {
-                    Press(main.mQueryWindowGO.GetComponentInChildren<QueryWindow>().m_confirmBtn1, typeof(UIButtonMessage));
+                    Press(main.mQueryWindowGO.GetComponentInChildren<QueryWindow>().m_confirmBtn1);
                 }
                 break;
             case "loginWindow":
@@ -69,18 +70,18 @@ public class Player
                 }
                 if (login.m_playButton.activeInHierarchy && Once("play"))
                 {
-                    Press(login.m_playButton, typeof(DHLoginWindowPlayButton));
+                    Press(login.m_playButton);
                 }
                 else if (login.m_continueButton.activeInHierarchy && Once("play"))
                 {
-                    Press(login.m_continueButton, typeof(DHLoginWindowPlayButton));
+                    Press(login.m_continueButton);
                 }
                 break;
             case "serversWindow":
                 DHServersWindowMain servers = DHServersWindowMain.mServersWindowMainSelf;
                 if (servers != null && servers.mServerItem1.gameObject.activeInHierarchy && Once("server"))
                 {
-                    Press(servers.mServerItem1.mButtonObj, typeof(UIButtonMessage));
+                    Press(servers.mServerItem1.mButtonObj);
                 }
                 break;
             case "charSelectWindow":
@@ -93,7 +94,7 @@ public class Player
                 {
                     if (Once("enter"))
                     {
-                        Press(select.enterBtn, typeof(DHCharSelectWindowEnterButton));
+                        Press(select.enterBtn);
                     }
                     break;
                 }
@@ -106,11 +107,11 @@ public class Player
                 }
                 else if (Once("dice"))
                 {
-                    Press(select.m_diceBtn, typeof(DHCharSelectWindowDiceButton));
+                    Press(select.m_diceBtn);
                 }
                 if (select.m_characterNameInput.GetComponentInChildren<UIInput>().text.Length > 0 && Once("create"))
                 {
-                    Press(select.createBtn, typeof(DHCharSelectWindowCreateButton));
+                    Press(select.createBtn);
                 }
                 break;
         }

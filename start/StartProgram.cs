@@ -26,16 +26,18 @@ public static class StartProgram
     public static void RegisterScenes()
     {
         PlayerLoop.RegisterScene("Main", typeof(DHMain));
-        PlayerLoop.RegisterScene("loginWindow", typeof(DHLoginWindowMain));
-        PlayerLoop.RegisterScene("serversWindow", typeof(DHServersWindowMain));
-        PlayerLoop.RegisterScene("charSelectWindow", typeof(DHCharSelectWindowMain));
+        // the way in's windows stand on their UI roots (views): DHLoginWindowMain, DHServersWindowMain and
+        // DHCharSelectWindowMain with the buttons that look for them on their root
+        PlayerLoop.RegisterScene("loginWindow");
+        PlayerLoop.RegisterScene("serversWindow");
+        PlayerLoop.RegisterScene("charSelectWindow");
         PlayerLoop.RegisterScene("town", typeof(HallWindowMain));
         PlayerLoop.RegisterScene("battle", typeof(BattleWindowMain));
         PlayerLoop.RegisterScene("teamPlayWaitingWindow", typeof(TeamWindowMain));
         PlayerLoop.RegisterScene("InstanceMap1", typeof(InstanceMapWindowMain));
-        PlayerLoop.RegisterSceneObject("serversWindow", "ServersPanel");
-        PlayerLoop.RegisterSceneObject("charSelectWindow", "charSelectPanel", typeof(DHCharSelectPanel));
-        PlayerLoop.RegisterSceneObject("charSelectWindow", "charNewPanel", typeof(DHCharNewPanel));
+        PlayerLoop.RegisterSceneView("loginWindow", "UI Root", "Scenes/loginWindow/UI Root");
+        PlayerLoop.RegisterSceneView("serversWindow", "UI Root", "Scenes/serversWindow/UI Root");
+        PlayerLoop.RegisterSceneView("charSelectWindow", "UI Root", "Scenes/charSelectWindow/UI Root");
         PlayerLoop.RegisterSceneObject("town", "Main Camera", typeof(Camera));
         // the UI root (DHUIRootSingleton, kept through battle): MainPanel with its windows, the HUD of DHBattleMainUI,
         // the town's buttons (DHBattleHallUI), the battle's buttons (the hook button, skills, friends, potion)
@@ -115,7 +117,11 @@ public static class StartProgram
                 ready = DHAppManager.m_isFinishLoading;
                 Console.WriteLine("[start] scene " + scene + (ready ? " initialised by the server's reply" : " loading"));
             }
-            player.Act();
+            // the way in's hands, until the steps (which go on across scenes) take over
+            if (steps == null)
+            {
+                player.Act();
+            }
             // the player's steps, after the way in
             if (settings.Play != null && (steps != null || Steps.CanBegin))
             {

@@ -81,7 +81,7 @@ public class StartTests : Client
         Assert.True(RunUntil(() => InScene("charSelectWindow")));
         DHCharSelectWindowMain select = (DHCharSelectWindowMain)UnityEngine.Object.FindObjectOfType(typeof(DHCharSelectWindowMain));
         Player.Type(select.m_characterNameInput, string.Empty);
-        Player.Press(select.createBtn, typeof(DHCharSelectWindowCreateButton));
+        Player.Press(select.createBtn);
         PlayerLoop.RunFrames(100);
         Assert.False(Logged("GL_REQ_FOR_CREATE_CHARACTER"));
         Assert.True(InScene("charSelectWindow"));

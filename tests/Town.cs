@@ -19,6 +19,7 @@ public class Client : IDisposable
     public Servers Servers;
     public Player Player;
     private int mFrom;
+    private bool mPlaying;
 
     public Client(string account = "tester")
     {
@@ -66,6 +67,7 @@ public class Client : IDisposable
         PlayerLoop.RealTime = true;
         Steps.HurryWaits = true;
         Player = new Player(name);
+        mPlaying = false;
         PlayerLoop.Start();
     }
 
@@ -102,9 +104,10 @@ public class Client : IDisposable
         }
     }
 
+    // The way in's hands (Player) act until the steps begin, as in the start program.
     public bool RunUntil(Func<bool> condition, int seconds = 30)
     {
-        return PlayerLoop.RunUntil(() => { Player.Act(); return condition(); }, seconds * 50);
+        return PlayerLoop.RunUntil(() => { if (!mPlaying) Player.Act(); return condition(); }, seconds * 50);
     }
 
     public static bool InScene(string scene)
@@ -139,6 +142,7 @@ public class Client : IDisposable
 
     private Steps Play(Steps steps)
     {
+        mPlaying = true;
         mFrom = RunOutput.Count;
         RunUntil(() => { steps.Act(); return steps.Finished; }, (int)Steps.UNTIL_SECONDS * 10);
         return steps;

@@ -149,6 +149,70 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal(-1, PlayerPrefs.GetInt("BgMusicSwitch"));
         Assert.Equal(-1, PlayerPrefs.GetInt("JoyStickSwitch"));
     }
+
+    // The town's push registration is sent once, a second after the first town loads (DH_GoogleGCMMgr); a test that
+    // leaves town lets it reach the server first, as job 73's test reads it.
+    private void LeaveTownAfterPushRegistration()
+    {
+        Assert.True(mTown.RunUntil(() => !string.IsNullOrEmpty(mTown.State.FindAccount(mTown.Account).gcmRegisterID), 5));
+    }
+
+    // Job 10: from town, change character, then New makes a second character (Bryn) who goes into town; the first
+    // (Arden) is selected again and enters; Bryn is deleted (its confirm). The state kept in the run folder holds Arden alone.
+    [Fact]
+    public void A_second_character_is_made_switched_from_and_deleted()
+    {
+        LeaveTownAfterPushRegistration();
+        string saved = Path.Combine(mTown.RunFolder, "state.json");
+        mTown.Servers.SavePath = saved;
+        try
+        {
+            Steps steps = mTown.PlayFile("town-10-characters.steps");
+            Assert.Null(steps.Failure);
+            Assert.True(mTown.RunUntil(() => Steps.CanBegin));
+            Assert.True(mTown.Logged("<- E_LC_MESSAGE_TYPE_GL_REQ_FOR_CREATE_CHARACTER pid 11 name \"Bryn\""));
+            Assert.Equal("Arden", DHMain.playerFunction.characterName);
+            Assert.Equal(new[] { "Arden" }, ServerState.Load(saved).FindAccount(mTown.Account).characters.Select(c => c.player.name));
+        }
+        finally
+        {
+            mTown.Servers.SavePath = null;
+        }
+    }
+
+    // Job 10: with three characters, New is refused by the window's own limit (TIP_MAX_CHARACTERS) and the new
+    // character's panel stays shut; the first character enters again.
+    [Fact]
+    public void A_fourth_character_is_refused()
+    {
+        LeaveTownAfterPushRegistration();
+        server::GameServer.Account account = mTown.State.FindAccount(mTown.Account);
+        lock (mTown.Servers)
+        {
+            mTown.State.NewCharacter(account, 12, "Cato");
+            mTown.State.NewCharacter(account, 13, "Dunya");
+        }
+        try
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/settingBtn\"",
+                "wait 0.2", "press \"UI Root/MainPanel/SystemSetting(Clone)/MainButtons/ChangeCharBtn\"",
+                "until -> E_LC_MESSAGE_TYPE_GL_LOGIN_SUCCESS 3 character(s)", "wait 1", "press \"UI Root/charSelectPanel/NewBtn\"", "wait 0.2");
+            Assert.Null(steps.Failure);
+            PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
+            Assert.NotNull(popup);
+            Assert.Equal("No more characters can be made on this server.", popup.m_tipLabel.text);
+            Assert.Null(GameObject.Find("UI Root/charNewPanel"));
+        }
+        finally
+        {
+            lock (mTown.Servers)
+            {
+                account.characters.RemoveAll(c => c.player.name == "Cato" || c.player.name == "Dunya");
+            }
+        }
+        Assert.Null(mTown.Play("press \"UI Root/charSelectPanel/EnterBtn\"", "until \"Arden\" into scene", "until -> E_LC_MSG_SYSTEM_INIT_SCENE").Failure);
+        Assert.True(mTown.RunUntil(() => Steps.CanBegin));
+    }
 }
 
 // Job 7, on a client of its own: Evander of the account keyholder, whose password (abc123) the login server gives the
@@ -286,26 +350,17 @@ public class TownChangeTests
     {
         using (ChangeTown town = new ChangeTown())
         {
-            bool charSelect = false, loginWindow = false;
-            Steps steps = new Steps("town-9.steps", File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "steps", "town-9.steps")));
-            town.RunUntil(() =>
-            {
-                charSelect |= Client.InScene("charSelectWindow");
-                loginWindow |= Client.InScene("loginWindow");
-                steps.Act();
-                return steps.Finished;
-            }, 60);
+            // the steps press the character window's enter and the login window's Continue
+            Steps steps = town.PlayFile("town-9.steps");
             Assert.Null(steps.Failure);
-            Assert.True(charSelect, "change character did not show character select");
-            Assert.True(loginWindow, "log out did not show the login window");
             // the saved server is kept through both
             Assert.Equal(town.State.server.id, PlayerPrefs.GetInt("ServerId"));
         }
     }
 }
 
-// Job 76: server notices. A server under maintenance (status 4) is shown so in the server list, and its game server
-// refuses the login.
+// Job 76: server notices. A server under maintenance (status 4) is shown so in the server list, and its button takes
+// no tap (job 8: the player's press is a tap), so no login is sent.
 public class TownServerNoticeTests : IDisposable
 {
     private readonly Client mClient = new Client();
@@ -316,14 +371,16 @@ public class TownServerNoticeTests : IDisposable
     }
 
     [Fact]
-    public void A_server_under_maintenance_is_shown_so_and_refuses_the_login()
+    public void A_server_under_maintenance_is_shown_so_and_its_button_takes_no_tap()
     {
         mClient.State.server.status = 4;
         mClient.LaunchPastExpansionFile("Evander");
         Assert.True(mClient.RunUntil(() => Client.InScene("serversWindow") && DHServersWindowMain.mServersWindowMainSelf != null
             && DHServersWindowMain.mServersWindowMainSelf.mServerItem1.mStateLabel.text == "Under maintenance"));
-        Assert.True(mClient.WaitFor("-> E_LC_MESSAGE_TYPE_GL_LOGIN_FAILED server under maintenance"));
-        Assert.False(Client.InScene("charSelectWindow"));
+        Assert.True(mClient.WaitFor("[player] can't press Button in serversWindow"));
+        PlayerLoop.RunFrames(50);
+        Assert.False(mClient.Logged("E_LC_MSG_GL_LOGIN_REQ"));
+        Assert.True(Client.InScene("serversWindow"));
     }
 }
 
