@@ -19,7 +19,7 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
         public InStage() : base("fighter", string.Empty)
         {
             Steps = PlayFile("battle-stage.steps");
-            Rated = Logged("-> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP 1 instance(s)");
+            Rated = Logged("-> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP 3 instance(s)");
             Described = Logged("-> E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP instance 930100");
         }
     }
@@ -135,9 +135,11 @@ public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran
     }
 }
 
-// The map resources' update (job 60), with the map resources' account (the third instance open, its updateVer newer
-// than the client's): the resource list from the login server's getMap, its package downloaded and unpacked, the new
-// version kept; the instance then goes on to its own request.
+// The world map's other instances (job 60), with the map resources' account (level 1, the third instance open, its
+// updateVer newer than the client's): the Shore's instance (level 10) refused by the client's level check; then the
+// map resources' update: the resource list from the login server's getMap, its package downloaded and unpacked, the
+// new version kept; the instance then goes on to its own request and into its first stage. In name order.
+[TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleMapUpdateTests : IClassFixture<BattleMapUpdateTests.Traveller>
 {
     public class Traveller : Town
@@ -154,8 +156,24 @@ public class BattleMapUpdateTests : IClassFixture<BattleMapUpdateTests.Traveller
         mTown = town;
     }
 
+    // The notice as the instance is pressed (it goes after a second) and no request sent, then the rest of the steps:
+    // the map closed.
     [Fact]
-    public void The_instance_updates_its_map_resources_first()
+    public void A_an_instance_above_the_players_level_is_refused()
+    {
+        string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-instance-level.steps"));
+        string[] upToPress = lines.TakeWhile(l => !l.Contains("mapPanel/closeBtn")).ToArray();
+        Assert.Null(mTown.Play(upToPress).Failure);
+        Assert.False(mTown.Logged("<- battleGetSenceInfo"));
+        PopupWindow notice = (PopupWindow)Object.FindObjectOfType(typeof(PopupWindow));
+        Assert.NotNull(notice);
+        Assert.Equal("Your level is too low for this instance.", notice.m_tipLabel.text);
+        Assert.Equal("Lv.10", Object.FindObjectsOfType(typeof(DHInstanceMapItem)).Cast<DHInstanceMapItem>().Single(i => i.mInstanceInfo.mId == 930200).mLevelLabel.text);
+        Assert.Null(mTown.Play(lines.Skip(upToPress.Length).ToArray()).Failure);
+    }
+
+    [Fact]
+    public void B_the_instance_updates_its_map_resources_first_and_enters_its_stage()
     {
         Steps steps = mTown.PlayFile("battle-map-update.steps");
         Assert.Null(steps.Failure);
@@ -163,6 +181,8 @@ public class BattleMapUpdateTests : IClassFixture<BattleMapUpdateTests.Traveller
         Assert.Equal("1.1.0", PlayerPrefs.GetString("MapResourceVer1.2"));
         Assert.True(System.IO.File.Exists(System.IO.Path.Combine(DHAppManager.mStaDataPath, "imap.txt")));
         Assert.Null(Object.FindObjectOfType(typeof(DHInstanceMapUpdateWindow)));
+        Assert.True(mTown.RunUntil(() => DHAppManager.m_isFinishLoading && Object.FindObjectsOfType(typeof(DHEnemy)).Length > 0, 5));
+        Assert.Equal(930301, DHMain.currentScene.m_sceneId);
     }
 }
 
