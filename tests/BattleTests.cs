@@ -485,6 +485,17 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         Assert.True(WennaIsTeammate());
     }
 
+    // The stage beaten with Wenna in the run: the friendship after the result is a point for her, his friend.
+    [Fact]
+    public void A_the_result_gives_friendship_for_a_friend_in_the_run()
+    {
+        int before = DHMain.playerFunction.mfriendShip;
+        Steps steps = mTown.PlayFile("battle-team-result.steps");
+        Assert.Null(steps.Failure);
+        Assert.Equal(before + 1, DHMain.playerFunction.mfriendShip);
+        Assert.Contains("Friendship +1", Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text));
+    }
+
     // Call for help: Wenna, in town, picks her friend Aldric in his stage from the social window and presses Help;
     // she comes into his run of the stage, shown to him as his teammate.
     [Fact]

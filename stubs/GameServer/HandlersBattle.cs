@@ -1,8 +1,8 @@
 // Stand-in for the game server's battle side: the world map's ratings, an instance's stage panel and its star
 // rewards, a stage run as its replies need - the player's PC, waves of enemies from the player state's stage data,
 // client-reported hits taking hp by one fixed rule (a hit takes the attacker's attackMax; an enemy that survives
-// a hit strikes back with its own attack), deaths with their drop, the result - and potions, revival, pick-up and
-// the idle hook's time. The stages, enemies and prices are the player state's "battle" block.
+// a hit strikes back with its own attack), deaths with their drop, the result and its friendship - and potions,
+// revival, pick-up and the idle hook's time. The stages, enemies and prices are the player state's "battle" block.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -536,6 +536,23 @@ namespace GameServer
                 BattleResultNotify result = new BattleResultNotify();
                 result.newStars.AddRange(stars);
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RESULT_NOTITY, result, 0, "stars " + string.Join(",", stars) + " in " + seconds + " s");
+            }
+
+            // The friendship asked for after a result: a point for each friend among the run's teammates.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_CHAT_REQ_GET_FRIEND_SHIP)]
+            private void GetFriendShip(short seq, byte[] body)
+            {
+                List<string> friends = new List<string>();
+                if (mStage != null)
+                {
+                    lock (mStage.Members)
+                    {
+                        friends.AddRange(mStage.Members.Where(m => m != this && mCharacter.friends.Contains(m.mCharacter.player.cid)).Select(m => m.mCharacter.player.name));
+                    }
+                }
+                mCharacter.player.friendShip += friends.Count;
+                AddFriendShipRsp rsp = new AddFriendShipRsp { friendShip = friends.Count, player = mCharacter.player };
+                Send(MsgNode.E_CMD.E_LC_MSG_CHAT_RSP_GET_FRIEND_SHIP, rsp, seq, friends.Count + " point(s)" + (friends.Count > 0 ? " for " + string.Join(", ", friends) : string.Empty));
             }
 
             // The player's reports in a stage that want no reply: moves, bullets, the 3 s statistics.
