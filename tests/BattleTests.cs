@@ -421,7 +421,9 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
         Assert.True(mTown.Logged("-> E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME hook started, 1800 s left"));
         Assert.True(mTown.Logged("<- BATTLE_CLIENT_SKILL_HITTED"));
         Assert.False(DHHookLoop.IsStarted);
-        Assert.Equal(30, DHHookLoop.MinuteRemain + 60 * DHHookLoop.HourRemain);
+        // each stop took its seconds off; the second start showed what the first left, more than the second left
+        int left = mTown.State.FindAccount("seasoned").characters[0].battle.hookTime;
+        Assert.InRange(DHHookLoop.TimeRemain, left + 1, 1799);
     }
 
     // The dearer pack (100 crystals) with 50: the server's refusal shown, nothing paid.

@@ -715,10 +715,14 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME, rsp, seq, note + ", " + HookTime + " s left");
             }
 
+            // when the running hook started or last reported its 300 s (null: no hook running)
+            private DateTime? mHookSince;
+
             // The idle hook started (CODE_START_HOOK_OK), or refused with no time left (CODE_START_NO_HOOK_TIME).
             [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_START_HOOK)]
             private void StartHook(short seq, byte[] body)
             {
+                mHookSince = HookTime > 0 ? DateTime.UtcNow : (DateTime?)null;
                 SendHookTime(seq, HookTime > 0 ? MsgCode.CODE_START_HOOK_OK : MsgCode.CODE_START_NO_HOOK_TIME, HookTime > 0 ? "hook started" : "refused: no hook time");
             }
 
@@ -727,12 +731,22 @@ namespace GameServer
             private void UpdateHookTime(short seq, byte[] body)
             {
                 HookTime = HookTime - 300;
+                mHookSince = DateTime.UtcNow;
                 SendHookTime(seq, 0, "300 s used");
             }
 
+            // The hook stopped: the seconds it ran since its start or its last report (begun ones counted) taken off.
             [Handles(MsgNode.E_CMD.STOP_HOOK)]
             private void StopHook(short seq, byte[] body)
             {
+                if (mHookSince == null)
+                {
+                    return;
+                }
+                int used = (int)Math.Ceiling((DateTime.UtcNow - mHookSince.Value).TotalSeconds);
+                mHookSince = null;
+                HookTime = HookTime - used;
+                Log("   hook stopped after " + used + " s, " + HookTime + " s left");
             }
 
             // A time pack bought with crystals: its time added (CODE_BUYHOOKTIME_OK); 241 when the crystals don't reach.
