@@ -1,8 +1,8 @@
 // Stand-in for the game server's battle side: the world map's ratings, an instance's stage panel and its star
 // rewards, a stage run as its replies need - the player's PC, waves of enemies from the player state's stage data,
 // client-reported hits taking hp by one fixed rule (a hit takes the attacker's attackMax; an enemy that survives
-// a hit strikes back with its own attack), deaths with their drop, the result - and potions, revival, pick-up and
-// the idle hook's time. The stages, enemies and prices are the player state's "battle" block.
+// a hit strikes back with its own attack), deaths with their drop, the result and its friendship - and potions,
+// revival, pick-up and the idle hook's time. The stages, enemies and prices are the player state's "battle" block.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -538,6 +538,23 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RESULT_NOTITY, result, 0, "stars " + string.Join(",", stars) + " in " + seconds + " s");
             }
 
+            // The friendship asked for after a result: a point for each friend among the run's teammates.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_CHAT_REQ_GET_FRIEND_SHIP)]
+            private void GetFriendShip(short seq, byte[] body)
+            {
+                List<string> friends = new List<string>();
+                if (mStage != null)
+                {
+                    lock (mStage.Members)
+                    {
+                        friends.AddRange(mStage.Members.Where(m => m != this && mCharacter.friends.Contains(m.mCharacter.player.cid)).Select(m => m.mCharacter.player.name));
+                    }
+                }
+                mCharacter.player.friendShip += friends.Count;
+                AddFriendShipRsp rsp = new AddFriendShipRsp { friendShip = friends.Count, player = mCharacter.player };
+                Send(MsgNode.E_CMD.E_LC_MSG_CHAT_RSP_GET_FRIEND_SHIP, rsp, seq, friends.Count + " point(s)" + (friends.Count > 0 ? " for " + string.Join(", ", friends) : string.Empty));
+            }
+
             // The player's reports in a stage that want no reply: moves, bullets, the 3 s statistics.
             [Handles(MsgNode.E_CMD.BattleMove, MsgNode.E_CMD.DH_BULLET_INFO, MsgNode.E_CMD.CMD_CB_BATTLE_ACHIEVE_REQ)]
             private void StageReport(short seq, byte[] body)
@@ -698,10 +715,14 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME, rsp, seq, note + ", " + HookTime + " s left");
             }
 
+            // when the running hook started or last reported its 300 s (null: no hook running)
+            private DateTime? mHookSince;
+
             // The idle hook started (CODE_START_HOOK_OK), or refused with no time left (CODE_START_NO_HOOK_TIME).
             [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_START_HOOK)]
             private void StartHook(short seq, byte[] body)
             {
+                mHookSince = HookTime > 0 ? DateTime.UtcNow : (DateTime?)null;
                 SendHookTime(seq, HookTime > 0 ? MsgCode.CODE_START_HOOK_OK : MsgCode.CODE_START_NO_HOOK_TIME, HookTime > 0 ? "hook started" : "refused: no hook time");
             }
 
@@ -710,12 +731,22 @@ namespace GameServer
             private void UpdateHookTime(short seq, byte[] body)
             {
                 HookTime = HookTime - 300;
+                mHookSince = DateTime.UtcNow;
                 SendHookTime(seq, 0, "300 s used");
             }
 
+            // The hook stopped: the seconds it ran since its start or its last report (begun ones counted) taken off.
             [Handles(MsgNode.E_CMD.STOP_HOOK)]
             private void StopHook(short seq, byte[] body)
             {
+                if (mHookSince == null)
+                {
+                    return;
+                }
+                int used = (int)Math.Ceiling((DateTime.UtcNow - mHookSince.Value).TotalSeconds);
+                mHookSince = null;
+                HookTime = HookTime - used;
+                Log("   hook stopped after " + used + " s, " + HookTime + " s left");
             }
 
             // A time pack bought with crystals: its time added (CODE_BUYHOOKTIME_OK); 241 when the crystals don't reach.
