@@ -550,9 +550,14 @@ namespace GameServer
                         friends.AddRange(mStage.Members.Where(m => m != this && mCharacter.friends.Contains(m.mCharacter.player.cid)).Select(m => m.mCharacter.player.name));
                     }
                 }
+                if (friends.Count == 0)
+                {
+                    Log("   no friend in the run: no friendship, no reply");
+                    return;
+                }
                 mCharacter.player.friendShip += friends.Count;
                 AddFriendShipRsp rsp = new AddFriendShipRsp { friendShip = friends.Count, player = mCharacter.player };
-                Send(MsgNode.E_CMD.E_LC_MSG_CHAT_RSP_GET_FRIEND_SHIP, rsp, seq, friends.Count + " point(s)" + (friends.Count > 0 ? " for " + string.Join(", ", friends) : string.Empty));
+                Send(MsgNode.E_CMD.E_LC_MSG_CHAT_RSP_GET_FRIEND_SHIP, rsp, seq, friends.Count + " point(s) for " + string.Join(", ", friends));
             }
 
             // The player's reports in a stage that want no reply: moves, bullets, the 3 s statistics.
