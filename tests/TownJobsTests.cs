@@ -217,7 +217,7 @@ public class TownSecondStartTests : IDisposable
     }
 }
 
-// Job 13: portals between the towns, and a portal's level check, each on a client of its own (they leave the town).
+// Job 13: portals between the towns, on a client of its own (it leaves the town).
 public class TownPortalTests
 {
     private class PortalTown : Town
@@ -240,34 +240,59 @@ public class TownPortalTests
             Assert.True(town.RunUntil(() => DHPortalManager.getPortal(940200) != null && DHNpcManager.getNPC(4) != null, 5));
         }
     }
+}
 
-    // Helka (level 5) walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.
-    [Fact]
-    public void A_portal_above_the_players_level_refuses()
+// Helka (the account shore, level 5, in the Harbor on the task to the level-10 Shore) on one client, in the written
+// order: job 75's popup bulletins on entering, job 13's level check at the portal to the Shore, then her walk back to
+// town through the Harbor's other portal.
+[TestCaseOrderer("WrittenOrder", "Tests")]
+public class TownHarborTests : IClassFixture<TownHarborTests.ShoreTown>
+{
+    public class ShoreTown : Town
     {
-        using (PortalTown town = new PortalTown("shore", string.Empty))
+        public ShoreTown() : base("shore", string.Empty)
         {
-            Steps steps = town.PlayFile("town-13-level.steps");
-            Assert.Null(steps.Failure);
-            PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
-            Assert.NotNull(popup);
-            Assert.Equal("Your level is too low for this place.", popup.m_tipLabel.text);
-            Assert.False(town.Logged("SYSTEM_ENTER_PORTAL"));
-            Assert.Equal(940300, DHMain.m_currentSceneInfo.sceneId);
         }
+    }
+
+    private readonly Town mTown;
+
+    public TownHarborTests(ShoreTown town)
+    {
+        mTown = town;
     }
 
     // Job 75's popup bulletins: a character of level 5 or more finds them on entering (Helka is level 5).
     [Fact]
     public void The_popup_bulletins_show_from_level_5()
     {
-        using (PortalTown town = new PortalTown("shore", string.Empty))
-        {
-            DHBulletinWindow window = null;
-            Assert.True(town.RunUntil(() => (window = (DHBulletinWindow)UnityEngine.Object.FindObjectOfType(typeof(DHBulletinWindow))) != null, 5));
-            Assert.Equal("Notice", window.mTitleLabel.text);
-            Assert.Equal("The harbor is open to all travellers.\n", window.mContentLabel.text);
-        }
+        DHBulletinWindow window = null;
+        Assert.True(mTown.RunUntil(() => (window = (DHBulletinWindow)UnityEngine.Object.FindObjectOfType(typeof(DHBulletinWindow))) != null, 5));
+        Assert.Equal("Notice", window.mTitleLabel.text);
+        Assert.Equal("The harbor is open to all travellers.\n", window.mContentLabel.text);
+    }
+
+    // Helka walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.
+    [Fact]
+    public void A_portal_above_the_players_level_refuses()
+    {
+        Steps steps = mTown.PlayFile("town-13-level.steps");
+        Assert.Null(steps.Failure);
+        PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
+        Assert.NotNull(popup);
+        Assert.Equal("Your level is too low for this place.", popup.m_tipLabel.text);
+        Assert.False(mTown.Logged("SYSTEM_ENTER_PORTAL"));
+        Assert.Equal(940300, DHMain.m_currentSceneInfo.sceneId);
+    }
+
+    // After the refusal, her own walk by the joystick onto the Harbor's portal back to town takes her there.
+    [Fact]
+    public void After_the_refusal_the_walk_onto_the_portal_back_takes_the_player_to_town()
+    {
+        Steps steps = mTown.PlayFile("town-13-back.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("<- SYSTEM_ENTER_PORTAL"));
+        Assert.True(mTown.RunUntil(() => DHAppManager.m_isFinishLoading && DHMain.m_currentSceneInfo.sceneId == 940200, 10));
     }
 }
 
