@@ -15,7 +15,8 @@ using ServerState = server::GameServer.ServerState;
 using Wire = server::GameServer.Wire;
 
 // The jobs in town and of the account (moving, portals, NPCs, missions, settings, notices ...), on one client in
-// town through the start program and the stand-in servers.
+// town through the start program and the stand-in servers, in the written order (the tasks are played in theirs).
+[TestCaseOrderer("WrittenOrder", "Tests")]
 public class TownJobsTests : IClassFixture<Town>
 {
     private readonly Town mTown;
@@ -54,21 +55,28 @@ public class TownJobsTests : IClassFixture<Town>
     }
 
     // Job 14: the town's NPCs stand where the server put them, with the talk it gives; the storage button walks
-    // the player to the storage's NPC before it asks for the storage; the talk button over the NPC gives its talk.
+    // the player to the storage's NPC before it asks for the storage, and the store button to the store's, the Merchant
+    // (his function 3); the talk button over each NPC gives its talk.
     [Fact]
-    public void The_NPCs_stand_in_town_and_the_storage_button_walks_to_the_Keeper()
+    public void The_NPCs_stand_in_town_and_the_storage_and_store_buttons_walk_to_the_Keeper_and_the_Merchant()
     {
-        Assert.True(mTown.RunUntil(() => DHNpcManager.getNPC(3) != null, 5));
-        DHNpc keeper = (DHNpc)DHNpcManager.getNPC(3);
+        Assert.True(mTown.RunUntil(() => DHNpcManager.getNPC(3) != null && DHNpcManager.getNPC(5) != null, 5));
+        DHNpc keeper = (DHNpc)DHNpcManager.getNPC(3), merchant = (DHNpc)DHNpcManager.getNPC(5);
         Assert.Equal("Elder", DHNpcManager.getNPC(1).characterName);
         Assert.Equal("I keep what you leave with me.", keeper.talk[0].msg);
-        Steps steps = mTown.PlayFile("town-14.steps");
-        Assert.Null(steps.Failure);
-        Assert.True(keeper.IsTouchPlayer);
-        Assert.True(DHDialogPanel.isShow);
-        Assert.Equal("I keep what you leave with me.", DHDialogPanel.Self.m_speech.text);
-        Assert.Null(mTown.Play("press \"UI Root/MainPanel/DialogPanel(Clone)/Next\"", "wait 0.5").Failure);
-        Assert.False(DHDialogPanel.isShow);
+        Assert.True(merchant.hasFunction(DHScripts.FuncBtnType.eStore));
+        foreach ((string file, DHNpc npc, string talk) in new[] { ("town-14.steps", keeper, "I keep what you leave with me."),
+            ("town-14-store.steps", merchant, "Potions, scrolls and steel, at fair prices.") })
+        {
+            Assert.False(npc.IsTouchPlayer);
+            Steps steps = mTown.PlayFile(file);
+            Assert.Null(steps.Failure);
+            Assert.True(npc.IsTouchPlayer);
+            Assert.True(DHDialogPanel.isShow);
+            Assert.Equal(talk, DHDialogPanel.Self.m_speech.text);
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/DialogPanel(Clone)/Next\"", "wait 0.5").Failure);
+            Assert.False(DHDialogPanel.isShow);
+        }
     }
 
     // Jobs 15 and 71: the main task's talk with the Elder, reached by the task panel's go button, then its last step,
