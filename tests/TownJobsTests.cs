@@ -99,6 +99,32 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal(gold + 100, DHMain.playerFunction.mGold);
     }
 
+    // Job 71: the new character plays its next tasks in order (the Harbormaster's, then the Elder's again, which pays its
+    // own gold); the Elder's talk ends with the refining's new fold button and its notice, and from the task after it
+    // the refining button is in the fold and opens the refining window.
+    [Fact]
+    public void The_tasks_played_in_order_open_the_refining_button_with_its_notice()
+    {
+        Assert.False(DHTaskManager.checkIfOpenRefining());
+        long gold = DHMain.playerFunction.mGold;
+        string notice = null;
+        Steps steps = Steps.FromFile(Path.Combine(AppContext.BaseDirectory, "steps", "town-71-fold.steps"));
+        mTown.RunUntil(() =>
+        {
+            steps.Act();
+            DHTutorialNewFoldBtnEffect effect = DHTutorialRefiningOpen.instance != null ? DHTutorialRefiningOpen.instance.GetComponentInChildren<DHTutorialNewFoldBtnEffect>() : null;
+            notice = effect != null ? effect.labelOfTitle.text : notice;
+            return steps.Finished;
+        }, 120);
+        Assert.Null(steps.Failure);
+        Assert.Equal("A new forge function is open.", notice);
+        Assert.Equal(71000003, DHTaskManager.getTaskId(DHTaskManager.DHTaskKind.eMainTask));
+        Assert.True(DHTaskManager.checkIfOpenRefining());
+        Assert.Equal(gold + 100 + 300, DHMain.playerFunction.mGold);
+        Assert.Equal(HallWindowMain.E_BagWindow.E_REFINING, HallWindowMain.m_staBagInWitchWindow);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/BagWindowPanel(Clone)/BackBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+    }
+
     // Job 73: the device's push registration reaches the server (DH_GoogleGCMMgr in town, CMD_REGISTER_GCM); the
     // game's push notices switched off from the settings window, on the server and kept by the client.
     [Fact]

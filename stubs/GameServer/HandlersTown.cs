@@ -1,7 +1,7 @@
 // Stand-in for the game server's town and account side: other players' moves in a scene, the scene's
 // portals and NPCs, the main task and its talk steps, the bulletins and server notices, the push
 // switches, feedback and QQ groups, the comment reward. The data is under its own keys of the player
-// state (portals, npcs, tasks, taskGold, bulletins, popupBulletins, qqGroups, feedbackAnswer, commentReward).
+// state (portals, npcs, tasks, taskGold, taskGolds, bulletins, popupBulletins, qqGroups, feedbackAnswer, commentReward).
 using System.Collections.Generic;
 using System.Linq;
 using Cmd;
@@ -14,8 +14,9 @@ namespace GameServer
         public List<TownNpc> npcs = new List<TownNpc>();
         // the main tasks in order; a character's task is the id of the one it is on
         public List<MissionInfo> tasks = new List<MissionInfo>();
-        // gold given for each finished task
+        // gold given for each finished task, unless the task pays its own (taskGolds, by task id)
         public int taskGold;
+        public Dictionary<int, int> taskGolds = new Dictionary<int, int>();
         public List<Bulletin> bulletins = new List<Bulletin>();
         public List<PopupBulletin> popupBulletins = new List<PopupBulletin>();
         public List<int> qqGroups = new List<int>();
@@ -246,12 +247,13 @@ namespace GameServer
                     Log("   task " + req.id + " is not the character's task " + mCharacter.task + ": nothing finished");
                     return;
                 }
-                mCharacter.player.gold += state.taskGold;
+                int gold = state.taskGolds.TryGetValue(task.id, out int own) ? own : state.taskGold;
+                mCharacter.player.gold += gold;
                 FinishMission done = new FinishMission();
                 done.id = task.id;
                 done.player = mCharacter.player;
-                done.award.Add(new Award { name = "Gold ", count = state.taskGold });
-                Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_FINISH_TASK, done, seq, "task " + task.id + ", gold +" + state.taskGold);
+                done.award.Add(new Award { name = "Gold ", count = gold });
+                Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_FINISH_TASK, done, seq, "task " + task.id + ", gold +" + gold);
                 int next = state.tasks.IndexOf(task) + 1;
                 if (next < state.tasks.Count)
                 {
@@ -260,10 +262,7 @@ namespace GameServer
                     Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_UPDATE_TASK, nextTask, 0, "task " + nextTask.id + " \"" + nextTask.name + "\"");
                     Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_UPDATE_TASK_DESC, new MissionDesc { kind = nextTask.kind, desc = nextTask.desc }, 0, null);
                 }
-                else
-                {
-                    mCharacter.task = -1;
-                }
+                // after the last task the character keeps it: the features its id opened stay open
             }
 
             [Handles(MsgNode.E_CMD.E_LC_MSG_SET_GCM_SWITCH_5740)]
