@@ -15,7 +15,8 @@ using ServerState = server::GameServer.ServerState;
 using Wire = server::GameServer.Wire;
 
 // The jobs in town and of the account (moving, portals, NPCs, missions, settings, notices ...), on one client in
-// town through the start program and the stand-in servers.
+// town through the start program and the stand-in servers, in the written order (the tasks are played in theirs).
+[TestCaseOrderer("WrittenOrder", "Tests")]
 public class TownJobsTests : IClassFixture<Town>
 {
     private readonly Town mTown;
@@ -54,21 +55,28 @@ public class TownJobsTests : IClassFixture<Town>
     }
 
     // Job 14: the town's NPCs stand where the server put them, with the talk it gives; the storage button walks
-    // the player to the storage's NPC before it asks for the storage; the talk button over the NPC gives its talk.
+    // the player to the storage's NPC before it asks for the storage, and the store button to the store's, the Merchant
+    // (his function 3); the talk button over each NPC gives its talk.
     [Fact]
-    public void The_NPCs_stand_in_town_and_the_storage_button_walks_to_the_Keeper()
+    public void The_NPCs_stand_in_town_and_the_storage_and_store_buttons_walk_to_the_Keeper_and_the_Merchant()
     {
-        Assert.True(mTown.RunUntil(() => DHNpcManager.getNPC(3) != null, 5));
-        DHNpc keeper = (DHNpc)DHNpcManager.getNPC(3);
+        Assert.True(mTown.RunUntil(() => DHNpcManager.getNPC(3) != null && DHNpcManager.getNPC(5) != null, 5));
+        DHNpc keeper = (DHNpc)DHNpcManager.getNPC(3), merchant = (DHNpc)DHNpcManager.getNPC(5);
         Assert.Equal("Elder", DHNpcManager.getNPC(1).characterName);
         Assert.Equal("I keep what you leave with me.", keeper.talk[0].msg);
-        Steps steps = mTown.PlayFile("town-14.steps");
-        Assert.Null(steps.Failure);
-        Assert.True(keeper.IsTouchPlayer);
-        Assert.True(DHDialogPanel.isShow);
-        Assert.Equal("I keep what you leave with me.", DHDialogPanel.Self.m_speech.text);
-        Assert.Null(mTown.Play("press \"UI Root/MainPanel/DialogPanel(Clone)/Next\"", "wait 0.5").Failure);
-        Assert.False(DHDialogPanel.isShow);
+        Assert.True(merchant.hasFunction(DHScripts.FuncBtnType.eStore));
+        foreach ((string file, DHNpc npc, string talk) in new[] { ("town-14.steps", keeper, "I keep what you leave with me."),
+            ("town-14-store.steps", merchant, "Potions, scrolls and steel, at fair prices.") })
+        {
+            Assert.False(npc.IsTouchPlayer);
+            Steps steps = mTown.PlayFile(file);
+            Assert.Null(steps.Failure);
+            Assert.True(npc.IsTouchPlayer);
+            Assert.True(DHDialogPanel.isShow);
+            Assert.Equal(talk, DHDialogPanel.Self.m_speech.text);
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/DialogPanel(Clone)/Next\"", "wait 0.5").Failure);
+            Assert.False(DHDialogPanel.isShow);
+        }
     }
 
     // Jobs 15 and 71: the main task's talk with the Elder, reached by the task panel's go button, then its last step,
@@ -89,6 +97,32 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.True(mTown.RunUntil(() => DHTaskPanel.Self.m_mainTask.text == "[ffff00]To the harbor", 5));
         Assert.Equal("Talk to the Harbormaster.", DHTaskPanel.Self.m_mainTaskDes.text);
         Assert.Equal(gold + 100, DHMain.playerFunction.mGold);
+    }
+
+    // Job 71: the new character plays its next tasks in order (the Harbormaster's, then the Elder's again, which pays its
+    // own gold); the Elder's talk ends with the refining's new fold button and its notice, and from the task after it
+    // the refining button is in the fold and opens the refining window.
+    [Fact]
+    public void The_tasks_played_in_order_open_the_refining_button_with_its_notice()
+    {
+        Assert.False(DHTaskManager.checkIfOpenRefining());
+        long gold = DHMain.playerFunction.mGold;
+        string notice = null;
+        Steps steps = Steps.FromFile(Path.Combine(AppContext.BaseDirectory, "steps", "town-71-fold.steps"));
+        mTown.RunUntil(() =>
+        {
+            steps.Act();
+            DHTutorialNewFoldBtnEffect effect = DHTutorialRefiningOpen.instance != null ? DHTutorialRefiningOpen.instance.GetComponentInChildren<DHTutorialNewFoldBtnEffect>() : null;
+            notice = effect != null ? effect.labelOfTitle.text : notice;
+            return steps.Finished;
+        }, 120);
+        Assert.Null(steps.Failure);
+        Assert.Equal("A new forge function is open.", notice);
+        Assert.Equal(71000003, DHTaskManager.getTaskId(DHTaskManager.DHTaskKind.eMainTask));
+        Assert.True(DHTaskManager.checkIfOpenRefining());
+        Assert.Equal(gold + 100 + 300, DHMain.playerFunction.mGold);
+        Assert.Equal(HallWindowMain.E_BagWindow.E_REFINING, HallWindowMain.m_staBagInWitchWindow);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/BagWindowPanel(Clone)/BackBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
     }
 
     // Job 73: the device's push registration reaches the server (DH_GoogleGCMMgr in town, CMD_REGISTER_GCM); the
@@ -338,7 +372,7 @@ public class TownResourceUpdateTests : IDisposable
     }
 }
 
-// Job 13: portals between the towns, and a portal's level check, each on a client of its own (they leave the town).
+// Job 13: portals between the towns, on a client of its own (it leaves the town).
 public class TownPortalTests
 {
     private class PortalTown : Town
@@ -361,34 +395,59 @@ public class TownPortalTests
             Assert.True(town.RunUntil(() => DHPortalManager.getPortal(940200) != null && DHNpcManager.getNPC(4) != null, 5));
         }
     }
+}
 
-    // Helka (level 5) walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.
-    [Fact]
-    public void A_portal_above_the_players_level_refuses()
+// Helka (the account shore, level 5, in the Harbor on the task to the level-10 Shore) on one client, in the written
+// order: job 75's popup bulletins on entering, job 13's level check at the portal to the Shore, then her walk back to
+// town through the Harbor's other portal.
+[TestCaseOrderer("WrittenOrder", "Tests")]
+public class TownHarborTests : IClassFixture<TownHarborTests.ShoreTown>
+{
+    public class ShoreTown : Town
     {
-        using (PortalTown town = new PortalTown("shore", string.Empty))
+        public ShoreTown() : base("shore", string.Empty)
         {
-            Steps steps = town.PlayFile("town-13-level.steps");
-            Assert.Null(steps.Failure);
-            PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
-            Assert.NotNull(popup);
-            Assert.Equal("Your level is too low for this place.", popup.m_tipLabel.text);
-            Assert.False(town.Logged("SYSTEM_ENTER_PORTAL"));
-            Assert.Equal(940300, DHMain.m_currentSceneInfo.sceneId);
         }
+    }
+
+    private readonly Town mTown;
+
+    public TownHarborTests(ShoreTown town)
+    {
+        mTown = town;
     }
 
     // Job 75's popup bulletins: a character of level 5 or more finds them on entering (Helka is level 5).
     [Fact]
     public void The_popup_bulletins_show_from_level_5()
     {
-        using (PortalTown town = new PortalTown("shore", string.Empty))
-        {
-            DHBulletinWindow window = null;
-            Assert.True(town.RunUntil(() => (window = (DHBulletinWindow)UnityEngine.Object.FindObjectOfType(typeof(DHBulletinWindow))) != null, 5));
-            Assert.Equal("Notice", window.mTitleLabel.text);
-            Assert.Equal("The harbor is open to all travellers.\n", window.mContentLabel.text);
-        }
+        DHBulletinWindow window = null;
+        Assert.True(mTown.RunUntil(() => (window = (DHBulletinWindow)UnityEngine.Object.FindObjectOfType(typeof(DHBulletinWindow))) != null, 5));
+        Assert.Equal("Notice", window.mTitleLabel.text);
+        Assert.Equal("The harbor is open to all travellers.\n", window.mContentLabel.text);
+    }
+
+    // Helka walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.
+    [Fact]
+    public void A_portal_above_the_players_level_refuses()
+    {
+        Steps steps = mTown.PlayFile("town-13-level.steps");
+        Assert.Null(steps.Failure);
+        PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
+        Assert.NotNull(popup);
+        Assert.Equal("Your level is too low for this place.", popup.m_tipLabel.text);
+        Assert.False(mTown.Logged("SYSTEM_ENTER_PORTAL"));
+        Assert.Equal(940300, DHMain.m_currentSceneInfo.sceneId);
+    }
+
+    // After the refusal, her own walk by the joystick onto the Harbor's portal back to town takes her there.
+    [Fact]
+    public void After_the_refusal_the_walk_onto_the_portal_back_takes_the_player_to_town()
+    {
+        Steps steps = mTown.PlayFile("town-13-back.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("<- SYSTEM_ENTER_PORTAL"));
+        Assert.True(mTown.RunUntil(() => DHAppManager.m_isFinishLoading && DHMain.m_currentSceneInfo.sceneId == 940200, 10));
     }
 }
 
