@@ -52,16 +52,39 @@ public class SocialTown : Town
         if (!Directory.Exists(Path.Combine(mOtherRun, "external")))
         {
             Other first = new Other(mOtherRun, account, null, ServerLog);
-            RunUntil(() => first.Exited, 60);
+            RunUntil(() => first.Exited, 120);
         }
         return new Other(mOtherRun, account, Path.Combine(AppContext.BaseDirectory, "steps", steps), ServerLog);
+    }
+
+    // This client's steps (a file of tests/steps) beside the other player's: they read the run's output from now
+    // on, but go on only once the other's steps have begun (it is in town), so that on a loaded machine, where its
+    // start alone may take longer than an `until` waits, neither side acts before the other can see it. `look`
+    // looks at the client after each frame, for what shows only on the way.
+    public Steps PlayBeside(Other other, string file, Action look = null)
+    {
+        return PlayBeside(other, Steps.FromFile(Path.Combine(AppContext.BaseDirectory, "steps", file)), look);
+    }
+
+    public Steps PlayBeside(Other other, Steps steps, Action look = null)
+    {
+        steps.Act();
+        RunUntil(() => other.Exited || other.Output.Contains("[player] step "), 120);
+        RunUntil(() => { steps.Act(); look?.Invoke(); return steps.Finished; }, (int)Steps.UNTIL_SECONDS * 10);
+        return steps;
     }
 
     // Runs this client's frames until the other player's process has ended; its exit code (0: its steps done).
     public int End(Other other, int seconds = 60)
     {
         RunUntil(() => other.Exited, seconds);
-        return other.Exited ? other.ExitCode : -1;
+        if (!other.Exited)
+        {
+            // it must not hold its run folder and its sign-in for the tests after this one
+            other.Kill();
+            return -1;
+        }
+        return other.ExitCode;
     }
 
     public class Other
@@ -87,6 +110,12 @@ public class SocialTown : Town
             mProcess.Start();
             mProcess.BeginOutputReadLine();
             mProcess.BeginErrorReadLine();
+        }
+
+        public void Kill()
+        {
+            mProcess.Kill(true);
+            mProcess.WaitForExit();
         }
 
         public bool Exited
