@@ -45,6 +45,11 @@ public class SocialTests : IClassFixture<SocialTown>
         }
         finally
         {
+            // a trade left open (a test that failed on its way) is left, so that the next trade can be asked
+            if (GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root/CloseBtn") != null)
+            {
+                mTown.Play("press \"UI Root/MainPanel/SocialTradeWindow(Clone)/Root/CloseBtn\"", "wait 0.2");
+            }
             if (GameObject.Find(closeButton) != null)
             {
                 mTown.Play("press \"" + closeButton + "\"", "wait 0.2");
@@ -144,16 +149,23 @@ public class SocialTests : IClassFixture<SocialTown>
     }
 
     // A private talk with a second player (Maren, another start process): her line reaches Orrin's private
-    // channel, his answer reaches her.
+    // channel (the chat button's badge counts it), his answer reaches her.
     [Fact]
     public void T08_Chat_private_talk_with_a_second_player()
     {
         WithWindow("UI Root/MainPanel/ChatWindow(Clone)/Root/CloseBtn", () =>
         {
             SocialTown.Other tamsin = mTown.StartOther("player2", "social-chat-private-other.steps");
-            Steps steps = mTown.PlayFile("social-chat-private.steps");
+            // her line, unread, is counted on the town's chat button until his chat window shows it
+            string badge = null;
+            Steps steps = mTown.PlayBeside(tamsin, "social-chat-private.steps", () =>
+            {
+                GameObject amount = GameObject.Find("UI Root/MainPanel/MainUI/CommonUI/chatBtn/Amount");
+                badge = amount != null ? amount.GetComponentInChildren<UILabel>().text : badge;
+            });
             Assert.True(0 == mTown.End(tamsin), tamsin.Output);
             Assert.Null(steps.Failure);
+            Assert.Equal("1", badge);
             Assert.Equal(new[] { "Maren", "Hi Orrin", "Orrin", "Hi Maren" }, Labels("UI Root/MainPanel/ChatWindow(Clone)/Root/Content/List/Table"));
         });
     }
@@ -167,7 +179,7 @@ public class SocialTests : IClassFixture<SocialTown>
         WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
         {
             SocialTown.Other kestrel = mTown.StartOther("veteran2", "social-friends-other.steps");
-            Steps steps = mTown.PlayFile("social-friends.steps");
+            Steps steps = mTown.PlayBeside(kestrel, "social-friends.steps");
             Assert.True(0 == mTown.End(kestrel), kestrel.Output);
             Assert.Null(steps.Failure);
             Assert.Equal(new[] { "Bram", "Lv.28", "Town", "Maren", "Lv.12", "Town" },
@@ -193,6 +205,21 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Contains(Localization.instance.Get("Social_Add_Friend_Error_Id_Not_Exist"), Labels(social + "/HallWarningPanel(Clone)"));
             Assert.DoesNotContain(3000002L, Character("Orrin").friends);
             mTown.Play("press \"" + social + "/SearchPanel/Close\"");
+        });
+    }
+
+    // Bram's buttons from Orrin's friend list: History shows his PK record (the server's reply from the player
+    // state's record of that character).
+    [Fact]
+    public void T05a_Friends_pk_history_of_another()
+    {
+        string selection = "UI Root/MainPanel/SocialSelectionWindow(Clone)/Root";
+        WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-pk-history.steps");
+            Assert.Null(steps.Failure);
+            Assert.Equal(new[] { "Place 2", "Best place 1", "Challenges 8", "Won 75%", "Challenged 4", "Won 25%" }, Labels(selection + "/History"));
+            mTown.Play("press \"" + selection + "/History/CloseBtn\"", "press \"" + selection + "/CloseBtn\"", "wait 0.2");
         });
     }
 
@@ -238,7 +265,7 @@ public class SocialTests : IClassFixture<SocialTown>
         WithWindow(GUILD + "/CloseBtn", () =>
         {
             SocialTown.Other kestrel = mTown.StartOther("veteran2", "social-guild-agreed-other.steps");
-            Steps steps = mTown.PlayFile("social-guild-agreed.steps");
+            Steps steps = mTown.PlayBeside(kestrel, "social-guild-agreed.steps");
             Assert.True(0 == mTown.End(kestrel), kestrel.Output);
             Assert.Null(steps.Failure);
             Assert.True(DHPlayer.HasGuild());
@@ -302,8 +329,8 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
-    // A guild boss called for its price in crystals, then challenged: into its scene and back to town, where the
-    // guild window opens again; its damage rank lists the guild's members.
+    // The guild's second boss picked, called for its price in crystals, then challenged: into its scene, hit, and
+    // back to town, where the guild window opens again; its damage rank puts Orrin, who hit it, first.
     [Fact]
     public void T13_Guild_boss_called_challenged_and_its_damage_rank()
     {
@@ -311,9 +338,12 @@ public class SocialTests : IClassFixture<SocialTown>
         {
             Steps steps = mTown.PlayFile("social-guild-boss.steps");
             Assert.Null(steps.Failure);
-            Assert.Contains(95101, mTown.State.FindGuild(1).openBosses);
-            Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE arena scene 95101"));
-            Assert.Contains("Orrin", Labels(GUILD + "/Main/Hunting/Rank/Table"));
+            Assert.Contains(95102, mTown.State.FindGuild(1).openBosses);
+            long damage = Character("Orrin").bossDamage[95102];
+            Assert.True(damage > 0);
+            string[] rank = Labels(GUILD + "/Main/Hunting/Rank/Table");
+            Assert.Equal(new[] { "Orrin", "1", damage.ToString() }, rank.Take(3));
+            Assert.Equal(new[] { "Kestrel", "2", "0" }, rank.Skip(4).Take(3));
         });
     }
 
@@ -349,8 +379,23 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
+    // Orrin, in no guild now, searches Ashen Road by its name from the social window's guild tab: his application
+    // reaches it (the answer is the guild window's to show, which is closed).
+    [Fact]
+    public void T14a_Guild_searched_by_name_from_the_social_window()
+    {
+        WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.PlayFile("social-guild-search.steps");
+            Assert.Null(steps.Failure);
+            Assert.Contains(3000002L, mTown.State.FindGuild(2).applicants);
+            Assert.True(GameObject.Find("UI Root/MainPanel/SocialWindow(Clone)/Root/FriendTab") != null);
+        });
+    }
+
     // A trade with a second player (Maren, another start process): asked from the social window, accepted from
-    // her notice; Orrin's 1000 gold offered, both lock and confirm, and the gold changes hands.
+    // her notice; Orrin's 1000 gold and her Bronze Sword offered (it shows in his slots of her side), both lock
+    // and confirm, and the gold and the sword change hands.
     [Fact]
     public void T15_Trade_with_a_second_player()
     {
@@ -359,11 +404,21 @@ public class SocialTests : IClassFixture<SocialTown>
         WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
         {
             SocialTown.Other other = mTown.StartOther("player2", "social-trade-other.steps");
-            Steps steps = mTown.PlayFile("social-trade.steps");
+            // her offer is seen while the trade is open (the window clears its slots when it closes)
+            string offered = null;
+            Steps steps = mTown.PlayBeside(other, "social-trade.steps", () =>
+            {
+                GameObject slot = GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root/Other/Slots/Slot0");
+                DHBaseItem item = slot == null ? null : slot.GetComponent<DHSocialTradeItemSlot>().Item;
+                offered = item != null && item.m_bagItem != null ? item.m_bagItem.name : offered;
+            });
             Assert.True(0 == mTown.End(other), other.Output);
             Assert.Null(steps.Failure);
+            Assert.Equal("Bronze Sword", offered);
             Assert.Equal(orrin - 1000, DHMain.playerFunction.mGold);
             Assert.Equal(tamsin + 1000, Character("Maren").player.gold);
+            Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Bronze Sword");
+            Assert.DoesNotContain(Character("Maren").bag, b => b.name == "Bronze Sword");
             Assert.False(GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root") != null);
         });
     }
@@ -376,10 +431,10 @@ public class SocialTests : IClassFixture<SocialTown>
         WithWindow(social + "/CloseBtn", () =>
         {
             SocialTown.Other other = mTown.StartOther("player2", "social-trade-refused-other.steps");
-            Steps steps = mTown.Play("until \"Maren\" into scene", "wait 3", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+            Steps steps = mTown.PlayBeside(other, new Steps("inline", new[] { "until \"Maren\" into scene", "wait 3", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
                 "press \"UI Root/MainPanel/MainUI/HallUI/socialBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_ATTENTION_LIST", "wait 0.5",
                 "press \"" + social + "/FriendTab/Friends/Table/0\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_PC_INFO", "wait 0.5",
-                "press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/Trade\"", "until -> E_LC_MSG_SOCIAL_RSP_TRADE_STATE code 709", "wait 0.5");
+                "press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/Trade\"", "until -> E_LC_MSG_SOCIAL_RSP_TRADE_STATE code 709", "wait 0.5" }));
             Assert.True(0 == mTown.End(other), other.Output);
             Assert.Null(steps.Failure);
             Assert.Contains(Localization.instance.Get("709"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
@@ -397,7 +452,7 @@ public class SocialTests : IClassFixture<SocialTown>
         {
             Steps steps = mTown.PlayFile("social-stall.steps");
             Assert.Null(steps.Failure);
-            Assert.Equal(new[] { "Iron Sword" }, DHSocialDataController.instance.allStallDetails[3000005].Items.Select(i => i.name));
+            Assert.Equal(new[] { "Iron Sword", "Red Potion" }, DHSocialDataController.instance.allStallDetails[3000005].Items.Select(i => i.name));
             Assert.Equal("Orrin Shop", GameObject.Find(stall + "/Stall/My/Name").GetComponent<UILabel>().text);
             Assert.Equal("Orrin Shop", Character("Orrin").stallName);
         });
@@ -423,7 +478,8 @@ public class SocialTests : IClassFixture<SocialTown>
     }
 
     // Orrin buys Bram's Iron Sword (dragged from his stall onto the bag): the price goes to Bram less the tax, the
-    // sword into Orrin's bag; then Orrin's Red Potions go up on his own stall (a double tap in the bag).
+    // sword into Orrin's bag; then Bram's five Red Potions for the stack's price that the buy window shows (350, not
+    // 350 each); then Orrin's Red Potions go up on his own stall (a double tap in the bag).
     [Fact]
     public void T19_Stall_item_bought_from_another_and_one_put_up()
     {
@@ -433,8 +489,8 @@ public class SocialTests : IClassFixture<SocialTown>
         {
             Steps steps = mTown.PlayFile("social-stall-buy.steps");
             Assert.Null(steps.Failure);
-            Assert.Equal(orrin - 800, DHMain.playerFunction.mGold);
-            Assert.Equal(bram + 760, Character("Bram").player.gold);
+            Assert.Equal(orrin - 800 - 350, DHMain.playerFunction.mGold);
+            Assert.Equal(bram + 760 + 333, Character("Bram").player.gold);
             Assert.Empty(Character("Bram").stall);
             Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Iron Sword");
             Assert.Equal(new[] { "Red Potion" }, Character("Orrin").stall.Select(s => s.item.name));

@@ -936,13 +936,18 @@ namespace GameServer
                 GuildBossPanel panel = new GuildBossPanel { instanceId = b.instanceId, bossName = b.name, bossRes = b.res, needGuildLevel = b.needGuildLevel, resetMoney = b.resetMoney, blood = 100 };
                 panel.status = g.level >= b.needGuildLevel ? 1 : 0;
                 panel.enter = g.openBosses.Contains(b.instanceId) ? 1 : 0;
+                // the members by the damage of their last fight of the boss (its scene fought as the world boss's:
+                // the arena's bossScenes), then by contribution; the percent of the guild's whole damage
+                List<Character> members = g.members.OrderByDescending(m => m.contribution).Select(m => mServers.State.FindCharacter(m.cid)).Where(c => c != null).ToList();
+                long damage;
+                Func<Character, long> damageOf = c => c.bossDamage.TryGetValue(b.instanceId, out damage) ? damage : 0;
+                long total = members.Sum(damageOf);
                 int rank = 1;
-                foreach (GuildMemberState m in g.members.OrderByDescending(m => m.contribution))
+                foreach (Character c in members.OrderByDescending(damageOf))
                 {
-                    Character c = mServers.State.FindCharacter(m.cid);
-                    if (c != null && g.openBosses.Contains(b.instanceId))
+                    if (g.openBosses.Contains(b.instanceId))
                     {
-                        panel.hurtList.Add(new BossHurtInfo { rank = rank++, name = c.player.name, damage = 0, damagePercent = 0 });
+                        panel.hurtList.Add(new BossHurtInfo { rank = rank++, name = c.player.name, damage = damageOf(c), damagePercent = total > 0 ? damageOf(c) * 100 / total : 0 });
                     }
                 }
                 return panel;
@@ -1354,6 +1359,25 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_GET_PC_INFO, rsp, seq, other == null ? "no player " + req.cid : other.player.name);
             }
 
+            // Another's PK history (job 38): the place and the fights of that character's PK record.
+            [Handles(MsgNode.E_CMD.PLAYER_PK_RESULT)]
+            private void HisPkHistory(short seq, byte[] body)
+            {
+                Character other = mServers.State.FindCharacter(Wire.Read<PlayerPKResult>(body).cid);
+                PlayerPKResultRsp rsp = new PlayerPKResultRsp();
+                if (other != null)
+                {
+                    PkRecord r = other.pk;
+                    rsp.currentBilling = other.player.currentPkBilling;
+                    rsp.bestBilling = r.best > 0 ? r.best : other.player.currentPkBilling;
+                    rsp.challengeTotal = r.fought;
+                    rsp.challengeWinRate = r.fought > 0 ? (float)r.won / r.fought : 0;
+                    rsp.beChallengedTotal = r.suffered;
+                    rsp.beChallengedWinRate = r.suffered > 0 ? (float)r.held / r.suffered : 0;
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_GET_HIS_HISTORY, rsp, seq, other == null ? "no player" : other.player.name + ", place " + rsp.currentBilling + ", " + rsp.challengeTotal + " fought");
+            }
+
             #endregion
 
             #region Stall and market (job 41)
@@ -1470,7 +1494,8 @@ namespace GameServer
                     {
                         rsp.msg = Code(763);
                     }
-                    else if (req.unitPrice <= 0 || req.unitPrice * Math.Max(1, item.amount) > STALL_MAX_PRICE)
+                    // the client sends the stack's whole price (its unit price times the amount): it is not multiplied again
+                    else if (req.unitPrice <= 0 || req.unitPrice > STALL_MAX_PRICE)
                     {
                         rsp.msg = Code(750);
                     }
@@ -1561,7 +1586,8 @@ namespace GameServer
                 Character seller = mServers.State.FindCharacter(req.cid);
                 StallItemState s = seller == null ? null : seller.stall.FirstOrDefault(x => x.item.ser_id == req.serId);
                 StallRspForBuyItem rsp = new StallRspForBuyItem();
-                long price = s == null ? 0 : s.price * Math.Max(1, s.item.amount);
+                // the stored price is the stack's, as the client shows and sends it
+                long price = s == null ? 0 : s.price;
                 bool crystals = s != null && s.item.priceType == 1;
                 if (s == null || seller == mCharacter || s.price != req.price)
                 {
