@@ -161,7 +161,7 @@ public class BagTests : IClassFixture<BagTown>
         Assert.Equal(9, DHBagUtils.m_staCurrMaxUsableBagRowCount);                     // row 9 opened
         Assert.False(((DHUIItemBagPage)DHUIBagPanel.mStaBagPanelSelf.m_bagPageList[1]).m_lockBtn4.activeSelf);
         Assert.Equal("90", Label(BAG + "/Header/Money/Crystal"));
-        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_FOR_SORT_STORAGE_BAG bag sorted, 16 item(s)"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_FOR_SORT_STORAGE_BAG bag sorted, 17 item(s)"));
     }
 
     [Fact]
@@ -270,14 +270,19 @@ public class BagTests : IClassFixture<BagTown>
         Assert.False(mTown.Logged("<- PLAYER_BUY"));
     }
 
-    // The storage button walks the player to the storage keeper (the town's NPC with the storage function) first.
+    // The storage button walks the player to the storage keeper (the town's NPC with the storage function) first; the
+    // storage panel's sort button shows in the bag window's type of panel.
     [Fact]
-    public void The_storage_takes_and_gives_items_and_opens_a_row()
+    public void The_storage_takes_and_gives_items_opens_a_row_and_sorts()
     {
         Play("bag-storage.steps");
         Assert.NotNull(Me.BagListFindItemById(7700120));
         Assert.NotNull(Me.mStorageItemList.Find(i => i.ser_id == 7700103));
         Assert.Equal(6, DHUIStoragePanel.m_staCurrMaxUsabelRowCount);
+        Assert.True(mTown.Logged("storage sorted, 2 item(s)"));
+        Assert.Equal(2, Me.mStorageItemList.Find(i => i.ser_id == 7700121).bag_index);
+        Transform slot = GameObject.Find("UI Root/MainPanel").transform.Find("BagWindowPanel(Clone)/StoragePanel/Pages/StoragePage0/StorageSlot2");
+        Assert.Equal(7700121, slot.GetComponent<DHUIStorageSlot>().GetItemSerId());
     }
 
     [Fact]
@@ -316,5 +321,17 @@ public class BagTests : IClassFixture<BagTown>
         Play("bag-rename.steps");
         Assert.Equal("Wrenn", Me.characterName);
         Assert.Null(Me.BagListFindItemById(7700110));
+    }
+
+    // The guild rename scroll, a double tap of the guild's master: the guild renamed once, the scroll gone.
+    [Fact]
+    public void A_guild_rename_scroll_renames_the_guild_and_is_gone()
+    {
+        Play("bag-guild-rename.steps");
+        Assert.Equal("Ternwatch", mTown.State.FindGuild(3).name);
+        Assert.Equal("Ternwatch", Me.GuildName);
+        Assert.Null(Me.BagListFindItemById(7700117));
+        Assert.Null(Slot(7700117));
+        Assert.DoesNotContain(mTown.State.AllCharacters().First(c => c.player.cid == 7700001).bag, i => i.ser_id == 7700117);
     }
 }

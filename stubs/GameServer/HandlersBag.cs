@@ -414,8 +414,9 @@ namespace GameServer
                 HallRspForOpenBag changes = new HallRspForOpenBag();
                 if (req.bag_index > 0)
                 {
-                    // 231: no such item or not of that part; 232: the character's level is too low
-                    if (item == null || item.part != req.part_id)
+                    // 231: no such item, not of that part, or not gear (parts 1-8), a pet (20) or a rune (21-24);
+                    // 232: the character's level is too low
+                    if (item == null || item.part != req.part_id || !(item.part >= 1 && item.part <= 8 || item.part >= 20 && item.part <= 24))
                     {
                         rsp.msg = BagMsg(231);
                     }

@@ -675,7 +675,8 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_DELETE_GUILD, new GuildDismissRsp { msg = Code(ok ? 660 : 661, ok ? "The guild is disbanded." : "Only the master disbands the guild."), player = mCharacter.player }, seq, ok ? "disbanded" : "refused");
             }
 
-            // 960 renamed with a rename item of the bag (one used up); 961 refused.
+            // 960 renamed with a guild rename scroll of the bag (part 5602, one used up: the reply's bag holds its
+            // change); 961 refused.
             [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_CHANGE_GUILD_NAME)]
             private void GuildRename(short seq, byte[] body)
             {
@@ -685,17 +686,14 @@ namespace GameServer
                 BagItem item = mCharacter.bag.FirstOrDefault(b => b.ser_id == req.serId);
                 string name = (req.name ?? string.Empty).Trim();
                 ChangeGuildNameResponse rsp = new ChangeGuildNameResponse();
-                if (me == null || me.post != 2 || item == null || name.Length < 2 || name.Length > 15 || mServers.State.guilds.Any(x => x.name == name))
+                if (me == null || me.post != 2 || item == null || item.part != 5602 || name.Length < 2 || name.Length > 15 || mServers.State.guilds.Any(x => x.name == name))
                 {
                     rsp.msg = Code(961, "The guild can't take that name.");
                 }
                 else
                 {
                     g.name = name;
-                    if (--item.amount <= 0)
-                    {
-                        mCharacter.bag.Remove(item);
-                    }
+                    rsp.bag = Changes(TakeOne(item));
                     foreach (GuildMemberState m in g.members)
                     {
                         Character c = mServers.State.FindCharacter(m.cid);
@@ -705,8 +703,6 @@ namespace GameServer
                         }
                     }
                     rsp.msg = Code(960);
-                    rsp.bag = new HallRspForOpenBag();
-                    rsp.bag.item_arr.AddRange(mCharacter.bag);
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_RSP_CHANGE_GUILD_NAME, rsp, seq, rsp.msg.code == 960 ? "renamed " + name : "refused");
             }
