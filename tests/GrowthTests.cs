@@ -77,6 +77,21 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Equal(1, DHMain.playerFunction.EquipListFindItemById(900002).strength_lv);
     }
 
+    // The window keeps the worn piece that the player's updates change in place: after two more improvements it
+    // shows the piece's new level and quotes the next one's price.
+    [Fact]
+    public void After_two_improvements_the_window_shows_the_new_level_and_price()
+    {
+        const string IMPR = "UI Root/MainPanel/BagWindowPanel(Clone)/Improvement/";
+        Steps steps = mForge.Play(Part("growth-improve-again.steps", "BackBtn", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(3, mForge.Smith.player.equipArr.Single(i => i.ser_id == 900002).strength_lv);
+        Assert.Equal("Smith's Helm [99FF33]+3", Forge.Label(IMPR + "Attrs/Name1"));
+        Assert.Equal("Smith's Helm [99FF33]+4", Forge.Label(IMPR + "Attrs/Name2"));
+        Assert.Equal("400", Forge.Label(IMPR + "Price/Gold/Label"));
+        Assert.Null(mForge.Play(Part("growth-improve-again.steps", "BackBtn", false)).Failure);
+    }
+
     [Fact]
     public void A_piece_of_low_quality_cannot_be_salvaged()
     {
@@ -169,8 +184,8 @@ public class GrowthTests : IClassFixture<Forge>
         Steps steps = mForge.PlayFile("growth-clean.steps");
         Assert.True(steps.Failure == null, steps.Failure);
         Assert.True(mForge.Logged("(1 locked)"));
-        // the helm (V30A15, improved once to V31A16): V locked, A one up
-        Assert.Equal("V31A17Q1", mForge.Smith.player.equipArr.Single(i => i.ser_id == 900002).attr);
+        // the helm (V30A15, improved three times to V33A18): V locked, A one up
+        Assert.Equal("V33A19Q1", mForge.Smith.player.equipArr.Single(i => i.ser_id == 900002).attr);
         Assert.Equal(crystals - 5, mForge.Smith.player.money);
     }
 

@@ -311,6 +311,9 @@ public class DHPlayer : DHCharacter
         }
         if (player.equipArr.Count > 0)
         {
+            // the worn pieces are updated in place by ser_id (as ApplyItemChanges does for the bag): a window that
+            // holds a worn piece (improve, clean, inlay) sees its new level and attributes
+            List<BagItemEx> worn = new List<BagItemEx>(mEquipmentList);
             mEquipmentList.Clear();
             foreach (BagItem item in player.equipArr)
             {
@@ -319,7 +322,16 @@ public class DHPlayer : DHCharacter
                 {
                     continue;
                 }
-                mEquipmentList.Add(new BagItemEx(item));
+                BagItemEx piece = worn.Find(x => x.ser_id == item.ser_id);
+                if (piece == null)
+                {
+                    piece = new BagItemEx(item);
+                }
+                else
+                {
+                    piece.SetBagItemEx(item);
+                }
+                mEquipmentList.Add(piece);
                 changeEquipment(item.part, item.meshId, item.matId, item.strength_lv);
             }
         }

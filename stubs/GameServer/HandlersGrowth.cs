@@ -355,8 +355,14 @@ namespace GameServer
             private void PreImprove(short seq, byte[] body)
             {
                 HallPreImproveItem req = Wire.Read<HallPreImproveItem>(body);
+                GrImproveQuote(GrFindEquipment(req.itemSerId), seq);
+            }
+
+            // The next level's price and attributes of a piece (5440's reply); after an improvement it comes unasked,
+            // so the improve window quotes the level that follows.
+            private void GrImproveQuote(BagItem item, short seq)
+            {
                 HallRspForPreImproveItem rsp = new HallRspForPreImproveItem();
-                BagItem item = GrFindEquipment(req.itemSerId);
                 ImproveData d = Growth.improve;
                 if (item == null)
                 {
@@ -437,6 +443,10 @@ namespace GameServer
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_IMPR_EQUIPMENT, rsp, seq,
                     code == IMPROVE_OK ? "\"" + item.name + "\" to level " + next + ", gold " + p.gold + ", stones " + p.stone : "refused, code " + code);
+                if (code == IMPROVE_OK)
+                {
+                    GrImproveQuote(item, 0);
+                }
             }
 
             // ---------- combat power (job 69) ----------
