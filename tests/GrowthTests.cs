@@ -92,6 +92,19 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Null(mForge.Play(Part("growth-improve-again.steps", "BackBtn", false)).Failure);
     }
 
+    // The bag window's character panel wakes with the player's model (a blank placeholder of its art).
+    [Fact]
+    public void The_character_panel_wakes_with_the_players_model()
+    {
+        Steps steps = mForge.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/bagBtn\"", "wait 0.3");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.False(mForge.Logged("Exception in DHBagWindowCharPanel.Awake"));
+        Assert.NotNull(((DHBagWindowCharPanel)Object.FindObjectOfType(typeof(DHBagWindowCharPanel))).GetAvatar());
+        // the header's gold in ten thousands, its unit from the language table
+        Assert.Equal(DHPlayer.GetGoldAmount() / 10000 + "\u00d710k", Forge.Label("UI Root/MainPanel/BagWindowPanel(Clone)/Header/Money/Gold"));
+        Assert.Null(mForge.Play("press \"UI Root/MainPanel/BagWindowPanel(Clone)/BackBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+    }
+
     [Fact]
     public void A_piece_of_low_quality_cannot_be_salvaged()
     {
