@@ -100,7 +100,16 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.True(steps.Failure == null, steps.Failure);
         Assert.False(mForge.Logged("Exception in DHBagWindowCharPanel.Awake"));
         Assert.NotNull(((DHBagWindowCharPanel)Object.FindObjectOfType(typeof(DHBagWindowCharPanel))).GetAvatar());
-        // the header's gold in ten thousands, its unit from the language table
+        Assert.Null(mForge.Play("press \"UI Root/MainPanel/BagWindowPanel(Clone)/BackBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+    }
+
+    // The window's header shows gold of 10000 or more in ten thousands, with its unit from the language table (the
+    // key showed raw before).
+    [Fact]
+    public void The_headers_gold_shows_its_unit_as_text()
+    {
+        Steps steps = mForge.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/bagBtn\"", "wait 0.3");
+        Assert.True(steps.Failure == null, steps.Failure);
         Assert.Equal(DHPlayer.GetGoldAmount() / 10000 + "\u00d710k", Forge.Label("UI Root/MainPanel/BagWindowPanel(Clone)/Header/Money/Gold"));
         Assert.Null(mForge.Play("press \"UI Root/MainPanel/BagWindowPanel(Clone)/BackBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
     }
