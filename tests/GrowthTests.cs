@@ -77,6 +77,43 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Equal(1, DHMain.playerFunction.EquipListFindItemById(900002).strength_lv);
     }
 
+    // The window keeps the worn piece that the player's updates change in place: after two more improvements it
+    // shows the piece's new level and quotes the next one's price.
+    [Fact]
+    public void After_two_improvements_the_window_shows_the_new_level_and_price()
+    {
+        const string IMPR = "UI Root/MainPanel/BagWindowPanel(Clone)/Improvement/";
+        Steps steps = mForge.Play(Part("growth-improve-again.steps", "BackBtn", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(3, mForge.Smith.player.equipArr.Single(i => i.ser_id == 900002).strength_lv);
+        Assert.Equal("Smith's Helm [99FF33]+3", Forge.Label(IMPR + "Attrs/Name1"));
+        Assert.Equal("Smith's Helm [99FF33]+4", Forge.Label(IMPR + "Attrs/Name2"));
+        Assert.Equal("400", Forge.Label(IMPR + "Price/Gold/Label"));
+        Assert.Null(mForge.Play(Part("growth-improve-again.steps", "BackBtn", false)).Failure);
+    }
+
+    // The bag window's character panel wakes with the player's model (a blank placeholder of its art).
+    [Fact]
+    public void The_character_panel_wakes_with_the_players_model()
+    {
+        Steps steps = mForge.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/bagBtn\"", "wait 0.3");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.False(mForge.Logged("Exception in DHBagWindowCharPanel.Awake"));
+        Assert.NotNull(((DHBagWindowCharPanel)Object.FindObjectOfType(typeof(DHBagWindowCharPanel))).GetAvatar());
+        Assert.Null(mForge.Play("press \"UI Root/MainPanel/BagWindowPanel(Clone)/BackBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+    }
+
+    // The window's header shows gold of 10000 or more in ten thousands, with its unit from the language table (the
+    // key showed raw before).
+    [Fact]
+    public void The_headers_gold_shows_its_unit_as_text()
+    {
+        Steps steps = mForge.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/bagBtn\"", "wait 0.3");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(DHPlayer.GetGoldAmount() / 10000 + "\u00d710k", Forge.Label("UI Root/MainPanel/BagWindowPanel(Clone)/Header/Money/Gold"));
+        Assert.Null(mForge.Play("press \"UI Root/MainPanel/BagWindowPanel(Clone)/BackBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+    }
+
     [Fact]
     public void A_piece_of_low_quality_cannot_be_salvaged()
     {
@@ -169,8 +206,8 @@ public class GrowthTests : IClassFixture<Forge>
         Steps steps = mForge.PlayFile("growth-clean.steps");
         Assert.True(steps.Failure == null, steps.Failure);
         Assert.True(mForge.Logged("(1 locked)"));
-        // the helm (V30A15, improved once to V31A16): V locked, A one up
-        Assert.Equal("V31A17Q1", mForge.Smith.player.equipArr.Single(i => i.ser_id == 900002).attr);
+        // the helm (V30A15, improved three times to V33A18): V locked, A one up
+        Assert.Equal("V33A19Q1", mForge.Smith.player.equipArr.Single(i => i.ser_id == 900002).attr);
         Assert.Equal(crystals - 5, mForge.Smith.player.money);
     }
 
