@@ -271,6 +271,10 @@ public class GrowthTests : IClassFixture<Forge>
         Transform rows = GameObject.Find("DeadImproveQueryWindow(Clone)/Rows").transform;
         Assert.Equal(new[] { "player", "bag", "improve", "skill", "clean", "inlay" },
             Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).name).ToArray());
+        // recounted by the improvements and the clean (stored 1200): the rows' sum, level 1000, pieces 715, their levels
+        // 30, skills 16 and the clean row, the worn pieces' attributes (S40D20 and V33A19; 105 at the start)
+        Assert.Equal("1873", Forge.Label("DeadImproveQueryWindow(Clone)/Current"));
+        Assert.Equal("112/1000", rows.Find("clean").GetComponent<DHStrongItem>().RadioLabel.text);
         Assert.Null(mForge.Play(Part("growth-combat-power.steps", "CloseBtn", false)).Failure);
     }
 }

@@ -161,6 +161,8 @@ namespace GameServer
         public int perStrength = 5;
         public int perSkillLevel = 8;
         public int perGem = 20;
+        // for each point of a worn piece's attributes that a clean raises
+        public int perClean = 1;
         public int fullLevel = 1000;
         public int fullEquipment = 5000;
         public int fullStrength = 3000;
@@ -434,6 +436,7 @@ namespace GameServer
                     item.strength_lv = next;
                     item.attr = GrImprovedAttr(item.attr);
                     item.combatPower += Growth.combatPower.perStrength;
+                    GrRecountCombatPower();
                     rsp.player = p;
                     if (!GrIsWorn(item))
                     {
@@ -454,6 +457,14 @@ namespace GameServer
             [Handles(MsgNode.E_CMD.E_CS_MSG_HALL_REQ_COMBAT_POWER)]
             private void CombatPower(short seq, byte[] body)
             {
+                CombatPowerResponse rsp = GrCombatPowerRows();
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_COMBAT_POWER, rsp, seq, "combat power " + mCharacter.player.combatPower + " of " + rsp.fullCombatPower);
+            }
+
+            // The window's rows, each from the player state and the growth block; the recommended power is the sum of
+            // the rows' fulls (it was the sum of the currents, the player's own power).
+            private CombatPowerResponse GrCombatPowerRows()
+            {
                 CombatPowerData d = Growth.combatPower;
                 Player p = mCharacter.player;
                 CombatPowerResponse rsp = new CombatPowerResponse();
@@ -465,12 +476,22 @@ namespace GameServer
                 rsp.fullStrength = d.fullStrength;
                 rsp.currentSkill = p.skill.Sum(s => s.level) * d.perSkillLevel;
                 rsp.fullSkill = d.fullSkill;
-                rsp.currentClean = 0;
+                // the worn pieces' attributes that a clean raises (it was always 0)
+                rsp.currentClean = p.equipArr.Sum(i => System.Text.RegularExpressions.Regex.Matches(GrBonusAttr(i.attr), "\\d+")
+                    .Cast<System.Text.RegularExpressions.Match>().Sum(m => int.Parse(m.Value))) * d.perClean;
                 rsp.fullClean = d.fullClean;
                 rsp.currentInlay = p.equipArr.Sum(i => GrGemCount(i.attr)) * d.perGem;
                 rsp.fullInlay = d.fullInlay;
-                rsp.fullCombatPower = rsp.currentLevel + rsp.currentEquipment + rsp.currentStrength + rsp.currentSkill + rsp.currentClean + rsp.currentInlay;
-                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_COMBAT_POWER, rsp, seq, "combat power " + rsp.fullCombatPower);
+                rsp.fullCombatPower = rsp.fullLevel + rsp.fullEquipment + rsp.fullStrength + rsp.fullSkill + rsp.fullClean + rsp.fullInlay;
+                return rsp;
+            }
+
+            // The character's combat power (the window's "Current"), recounted after a change of the pieces: the
+            // rows' sum (the stored value was never recounted).
+            private void GrRecountCombatPower()
+            {
+                CombatPowerResponse r = GrCombatPowerRows();
+                mCharacter.player.combatPower = r.currentLevel + r.currentEquipment + r.currentStrength + r.currentSkill + r.currentClean + r.currentInlay;
             }
 
 
@@ -1130,6 +1151,7 @@ namespace GameServer
                         .Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value));
                     item.attr = mCharacter.cleanedAttr[item.ser_id] + rest;
                     mCharacter.cleanedAttr.Remove(item.ser_id);
+                    GrRecountCombatPower();
                     rsp.player = mCharacter.player;
                     if (!GrIsWorn(item))
                     {
