@@ -4,7 +4,7 @@
 //   type <path> <text>     the text into the UIInput at <path> (a path holding spaces is written in "quotes")
 //   drag <from> <to>       a press on <from> held DRAG_HOLD s, then moved over <to> and let go there (OnDrop)
 //   wait <seconds>
-//   until <text>           until a line of the run's output contains <text>, at most 30 s
+//   until <text>           until a line of the run's output contains <text>, at most 30 s (lines in the order written)
 //   touch <path>           a tap on the screen where the main camera shows the scene object at <path>
 //   joystick <dx> <dy> <seconds>   the joystick pushed dx,dy pixels from its centre and held
 // A part of a path "Name[n]" is the n-th (from 0) of its parent's children named Name, e.g. one of a list's
@@ -478,6 +478,14 @@ public static class RunOutput
 
     public static void Poll()
     {
+        lock (sFollowedPart)
+        {
+            PollFollowed();
+        }
+    }
+
+    private static void PollFollowed()
+    {
         if (sFollowed == null || !File.Exists(sFollowed))
         {
             return;
@@ -574,6 +582,9 @@ public static class RunOutput
             {
                 if (c == '\n')
                 {
+                    // the followed file's lines written before this one come first (they were kept only on the next
+                    // frame's Poll, after the client's lines of the frame, and `until` could take them out of order)
+                    Poll();
                     Add(mPart.ToString().TrimEnd('\r'));
                     mPart.Clear();
                 }
