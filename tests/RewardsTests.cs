@@ -106,6 +106,32 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Contains("The gift code NOPE is not valid.", Prompts());
     }
 
+    // Job 48: the guild reward (top 3 guilds) taken by a member of a guild of the player state; the rank reward (top 10
+    // of the level list) refused to a level 1 character.
+    [Fact]
+    public void A_guild_reward_is_taken_by_a_top_3_guilds_member_and_a_rank_reward_refused_outside_the_top_10()
+    {
+        var guild = mTown.State.guilds[0];
+        var member = new server::GameServer.GuildMemberState { cid = Me.player.cid };
+        guild.members.Add(member);
+        long gold = Me.player.gold;
+        Steps steps;
+        try
+        {
+            steps = Play("rewards-rewards-ranks.steps", false);
+        }
+        finally
+        {
+            guild.members.Remove(member);
+        }
+        Assert.Equal("rewards-rewards-ranks.steps:17: press \"UI Root/MainPanel/RewardWindow(Clone)/Main/Activity/Drag/00007/ReceiveBtn\": 'UI Root/MainPanel/"
+            + "RewardWindow(Clone)/Main/Activity/Drag/00007/ReceiveBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
+        Assert.Contains("activity:4:3", Me.rewards.claimed);
+        Assert.DoesNotContain("activity:2:10", Me.rewards.claimed);
+        Assert.Equal(gold + 2000, DHMain.playerFunction.mGold);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/RewardWindow(Clone)/CloseBtn\"").Failure);
+    }
+
     [Fact]
     public void With_no_gift_code_typed_nothing_is_sent()
     {
@@ -205,20 +231,23 @@ public class RewardsTests : IClassFixture<Town>
 
     private int Potions()
     {
-        return Me.bag.Where(b => b.part == 0 && b.iconId == 0 && b.quality == 1).Sum(b => b.amount);
+        return Me.bag.Where(b => b.part == 4100 && b.iconId == 1001 && b.quality == 1).Sum(b => b.amount);
     }
 
     [Fact]
-    public void The_exchange_window_makes_a_festival_exchange()
+    public void The_exchange_window_makes_a_festival_exchange_with_the_characters_own_potions()
     {
         long gold = Me.player.gold;
         int potions = Potions();
+        Cmd.BagItem own = Me.bag.First(b => b.ser_id == 1);    // the Red Potions a new character has
+        int ownPotions = own.amount;
         Play("rewards-exchange.steps");
+        Assert.Equal(ownPotions - 3, own.amount);
         Assert.Equal(potions - 3, Potions());
         Assert.Contains(Me.bag, b => b.typeId == 1003);
         Assert.Equal(gold + 1000, Me.player.gold);
         Assert.Equal(gold + 1000, DHMain.playerFunction.mGold);
-        Assert.Equal(potions - 3, DHMain.playerFunction.CalculateItemsAmount(0, 0, 1));
+        Assert.Equal(potions - 3, DHMain.playerFunction.CalculateItemsAmount(4100, 1001, 1));
     }
 
     [Fact]
@@ -244,6 +273,19 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Equal(gold + 300, DHMain.playerFunction.mGold);
         Assert.Equal(items + 1, Me.bag.Count);
         Assert.Equal(1, Me.rewards.mineFreeUsed);
+    }
+
+    // Job 52: the list's buttons are one radio group: the mine's button after the luck card's shows the mine's page again.
+    [Fact]
+    public void The_mines_button_after_the_luck_cards_shows_the_mines_page_again()
+    {
+        Play("rewards-activity-pages.steps");
+        Transform root = GameObject.Find("UI Root/MainPanel/ActivityWindow(Clone)/Root").transform;
+        Assert.True(root.Find("Models/Grid/1/0").GetComponent<UICheckbox>().isChecked);
+        Assert.False(root.Find("Models/Grid/1/1").GetComponent<UICheckbox>().isChecked);
+        Assert.True(root.Find("Pages/Mine/Root").gameObject.activeSelf);
+        Assert.False(root.Find("Pages/LuckCard/Root").gameObject.activeSelf);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/ActivityWindow(Clone)/Root/CloseBtn\"").Failure);
     }
 
     // The query that the client opens when crystals are short: its text, then it is closed with the activity window.
@@ -405,6 +447,27 @@ public class VipTests : IClassFixture<VipTown>
             + "NewRechargeWindow(Clone)/RechargePanel/Reward/ReceiveBtn' takes no tap (its collider is off or its layer is outside the UI camera's mask)", steps.Failure);
         Assert.Equal(Localization.GetValue("DAY_FIRST_RECHARGE"), GameObject.Find("UI Root/MainPanel/NewRechargeWindow(Clone)/RechargePanel/Reward/Title").GetComponent<UILabel>().text);
         Assert.False(mTown.Logged("<- E_LC_MSG_RECV_DAY_RECHARGE_REWARD"));
+    }
+
+    // Job 46: with a recharge today in the player state (billing stays unpaid), the day's recharge reward is taken.
+    [Fact]
+    public void With_a_recharge_today_the_days_recharge_reward_is_taken()
+    {
+        Character valen = mTown.State.FindAccount("vip").characters[0];
+        valen.rewards.dayRecharge = 60;
+        long gold = valen.player.gold;
+        Steps steps;
+        try
+        {
+            steps = Play("rewards-dayrecharge-get.steps");
+        }
+        finally
+        {
+            valen.rewards.dayRecharge = 0;
+        }
+        Assert.Null(steps.Failure);
+        Assert.Equal(gold + 1000, valen.player.gold);
+        Assert.Equal(gold + 1000, DHMain.playerFunction.mGold);
     }
 
     // Job 54: ten rolls, paid with the character's bound crystals.

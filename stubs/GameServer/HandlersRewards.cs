@@ -144,6 +144,8 @@ namespace GameServer
     public class RewardsProgress
     {
         public long totalRecharge;
+        // the crystals recharged today (the day's recharge reward needs some)
+        public long dayRecharge;
         // 0 not paid, 1 paid and the first-pay reward not taken, 2 taken (DHMain.m_firstPayStatus)
         public int firstRechargeStatus;
         public List<string> claimed = new List<string>();
@@ -285,7 +287,7 @@ namespace GameServer
                 // the first recharge's reward until it is taken, then the day's recharge reward
                 info.rechargeReward = Progress.firstRechargeStatus != 2
                     ? FirstPayReward()
-                    : WithState(Rewards.dayRechargeReward, "day:" + RewardDay, false);
+                    : WithState(Rewards.dayRechargeReward, "day:" + RewardDay, Progress.dayRecharge > 0);
                 return info;
             }
 
@@ -340,10 +342,20 @@ namespace GameServer
             [Handles(MsgNode.E_CMD.E_LC_MSG_RECV_DAY_RECHARGE_REWARD)]
             private void RecvDayRechargeReward(short seq, byte[] body)
             {
-                // the day's reward needs a recharge that day: an unpaid stand-in never reaches it
+                // the day's reward needs a recharge that day (the player state's dayRecharge: billing stays unpaid)
                 ReceiveDayRechargeRewardRsp rsp = new ReceiveDayRechargeRewardRsp();
-                rsp.msg = RewardMsg(REWARD_NOT_REACHED, "Recharge today first.");
-                Send(MsgNode.E_CMD.E_LC_MSG_RECV_DAY_RECHARGE_REWARD_RSP, rsp, seq, "refused: no recharge today");
+                string key = "day:" + RewardDay;
+                if (Progress.dayRecharge <= 0 || Progress.claimed.Contains(key))
+                {
+                    rsp.msg = Progress.dayRecharge <= 0 ? RewardMsg(REWARD_NOT_REACHED, "Recharge today first.") : RewardMsg(REWARD_TAKEN, "The reward has been received.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_RECV_DAY_RECHARGE_REWARD_RSP, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                Progress.claimed.Add(key);
+                rsp.bag = GrantItems(Rewards.dayRechargeReward);
+                rsp.player = mCharacter.player;
+                rsp.msg = RewardMsg(REWARD_OK);
+                Send(MsgNode.E_CMD.E_LC_MSG_RECV_DAY_RECHARGE_REWARD_RSP, rsp, seq, key + " received");
             }
             // ---- rewards window (job 48) ----
 
@@ -359,11 +371,24 @@ namespace GameServer
                 return row.typeValue == taken + 1 && Progress.lastLoginReward != RewardDay;
             }
 
-            // Rank (2), duel (3), guild (4): the character's rank reaches the row's (1 best; 0 not ranked).
+            // Rank (2: the character's place in the level list), duel (3: its arena place), guild (4: its guild's place):
+            // the rank reaches the row's (1 best; 0 not ranked). Rank and guild were always 0 (never reached).
             private bool ActivityReached(RewardInfo row)
             {
-                int rank = row.rewardType == 3 ? mCharacter.player.currentPkBilling : 0;
+                int rank = row.rewardType == 3 ? mCharacter.player.currentPkBilling : row.rewardType == 2 ? LevelPlace() : GuildPlace();
                 return rank > 0 && rank <= row.typeValue;
+            }
+
+            private int LevelPlace()
+            {
+                RankList(c => (long)c.player.p_lv * 1000000000L + c.player.curr_exp, (c, b) => c.player.lvBilling = b);
+                return mCharacter.player.lvBilling;
+            }
+
+            private int GuildPlace()
+            {
+                GuildState guild = mServers.State.guilds.FirstOrDefault(g => g.members.Any(m => m.cid == mCharacter.player.cid));
+                return guild == null ? 0 : GuildRank(guild);
             }
 
             [Handles(MsgNode.E_CMD.eCmdGetNormalRewardInfo)]
