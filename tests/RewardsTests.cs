@@ -615,3 +615,35 @@ public class PromotionTests : IClassFixture<PromotionTown>
         Object.Destroy(query.gameObject);
     }
 }
+
+// Help others (job 50) needs the social window, which a new character doesn't have yet (its task opens it): Wenna
+// (account helper, past that task) helps her friend Aldric (account leader, a second client in his stage).
+public class HelperTown : SocialTown
+{
+    public HelperTown() : base("helper", string.Empty, null)
+    {
+    }
+}
+
+public class LivenessHelpTests : IClassFixture<HelperTown>
+{
+    private readonly HelperTown mTown;
+
+    public LivenessHelpTests(HelperTown town)
+    {
+        mTown = town;
+    }
+
+    // The liveness window's help-others task, then help given to Aldric from the social window: the start of his
+    // stage's run confirms it (2523) and the task counts one.
+    [Fact]
+    public void Help_given_after_the_liveness_windows_help_others_task_is_counted()
+    {
+        SocialTown.Other aldric = mTown.StartOther("leader", "rewards-liveness-help-other.steps");
+        Steps steps = mTown.PlayFile("rewards-liveness-help.steps");
+        Assert.True(0 == mTown.End(aldric), aldric.Output);
+        Assert.Null(steps.Failure);
+        Assert.Equal(1, mTown.State.FindAccount("helper").characters[0].rewards.livenessCounts[4]);
+        Assert.False(DHLivenessWindow.ClickHelpOtherButton);
+    }
+}

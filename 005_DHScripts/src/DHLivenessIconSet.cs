@@ -242,6 +242,8 @@ public class DHLivenessIconSet : MonoBehaviour
                 OpenWorldMap();
                 break;
             case DHLivenessType.eHelpOther:
+                // the help given next is confirmed by the stage's init (2523); nothing set the flag, so it never was
+                DHLivenessWindow.ClickHelpOtherButton = true;
                 OpenWorldChat();
                 break;
             case DHLivenessType.eCallHelp:
