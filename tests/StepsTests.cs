@@ -49,5 +49,6 @@ public class StepsTests : IClassFixture<Town>
             RunOutput.Follow(null);
         }
         Assert.Null(steps.Failure);
+        Assert.True(steps.Done);
     }
 }
