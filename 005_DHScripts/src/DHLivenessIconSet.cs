@@ -242,7 +242,7 @@ public class DHLivenessIconSet : MonoBehaviour
                 OpenWorldMap();
                 break;
             case DHLivenessType.eHelpOther:
-                // the help given next is confirmed by the stage's init (2523); nothing set the flag, so it never was
+                // the help given next is confirmed by the stage's init (2523)
                 DHLivenessWindow.ClickHelpOtherButton = true;
                 OpenWorldChat();
                 break;
