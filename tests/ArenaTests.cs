@@ -61,6 +61,22 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(5150, DHPlayer.GetGoldAmount());
     }
 
+    // Job 56: the honour tab (the arena's places best first, the honour chests), the chest of 100 honour taken into the
+    // bag, the honour shop's good bought for exploit (the arena window still open after B).
+    [Fact]
+    public void C0_an_honour_chest_and_an_honour_shop_good_are_taken()
+    {
+        var me = mTown.State.FindAccount("arena").characters[0];
+        long honor = me.player.honor;
+        Assert.Null(mTown.Play(From("arena-honour.steps", "Tabs/Honour")).Failure);
+        Assert.Equal(new[] { "Ysolde", "Bram", "Hild", "Valka", "Osric" }, Jjc.curHonourInfo.pkTopInfo.Select(a => a.characterShow.name));
+        Assert.True(mTown.Logged("-> E_LC_MSG_JJC_RSP_GET_EXCHANGE_TBOX_LIST honour " + honor + ": 100 1, 1000 0"));
+        Assert.Equal(honor - 100, DHMain.playerFunction.hv);
+        Assert.Equal(70, me.player.exploit);
+        Assert.Equal(1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Honour Chest").Sum(i => i.amount));
+        Assert.Equal(1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Great Red Potion").Sum(i => i.amount));
+    }
+
     // Job 59: the territory window with the price of a search; closed again (the arena window of the tests before
     // closed first).
     [Fact]
@@ -108,6 +124,23 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(1, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
         UILabel record = DHTowerOfBabelMain.Self.m_recordPanel.GetComponentsInChildren<UILabel>().Single(l => l.text.Contains("floor"));
         Assert.Equal("Valka cleared floor 1: 500 exp, 100 gold", record.text);
+    }
+
+    // Job 55: with no reset left (D used it) one is bought; the auto dare passes a floor without a fight, the fast dare
+    // the rest up to the best floor for its price; the bought reset takes the tower back to floor 0.
+    [Fact]
+    public void E0_the_tower_is_auto_and_fast_dared_and_a_bought_reset_used()
+    {
+        var me = mTown.State.FindAccount("arena").characters[0];
+        long crystals = me.player.money;
+        Assert.Null(mTown.Play(From("arena-tower-auto.steps", "BuyBtn")).Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_TOWER_QUICK_DARE_RSP_10205 floor 2 passed"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_TOWER_FAST_DARE_RSP_10210 floors 3-12 passed"));
+        Assert.Equal(12, me.tower.records.Last().layer);
+        Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
+        Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.canBuyReset);
+        // the reset's 20 crystals, the fast dare's 10
+        Assert.Equal(crystals - 30, me.player.money);
     }
 
     // Job 58: the world boss's page, its reward ranks, the challenge into the boss's scene (the tower window of the

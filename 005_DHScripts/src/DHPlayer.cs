@@ -292,6 +292,8 @@ public class DHPlayer : DHCharacter
         m_teamId = player.teamId;
         combatPower = player.combatPower;
         exploit = player.exploit;
+        // the arena's honour (the window's label, the chests' check) is the player's honor; nothing set it
+        hv = player.honor;
         RankAC = player.acBilling;
         RankForces = player.attackBilling;
         RankLV = player.lvBilling;

@@ -48,6 +48,12 @@ namespace GameServer
         public int towerResets = 1;
         public Price towerResetPrice = new Price { price = 20, priceType = 5 };
         public int floorScene = 961000;
+        // the resets that can be bought a day, by VIP level (the last for the levels above), and the fast dare's price
+        public List<int> towerBuys = new List<int>();
+        public Price towerFastPrice = new Price();
+
+        // the honour (job 56): the chests that honour opens, the honour shop's goods (paid in exploit, price type 3)
+        public HonorData honor = new HonorData();
 
         // the territory (job 59): the price of a search (goldType 0 gold, 1 crystals)
         public int landSearchPrice = 100;
@@ -57,6 +63,12 @@ namespace GameServer
         {
             return scenes.FirstOrDefault(s => s.id == id);
         }
+    }
+
+    public class HonorData
+    {
+        public List<PkExChangeInfo> chests = new List<PkExChangeInfo>();
+        public List<BagItem> store = new List<BagItem>();
     }
 
     // A character's arena record: the challenges used today, the purchases made, the best place, the fights
@@ -70,6 +82,8 @@ namespace GameServer
         public int won;
         public int suffered;
         public int held;
+        // the honour chests taken (their cost in honour)
+        public List<int> chests = new List<int>();
         public List<PkLogEntry> log = new List<PkLogEntry>();
     }
 
@@ -86,6 +100,7 @@ namespace GameServer
         public int floor;
         public int best;
         public int resets;
+        public int bought;
         public List<TowerRewardInfo> records = new List<TowerRewardInfo>();
     }
 
@@ -429,6 +444,67 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_PK_LOG, rsp, seq, rsp.challengeArenaLog.Count + " challenge(s), " + rsp.beChallengeArenaLog.Count + " suffered");
             }
 
+            // The honour rank: the places of the arena, best first, with the honour a place earns.
+            [Handles(MsgNode.E_CMD.CMD_PK_ARENA_TOP)]
+            private void PkArenaTop(short seq, byte[] body)
+            {
+                RspPkArenaTop rsp = new RspPkArenaTop { currentBilling = mCharacter.player.currentPkBilling, honorIncome = PkInfo().honorIncome };
+                foreach (Character c in mServers.State.AllCharacters().Where(c => c.player.currentPkBilling > 0).OrderBy(c => c.player.currentPkBilling))
+                {
+                    rsp.pkTopInfo.Add(new ArenaInfo { characterShow = ShowOf(c), characterBilling = c.player.currentPkBilling });
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_HONOUR_INFO, rsp, seq, string.Join(", ", rsp.pkTopInfo.Select(a => a.characterBilling + " " + a.characterShow.name)));
+            }
+
+            // A chest's state: -1 taken, 1 the honour reaches its cost, 0 not yet.
+            private PkExChangeInfo ChestOf(PkExChangeInfo chest)
+            {
+                int state = mCharacter.pk.chests.Contains(chest.costHonor) ? -1 : mCharacter.player.honor >= chest.costHonor ? 1 : 0;
+                return new PkExChangeInfo { bagItem = chest.bagItem, costHonor = chest.costHonor, state = state };
+            }
+
+            [Handles(MsgNode.E_CMD.CMD_GET_HONOR_TREASUREBOX_LIST)]
+            private void HonorChests(short seq, byte[] body)
+            {
+                RspGetHonorTreasureBoxList rsp = new RspGetHonorTreasureBoxList();
+                rsp.list.AddRange(Arena.honor.chests.Select(ChestOf));
+                Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_GET_EXCHANGE_TBOX_LIST, rsp, seq, "honour " + mCharacter.player.honor + ": " + string.Join(", ", rsp.list.Select(c => c.costHonor + " " + c.state)));
+            }
+
+            // A chest taken for its honour: 853 no such chest, 855 taken before, 226 honour short, 222 no room; 852 taken.
+            [Handles((MsgNode.E_CMD)8082)]
+            private void ExchangeHonorChest(short seq, byte[] body)
+            {
+                ExchangeHonorTreasureBox req = Wire.Read<ExchangeHonorTreasureBox>(body);
+                PkExChangeInfo chest = Arena.honor.chests.FirstOrDefault(c => c.costHonor == req.costHonor);
+                RspExchangeHonorTreasureBox rsp = new RspExchangeHonorTreasureBox();
+                int code = chest == null ? 853 : ChestOf(chest).state == -1 ? 855 : mCharacter.player.honor < chest.costHonor ? 226 : FreeBagIndex() < 0 ? 222 : 852;
+                rsp.msg = Code(code);
+                if (code == 852)
+                {
+                    mCharacter.player.honor -= chest.costHonor;
+                    mCharacter.pk.chests.Add(chest.costHonor);
+                    rsp.bag = Changes(AddToBag(chest.bagItem));
+                    rsp.player = mCharacter.player;
+                }
+                Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_EXCHANGE_TBOX, rsp, seq, code == 852 ? string.Format("{0} for {1} honour, {2} left", chest.bagItem.name, chest.costHonor, mCharacter.player.honor) : "refused " + code);
+            }
+
+            // The honour shop's goods (bought with 5120 as the NPC store's, by their ser_id: HonorStoreGood).
+            [Handles(MsgNode.E_CMD.CMD_HONOR_STORE)]
+            private void HonorStore(short seq, byte[] body)
+            {
+                HonorStoreResponse rsp = new HonorStoreResponse();
+                rsp.itemArr.AddRange(Arena.honor.store);
+                Send(MsgNode.E_CMD.E_LC_MSG_JJC_RSP_HONOR_SHOP_LIST, rsp, seq, string.Join(", ", rsp.itemArr.Select(i => i.name + " " + i.price)));
+            }
+
+            private PNPC.SellItem HonorStoreGood(long id)
+            {
+                BagItem item = Arena.honor.store.FirstOrDefault(i => i.ser_id == id);
+                return item == null ? null : new PNPC.SellItem { item = item };
+            }
+
             #endregion
 
             #region Tower of Babel (job 55)
@@ -441,11 +517,11 @@ namespace GameServer
                 info.highestRecord = t.best;
                 info.currLayer = t.floor;
                 info.quickLayer = t.best;
-                info.resetNumber = Math.Max(Arena.towerResets - t.resets, 0);
+                info.resetNumber = Math.Max(Arena.towerResets + t.bought - t.resets, 0);
                 info.resetPrice = Arena.towerResetPrice;
-                info.canBuyReset = 0;
+                info.canBuyReset = TowerBuysLeft();
                 info.resetNumberPerBuy = 1;
-                info.fastDarePrice = new Price();
+                info.fastDarePrice = Arena.towerFastPrice;
                 info.fightForce = -1;
                 info.recordList.AddRange(t.records);
                 return info;
@@ -481,7 +557,7 @@ namespace GameServer
             {
                 TowerRecord t = mCharacter.tower;
                 RspTowerResetLayer rsp = new RspTowerResetLayer();
-                if (t.resets >= Arena.towerResets || t.floor == 0)
+                if (t.resets >= Arena.towerResets + t.bought || t.floor == 0)
                 {
                     rsp.msg = Code(1122, "No reset left.");
                     Send(MsgNode.E_CMD.E_LC_MSG_TOWER_RESET_LAYER_RSP_10203, rsp, seq, "refused: no reset left");
@@ -490,8 +566,89 @@ namespace GameServer
                 t.resets++;
                 t.floor = 0;
                 rsp.currLayer = 0;
-                rsp.resetNumber = Arena.towerResets - t.resets;
+                rsp.resetNumber = Arena.towerResets + t.bought - t.resets;
                 Send(MsgNode.E_CMD.E_LC_MSG_TOWER_RESET_LAYER_RSP_10203, rsp, seq, "floor 0, " + rsp.resetNumber + " reset(s) left");
+            }
+
+            // The resets that can still be bought today (the state's by VIP level).
+            private int TowerBuysLeft()
+            {
+                List<int> buys = Arena.towerBuys;
+                return buys.Count == 0 ? 0 : Math.Max(buys[Math.Min(mCharacter.player.vipLv, buys.Count - 1)] - mCharacter.tower.bought, 0);
+            }
+
+            // A floor passed without its fight (the auto and fast dares): its reward given and kept for the record panel.
+            private TowerRewardInfo PassTowerFloor(TowerFloor floor)
+            {
+                TowerRecord t = mCharacter.tower;
+                t.floor = floor.id - Arena.floorScene;
+                TowerRewardInfo reward = new TowerRewardInfo { layer = t.floor, exp = floor.exp, gold = floor.gold };
+                t.records.Add(reward);
+                mCharacter.player.curr_exp += floor.exp;
+                mCharacter.player.gold += floor.gold;
+                return reward;
+            }
+
+            // The floors the auto and fast dares pass: the next ones up to the best floor, as far as the state lists them.
+            private List<TowerFloor> FloorsToBest(int count)
+            {
+                TowerRecord t = mCharacter.tower;
+                return Enumerable.Range(t.floor + 1, Math.Max(Math.Min(t.best - t.floor, count), 0))
+                    .Select(n => Arena.towerFloors.FirstOrDefault(f => f.id == Arena.floorScene + n)).TakeWhile(f => f != null).ToList();
+            }
+
+            // The auto dare: the next floor passed, up to the best floor (1122 past it).
+            [Handles(MsgNode.E_CMD.E_LC_MSG_TOWER_QUICK_DARE_REQ_10204)]
+            private void TowerQuickDare(short seq, byte[] body)
+            {
+                fireResultInfo rsp = new fireResultInfo();
+                TowerFloor floor = FloorsToBest(1).FirstOrDefault();
+                if (floor == null)
+                {
+                    rsp.msg = Code(1122, "No floor below the best is left.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_TOWER_QUICK_DARE_RSP_10205, rsp, seq, "refused: floor " + mCharacter.tower.floor + ", best " + mCharacter.tower.best);
+                    return;
+                }
+                rsp.rewardInfo = PassTowerFloor(floor);
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_TOWER_QUICK_DARE_RSP_10205, rsp, seq, string.Format("floor {0} passed: +{1} exp, +{2} gold", rsp.rewardInfo.layer, floor.exp, floor.gold));
+            }
+
+            // The fast dare: every floor up to the best passed at once, for its price.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_TOWER_FAST_DARE_REQ_10209)]
+            private void TowerFastDare(short seq, byte[] body)
+            {
+                fastfireResult rsp = new fastfireResult();
+                List<TowerFloor> floors = FloorsToBest(Arena.towerLayers);
+                if (floors.Count == 0 || !PayPrice(Arena.towerFastPrice))
+                {
+                    rsp.msg = Code(1122, floors.Count == 0 ? "No floor below the best is left." : "The price can't be paid.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_TOWER_FAST_DARE_RSP_10210, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                rsp.rewardInfo.AddRange(floors.Select(PassTowerFloor));
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_TOWER_FAST_DARE_RSP_10210, rsp, seq, string.Format("floors {0}-{1} passed", floors[0].id - Arena.floorScene, mCharacter.tower.floor));
+            }
+
+            // A reset bought: refused when the day's purchases (by VIP level) are made or the price can't be paid.
+            [Handles(MsgNode.E_CMD.E_LC_MSG_TOWER_BUY_RESET_REQ_10206)]
+            private void TowerBuyReset(short seq, byte[] body)
+            {
+                TowerRecord t = mCharacter.tower;
+                RspTowerBuyReset rsp = new RspTowerBuyReset();
+                if (TowerBuysLeft() <= 0 || !PayPrice(Arena.towerResetPrice))
+                {
+                    rsp.msg = Code(1122, TowerBuysLeft() <= 0 ? "No purchase left." : "The price can't be paid.");
+                    Send(MsgNode.E_CMD.E_LC_MSG_TOWER_BUY_RESET_RSP_10207, rsp, seq, "refused: " + rsp.msg.msg);
+                    return;
+                }
+                t.bought++;
+                rsp.resetNumber = TowerInfo().resetNumber;
+                rsp.canBuyReset = TowerBuysLeft();
+                rsp.nextPrice = (int)Arena.towerResetPrice.price;
+                rsp.player = mCharacter.player;
+                Send(MsgNode.E_CMD.E_LC_MSG_TOWER_BUY_RESET_RSP_10207, rsp, seq, rsp.resetNumber + " reset(s) left, " + rsp.canBuyReset + " purchase(s) left");
             }
 
             // SYSTEM_ENTERED_SCENE of a tower floor: only the next floor (1122 else), run as a stage is (the battle
@@ -528,13 +685,9 @@ namespace GameServer
                 {
                     return false;
                 }
+                TowerRewardInfo reward = PassTowerFloor(floor);
                 TowerRecord t = mCharacter.tower;
-                t.floor = floor.id - Arena.floorScene;
                 t.best = Math.Max(t.best, t.floor);
-                TowerRewardInfo reward = new TowerRewardInfo { layer = t.floor, exp = floor.exp, gold = floor.gold };
-                t.records.Add(reward);
-                mCharacter.player.curr_exp += floor.exp;
-                mCharacter.player.gold += floor.gold;
                 babelResultInfo result = new babelResultInfo { exp = reward, player = mCharacter.player, result = t.floor >= Arena.towerLayers ? 2 : 1, nextFightForce = -1 };
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_TOWER_RESULT_10208, result, 0, string.Format("floor {0} won: +{1} exp, +{2} gold", t.floor, floor.exp, floor.gold));
                 return true;

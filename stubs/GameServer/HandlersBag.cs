@@ -139,7 +139,7 @@ namespace GameServer
                 return new Message { code = code, msg = text ?? string.Empty };
             }
 
-            // Pays a price from the character's money: 0 gold, 5 crystals, 1 crystals then bound crystals, 2 stone.
+            // Pays a price from the character's money: 0 gold, 5 crystals, 1 crystals then bound crystals, 2 stone, 3 exploit (the honour shop's).
             private bool Pay(long price, int priceType)
             {
                 Player p = mCharacter.player;
@@ -162,6 +162,10 @@ namespace GameServer
                     case 2:
                         if (p.stone < price) return false;
                         p.stone -= (int)price;
+                        return true;
+                    case 3:
+                        if (p.exploit < price) return false;
+                        p.exploit -= price;
                         return true;
                 }
                 return false;
@@ -604,7 +608,7 @@ namespace GameServer
                 HallRspForBuy rsp = new HallRspForBuy();
                 // the goods of the scene's NPCs (state.json "npcs": an NPC's itemArr; a good's item ser_id is the id a buy names)
                 PNPC.SellItem good = mServers.State.npcs.Where(n => n.scene == mCharacter.scene && (req.npc_id == 0 || n.npc.cid == req.npc_id))
-                    .SelectMany(n => n.npc.itemArr).FirstOrDefault(g => g.item.ser_id == req.item_id) ?? GuildStoreGood(req.item_id);
+                    .SelectMany(n => n.npc.itemArr).FirstOrDefault(g => g.item.ser_id == req.item_id) ?? GuildStoreGood(req.item_id) ?? HonorStoreGood(req.item_id);
                 int amount = Math.Max(req.amount, 1);
                 long price = good == null ? 0 : good.item.price * amount;
                 // 236: not sold here; 222: no room in the bag; 237: not enough money of the price's kind
