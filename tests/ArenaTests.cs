@@ -77,6 +77,29 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Great Red Potion").Sum(i => i.amount));
     }
 
+    // Job 56: a fight lost to a stronger copy: back on the opponents' tab, place 1 (Ysolde) challenged, her copy's strikes
+    // reported until the player falls; the loss reported and the places unchanged.
+    [Fact]
+    public void C1_the_arena_fight_against_a_stronger_copy_is_lost()
+    {
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/JJCWindow(Clone)/Root/Tabs/JJC\"", "wait 0.5").Failure);
+        Assert.Null(mTown.Play(From("arena-pk-lost.steps", "PkList/Table/1/PkBtn")).Failure);
+        Assert.True(mTown.Logged("<- BATTLE_BEING_HIT"));
+        Assert.True(mTown.Logged("-> E_LC_MSG_JJC_RSP_PK_RESULT lost against Ysolde: rank 4 -> 4"));
+        Assert.Equal(1, mTown.State.FindCharacter(3000004).player.currentPkBilling);
+        Assert.Equal(4, DHMain.playerFunction.RankPk);
+    }
+
+    // Job 56: the fight against place 2 (Bram, whose copy walks up and strikes) won: place 4 -> 2.
+    [Fact]
+    public void C2_the_arena_fight_against_place_2_is_won()
+    {
+        Assert.Null(mTown.Play(From("arena-pk-place-2.steps", "PkList/Table/2/PkBtn")).Failure);
+        Assert.True(mTown.Logged("-> E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED Bram hp 0"));
+        Assert.Equal(2, DHMain.playerFunction.RankPk);
+        Assert.Equal(4, mTown.State.FindCharacter(3000005).player.currentPkBilling);
+    }
+
     // Job 59: the territory window with the price of a search; closed again (the arena window of the tests before
     // closed first).
     [Fact]
@@ -117,8 +140,6 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         steps = mTown.Play(lines.Skip(next).Take(again - next).ToArray());
         Assert.Null(steps.Failure);
         Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_INIT_SCENE tower floor 961002"));
-        // back in town the arena window opens again (B's challenge asked for it and was not sent): closed
-        Assert.Null(mTown.Play("press \"UI Root/MainPanel/JJCWindow(Clone)/Root/CloseBtn\"", "wait 0.5").Failure);
         steps = mTown.Play(lines.Skip(again).ToArray());
         Assert.Null(steps.Failure);
         Assert.Equal(1, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
