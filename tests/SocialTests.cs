@@ -56,7 +56,9 @@ public class SocialTests : IClassFixture<SocialTown>
             }
             for (int i = 0; i < FoldButtons.Length; i++)
             {
-                if (GameObject.Find(FoldButtons[i]).GetComponent<UICheckbox>().isChecked != folded[i])
+                // none out of town (a step failed in a battle): the test's own failure is the one shown
+                GameObject fold = GameObject.Find(FoldButtons[i]);
+                if (fold != null && fold.GetComponent<UICheckbox>().isChecked != folded[i])
                 {
                     mTown.Play("press \"" + FoldButtons[i] + "\"", "wait 0.5");
                 }
