@@ -134,17 +134,17 @@ public class Client : IDisposable
         return Play(new Steps("inline", lines));
     }
 
-    // A step file of tests/steps, by name.
-    public Steps PlayFile(string name)
+    // A step file of tests/steps, by name; `look` looks at the client after each frame, for what shows only on the way.
+    public Steps PlayFile(string name, Action look = null)
     {
-        return Play(Steps.FromFile(Path.Combine(AppContext.BaseDirectory, "steps", name)));
+        return Play(Steps.FromFile(Path.Combine(AppContext.BaseDirectory, "steps", name)), look);
     }
 
-    private Steps Play(Steps steps)
+    private Steps Play(Steps steps, Action look = null)
     {
         mPlaying = true;
         mFrom = RunOutput.Count;
-        RunUntil(() => { steps.Act(); return steps.Finished; }, (int)Steps.UNTIL_SECONDS * 10);
+        RunUntil(() => { steps.Act(); look?.Invoke(); return steps.Finished; }, (int)Steps.UNTIL_SECONDS * 10);
         return steps;
     }
 }

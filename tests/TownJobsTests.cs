@@ -108,14 +108,11 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.False(DHTaskManager.checkIfOpenRefining());
         long gold = DHMain.playerFunction.mGold;
         string notice = null;
-        Steps steps = Steps.FromFile(Path.Combine(AppContext.BaseDirectory, "steps", "town-71-fold.steps"));
-        mTown.RunUntil(() =>
+        Steps steps = mTown.PlayFile("town-71-fold.steps", () =>
         {
-            steps.Act();
             DHTutorialNewFoldBtnEffect effect = DHTutorialRefiningOpen.instance != null ? DHTutorialRefiningOpen.instance.GetComponentInChildren<DHTutorialNewFoldBtnEffect>() : null;
             notice = effect != null ? effect.labelOfTitle.text : notice;
-            return steps.Finished;
-        }, 120);
+        });
         Assert.Null(steps.Failure);
         Assert.Equal("A new forge function is open.", notice);
         Assert.Equal(71000003, DHTaskManager.getTaskId(DHTaskManager.DHTaskKind.eMainTask));
@@ -288,13 +285,8 @@ public class TownPasswordTests : IClassFixture<TownPasswordTests.KeyTown>
     public void A_wrong_old_password_is_refused_and_the_right_one_changes_it()
     {
         bool refused = false;
-        Steps steps = Steps.FromFile(Path.Combine(AppContext.BaseDirectory, "steps", "town-7-change.steps"));
-        mTown.RunUntil(() =>
-        {
-            refused |= UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).Cast<PopupWindow>().Any(p => p.m_tipLabel.text == "The old password is wrong.");
-            steps.Act();
-            return steps.Finished;
-        }, 60);
+        Steps steps = mTown.PlayFile("town-7-change.steps",
+            () => refused |= UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).Cast<PopupWindow>().Any(p => p.m_tipLabel.text == "The old password is wrong."));
         Assert.Null(steps.Failure);
         Assert.True(refused, "the wrong old password was not refused");
         Assert.False(mTown.Logged("Wrong account or password"));
