@@ -582,8 +582,8 @@ public static class RunOutput
             {
                 if (c == '\n')
                 {
-                    // the followed file's lines written before this one come first (they were kept only on the next
-                    // frame's Poll, after the client's lines of the frame, and `until` could take them out of order)
+                    // the followed file's lines written before this one come first, so `until` takes the lines in
+                    // the order they were written
                     Poll();
                     Add(mPart.ToString().TrimEnd('\r'));
                     mPart.Clear();

@@ -108,8 +108,8 @@ public class DHJoystick : MonoBehaviour
         DHPlayer player = DHMain.playerFunction;
         if (player != null)
         {
-            // The player's own walk ends the task's navigation, as a tap on the floor does (DHSceneTouch); left on, a
-            // navigation that a portal refused kept every other portal shut (DHPortal.playerEnter)
+            // The player's own walk ends the task's navigation, as a tap on the floor does (DHSceneTouch), so that
+            // another portal than the navigation's takes the player (DHPortal.playerEnter)
             player.IsTaskNavi = false;
             // One step ahead on the ground plane: screen x is world x, screen y is world z.
             Vector3 target = player.T_transform.position + new Vector3(mDirection.x, 0f, mDirection.y);

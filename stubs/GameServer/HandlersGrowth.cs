@@ -462,7 +462,7 @@ namespace GameServer
             }
 
             // The window's rows, each from the player state and the growth block; the recommended power is the sum of
-            // the rows' fulls (it was the sum of the currents, the player's own power).
+            // the rows' fulls.
             private CombatPowerResponse GrCombatPowerRows()
             {
                 CombatPowerData d = Growth.combatPower;
@@ -476,7 +476,7 @@ namespace GameServer
                 rsp.fullStrength = d.fullStrength;
                 rsp.currentSkill = p.skill.Sum(s => s.level) * d.perSkillLevel;
                 rsp.fullSkill = d.fullSkill;
-                // the worn pieces' attributes that a clean raises (it was always 0)
+                // the worn pieces' attributes that a clean raises
                 rsp.currentClean = p.equipArr.Sum(i => System.Text.RegularExpressions.Regex.Matches(GrBonusAttr(i.attr), "\\d+")
                     .Cast<System.Text.RegularExpressions.Match>().Sum(m => int.Parse(m.Value))) * d.perClean;
                 rsp.fullClean = d.fullClean;
@@ -487,7 +487,7 @@ namespace GameServer
             }
 
             // The character's combat power (the window's "Current"), recounted after a change of the pieces: the
-            // rows' sum (the stored value was never recounted).
+            // rows' sum.
             private void GrRecountCombatPower()
             {
                 CombatPowerResponse r = GrCombatPowerRows();

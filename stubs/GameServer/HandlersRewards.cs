@@ -372,7 +372,7 @@ namespace GameServer
             }
 
             // Rank (2: the character's place in the level list), duel (3: its arena place), guild (4: its guild's place):
-            // the rank reaches the row's (1 best; 0 not ranked). Rank and guild were always 0 (never reached).
+            // the rank reaches the row's (1 best; 0 not ranked).
             private bool ActivityReached(RewardInfo row)
             {
                 int rank = row.rewardType == 3 ? mCharacter.player.currentPkBilling : row.rewardType == 2 ? LevelPlace() : GuildPlace();

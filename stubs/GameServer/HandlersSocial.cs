@@ -935,8 +935,7 @@ namespace GameServer
                 // the members by the damage of their last fight of the boss (its scene fought as the world boss's:
                 // the arena's bossScenes), then by contribution; the percent of the guild's whole damage
                 List<Character> members = g.members.OrderByDescending(m => m.contribution).Select(m => mServers.State.FindCharacter(m.cid)).Where(c => c != null).ToList();
-                long damage;
-                Func<Character, long> damageOf = c => c.bossDamage.TryGetValue(b.instanceId, out damage) ? damage : 0;
+                Func<Character, long> damageOf = c => c.bossDamage.GetValueOrDefault(b.instanceId);
                 long total = members.Sum(damageOf);
                 int rank = 1;
                 foreach (Character c in members.OrderByDescending(damageOf))
