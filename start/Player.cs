@@ -22,11 +22,10 @@ public class Player
         mName = name;
     }
 
-    public static bool Press(GameObject button)
+    public static void Press(GameObject button)
     {
         bool taken = UICamera.Click(button);
         Console.WriteLine("[player] " + (taken ? "presses " : "can't press ") + button.name + " in " + Application.loadedLevelName);
-        return taken;
     }
 
     public static void Type(GameObject input, string text)

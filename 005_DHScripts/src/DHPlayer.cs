@@ -292,7 +292,7 @@ public class DHPlayer : DHCharacter
         m_teamId = player.teamId;
         combatPower = player.combatPower;
         exploit = player.exploit;
-        // the arena's honour (the window's label, the chests' check) is the player's honor; nothing set it
+        // the arena's honour (the window's label, the chests' check) is the player's honor
         hv = player.honor;
         RankAC = player.acBilling;
         RankForces = player.attackBilling;
