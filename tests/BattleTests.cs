@@ -194,6 +194,7 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
     {
         public readonly Steps Steps;
         public readonly bool RatingShown, Answered, Rated, PickedUp;
+        public readonly int[] Potions;
 
         public Fought() : base("fighter", string.Empty)
         {
@@ -208,6 +209,7 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
             {
                 Steps = Play(lines.Skip(rated).ToArray());
                 PickedUp = Logged("-> E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP Red Potion into the bag");
+                Potions = DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Select(i => i.amount).ToArray();
             }
         }
     }
@@ -238,6 +240,7 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
             Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
         }
         int items = DHMain.playerFunction.mBagItemList.Count;
+        int potions = DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount);
         Steps steps = mTown.Play(
             "press \"UI Root/MainPanel/MainUI/HallUI/pveBtn\"", "until -> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP", "wait 0.5",
             "press \"UI Root/MainPanel/InstanceMap(Clone)/mapPanel/pages/MapPage(Clone)/drag/items/InstanceMapItem(Clone)/titleBtn\"",
@@ -245,8 +248,9 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
             "press \"UI Root/MainPanel/InstanceMap(Clone)/modePanel/rewards/template(Clone)\"",
             "until -> E_LC_MSG_BATTLE_REQ_REWARD_RSP reward of 2 star(s)", "wait 0.5");
         Assert.Null(steps.Failure);
-        Assert.Equal(items + 1, DHMain.playerFunction.mBagItemList.Count);
-        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 3);
+        // its three potions join the fighter's stack
+        Assert.Equal(items, DHMain.playerFunction.mBagItemList.Count);
+        Assert.Equal(potions + 3, DHMain.playerFunction.mBagItemList.Single(i => i.name == "Red Potion").amount);
     }
 
     [Fact]
@@ -254,9 +258,8 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
     {
         Assert.Null(mTown.Steps.Failure);
         Assert.True(mTown.PickedUp);
-        // the fighter's five potions, and the one picked up in a place of its own
-        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 5);
-        Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 1);
+        // the one picked up joins the fighter's stack of five
+        Assert.Equal(new[] { 6 }, mTown.Potions);
     }
 }
 
@@ -390,6 +393,36 @@ public class BattlePickUpFullBagTests : IClassFixture<BattlePickUpFullBagTests.F
         Assert.Single(BattleWindowMain.Self.DropList);
         Assert.True(BattleWindowMain.Self.DropList[0].mDropItemScript.HasEnter);
         Assert.Single(DHMain.playerFunction.mBagItemList);
+    }
+}
+
+// A potion dropped with the bag full (job 64), with the full bag's account (packrat, 15 items in 15 places, five of
+// them Red Potions): the client sends the pick-up, as the potion can stack, and it joins the potions' stack.
+public class BattlePickUpStackTests : IClassFixture<BattlePickUpStackTests.Packrat>
+{
+    public class Packrat : Town
+    {
+        public Packrat() : base("packrat", string.Empty)
+        {
+        }
+    }
+
+    private readonly Packrat mTown;
+
+    public BattlePickUpStackTests(Packrat town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void A_potion_picked_up_with_the_bag_full_joins_its_stack()
+    {
+        Steps steps = mTown.PlayFile("battle-fight.steps");
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP Red Potion into the bag"));
+        Assert.True(DHMain.playerFunction.BagIsFull());
+        Assert.Equal(15, DHMain.playerFunction.mBagItemList.Count);
+        Assert.Equal(6, DHMain.playerFunction.mBagItemList.Single(i => i.name == "Red Potion").amount);
     }
 }
 

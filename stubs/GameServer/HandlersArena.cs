@@ -858,7 +858,7 @@ namespace GameServer
                 rsp.bag = new HallRspForOpenBag();
                 foreach (BagItem item in items)
                 {
-                    rsp.bag.item_arr.Add(PutInBag(item));
+                    rsp.bag.item_arr.Add(AddToBag(item));
                 }
                 rsp.item.AddRange(items);
                 rsp.player = mCharacter.player;

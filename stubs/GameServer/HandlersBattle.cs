@@ -236,7 +236,7 @@ namespace GameServer
                 mCharacter.battle.rewardsGot.Add(key);
                 rsp.msg = new Message { code = 267 };
                 rsp.bag = new HallRspForOpenBag();
-                rsp.bag.item_arr.Add(PutInBag(reward.item));
+                rsp.bag.item_arr.Add(AddToBag(reward.item));
                 rsp.rewards.Add(new SenceRewardsInfo { reqStars = reward.reqStars, rewardItem = reward.item, isGot = 1 });
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_REQ_REWARD_RSP, rsp, seq, "reward of " + req.stars + " star(s): " + reward.item.name);
@@ -245,23 +245,6 @@ namespace GameServer
             private bool BagFull()
             {
                 return mCharacter.bag.Count >= mCharacter.player.bag_capacity;
-            }
-
-            // The item moved into the bag's first free slot with a new serial id; the bag's change.
-            private BagItem PutInBag(BagItem item)
-            {
-                BagItem put = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(item));
-                put.ser_id = mServers.State.AllCharacters().SelectMany(c => c.bag.Concat(c.player.equipArr)).Select(b => b.ser_id).DefaultIfEmpty(1000).Max() + 1;
-                int index = 0;
-                while (mCharacter.bag.Any(b => b.bag_index == index))
-                {
-                    index++;
-                }
-                put.bag_index = index;
-                put.amount = Math.Max(put.amount, 1);
-                put.is_new = 1;
-                mCharacter.bag.Add(put);
-                return put;
             }
 
             // SYSTEM_ENTERED_SCENE of a stage: its INIT_SCENE (or the refusal), then BATTLE_SKILL_INIT, which the
@@ -577,7 +560,7 @@ namespace GameServer
                 }
             }
 
-            // A drop picked up: into the bag's first free slot; 226 when the bag is full, 275 when it is gone.
+            // A drop picked up: onto a stack of its kind or into the bag's first free slot; 226 when the bag has no room, 275 when it is gone.
             [Handles(MsgNode.E_CMD.e_cs_battle_item_pick_up)]
             private void ItemPickUp(short seq, byte[] body)
             {
@@ -590,7 +573,8 @@ namespace GameServer
                     Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP, rsp, seq, "refused: no drop " + req.id);
                     return;
                 }
-                if (BagFull())
+                BagItem put = AddToBag(drop);
+                if (put == null)
                 {
                     rsp.msg = new Message { code = 226 };
                     Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP, rsp, seq, "refused: the bag is full");
@@ -598,7 +582,7 @@ namespace GameServer
                 }
                 mStage.Drops.Remove(req.id);
                 rsp.bag = new HallRspForOpenBag();
-                rsp.bag.item_arr.Add(PutInBag(drop));
+                rsp.bag.item_arr.Add(put);
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP, rsp, seq, drop.name + " into the bag");
             }
