@@ -425,6 +425,31 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
+    // Maren changes her offer twice (her Red Potion, then 500 gold beside it): Orrin's side of her offer shows each
+    // change with no exception; he leaves the trade.
+    [Fact]
+    public void T15a_Trade_offer_changed_twice_by_the_other_side()
+    {
+        WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
+        {
+            SocialTown.Other other = mTown.StartOther("player2", "social-trade-change-other.steps");
+            string offered = null, gold = null;
+            Steps steps = mTown.PlayBeside(other, "social-trade-change.steps", () =>
+            {
+                GameObject slot = GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root/Other/Slots/Slot0");
+                DHBaseItem item = slot == null ? null : slot.GetComponent<DHSocialTradeItemSlot>().Item;
+                offered = item != null && item.m_bagItem != null ? item.m_bagItem.name : offered;
+                GameObject label = GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root/Other/Gold");
+                gold = label != null && label.GetComponent<UILabel>().text.Length > 0 ? label.GetComponent<UILabel>().text : gold;
+            });
+            Assert.True(0 == mTown.End(other), other.Output);
+            Assert.Null(steps.Failure);
+            Assert.False(mTown.Logged("NullReferenceException"));
+            Assert.Equal("Red Potion", offered);
+            Assert.Equal("500", gold);
+        });
+    }
+
     // Maren turns the trade down: Orrin's waiting ends and the town says so; no trade window opens.
     [Fact]
     public void T16_Trade_refused_by_the_other_side()

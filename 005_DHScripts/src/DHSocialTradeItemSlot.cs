@@ -41,6 +41,13 @@ public class DHSocialTradeItemSlot : DHUIItemSlot
             Messenger.Broadcast<long, bool>("GreyIconSet", Item.m_bagItem.ser_id, false);
         }
         Clear();
+        // Clear leaves the slot's own icon as it was: it goes blank too, so that the next item (the other
+        // side's, built without an atlas) takes the icon afresh
+        if (icon != null)
+        {
+            icon.atlas = null;
+            icon.enabled = false;
+        }
     }
 
     public override void DoubleClickHandler()
