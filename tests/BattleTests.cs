@@ -138,7 +138,8 @@ public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran
 // The world map's other instances (job 60), with the map resources' account (level 1, the third instance open, its
 // updateVer newer than the client's): the Shore's instance (level 10) refused by the client's level check; then the
 // map resources' update: the resource list from the login server's getMap, its package downloaded and unpacked, the
-// new version kept; the instance then goes on to its own request and into its first stage. In name order.
+// new version kept; the instance then goes on to its own request and into its first stage, the last of the stage data,
+// whose result opens the next difficulty. In name order.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleMapUpdateTests : IClassFixture<BattleMapUpdateTests.Traveller>
 {
@@ -183,6 +184,27 @@ public class BattleMapUpdateTests : IClassFixture<BattleMapUpdateTests.Traveller
         Assert.Null(Object.FindObjectOfType(typeof(DHInstanceMapUpdateWindow)));
         Assert.True(mTown.RunUntil(() => DHAppManager.m_isFinishLoading && Object.FindObjectsOfType(typeof(DHEnemy)).Length > 0, 5));
         Assert.Equal(930301, DHMain.currentScene.m_sceneId);
+    }
+
+    // Stage 930301, the last of the stage data, beaten: its result opens the next difficulty at the first stage (the
+    // client's openStage list, one entry a difficulty, from the town's INIT_SCENE); the first instance's mode panel
+    // offers Normal and Hard, and Hard's first stage is entered at that difficulty.
+    [Fact]
+    public void C_the_last_stage_opens_the_next_difficulty()
+    {
+        string hard = null;
+        Steps steps = mTown.PlayFile("battle-difficulty.steps", () =>
+        {
+            GameObject item = GameObject.Find("UI Root/MainPanel/InstanceMap(Clone)/modePanel/difficulty/Difficulty1");
+            hard = item != null ? item.GetComponentInChildren<UILabel>().text : hard;
+        });
+        Assert.Null(steps.Failure);
+        Assert.Contains("Hard", hard);
+        Assert.Equal(new[] { 930301, 930101 }, mTown.State.FindAccount("traveller").characters[0].battle.openStage);
+        Assert.Equal(new[] { 930301, 930101 }, InstanceMapWindowMain.mStaOpenStage);
+        Assert.Equal(2, DHMain.roomDefficulty);
+        Assert.True(mTown.RunUntil(() => DHAppManager.m_isFinishLoading && Object.FindObjectsOfType(typeof(DHEnemy)).Length > 0, 5));
+        Assert.Equal(930101, DHMain.currentScene.m_sceneId);
     }
 }
 
@@ -247,6 +269,17 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
         Assert.Null(steps.Failure);
         Assert.Equal(items + 1, DHMain.playerFunction.mBagItemList.Count);
         Assert.Contains(DHMain.playerFunction.mBagItemList, i => i.name == "Red Potion" && i.amount == 3);
+    }
+
+    // The fighter's 80 experience and the two kills' 20 reach level 1's 100: level 2, with the table's 150 to the next,
+    // as the kill's player update carries them.
+    [Fact]
+    public void The_kills_raise_the_level()
+    {
+        Assert.Null(mTown.Steps.Failure);
+        Assert.Equal(2, DHMain.playerFunction.lv);
+        Assert.Equal(0, DHMain.playerFunction.m_currExp);
+        Assert.Equal(150, DHMain.playerFunction.m_nextExp);
     }
 
     [Fact]
@@ -457,14 +490,17 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
 }
 
 // Team (job 65): Aldric (account leader) in the first stage invites his friend Wenna (account helper, a second
-// client), who agrees from her notice and comes into his stage run: each is shown to the other (CREATE_PC). Then
-// she calls for help from town and comes into his stage so; and his call for help to her in town is refused. In
+// client), who agrees from her notice and comes into his stage run: each is shown to the other (CREATE_PC); she stays
+// for the stage's result. Then she calls for help from town and comes into his stage so; and his call for help to her in town is refused. In
 // name order.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
 {
     public class Leader : SocialTown
     {
+        // Wenna's client of the first test, which stays in his stage for its result
+        public Other Wenna;
+
         public Leader() : base("leader", string.Empty, null)
         {
         }
@@ -477,14 +513,15 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         mTown = town;
     }
 
+    // Her steps go on to the stage's result (battle-team-result-other.steps), ended in the third test.
     [Fact]
     public void A_an_invited_friend_joins_the_stage()
     {
-        SocialTown.Other wenna = mTown.StartOther("helper", "battle-team-other.steps");
-        Steps steps = mTown.PlayFile("battle-team.steps");
-        Assert.True(0 == mTown.End(wenna), wenna.Output);
+        mTown.Wenna = mTown.StartOther("helper", "battle-team-result-other.steps");
+        Steps steps = mTown.PlayBeside(mTown.Wenna, "battle-team.steps");
         Assert.Null(steps.Failure);
         Assert.True(WennaIsTeammate());
+        Assert.True(mTown.WaitFor("-> E_LC_MESSAGE_TYPE_BATTLE_CREATE_PC Aldric"));
     }
 
     // The stage beaten with Wenna in the run: the friendship after the result is a point for her, his friend.
@@ -496,6 +533,20 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         Assert.Null(steps.Failure);
         Assert.Equal(before + 1, DHMain.playerFunction.mfriendShip);
         Assert.Contains("Friendship +1", Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text));
+    }
+
+    // Wenna, in the room as he beats the stage, gets his hits and the deaths with their experience, the next wave, the end
+    // of the last (her friendship follows) and her own result, kept in her progress; both earn the team star.
+    [Fact]
+    public void A_the_teammate_gets_the_stage_and_its_result()
+    {
+        Assert.True(0 == mTown.End(mTown.Wenna, 120), mTown.Wenna.Output);
+        var wenna = mTown.State.FindAccount("helper").characters[0];
+        var aldric = mTown.State.FindAccount("leader").characters[0];
+        Assert.Equal(20, wenna.player.curr_exp);
+        Assert.Equal(new[] { 1, 1, 1 }, wenna.battle.stars[930101].Take(3));
+        Assert.Equal(1, aldric.battle.stars[930101][2]);
+        Assert.Equal(930102, wenna.battle.openStage[0]);
     }
 
     // Call for help: Wenna, in town, picks her friend Aldric in his stage from the social window and presses Help;

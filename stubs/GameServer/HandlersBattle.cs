@@ -1,8 +1,9 @@
 // Stand-in for the game server's battle side: the world map's ratings, an instance's stage panel and its star
 // rewards, a stage run as its replies need - the player's PC, waves of enemies from the player state's stage data,
 // client-reported hits taking hp by one fixed rule (a hit takes the attacker's attackMax; an enemy that survives
-// a hit strikes back with its own attack), deaths with their drop, the result and its friendship - and potions,
-// revival, pick-up and the idle hook's time. The stages, enemies and prices are the player state's "battle" block.
+// a hit strikes back with its own attack), deaths with their drop and experience (a level up at next_exp), the result
+// and its friendship, each to every player of a team's room - and potions, revival, pick-up and the idle hook's time.
+// The stages, enemies, prices and the experience table are the player state's "battle" block.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,6 +37,8 @@ namespace GameServer
         // the idle hook: the time a new character has and the time packs on sale (id, seconds, crystals)
         public int hookTime = 1800;
         public List<HookTimeItem> hookTimePrice = new List<HookTimeItem>();
+        // the experience from each level to the next (level 1's first); past its end, its last
+        public List<int> nextExp = new List<int>();
     }
 
     public class InstanceInfo
@@ -113,7 +116,8 @@ namespace GameServer
                 public readonly Dictionary<long, Enemy> Enemies = new Dictionary<long, Enemy>();
                 public readonly Dictionary<long, BagItem> Drops = new Dictionary<long, BagItem>();
                 public DateTime Start = DateTime.UtcNow;
-                public bool Hurt;
+                // the room's players who took a hit
+                public readonly HashSet<Connection> Hurt = new HashSet<Connection>();
                 public int Reborn;
                 public bool Over;
                 // the room's players: the one who started the stage, then those who joined by invite
@@ -301,7 +305,7 @@ namespace GameServer
                 stage.Describe(init, mCharacter.player);
                 init.detail = "W" + stage.waves.Count;
                 init.autoAttackLimit = 0;
-                Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("stage {0} map {1}, {2} wave(s)", stage.id, stage.mapId, stage.waves.Count));
+                Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("stage {0} map {1} difficulty {2}, {3} wave(s)", stage.id, stage.mapId, mStage.Difficulty, stage.waves.Count));
                 SendSkillInit();
                 return true;
             }
@@ -384,12 +388,41 @@ namespace GameServer
                     });
                 }
                 Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_SHOW_NPC, show, 0,
-                    string.Format("wave {0}/{1}: {2} enem{3}", mStage.Wave + 1, mStage.Stage.waves.Count, show.npc.Count, show.npc.Count == 1 ? "y" : "ies"));
+                    string.Format("wave {0}/{1}: {2} enem{3}", mStage.Wave + 1, mStage.Stage.waves.Count, show.npc.Count, show.npc.Count == 1 ? "y" : "ies") + ForMember);
+            }
+
+            // In a team, what each player of the room gets is logged with its name.
+            private string ForMember
+            {
+                get { return mStage.Members.Count > 1 ? " for " + mCharacter.player.name : string.Empty; }
+            }
+
+            // This player and the room's others.
+            private List<Connection> Room()
+            {
+                List<Connection> room = RoomOthers();
+                room.Insert(0, this);
+                return room;
+            }
+
+            // Experience gained: a level up each time it reaches next_exp, the new level's next_exp from the table.
+            private void GainExp(int exp)
+            {
+                Player p = mCharacter.player;
+                p.curr_exp += exp;
+                while (p.next_exp > 0 && p.curr_exp >= p.next_exp)
+                {
+                    p.curr_exp -= p.next_exp;
+                    p.p_lv++;
+                    p.next_exp = Battle.nextExp.Count > 0 ? Battle.nextExp[Math.Min(p.p_lv, Battle.nextExp.Count) - 1] : p.next_exp;
+                    Log("   " + p.name + " reaches level " + p.p_lv + ", next at " + p.next_exp);
+                }
             }
 
             // The player's hits: each takes the player's attackMax from the enemy's hp (the fixed rule); a dead
-            // enemy leaves its drop; an enemy that lives strikes back with its attack. The last death of a wave
-            // brings the next wave, the last wave's the result.
+            // enemy leaves its drop and its experience to each player of the room; an enemy that lives strikes back
+            // with its attack. The room's other players see the hits and deaths as the server's. The last death of a
+            // wave brings the next wave, the last wave's the result.
             [Handles(MsgNode.E_CMD.BATTLE_CLIENT_SKILL_HITTED)]
             private void ClientSkillHitted(short seq, byte[] body)
             {
@@ -429,14 +462,24 @@ namespace GameServer
                         dead.dropItemArr.Add(new BattleCharacterDead.DropItem { dropType = 1, item = item });
                     }
                     rsp.characterDeadArr.Add(dead);
-                    mCharacter.player.curr_exp += enemy.Info.exp;
                 }
+                List<Connection> room = Room();
+                room.ForEach(m => m.GainExp(rsp.characterDeadArr.Sum(d => d.exp)));
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED, rsp, seq, "skill " + req.sid + ": " +
                     string.Join(", ", rsp.states.skillStatus.Select(s => "cid " + s.cid + " hp " + s.currHp)) + (rsp.characterDeadArr.Count > 0 ? ", " + rsp.characterDeadArr.Count + " dead" : string.Empty));
-                foreach (BattleCharacterDead dead in rsp.characterDeadArr)
+                foreach (Connection m in room)
                 {
-                    Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_CHARACTER_DEAD, dead, 0, "cid " + dead.cid + ", " + dead.dropItemArr.Count + " drop(s)");
+                    if (m != this)
+                    {
+                        BattleBeHittedByServer seen = new BattleBeHittedByServer { player = m.mCharacter.player, skillStates = rsp.states };
+                        seen.characterDeadArr.AddRange(rsp.characterDeadArr);
+                        m.Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_BE_HITTED_BY_SERVER, seen, 0, "hits of " + mCharacter.player.name + ", " + seen.characterDeadArr.Count + " dead" + m.ForMember);
+                    }
+                    foreach (BattleCharacterDead dead in rsp.characterDeadArr)
+                    {
+                        m.Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_CHARACTER_DEAD, dead, 0, "cid " + dead.cid + ", " + dead.dropItemArr.Count + " drop(s)" + m.ForMember);
+                    }
                 }
                 WorldBossHurt(rsp.states.skillStatus.Sum(s => s.hpChange));
                 foreach (Enemy enemy in strikers)
@@ -458,7 +501,7 @@ namespace GameServer
                 }
                 long damage = Math.Min(attr.hp, enemy.Info.attack);
                 attr.hp -= damage;
-                mStage.Hurt = true;
+                mStage.Hurt.Add(this);
                 BattleServerSkillHitted hit = new BattleServerSkillHitted { cid = enemy.Cid };
                 hit.beHittedCntx = new BattleBeHittedByServer { player = mCharacter.player };
                 hit.beHittedCntx.skillStates = new BattleSkillStates { attackerCid = enemy.Cid };
@@ -484,38 +527,46 @@ namespace GameServer
                 CombatAttr attr = mCharacter.player.attr;
                 long damage = Math.Min(attr.hp, enemy.Info.attack);
                 attr.hp -= damage;
-                mStage.Hurt = true;
+                mStage.Hurt.Add(this);
                 BattleBeHittedByServer rsp = new BattleBeHittedByServer { player = mCharacter.player };
                 rsp.skillStates = new BattleSkillStates { attackerCid = enemy.Cid, sid = req.sid };
                 rsp.skillStates.skillStatus.Add(new SkillState { cid = mCharacter.player.cid, hpChange = damage, currHp = attr.hp });
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_BE_HITTED_BY_SERVER, rsp, seq, "player hp " + attr.hp);
             }
 
+            // The end of a wave, for each player of the room: the next wave, or the end of the last and the result.
             private void EndWave()
             {
                 mStage.Wave++;
+                List<Connection> room = Room();
                 if (mStage.Wave < mStage.Stage.waves.Count)
                 {
-                    ShowWave();
+                    room.ForEach(m => m.ShowWave());
                     return;
                 }
                 mStage.Over = true;
-                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_END_OF_LAST_WAVE, null, 0, "stage " + mStage.Stage.id + " cleared");
+                room.ForEach(m => m.Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_END_OF_LAST_WAVE, null, 0, "stage " + mStage.Stage.id + " cleared" + m.ForMember));
                 // a tower floor's and a world boss's end are the arena's (HandlersArena.cs)
                 if (TowerFloorWon() || WorldBossKilled())
                 {
                     return;
                 }
-                // the stars: solo, within the instance's time, in a team (never here), without a hit taken; the
-                // result shows 2 for a star earned now, 1 for one earned before, 0 for one not earned
+                room.ForEach(m => m.StageResult());
+            }
+
+            // This player's result of the stage, kept in its progress. The stars: solo, within the instance's time, in a
+            // team, without a hit taken; the result shows 2 for a star earned now, 1 for one earned before, 0 for one
+            // not earned.
+            private void StageResult()
+            {
                 InstanceInfo inst = FindInstance(mStage.Stage.id / 100 * 100);
                 int seconds = (int)(DateTime.UtcNow - mStage.Start).TotalSeconds;
                 List<int> earned = new List<int>
                 {
                     1,
                     inst == null || seconds <= inst.reqTimes ? 1 : 0,
-                    0,
-                    mStage.Hurt ? 0 : 1,
+                    mStage.Members.Count > 1 ? 1 : 0,
+                    mStage.Hurt.Contains(this) ? 0 : 1,
                 };
                 BattleProgress p = mCharacter.battle;
                 List<int> old;
@@ -527,15 +578,21 @@ namespace GameServer
                 p.stars[mStage.Stage.id] = stars.Select(s => s > 0 ? 1 : 0).ToList();
                 int best;
                 p.times[mStage.Stage.id] = p.times.TryGetValue(mStage.Stage.id, out best) && best > 0 ? Math.Min(best, seconds) : seconds;
-                // the next stage of the stage data opens at this difficulty
+                // the next stage of the stage data opens at this difficulty; after the last stage, the next
+                // difficulty (as far as the instances describe difficulties) opens at the first stage
                 StageInfo next = mServers.State.battle.stages.Where(s => s.id > mStage.Stage.id).OrderBy(s => s.id).FirstOrDefault();
                 if (next != null && HighestStage(mStage.Difficulty) < next.id && mStage.Difficulty <= p.openStage.Count)
                 {
                     p.openStage[mStage.Difficulty - 1] = next.id;
                 }
+                else if (next == null && mStage.Difficulty == p.openStage.Count && p.openStage.Count < Battle.instances.Max(i => i.copys.Count))
+                {
+                    p.openStage.Add(Battle.stages.Min(s => s.id));
+                    Log("   difficulty " + p.openStage.Count + " opens for " + mCharacter.player.name);
+                }
                 BattleResultNotify result = new BattleResultNotify();
                 result.newStars.AddRange(stars);
-                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RESULT_NOTITY, result, 0, "stars " + string.Join(",", stars) + " in " + seconds + " s");
+                Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_RESULT_NOTITY, result, 0, "stars " + string.Join(",", stars) + " in " + seconds + " s" + ForMember);
             }
 
             // The friendship asked for after a result: a point for each friend among the run's teammates.
