@@ -448,7 +448,8 @@ namespace GameServer
                 {
                     mCharacter.bag.Remove(item);
                     changes.item_arr.Add(Gone(item));
-                    item.bag_index = 0;
+                    // a worn piece carries the index of its slot, as the character panel's slots have it (its part)
+                    item.bag_index = item.part;
                     item.is_new = 0;
                     item.amount = 1;
                     AddAttr(p, item.attr, 1);
@@ -860,7 +861,7 @@ namespace GameServer
                 HallRspForHatchPetsEgg rsp = new HallRspForHatchPetsEgg();
                 BagItem egg = FindBag(req.serId);
                 ItemUse use = egg == null ? null : UseOf(egg);
-                // 239: not an egg; 240: still hatching (free hatch before the countdown ends); 241: the instant hatch can't be paid
+                // 239: not an egg; 246: still hatching (free hatch before the countdown ends); 247: the instant hatch can't be paid
                 int cost = egg == null ? 0 : Affix(egg.attr, "WM");
                 if (use == null || use.items.Count == 0)
                 {
@@ -868,11 +869,11 @@ namespace GameServer
                 }
                 else if (req.mode == 0 && Affix(egg.attr, "W") > 0)
                 {
-                    rsp.msg = BagMsg(240);
+                    rsp.msg = BagMsg(246);
                 }
                 else if (req.mode == 1 && !Pay(cost, 1))
                 {
-                    rsp.msg = BagMsg(241);
+                    rsp.msg = BagMsg(247);
                 }
                 if (rsp.msg != null)
                 {

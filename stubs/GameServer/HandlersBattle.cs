@@ -754,7 +754,7 @@ namespace GameServer
                 Log("   hook stopped after " + used + " s, " + HookTime + " s left");
             }
 
-            // A time pack bought with crystals: its time added (CODE_BUYHOOKTIME_OK); 241 when the crystals don't reach.
+            // A time pack bought with crystals: its time added (CODE_BUYHOOKTIME_OK); 247 when the crystals don't reach.
             [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_BUY_HOOK_TIME)]
             private void BuyHookTime(short seq, byte[] body)
             {
@@ -762,7 +762,7 @@ namespace GameServer
                 HookTimeItem pack = Battle.hookTimePrice.FirstOrDefault(h => h.id == req.itemid);
                 if (pack == null || !Pay(pack.price, 1))
                 {
-                    SendHookTime(seq, 241, "refused: " + (pack == null ? "no time pack " + req.itemid : "too few crystals"));
+                    SendHookTime(seq, 247, "refused: " + (pack == null ? "no time pack " + req.itemid : "too few crystals"));
                     return;
                 }
                 HookTime = HookTime + pack.time;

@@ -179,7 +179,7 @@ namespace GameServer
             private const int SKILL_LEVEL_UP_OK = 243;
             // the bag area's codes (shown as Localization of the code); the clean window shows 238/239 as "<code>_CLEAN"
             private const int NOT_ENOUGH_GOLD = 235;
-            private const int NOT_ENOUGH_CRYSTAL = 241;
+            private const int NOT_ENOUGH_CRYSTAL = 247;
             private const int CLEAN_NOT_ENOUGH_GOLD = 238;
             private const int CLEAN_NOT_ENOUGH_CRYSTAL = 239;
             private const int SKILL_LEVEL_TOO_LOW = 244;

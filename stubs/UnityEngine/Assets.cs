@@ -33,7 +33,9 @@ namespace UnityEngine
             if (o == null && (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset)))
             {
                 string file = DataFile(path);
-                if (file != null) o = new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileNameWithoutExtension(file) };
+                // art that a file stands for is a blank of its kind (a ".mat" file a material), as its importer makes it
+                if (file != null && Path.GetExtension(file) == ".mat" && systemTypeInstance == typeof(Object)) o = Blank(Path.GetFileNameWithoutExtension(file), typeof(Material));
+                else if (file != null) o = new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileNameWithoutExtension(file) };
             }
             if (o == null && systemTypeInstance != typeof(TextAsset))
             {
