@@ -63,6 +63,21 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Null(DHSkillWindowController.m_self);
     }
 
+    // The skill window's preview lays its floor's material (a blank placeholder of the art) with no exception, and
+    // the skill's level lines show as text: an active skill's cooldown, a passive one's lasting effect.
+    [Fact]
+    public void The_skill_window_opens_with_no_exception_and_its_lines_as_text()
+    {
+        const string SKILL = "UI Root/MainPanel/SkillWindow(Clone)/";
+        Steps steps = mForge.Play(Part("growth-skills.steps", "Detail/Improve", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.False(mForge.Logged("Exception in DHSkillShowController"));
+        Assert.Equal("Cooldown 10 s", GameObject.Find(SKILL + "Detail/CurrLv").GetComponent<DHSkillLvAttr>().mCDLabel.text);
+        Assert.Null(mForge.Play("press \"" + SKILL + "Tabs/Passive\"").Failure);
+        Assert.Equal("Always in effect", GameObject.Find(SKILL + "Detail/CurrLv").GetComponent<DHSkillLvAttr>().mCDLabel.text);
+        Assert.Null(mForge.Play(Part("growth-skills.steps", "BackBtn", false)).Failure);
+    }
+
     [Fact]
     public void Improve_raises_the_piece_one_level_for_gold_and_stones()
     {
@@ -263,6 +278,19 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.True(steps.Failure == null, steps.Failure);
     }
 
+    // Each table's title and each row of the detail window (its value and the line under it) shows as text.
+    [Fact]
+    public void The_detail_windows_rows_show_as_text()
+    {
+        Steps steps = mForge.Play(Part("growth-detail.steps", "CloseBtn", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        string[] texts = GameObject.Find("UI Root/MainPanel/PlayerAttrDetailWindow(Clone)/Tables").GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToArray();
+        Assert.Contains("Attributes", texts);
+        Assert.Contains("Strength 200", texts);
+        Assert.DoesNotContain(texts, t => t.Contains("ATTR"));
+        Assert.Null(mForge.Play(Part("growth-detail.steps", "CloseBtn", false)).Failure);
+    }
+
     [Fact]
     public void Combat_power_shows_a_row_for_each_opened_feature()
     {
@@ -316,7 +344,9 @@ public class Apprentice : Town
     }
 }
 
-// The improve tab's own check of the player's stones, before a request is sent.
+// The improve tab's own check of the player's stones, before a request is sent; then the super improve, which buys
+// the stones she lacks.
+[TestCaseOrderer("WrittenOrder", "Tests")]
 public class GrowthShortTests : IClassFixture<Apprentice>
 {
     private readonly Apprentice mTown;
@@ -337,5 +367,34 @@ public class GrowthShortTests : IClassFixture<Apprentice>
         steps = mTown.Play(lines.SkipWhile(l => !l.Contains("m_cancelBtn")).ToArray());
         Assert.True(steps.Failure == null, steps.Failure);
         Assert.Equal(0, mTown.State.AllCharacters().First(c => c.player.name == "Wren").player.equipArr.Single(i => i.ser_id == 910001).strength_lv);
+    }
+
+    private static string[] SuperSteps()
+    {
+        return System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "growth-improve-super.steps"));
+    }
+
+    // The stone that the super improve buys is the store's (the Merchant's goods hold one): its price in crystals.
+    [Fact]
+    public void The_super_improve_buys_the_missing_stone_at_the_stores_price()
+    {
+        Steps steps = mTown.Play(SuperSteps().TakeWhile(l => !l.Contains("EquipmentSlot(Clone)[3]")).ToArray());
+        Assert.True(steps.Failure == null, steps.Failure);
+        Character wren = mTown.State.AllCharacters().First(c => c.player.name == "Wren");
+        Assert.Equal(1, wren.player.equipArr.Single(i => i.ser_id == 910001).strength_lv);
+        Assert.Equal(0, wren.player.money);
+        Assert.Contains("The equipment was improved.", Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text));
+    }
+
+    // The character panel keeps the worn piece that an improvement changed in place (in the slot of its bag_index),
+    // and the next piece goes into the improve slot.
+    [Fact]
+    public void The_character_panel_keeps_the_worn_piece_after_an_improvement()
+    {
+        Steps steps = mTown.Play(SuperSteps().SkipWhile(l => !l.Contains("EquipmentSlot(Clone)[3]")).TakeWhile(l => !l.Contains("BackBtn")).ToArray());
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(910001, DHBagWindowCharPanel.mStaCharPanelSelf.FindEquipItem(2).GetItemSerId());
+        Assert.Equal(910002, GameObject.Find("UI Root/MainPanel/BagWindowPanel(Clone)/Improvement/Slot").GetComponent<DHImprovementSlotItem>().GetItemSerId());
+        Assert.Null(mTown.Play(SuperSteps().SkipWhile(l => !l.Contains("BackBtn")).ToArray()).Failure);
     }
 }
