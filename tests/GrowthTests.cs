@@ -271,11 +271,22 @@ public class GrowthTests : IClassFixture<Forge>
         Transform rows = GameObject.Find("DeadImproveQueryWindow(Clone)/Rows").transform;
         Assert.Equal(new[] { "player", "bag", "improve", "skill", "clean", "inlay" },
             Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).name).ToArray());
-        // recounted by the improvements and the clean (stored 1200): the rows' sum, level 1000, pieces 715, their levels
+        // recounted at the enter and by the improvements and the clean: the rows' sum, level 1000, pieces 715, their levels
         // 30, skills 16 and the clean row, the worn pieces' attributes (S40D20 and V33A19; 105 at the start)
         Assert.Equal("1873", Forge.Label("DeadImproveQueryWindow(Clone)/Current"));
         Assert.Equal("112/1000", rows.Find("clean").GetComponent<DHStrongItem>().RadioLabel.text);
         Assert.Null(mForge.Play(Part("growth-combat-power.steps", "CloseBtn", false)).Failure);
+    }
+
+    // A ruby inlaid into the worn helm: the piece's power and the inlay row each 20 up, the stored power recounted.
+    [Fact]
+    public void Combat_power_is_recounted_after_an_inlay()
+    {
+        Steps steps = mForge.Play(Part("growth-combat-power-inlay.steps", "CloseBtn", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(1873 + 40, mForge.Smith.player.combatPower);
+        Assert.Equal("1913", Forge.Label("DeadImproveQueryWindow(Clone)/Current"));
+        Assert.Null(mForge.Play(Part("growth-combat-power-inlay.steps", "CloseBtn", false)).Failure);
     }
 }
 

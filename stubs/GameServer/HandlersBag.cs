@@ -466,6 +466,7 @@ namespace GameServer
                 {
                     p.equipArr.Add(item);
                 }
+                GrRecountCombatPower();
                 rsp.msg = BagMsg(0);
                 rsp.bag = changes;
                 // the worn list as it is now, and the piece taken off (amount -1)

@@ -194,11 +194,13 @@ namespace GameServer
                 get { return mServers.State.growth; }
             }
 
-            // Before the first enter reply: the level that opens the Mozun (E_LC_MSG_FUCTION_UNLOCK_LEVEL, id 1).
+            // Before the first enter reply: the level that opens the Mozun (E_LC_MSG_FUCTION_UNLOCK_LEVEL, id 1); the stored
+            // combat power recounted from the rows.
             private void FirstEnterGrowth(GlRspForFirstEnterScene rsp, short seq)
             {
                 Send(MsgNode.E_CMD.E_LC_MSG_FUCTION_UNLOCK_LEVEL, new UnLockLevel { id = 1, level = Growth.mozunLevel }, seq, "Mozun from level " + Growth.mozunLevel);
                 rsp.maxEquipmentLv = Growth.improve.maxLevel;
+                GrRecountCombatPower();
             }
 
             // ---------- skills (job 30) ----------
@@ -249,6 +251,7 @@ namespace GameServer
                         p.skill.Add(skill);
                     }
                     skill.level = level + 1;
+                    GrRecountCombatPower();
                     rsp.player = p;
                     rsp.skillInfo = GrSkillInfoOf(def);
                 }
@@ -476,8 +479,8 @@ namespace GameServer
                 rsp.fullStrength = d.fullStrength;
                 rsp.currentSkill = p.skill.Sum(s => s.level) * d.perSkillLevel;
                 rsp.fullSkill = d.fullSkill;
-                // the worn pieces' attributes that a clean raises
-                rsp.currentClean = p.equipArr.Sum(i => System.Text.RegularExpressions.Regex.Matches(GrBonusAttr(i.attr), "\\d+")
+                // the worn pieces' attributes that a clean raises (gear: a pet's attribute holds its skills)
+                rsp.currentClean = p.equipArr.Where(i => i.part <= CST_EQUIPMENT_MAX_PART).Sum(i => System.Text.RegularExpressions.Regex.Matches(GrBonusAttr(i.attr), "\\d+")
                     .Cast<System.Text.RegularExpressions.Match>().Sum(m => int.Parse(m.Value))) * d.perClean;
                 rsp.fullClean = d.fullClean;
                 rsp.currentInlay = p.equipArr.Sum(i => GrGemCount(i.attr)) * d.perGem;
@@ -486,8 +489,8 @@ namespace GameServer
                 return rsp;
             }
 
-            // The character's combat power (the window's "Current"), recounted after a change of the pieces: the
-            // rows' sum.
+            // The character's combat power (the window's "Current"), recounted at the enter and after each change of
+            // the rows: their sum.
             private void GrRecountCombatPower()
             {
                 CombatPowerResponse r = GrCombatPowerRows();
@@ -673,6 +676,7 @@ namespace GameServer
                         eq.combatPower += Growth.combatPower.perGem;
                         changes.Add(GrTakeFromStack(g.Value, 1));
                     }
+                    GrRecountCombatPower();
                     rsp.player = p;
                     if (!GrIsWorn(eq))
                     {
@@ -731,6 +735,7 @@ namespace GameServer
                         changes.Add(GrAddToBag(GrGemItem(gem), 1));
                         count++;
                     }
+                    GrRecountCombatPower();
                     rsp.player = p;
                     if (!GrIsWorn(eq))
                     {
@@ -1053,6 +1058,7 @@ namespace GameServer
                     to.combatPower += level * Growth.combatPower.perStrength;
                     from.combatPower -= level * Growth.combatPower.perStrength;
                     from.strength_lv = 0;
+                    GrRecountCombatPower();
                     rsp.player = p;
                     rsp.bag = GrBagChanges(new[] { from, to }.Where(i => !GrIsWorn(i)).ToArray());
                 }
