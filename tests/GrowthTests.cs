@@ -186,6 +186,18 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Equal(1, DHAppManager.mStaBuyInsuranceChecked);
     }
 
+    // The client's CanSynthesis lets a plan and one piece forge; the server forges them.
+    [Fact]
+    public void A_plan_and_one_piece_forge_one_of_the_next_quality()
+    {
+        Steps steps = mForge.PlayFile("growth-forge-one-piece.steps");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.DoesNotContain(mForge.Smith.bag, i => i.ser_id == 900113 || i.ser_id == 900114);
+        Cmd.BagItem ring = mForge.Smith.bag.Single(i => i.name == "Iron Ring");
+        Assert.Equal(3, ring.quality);
+        Assert.Equal(3, DHMain.playerFunction.BagListFindItemById(ring.ser_id).quality);
+    }
+
     [Fact]
     public void Inherit_moves_the_strengthen_level_to_the_new_piece()
     {

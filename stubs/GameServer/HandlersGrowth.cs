@@ -91,7 +91,6 @@ namespace GameServer
         public int gemsPerMerge = 4;
         public int gemPrice = 300;
         public int gemStones = 0;
-        public int piecesPerMerge = 2;
         public int eqPrice = 1000;
         // crystals of the insurance (mode 2)
         public int insurancePrice = 10;
@@ -567,6 +566,7 @@ namespace GameServer
 
             private const int CST_EQUIPMENT_MAX_PART = 8;     // DHBagUtils.CST_BAG_ITEM_EQUIPMENT_MAX_PART
             private const int CST_GEM_MIN_PART = 4400;        // DHBagUtils.CST_GEM_MIN_PART
+            private const int CST_SYNTHESIS_PLAN_PART = 4700; // DHBagUtils.CST_SYNTHESIS_PLAN_PART
 
             // ---------- inlay (job 24) ----------
             // A gem is an item of part 44xx whose attribute is one stat ("S10") and whose itemLv is its level;
@@ -843,7 +843,8 @@ namespace GameServer
                 List<BagItem> pieces = items.Where(i => i.part <= CST_EQUIPMENT_MAX_PART).ToList();
                 long crystals = req.mode == 2 ? d.insurancePrice : 0;
                 int code = SYNTHESIS_EQ_OK;
-                if (pieces.Count < d.piecesPerMerge)
+                // DHSynthesisEquipmentPanel.CanSynthesis: a plan and a piece (or more) are forged
+                if (pieces.Count == 0 || !items.Any(i => i.part == CST_SYNTHESIS_PLAN_PART))
                 {
                     code = SYNTHESIS_TOO_FEW;
                 }
