@@ -24,7 +24,8 @@ public class BagFullTown : Town
 }
 
 // Action points come back by themselves below the maximum: the server's push (ACTION_POINT_RECOVER_RSP), shown on the
-// HUD's action point bar; and the error paths of a full bag or storage and of no action point buys left.
+// HUD's action point bar; the error paths of a full bag or storage and of no action point buys left; and a free hatch
+// in the full bag.
 [TestCaseOrderer("WrittenOrder", "Tests")]
 public class BagFullTests : IClassFixture<BagFullTown>
 {
@@ -91,6 +92,18 @@ public class BagFullTests : IClassFixture<BagFullTown>
     public void A_pet_is_not_taken_off_into_a_full_bag()
     {
         Refused("bag-pet-off-bag-full.steps", "5240", "The bag is full.");
+    }
+
+    // The egg's countdown is the server's clock: the step file's waits keep the wall clock's pace, as a user's run does.
+    [Fact]
+    public void An_egg_hatches_free_once_its_countdown_has_run_out()
+    {
+        Steps.HurryWaits = false;
+        Steps steps = mTown.PlayFile("bag-hatch-free.steps");
+        Steps.HurryWaits = true;
+        Assert.Null(steps.Failure);
+        Assert.Null(DHMain.playerFunction.BagListFindItemById(5200118));
+        Assert.Equal(108, DHMain.playerFunction.mBagItemList.Find(i => i.name == "Wolf Pup").bag_index);
     }
 }
 

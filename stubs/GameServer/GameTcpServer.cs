@@ -368,6 +368,7 @@ namespace GameServer
                 scene.Describe(init, mCharacter.player);
                 AddDifficulties(init);
                 Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE, init, seq, string.Format("scene {0} map {1}", scene.id, scene.mapId));
+                CountDownEggs();
                 HallRspForOpenBag bag = new HallRspForOpenBag();
                 bag.item_arr.AddRange(mCharacter.bag);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, bag, 0, mCharacter.bag.Count + " item(s)");

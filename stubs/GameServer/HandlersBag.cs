@@ -21,6 +21,8 @@ namespace GameServer
         public List<BagItem> buyBack = new List<BagItem>();
         public int actionPointBuys;
         public int hookSeconds;
+        // the bag's pet eggs (ser_id): the unix second their countdown (the "W" affix, seconds left) was last counted
+        public Dictionary<long, long> eggCounted = new Dictionary<long, long>();
     }
 
     // The bag area's data (state.json "bagData").
@@ -258,6 +260,7 @@ namespace GameServer
                 rsp.target = req.target;
                 rsp.msg = BagMsg(0);
                 List<BagItem> list = req.target == 2 ? mCharacter.storage : mCharacter.bag;
+                CountDownEggs();
                 int start = req.target == 2 ? BagData.storageIndexStart : BagData.bagIndexStart;
                 // by kind, then quality (best first), then level
                 List<BagItem> sorted = list.OrderBy(x => x.part).ThenByDescending(x => x.quality).ThenByDescending(x => x.itemLv).ThenBy(x => x.typeId).ThenBy(x => x.ser_id).ToList();
@@ -863,6 +866,7 @@ namespace GameServer
                 ItemUse use = egg == null ? null : UseOf(egg);
                 // 239: not an egg; 240: still hatching (free hatch before the countdown ends); 241: the instant hatch can't be paid
                 int cost = egg == null ? 0 : Affix(egg.attr, "WM");
+                CountDownEggs();
                 if (use == null || use.items.Count == 0)
                 {
                     rsp.msg = BagMsg(239);
@@ -882,6 +886,7 @@ namespace GameServer
                 }
                 int index = egg.bag_index;
                 mCharacter.bag.Remove(egg);
+                mCharacter.eggCounted.Remove(egg.ser_id);
                 BagItem pet = Copy(use.items[0]);
                 pet.ser_id = NextSerId();
                 pet.bag_index = index;
@@ -893,6 +898,22 @@ namespace GameServer
                 rsp.player = PlayerShow();
                 rsp.msg = BagMsg(0);
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_HATCH_PET_EGG_5710, rsp, seq, egg.name + " hatched " + (req.mode == 1 ? "for " + cost + " crystals" : "free") + ": " + pet.name);
+            }
+
+            // Each egg of the bag still hatching has its "W" lowered by the seconds since it was last counted (the first
+            // count begins its countdown): the bag sent then shows the time left, and at 0 the free hatch goes through.
+            private void CountDownEggs()
+            {
+                long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                foreach (BagItem egg in mCharacter.bag.Where(i => i.part == 4500 && Affix(i.attr, "W") > 0))
+                {
+                    long counted;
+                    if (mCharacter.eggCounted.TryGetValue(egg.ser_id, out counted))
+                    {
+                        egg.attr = System.Text.RegularExpressions.Regex.Replace(egg.attr, "(?<![A-Z])W[0-9]+", "W" + Math.Max(0, Affix(egg.attr, "W") - (now - counted)));
+                    }
+                    mCharacter.eggCounted[egg.ser_id] = now;
+                }
             }
 
             // ---- job 68: action points ----
