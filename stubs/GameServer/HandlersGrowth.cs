@@ -91,7 +91,6 @@ namespace GameServer
         public int gemsPerMerge = 4;
         public int gemPrice = 300;
         public int gemStones = 0;
-        public int piecesPerMerge = 2;
         public int eqPrice = 1000;
         // crystals of the insurance (mode 2)
         public int insurancePrice = 10;
@@ -194,11 +193,13 @@ namespace GameServer
                 get { return mServers.State.growth; }
             }
 
-            // Before the first enter reply: the level that opens the Mozun (E_LC_MSG_FUCTION_UNLOCK_LEVEL, id 1).
+            // Before the first enter reply: the level that opens the Mozun (E_LC_MSG_FUCTION_UNLOCK_LEVEL, id 1); the stored
+            // combat power recounted from the rows.
             private void FirstEnterGrowth(GlRspForFirstEnterScene rsp, short seq)
             {
                 Send(MsgNode.E_CMD.E_LC_MSG_FUCTION_UNLOCK_LEVEL, new UnLockLevel { id = 1, level = Growth.mozunLevel }, seq, "Mozun from level " + Growth.mozunLevel);
                 rsp.maxEquipmentLv = Growth.improve.maxLevel;
+                GrRecountCombatPower();
             }
 
             // ---------- skills (job 30) ----------
@@ -249,6 +250,7 @@ namespace GameServer
                         p.skill.Add(skill);
                     }
                     skill.level = level + 1;
+                    GrRecountCombatPower();
                     rsp.player = p;
                     rsp.skillInfo = GrSkillInfoOf(def);
                 }
@@ -476,8 +478,8 @@ namespace GameServer
                 rsp.fullStrength = d.fullStrength;
                 rsp.currentSkill = p.skill.Sum(s => s.level) * d.perSkillLevel;
                 rsp.fullSkill = d.fullSkill;
-                // the worn pieces' attributes that a clean raises
-                rsp.currentClean = p.equipArr.Sum(i => System.Text.RegularExpressions.Regex.Matches(GrBonusAttr(i.attr), "\\d+")
+                // the worn pieces' attributes that a clean raises (gear: a pet's attribute holds its skills)
+                rsp.currentClean = p.equipArr.Where(i => i.part <= CST_EQUIPMENT_MAX_PART).Sum(i => System.Text.RegularExpressions.Regex.Matches(GrBonusAttr(i.attr), "\\d+")
                     .Cast<System.Text.RegularExpressions.Match>().Sum(m => int.Parse(m.Value))) * d.perClean;
                 rsp.fullClean = d.fullClean;
                 rsp.currentInlay = p.equipArr.Sum(i => GrGemCount(i.attr)) * d.perGem;
@@ -486,8 +488,8 @@ namespace GameServer
                 return rsp;
             }
 
-            // The character's combat power (the window's "Current"), recounted after a change of the pieces: the
-            // rows' sum.
+            // The character's combat power (the window's "Current"), recounted at the enter and after each change of
+            // the rows: their sum.
             private void GrRecountCombatPower()
             {
                 CombatPowerResponse r = GrCombatPowerRows();
@@ -564,6 +566,7 @@ namespace GameServer
 
             private const int CST_EQUIPMENT_MAX_PART = 8;     // DHBagUtils.CST_BAG_ITEM_EQUIPMENT_MAX_PART
             private const int CST_GEM_MIN_PART = 4400;        // DHBagUtils.CST_GEM_MIN_PART
+            private const int CST_SYNTHESIS_PLAN_PART = 4700; // DHBagUtils.CST_SYNTHESIS_PLAN_PART
 
             // ---------- inlay (job 24) ----------
             // A gem is an item of part 44xx whose attribute is one stat ("S10") and whose itemLv is its level;
@@ -673,6 +676,7 @@ namespace GameServer
                         eq.combatPower += Growth.combatPower.perGem;
                         changes.Add(GrTakeFromStack(g.Value, 1));
                     }
+                    GrRecountCombatPower();
                     rsp.player = p;
                     if (!GrIsWorn(eq))
                     {
@@ -731,6 +735,7 @@ namespace GameServer
                         changes.Add(GrAddToBag(GrGemItem(gem), 1));
                         count++;
                     }
+                    GrRecountCombatPower();
                     rsp.player = p;
                     if (!GrIsWorn(eq))
                     {
@@ -838,7 +843,8 @@ namespace GameServer
                 List<BagItem> pieces = items.Where(i => i.part <= CST_EQUIPMENT_MAX_PART).ToList();
                 long crystals = req.mode == 2 ? d.insurancePrice : 0;
                 int code = SYNTHESIS_EQ_OK;
-                if (pieces.Count < d.piecesPerMerge)
+                // DHSynthesisEquipmentPanel.CanSynthesis: a plan and a piece (or more) are forged
+                if (pieces.Count == 0 || !items.Any(i => i.part == CST_SYNTHESIS_PLAN_PART))
                 {
                     code = SYNTHESIS_TOO_FEW;
                 }
@@ -1053,6 +1059,7 @@ namespace GameServer
                     to.combatPower += level * Growth.combatPower.perStrength;
                     from.combatPower -= level * Growth.combatPower.perStrength;
                     from.strength_lv = 0;
+                    GrRecountCombatPower();
                     rsp.player = p;
                     rsp.bag = GrBagChanges(new[] { from, to }.Where(i => !GrIsWorn(i)).ToArray());
                 }
