@@ -409,14 +409,23 @@ public class TownHarborTests : IClassFixture<TownHarborTests.ShoreTown>
         mTown = town;
     }
 
-    // Job 75's popup bulletins: a character of level 5 or more finds them on entering (Helka is level 5).
+    // Job 75's popup bulletins: a character of level 5 or more finds them on entering (Helka is level 5), a title row
+    // each with its tag, the first shown; a tap on the second row shows its own.
     [Fact]
-    public void The_popup_bulletins_show_from_level_5()
+    public void The_popup_bulletins_show_from_level_5_a_row_each()
     {
         DHBulletinWindow window = null;
-        Assert.True(mTown.RunUntil(() => (window = (DHBulletinWindow)UnityEngine.Object.FindObjectOfType(typeof(DHBulletinWindow))) != null, 5));
-        Assert.Equal("Notice", window.mTitleLabel.text);
-        Assert.Equal("The harbor is open to all travellers.\n", window.mContentLabel.text);
+        Assert.True(mTown.RunUntil(() => (window = (DHBulletinWindow)UnityEngine.Object.FindObjectOfType(typeof(DHBulletinWindow))) != null
+            && window.mTitleLabel.text == "Notice", 5));
+        Assert.Equal("The harbor is open to all travellers.", window.mContentLabel.text);
+        DHBulletTitleWindow[] rows = window.mTitleUIGrid.GetComponentsInChildren<DHBulletTitleWindow>();
+        Assert.Equal(new[] { "Notice", "Server ..." }, rows.Select(r => r.mTitleLeftLabel.text));
+        Assert.True(rows[0].mTitleActivity.activeSelf && rows[1].mTitleSystem.activeSelf);
+        Steps steps = mTown.PlayFile("town-75-popup.steps");
+        Assert.Null(steps.Failure);
+        Assert.Equal("Server maintenance", window.mTitleLabel.text);
+        Assert.Equal("The server rests on Tuesday mornings.", window.mContentLabel.text);
+        Assert.False(rows[0].mTitleStarts.isChecked);
     }
 
     // Helka walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.

@@ -32,7 +32,8 @@ public static class DHUtils
     private const string PREFAB_ARROW_TIP = "Prefabs/ui/tutorials/ArrowTip";
     private const string PREFAB_ENEMY_APPEAR_HINTS = "Prefabs/ui/other/EnemyAppearHints";
     private const string PREFAB_BOSS_APPEAR_HINTS = "Prefabs/ui/other/BossAppearHints";
-    private const string PREFAB_BULLETIN_WINDOW = "Prefabs/CommonUI/BulletinWindow";
+    private const string PREFAB_BULLETIN_WINDOW = "Prefabs/CommonUI/Bulletin_UI Root (2D)";
+    private const string PREFAB_BULLETIN_TITLE = "Prefabs/CommonUI/BulletinTitle";
     private const string PREFAB_CARNIVAL_WINDOW = "Prefabs/CommonUI/CarnivalWindow";
     private const string PREFAB_CHANGE_NAME_WINDOW = "Prefabs/CommonUI/ChangeNameWindow";
 
@@ -547,14 +548,16 @@ public static class DHUtils
         {
             return;
         }
+        // one title row a bulletin; the checked row shows its bulletin in the window, the first to begin with
         DHBulletinWindow window = CreateWindow<DHBulletinWindow>(PREFAB_BULLETIN_WINDOW);
-        StringBuilder content = new StringBuilder();
+        GameObject rowPrefab = (GameObject)UnityEngine.Resources.Load(PREFAB_BULLETIN_TITLE, typeof(GameObject));
         foreach (Cmd.PopupBulletin bulletin in bulletins)
         {
-            content.Append(bulletin.content).Append('\n');
+            DHBulletTitleWindow row = NGUITools.AddChild(window.mTitleUIGrid.gameObject, rowPrefab).GetComponent<DHBulletTitleWindow>();
+            row.SetBulletInfo(bulletin.title, bulletin.content, bulletin.type);
+            row.mTitleStarts.radioButtonRoot = window.mTitleUIGrid.transform;
+            row.mTitleStarts.isChecked = bulletin == bulletins[0];
         }
-        window.mTitleLabel.text = bulletins[0].title;
-        window.mContentLabel.text = content.ToString();
     }
 
     public static void CreateCarnivalWindow(Cmd.CarnivalShowData data)
