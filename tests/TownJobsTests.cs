@@ -244,6 +244,17 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Null(mTown.Play("press \"UI Root/charSelectPanel/EnterBtn\"", "until \"Arden\" into scene", "until -> E_LC_MSG_SYSTEM_INIT_SCENE").Failure);
         Assert.True(mTown.RunUntil(() => Steps.CanBegin));
     }
+
+    // Job 10: the Red Potions a new character starts with stand in the bag's first slot.
+    [Fact]
+    public void A_new_characters_potions_stand_in_the_bags_first_slot()
+    {
+        Steps steps = mTown.PlayFile("town-10-bag.steps");
+        Assert.Null(steps.Failure);
+        DHUIBagSlot slot = DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(1);
+        Assert.Equal("Red Potion", slot.Item.m_bagItem.name);
+        Assert.Equal(DHBagUtils.mStaBagIndexStartOffset, slot.Index);
+    }
 }
 
 // Job 7, on a client of its own: Evander of the account keyholder, whose password (abc123) the login server gives the
@@ -549,8 +560,9 @@ public class TownCommentTests
             Assert.Equal("1002", window.slot.GetIconSprite().spriteName);
             Steps steps = town.PlayFile("town-77.steps");
             Assert.Null(steps.Failure);
-            Assert.Contains(town.State.FindAccount("commenter").characters.Single().bag, b => b.name == "Blue Potion" && b.amount == 3);
+            Cmd.BagItem reward = town.State.FindAccount("commenter").characters.Single().bag.Single(b => b.name == "Blue Potion" && b.amount == 3);
             Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(DHCommentsWindow)));
+            Assert.Equal("Blue Potion", DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(reward.ser_id).Item.m_bagItem.name);
         }
     }
 }

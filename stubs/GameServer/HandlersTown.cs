@@ -340,7 +340,7 @@ namespace GameServer
                 mAccount.commentOffer = false;
                 BagItem item = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(reward));
                 item.ser_id = mCharacter.bag.Select(b => b.ser_id).DefaultIfEmpty(0).Max() + 1;
-                item.bag_index = Enumerable.Range(0, 1000).First(i => !mCharacter.bag.Any(b => b.bag_index == i));
+                item.bag_index = FreeBagIndex();
                 mCharacter.bag.Add(item);
                 HallRspForOpenBag bag = new HallRspForOpenBag();
                 bag.item_arr.AddRange(mCharacter.bag);
