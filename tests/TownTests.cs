@@ -117,6 +117,18 @@ public class TownTests : IClassFixture<TownAtStart>
         Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
     }
 
+    // The carnival's switch (13108) that the town's start brings lays the activity buttons out again; one that comes
+    // while they unfold leaves them unfolded, as their fold button says.
+    [Fact]
+    public void A_relayout_while_the_activity_buttons_unfold_leaves_them_unfolded()
+    {
+        Unfold(false);
+        Assert.Null(mTown.Play("press \"" + HALL + "Activity/foldBtn\"").Failure);
+        DHBattleHallUI.shared().OpenCarnivalBtn(true);
+        Assert.Null(mTown.Play("wait 0.5", "press \"" + HALL + "Activity/rankBtn\"").Failure);
+        CloseAll();
+    }
+
     [Fact]
     public void The_close_all_broadcast_reaches_every_window()
     {

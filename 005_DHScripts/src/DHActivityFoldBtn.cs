@@ -270,11 +270,12 @@ public class DHActivityFoldBtn : MonoBehaviour
     /// </summary>
     private void ResetAllButton()
     {
-        if (m_status == FoldStatus.eFoldHalf || m_status == FoldStatus.eFolding)
+        // In its first tween a fold or unfold keeps the status it began from: the checkbox says where it goes.
+        if (m_status == FoldStatus.eFoldHalf || m_status == FoldStatus.eFolding || m_status == FoldStatus.eUnFolded && !m_checkBox.isChecked)
         {
             m_status = FoldStatus.eFolded;
         }
-        else if (m_status == FoldStatus.eUnFoldHalf || m_status == FoldStatus.eUnFolding)
+        else if (m_status == FoldStatus.eUnFoldHalf || m_status == FoldStatus.eUnFolding || m_status == FoldStatus.eFolded && m_checkBox.isChecked)
         {
             m_status = FoldStatus.eUnFolded;
         }
