@@ -244,6 +244,17 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Null(mTown.Play("press \"UI Root/charSelectPanel/EnterBtn\"", "until \"Arden\" into scene", "until -> E_LC_MSG_SYSTEM_INIT_SCENE").Failure);
         Assert.True(mTown.RunUntil(() => Steps.CanBegin));
     }
+
+    // Job 10: the Red Potions a new character starts with stand in the bag's first slot.
+    [Fact]
+    public void A_new_characters_potions_stand_in_the_bags_first_slot()
+    {
+        Steps steps = mTown.PlayFile("town-10-bag.steps");
+        Assert.Null(steps.Failure);
+        DHUIBagSlot slot = DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(1);
+        Assert.Equal("Red Potion", slot.Item.m_bagItem.name);
+        Assert.Equal(DHBagUtils.mStaBagIndexStartOffset, slot.Index);
+    }
 }
 
 // Job 7, on a client of its own: Evander of the account keyholder, whose password (abc123) the login server gives the
@@ -409,14 +420,23 @@ public class TownHarborTests : IClassFixture<TownHarborTests.ShoreTown>
         mTown = town;
     }
 
-    // Job 75's popup bulletins: a character of level 5 or more finds them on entering (Helka is level 5).
+    // Job 75's popup bulletins: a character of level 5 or more finds them on entering (Helka is level 5), a title row
+    // each with its tag, the first shown; a tap on the second row shows its own.
     [Fact]
-    public void The_popup_bulletins_show_from_level_5()
+    public void The_popup_bulletins_show_from_level_5_a_row_each()
     {
         DHBulletinWindow window = null;
-        Assert.True(mTown.RunUntil(() => (window = (DHBulletinWindow)UnityEngine.Object.FindObjectOfType(typeof(DHBulletinWindow))) != null, 5));
-        Assert.Equal("Notice", window.mTitleLabel.text);
-        Assert.Equal("The harbor is open to all travellers.\n", window.mContentLabel.text);
+        Assert.True(mTown.RunUntil(() => (window = (DHBulletinWindow)UnityEngine.Object.FindObjectOfType(typeof(DHBulletinWindow))) != null
+            && window.mTitleLabel.text == "Notice", 5));
+        Assert.Equal("The harbor is open to all travellers.", window.mContentLabel.text);
+        DHBulletTitleWindow[] rows = window.mTitleUIGrid.GetComponentsInChildren<DHBulletTitleWindow>();
+        Assert.Equal(new[] { "Notice", "Server ..." }, rows.Select(r => r.mTitleLeftLabel.text));
+        Assert.True(rows[0].mTitleActivity.activeSelf && rows[1].mTitleSystem.activeSelf);
+        Steps steps = mTown.PlayFile("town-75-popup.steps");
+        Assert.Null(steps.Failure);
+        Assert.Equal("Server maintenance", window.mTitleLabel.text);
+        Assert.Equal("The server rests on Tuesday mornings.", window.mContentLabel.text);
+        Assert.False(rows[0].mTitleStarts.isChecked);
     }
 
     // Helka walks into the portal to the level-10 Shore: refused by the client, no portal request is sent.
@@ -540,8 +560,9 @@ public class TownCommentTests
             Assert.Equal("1002", window.slot.GetIconSprite().spriteName);
             Steps steps = town.PlayFile("town-77.steps");
             Assert.Null(steps.Failure);
-            Assert.Contains(town.State.FindAccount("commenter").characters.Single().bag, b => b.name == "Blue Potion" && b.amount == 3);
+            Cmd.BagItem reward = town.State.FindAccount("commenter").characters.Single().bag.Single(b => b.name == "Blue Potion" && b.amount == 3);
             Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(DHCommentsWindow)));
+            Assert.Equal("Blue Potion", DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(reward.ser_id).Item.m_bagItem.name);
         }
     }
 }
