@@ -375,7 +375,7 @@ namespace GameServer
                 rsp.earnExp = won ? Arena.winExp : 0;
                 rsp.earnGold = won ? Arena.winGold : 0;
                 me.honor += rsp.earnHonor;
-                me.curr_exp += rsp.earnExp;
+                GainExp(rsp.earnExp);
                 me.gold += rsp.earnGold;
                 rsp.rest = Math.Max(PkLimit(mCharacter) - r.used, 0);
                 rsp.player = PkPlayer();
@@ -584,7 +584,7 @@ namespace GameServer
                 t.floor = floor.id - Arena.floorScene;
                 TowerRewardInfo reward = new TowerRewardInfo { layer = t.floor, exp = floor.exp, gold = floor.gold };
                 t.records.Add(reward);
-                mCharacter.player.curr_exp += floor.exp;
+                GainExp(floor.exp);
                 mCharacter.player.gold += floor.gold;
                 return reward;
             }

@@ -241,7 +241,7 @@ namespace GameServer
                             p.money += item.amount;
                             break;
                         case 2104:
-                            p.curr_exp += item.amount;
+                            GainExp(item.amount);
                             break;
                         default:
                             BagItem copy = CopyMsg(item);
