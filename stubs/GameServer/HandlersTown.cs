@@ -338,13 +338,10 @@ namespace GameServer
                     return;
                 }
                 mAccount.commentOffer = false;
-                BagItem item = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(reward));
-                item.ser_id = mCharacter.bag.Select(b => b.ser_id).DefaultIfEmpty(0).Max() + 1;
-                item.bag_index = FreeBagIndex();
-                mCharacter.bag.Add(item);
+                AddToBag(reward);
                 HallRspForOpenBag bag = new HallRspForOpenBag();
                 bag.item_arr.AddRange(mCharacter.bag);
-                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, bag, 0, "comment reward " + item.name + " into the bag");
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, bag, 0, "comment reward " + reward.name + " into the bag");
             }
         }
     }
