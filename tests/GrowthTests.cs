@@ -64,7 +64,8 @@ public class GrowthTests : IClassFixture<Forge>
     }
 
     // The skill window's preview lays its floor's material (a blank placeholder of the art) with no exception, and
-    // the skill's level lines show as text: an active skill's cooldown, a passive one's lasting effect.
+    // the skill's level lines show as text: an active skill's cooldown, a passive one's lasting effect and what it
+    // gives (its type's text with its value).
     [Fact]
     public void The_skill_window_opens_with_no_exception_and_its_lines_as_text()
     {
@@ -75,6 +76,7 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Equal("Cooldown 10 s", GameObject.Find(SKILL + "Detail/CurrLv").GetComponent<DHSkillLvAttr>().mCDLabel.text);
         Assert.Null(mForge.Play("press \"" + SKILL + "Tabs/Passive\"").Failure);
         Assert.Equal("Always in effect", GameObject.Find(SKILL + "Detail/CurrLv").GetComponent<DHSkillLvAttr>().mCDLabel.text);
+        Assert.Equal("Passive: HP +5%", GameObject.Find(SKILL + "Detail/CurrLv").GetComponent<DHSkillLvAttr>().mMainAttrLabel.text);
         Assert.Null(mForge.Play(Part("growth-skills.steps", "BackBtn", false)).Failure);
     }
 
@@ -149,6 +151,7 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.True(steps.Failure == null, steps.Failure);
         Assert.DoesNotContain(mForge.Smith.bag, i => i.ser_id == 900101);
         Assert.Contains(mForge.Smith.bag, i => i.name == "Essence" && i.amount == 4);
+        Assert.Contains("You got:EssenceX4", Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text));
         Assert.Null(DHMain.playerFunction.BagListFindItemById(900101));
     }
 

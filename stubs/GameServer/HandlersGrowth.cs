@@ -139,6 +139,11 @@ namespace GameServer
         public int price = 100;
         public int priceType;
         public float cd = 5;
+        // a passive skill's effect (Skill.damagePercent carries its type, the text SKILL_PASS_TYPE_<type>; the client
+        // shows types 7, 8, 12 and 13 in tenths) and its value (Skill.extraVal), passiveValue × the level (an unlearned
+        // skill's line shows level 1's)
+        public int passiveType;
+        public int passiveValue;
     }
 
     public class ImproveData
@@ -286,7 +291,7 @@ namespace GameServer
                 Skill own = mCharacter.player.skill.FirstOrDefault(s => s.id == def.id);
                 int level = own == null ? 0 : own.level;
                 SkillInfo info = new SkillInfo();
-                info.skill = new Skill { id = def.id, level = level, key = own == null ? 0 : own.key, cd = def.cd };
+                info.skill = new Skill { id = def.id, level = level, key = own == null ? 0 : own.key, cd = def.cd, damagePercent = def.passiveType, extraVal = def.passiveValue * Math.Max(level, 1) };
                 info.skillName = def.name;
                 info.skillDetail = def.detail;
                 info.skillFunc = def.detail;
@@ -302,7 +307,7 @@ namespace GameServer
                 info.canReachMaxLv = reach;
                 if (level < def.maxLv)
                 {
-                    info.nextLvInfo = new Skill { id = def.id, level = level + 1, cd = def.cd };
+                    info.nextLvInfo = new Skill { id = def.id, level = level + 1, cd = def.cd, damagePercent = def.passiveType, extraVal = def.passiveValue * (level + 1) };
                 }
                 return info;
             }
