@@ -93,7 +93,7 @@ public class GrowthTests : IClassFixture<Forge>
     }
 
     // The window keeps the worn piece that the player's updates change in place: after two more improvements it
-    // shows the piece's new level and quotes the next one's price.
+    // shows the piece's new level, its attribute lines with their values, and quotes the next one's price.
     [Fact]
     public void After_two_improvements_the_window_shows_the_new_level_and_price()
     {
@@ -104,6 +104,8 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Equal("Smith's Helm [99FF33]+3", Forge.Label(IMPR + "Attrs/Name1"));
         Assert.Equal("Smith's Helm [99FF33]+4", Forge.Label(IMPR + "Attrs/Name2"));
         Assert.Equal("400", Forge.Label(IMPR + "Price/Gold/Label"));
+        // an attribute line: the affix's text from the language table with the value, and the next level's value
+        Assert.Equal("Vitality:+33 [99FF33](34)", Forge.Label(IMPR + "Attrs/attr0"));
         Assert.Null(mForge.Play(Part("growth-improve-again.steps", "BackBtn", false)).Failure);
     }
 

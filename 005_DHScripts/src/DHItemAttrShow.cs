@@ -83,7 +83,9 @@ public class DHItemAttrShow : MonoBehaviour
             line.transform.localScale = Vector3.one;
             line.transform.localPosition = new Vector3(0f, y, 0f);
             line.SetActive(true);
-            line.GetComponent<UILabel>().text = Localization.GetValue(attr.m_key) + " +" + attr.m_value;
+            // The affix's text formats its value, as the growth windows format it (a per-mille affix in tenths).
+            object value = DHBagUtils.AffixIsPermillage(attr.m_key) ? (object)(DHUtils.ParseFloat(attr.m_value) / 10f) : attr.m_value;
+            line.GetComponent<UILabel>().text = string.Format(Localization.GetValue(attr.m_key), value);
             mDynamicObjs.Add(line);
             y -= m_attrLineHeight;
         }
