@@ -91,11 +91,17 @@ public class RewardsTests : IClassFixture<Town>
     {
         long gold = Me.player.gold;
         int items = Me.bag.Count;
+        Cmd.BagItem own = Me.bag.First(b => b.ser_id == 1);    // the Red Potions a new character has, in the first slot
+        int ownPotions = own.amount;
         Play("rewards-rewards.steps");
-        // day 1: 500, level 1: 200, WELCOME: 2000 and 5 potions
+        // day 1: 500, level 1: 200, WELCOME: 2000 and 5 potions, which join the potions' stack
         Assert.Equal(gold + 2700, Me.player.gold);
         Assert.Equal(gold + 2700, DHMain.playerFunction.mGold);
-        Assert.Equal(items + 1, Me.bag.Count);
+        Assert.Equal(items, Me.bag.Count);
+        Assert.Equal(ownPotions + 5, own.amount);
+        DHUIBagSlot slot = DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(1);
+        Assert.Equal(100, slot.Item.m_bagItem.bag_index);
+        Assert.Equal(ownPotions + 5, slot.Item.m_bagItem.amount);
         Assert.Equal(new[] { "login:1", "grow:1", "gift:WELCOME" }, Me.rewards.claimed.Intersect(new[] { "login:1", "grow:1", "gift:WELCOME" }));
     }
 
@@ -195,7 +201,7 @@ public class RewardsTests : IClassFixture<Town>
         long gold = Me.player.gold;
         int items = Me.bag.Count;
         Play("rewards-carnival.steps");
-        Assert.Equal(items + 1, Me.bag.Count);                  // slot 1: 5 potions
+        Assert.Equal(items, Me.bag.Count);                      // slot 1: 5 potions, onto the potions' stack
         Assert.Equal(gold - 200, Me.player.gold);               // the refresh
         Assert.Equal(gold - 200, DHMain.playerFunction.mGold);
         Assert.Equal(1, Me.rewards.carnivalTurn);
@@ -549,7 +555,7 @@ public class PromotionTests : IClassFixture<PromotionTown>
         Play("rewards-promotion.steps");
         Assert.Equal(gold - 250, Me.player.gold);
         Assert.Equal(gold - 250, DHMain.playerFunction.mGold);
-        Assert.Equal(items + 1, Me.bag.Count);
+        Assert.Equal(items, Me.bag.Count);                      // the Red Potions join the character's
         Assert.Equal("Weekend sale", DHSalesPromotionWindow.Self.m_titleLabel.text);
     }
 

@@ -222,7 +222,8 @@ namespace GameServer
             }
 
             // Gold (2102), bound crystals (2101), crystals (2108) and exp (2104) go to the player's values, other items
-            // into the bag; the bag reply holds the new items.
+            // into the bag through the bag's AddToBag (onto a stack of their kind or into a free slot); the bag reply
+            // holds the bag's changes.
             private HallRspForOpenBag GrantItems(IEnumerable<BagItem> items)
             {
                 HallRspForOpenBag bag = new HallRspForOpenBag();
@@ -244,26 +245,35 @@ namespace GameServer
                             GainExp(item.amount);
                             break;
                         default:
-                            BagItem copy = CopyMsg(item);
-                            copy.ser_id = mCharacter.bag.Select(b => b.ser_id).DefaultIfEmpty(0).Max() + 1;
-                            copy.bag_index = Enumerable.Range(0, p.bag_capacity).FirstOrDefault(i => !mCharacter.bag.Any(b => b.bag_index == i));
-                            copy.is_new = 1;
-                            mCharacter.bag.Add(copy);
-                            bag.item_arr.Add(copy);
+                            bag.item_arr.Add(AddToBag(item));
                             break;
                     }
                 }
                 return bag;
             }
 
+            private static IEnumerable<BagItem> ItemsOf(RewardInfo reward)
+            {
+                return reward.itemArr.Select(i => i.bagItem).Where(i => i != null);
+            }
+
             private HallRspForOpenBag GrantItems(RewardInfo reward)
             {
-                return GrantItems(reward.itemArr.Select(i => i.bagItem).Where(i => i != null));
+                return GrantItems(ItemsOf(reward));
             }
 
             private static Message RewardMsg(int code, string text = null)
             {
                 return new Message { code = code, msg = text ?? string.Empty };
+            }
+
+            // The bag-full refusal (226; the carnival's is 999) when the bag has fewer free slots than the items that go
+            // into it and join no stack of their kind there (as AddToBag stacks them); else null.
+            private Message BagRefusal(IEnumerable<BagItem> items, int code = 226)
+            {
+                int slots = items.Count(i => i.part != 2102 && i.part != 2101 && i.part != 2108 && i.part != 2104
+                    && !(i.part > 8 && i.part != 20 && mCharacter.bag.Any(b => b.typeId == i.typeId && b.part == i.part && b.typeId != 0)));
+                return mCharacter.bag.Count + slots > mCharacter.player.bag_capacity ? RewardMsg(code, "The bag is full.") : null;
             }
 
             // ---- recharge (job 44) and VIP (job 45) ----
@@ -325,11 +335,11 @@ namespace GameServer
             private void RecvFirstPayReward(short seq, byte[] body)
             {
                 HallRspForRecvFirstRechargeReward rsp = new HallRspForRecvFirstRechargeReward();
-                if (Progress.firstRechargeStatus != 1)
+                rsp.msg = Progress.firstRechargeStatus != 1 ? RewardMsg(Progress.firstRechargeStatus == 2 ? REWARD_TAKEN : REWARD_NOT_REACHED,
+                    Progress.firstRechargeStatus == 2 ? "The reward has been received." : "Recharge first.") : BagRefusal(Rewards.firstPay.itemArr);
+                if (rsp.msg != null)
                 {
-                    rsp.msg = RewardMsg(Progress.firstRechargeStatus == 2 ? REWARD_TAKEN : REWARD_NOT_REACHED,
-                        Progress.firstRechargeStatus == 2 ? "The reward has been received." : "Recharge first.");
-                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_FIRST_PAY_REWARD, rsp, seq, "refused: first-pay status " + Progress.firstRechargeStatus);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_GET_FIRST_PAY_REWARD, rsp, seq, "refused: first-pay status " + Progress.firstRechargeStatus + ", " + rsp.msg.msg);
                     return;
                 }
                 Progress.firstRechargeStatus = 2;
@@ -345,9 +355,10 @@ namespace GameServer
                 // the day's reward needs a recharge that day (the player state's dayRecharge: billing stays unpaid)
                 ReceiveDayRechargeRewardRsp rsp = new ReceiveDayRechargeRewardRsp();
                 string key = "day:" + RewardDay;
-                if (Progress.dayRecharge <= 0 || Progress.claimed.Contains(key))
+                rsp.msg = Progress.dayRecharge <= 0 ? RewardMsg(REWARD_NOT_REACHED, "Recharge today first.")
+                    : Progress.claimed.Contains(key) ? RewardMsg(REWARD_TAKEN, "The reward has been received.") : BagRefusal(ItemsOf(Rewards.dayRechargeReward));
+                if (rsp.msg != null)
                 {
-                    rsp.msg = Progress.dayRecharge <= 0 ? RewardMsg(REWARD_NOT_REACHED, "Recharge today first.") : RewardMsg(REWARD_TAKEN, "The reward has been received.");
                     Send(MsgNode.E_CMD.E_LC_MSG_RECV_DAY_RECHARGE_REWARD_RSP, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
@@ -444,11 +455,10 @@ namespace GameServer
                     key = "activity:" + req.rewardType + ":" + req.typeValue;
                     reached = row != null && ActivityReached(row);
                 }
-                string refusal = RewardRefusal(row, key, reached);
-                if (refusal != null)
+                rsp.msg = RewardRefusal(row, key, reached);
+                if (rsp.msg != null)
                 {
-                    rsp.msg = RewardMsg(REWARD_TAKEN, refusal);
-                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_REWARD_5850, rsp, seq, "refused: " + refusal);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_REWARD_5850, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
                 Progress.claimed.Add(key);
@@ -462,18 +472,18 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_REWARD_5850, rsp, seq, key + " received");
             }
 
-            // Why a reward can't be taken (288: the client shows the server's text), or null.
-            private string RewardRefusal(RewardInfo row, string key, bool reached)
+            // Why a reward can't be taken (288: the client shows the server's text; 226: the bag is full), or null.
+            private Message RewardRefusal(RewardInfo row, string key, bool reached)
             {
                 if (row == null)
                 {
-                    return "There is no such reward.";
+                    return RewardMsg(REWARD_TAKEN, "There is no such reward.");
                 }
                 if (Progress.claimed.Contains(key))
                 {
-                    return "The reward has been received.";
+                    return RewardMsg(REWARD_TAKEN, "The reward has been received.");
                 }
-                return reached ? null : "The reward can't be received yet.";
+                return reached ? BagRefusal(ItemsOf(row)) : RewardMsg(REWARD_TAKEN, "The reward can't be received yet.");
             }
 
             private HallRspForGetGrowUpRewardInfo GrowUpInfo()
@@ -526,11 +536,10 @@ namespace GameServer
             private void GrantDisposable(RewardInfo row, string key, bool reached, short seq)
             {
                 HallRspForRecvDisposableReward rsp = new HallRspForRecvDisposableReward();
-                string refusal = RewardRefusal(row, key, reached);
-                if (refusal != null)
+                rsp.msg = RewardRefusal(row, key, reached);
+                if (rsp.msg != null)
                 {
-                    rsp.msg = RewardMsg(REWARD_TAKEN, refusal);
-                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_DISPOSABLE_REWARD_5890, rsp, seq, "refused: " + refusal);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_DISPOSABLE_REWARD_5890, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
                 Progress.claimed.Add(key);
@@ -566,11 +575,10 @@ namespace GameServer
                 RewardInfo row = Rewards.rechargeRewards.FirstOrDefault(r => r.rewardId == req.rewardId);
                 string key = "recharge:" + req.rewardId;
                 HallRspForRecvRechargeReward rsp = new HallRspForRecvRechargeReward();
-                string refusal = RewardRefusal(row, key, row != null && Progress.totalRecharge >= row.typeValue);
-                if (refusal != null)
+                rsp.msg = RewardRefusal(row, key, row != null && Progress.totalRecharge >= row.typeValue);
+                if (rsp.msg != null)
                 {
-                    rsp.msg = RewardMsg(REWARD_TAKEN, refusal);
-                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_RECHARGE_REWARD_5950, rsp, seq, "refused: " + refusal);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_RECEIVE_RECHARGE_REWARD_5950, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
                 Progress.claimed.Add(key);
@@ -673,10 +681,10 @@ namespace GameServer
                 LivenessToday();
                 RspGetLivenessReward rsp = new RspGetLivenessReward();
                 LiveRewardInfo row = Rewards.livenessRewards.OrderBy(r => r.livenessRequired).FirstOrDefault(r => LivenessRewardState(r) == 1);
-                if (row == null)
+                rsp.msg = row == null ? RewardMsg(271, "no reward reached") : BagRefusal(new[] { row.reward });
+                if (rsp.msg != null)
                 {
-                    rsp.msg = RewardMsg(271);
-                    Send(MsgNode.E_CMD.E_LC_MSG_LIVENESS_RSP_GET_REWARD, rsp, seq, "refused: no reward reached");
+                    Send(MsgNode.E_CMD.E_LC_MSG_LIVENESS_RSP_GET_REWARD, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
                 Progress.livenessTaken.Add(row.livenessRequired);
@@ -758,9 +766,14 @@ namespace GameServer
             {
                 RspExchangeInfo rsp = new RspExchangeInfo();
                 bool free = LuckCardFreeLeft() > 0;
-                if (Rewards.luckCard.cards.Count == 0 || (!free && !PayPrice(Rewards.luckCard.price)))
+                BagItem prize = Rewards.luckCard.cards.ElementAtOrDefault(Progress.luckCardFlips % Math.Max(1, Rewards.luckCard.cards.Count));
+                rsp.msg = prize == null ? null : BagRefusal(new[] { prize });
+                if (rsp.msg == null && (prize == null || (!free && !PayPrice(Rewards.luckCard.price))))
                 {
                     rsp.msg = RewardMsg(REWARD_TAKEN, PriceShort(Rewards.luckCard.price));
+                }
+                if (rsp.msg != null)
+                {
                     Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_CARD_RESULT, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
@@ -768,7 +781,6 @@ namespace GameServer
                 {
                     Progress.luckCardFreeUsed++;
                 }
-                BagItem prize = Rewards.luckCard.cards[Progress.luckCardFlips % Rewards.luckCard.cards.Count];
                 Progress.luckCardFlips++;
                 rsp.item.Add(CopyMsg(prize));
                 rsp.bag = GrantItems(new[] { prize });
@@ -811,9 +823,9 @@ namespace GameServer
             {
                 RspMineIncomeInfo rsp = new RspMineIncomeInfo();
                 bool free = MineFreeLeft() > 0;
-                if (!free && !PayPrice(Rewards.mine.price))
+                rsp.msg = BagRefusal(Rewards.mine.items) ?? (!free && !PayPrice(Rewards.mine.price) ? RewardMsg(REWARD_TAKEN, PriceShort(Rewards.mine.price)) : null);
+                if (rsp.msg != null)
                 {
-                    rsp.msg = RewardMsg(REWARD_TAKEN, PriceShort(Rewards.mine.price));
                     Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_MIND_RESULT, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
@@ -893,6 +905,11 @@ namespace GameServer
                 {
                     rsp.msg = RewardMsg(REWARD_TAKEN, "Not enough to pay.");
                     refusal = "not enough to pay " + price;
+                }
+                else if (BagRefusal(new[] { goods }) != null)
+                {
+                    rsp.msg = BagRefusal(new[] { goods });
+                    refusal = rsp.msg.msg;
                 }
                 if (refusal != null)
                 {
@@ -990,6 +1007,12 @@ namespace GameServer
                 return price.priceType == 0 ? "Not enough gold." : "Not enough crystals.";
             }
 
+            // The items of the next rolls' slots.
+            private IEnumerable<BagItem> CarnivalNext(int rolls)
+            {
+                return Enumerable.Range(Progress.carnivalRolls, rolls).Select(r => CarnivalSlot(r % Rewards.carnival.slots.Count + 1));
+            }
+
             // The next slot in turn: its item into the bag, a record of the prize.
             private CarnivalItemInfo CarnivalPrize(out NoticeRecord record)
             {
@@ -1026,9 +1049,9 @@ namespace GameServer
             {
                 OneCarnivalResult rsp = new OneCarnivalResult();
                 bool free = CarnivalFreeLeft() > 0;
-                if (!free && !PayPrice(Rewards.carnival.one))
+                rsp.msg = BagRefusal(CarnivalNext(1), 999) ?? (!free && !PayPrice(Rewards.carnival.one) ? RewardMsg(REWARD_TAKEN, PriceShort(Rewards.carnival.one)) : null);
+                if (rsp.msg != null)
                 {
-                    rsp.msg = RewardMsg(REWARD_TAKEN, PriceShort(Rewards.carnival.one));
                     Send(MsgNode.E_CMD.E_LC_MSG_ROLL_ONE_TIME_RSP_13103, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
@@ -1049,9 +1072,9 @@ namespace GameServer
             private void CarnivalRollTen(short seq, byte[] body)
             {
                 TenCarnivalResult rsp = new TenCarnivalResult();
-                if (!PayPrice(Rewards.carnival.ten))
+                rsp.msg = BagRefusal(CarnivalNext(10), 999) ?? (!PayPrice(Rewards.carnival.ten) ? RewardMsg(REWARD_TAKEN, PriceShort(Rewards.carnival.ten)) : null);
+                if (rsp.msg != null)
                 {
-                    rsp.msg = RewardMsg(REWARD_TAKEN, PriceShort(Rewards.carnival.ten));
                     Send(MsgNode.E_CMD.E_LC_MSG_ROLL_TEN_TIME_RSP_13105, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
@@ -1110,9 +1133,10 @@ namespace GameServer
                 Exchange exchange = Rewards.exchanges.FirstOrDefault(e => e.activityId == req.activityId);
                 ActivityExchangeInfo info = exchange == null ? null : exchange.list.infos.FirstOrDefault(i => i.exchangeId == req.exchangeId);
                 RspGetFestivalInfo rsp = new RspGetFestivalInfo();
-                if (info == null || info.needItems.Any(n => ExchangeStacks(n).Sum(b => b.amount) < n.amount))
+                rsp.msg = info == null || info.needItems.Any(n => ExchangeStacks(n).Sum(b => b.amount) < n.amount)
+                    ? RewardMsg(REWARD_TAKEN, info == null ? "There is no such exchange." : "Not enough items for the exchange.") : BagRefusal(info.targetItems);
+                if (rsp.msg != null)
                 {
-                    rsp.msg = RewardMsg(REWARD_TAKEN, info == null ? "There is no such exchange." : "Not enough items for the exchange.");
                     Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_FESTIVAL_RESULT, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
@@ -1192,11 +1216,10 @@ namespace GameServer
                 RewardInfo row = follis == null ? null : follis.rewards.First(r => r.rewardId == req.rewardId);
                 string key = "folli:" + req.rewardId;
                 RspGetFolliReward rsp = new RspGetFolliReward();
-                string refusal = RewardRefusal(row, key, row != null && Progress.townDays.Count >= row.rewardType);
-                if (refusal != null)
+                rsp.msg = RewardRefusal(row, key, row != null && Progress.townDays.Count >= row.rewardType);
+                if (rsp.msg != null)
                 {
-                    rsp.msg = RewardMsg(REWARD_TAKEN, refusal);
-                    Send(MsgNode.E_CMD.E_LC_MSG_FOLLIS_RSP_GET_TARGET_REWARD, rsp, seq, "refused: " + refusal);
+                    Send(MsgNode.E_CMD.E_LC_MSG_FOLLIS_RSP_GET_TARGET_REWARD, rsp, seq, "refused: " + rsp.msg.msg);
                     return;
                 }
                 Progress.claimed.Add(key);
@@ -1270,9 +1293,10 @@ namespace GameServer
                 string refusal = Progress.inviter != 0 ? "You have entered an invite code already."
                     : inviter == null ? "There is no such invite code."
                     : inviter == mCharacter ? "That is your own invite code." : null;
-                if (refusal != null)
+                rsp.message = refusal != null ? RewardMsg(REWARD_TAKEN, refusal) : BagRefusal(Rewards.invite.gift);
+                if (rsp.message != null)
                 {
-                    rsp.message = RewardMsg(REWARD_TAKEN, refusal);
+                    refusal = rsp.message.msg;
                     rsp.isVaild = Progress.inviter == 0;
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_REWARD_RSP_FOR_INPUT_INVITE_CODE_5743, rsp, seq, "refused: " + refusal);
                     return;
@@ -1293,15 +1317,16 @@ namespace GameServer
                 InviteReward row = Rewards.invite.rewards.FirstOrDefault(r => r.rewardId == rewardId);
                 string key = "share:" + rewardId;
                 ResponseShareReward rsp = new ResponseShareReward();
-                string refusal = Progress.claimed.Contains(key) ? "The reward has been received."
-                    : row == null ? "There is no such reward."
-                    : InvitedCount() < row.need ? "Invite more friends first." : null;
+                rsp.msg = Progress.claimed.Contains(key) ? RewardMsg(REWARD_TAKEN, "The reward has been received.")
+                    : row == null ? RewardMsg(REWARD_TAKEN, "There is no such reward.")
+                    : InvitedCount() < row.need ? RewardMsg(REWARD_TAKEN, "Invite more friends first.") : BagRefusal(new[] { row.rewardItem });
+                string refusal = rsp.msg == null ? null : rsp.msg.msg;
                 if (refusal == null)
                 {
                     Progress.claimed.Add(key);
                     rsp.bag = GrantItems(new[] { row.rewardItem });
+                    rsp.msg = RewardMsg(REWARD_OK, "Received " + row.title + ".");
                 }
-                rsp.msg = RewardMsg(refusal == null ? REWARD_OK : REWARD_TAKEN, refusal ?? "Received " + row.title + ".");
                 rsp.player = mCharacter.player;
                 rsp.reward.AddRange(ShareRewards());
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_REWARD_RSP_FOR_INVITE_REWARD_5745, rsp, seq, refusal == null ? key + " received" : "refused: " + refusal);
