@@ -565,6 +565,32 @@ public class TownCommentTests
             Assert.Equal("Blue Potion", DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(reward.ser_id).Item.m_bagItem.name);
         }
     }
+
+    private class HoarderTown : Town
+    {
+        public HoarderTown() : base("hoarder", string.Empty)
+        {
+        }
+    }
+
+    // With no room in the bag and no stack of its kind (the account hoarder) the reward is refused: the offer stays and
+    // the window comes back with it.
+    [Fact]
+    public void With_a_full_bag_the_comment_reward_is_refused_and_kept()
+    {
+        using (HoarderTown town = new HoarderTown())
+        {
+            Assert.True(town.RunUntil(() => UnityEngine.Object.FindObjectOfType(typeof(DHCommentsWindow)) != null, 5));
+            Steps steps = town.PlayFile("town-77-bag-full.steps");
+            Assert.Null(steps.Failure);
+            var hoarder = town.State.FindAccount("hoarder");
+            Assert.True(hoarder.commentOffer);
+            Assert.Equal(5, hoarder.characters.Single().bag.Count);
+            Assert.DoesNotContain(hoarder.characters.Single().bag, b => b.name == "Blue Potion");
+            DHCommentsWindow window = (DHCommentsWindow)UnityEngine.Object.FindObjectOfType(typeof(DHCommentsWindow));
+            Assert.Equal("Blue Potion", window.slot.Item.m_bagItem.name);
+        }
+    }
 }
 
 // Another player, as the game server sees one: signs in at the login server, links, makes a character, comes into

@@ -327,7 +327,8 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_SYSTEM_RSP_FOR_GET_QQ_GROUPS_9310, rsp, seq, string.Join(", ", rsp.groups));
             }
 
-            // The comment window's button: the reward item goes into the bag.
+            // The comment window's button: the reward item goes into the bag. The comment has no reply of its own that
+            // carries a code: with no room in the bag the offer stays and is made again.
             [Handles(MsgNode.E_CMD.ItemInfo)]
             private void CommentDone(short seq, byte[] body)
             {
@@ -337,11 +338,14 @@ namespace GameServer
                     Log("   no comment reward offered");
                     return;
                 }
+                BagItem put = AddToBag(reward);
+                if (put == null)
+                {
+                    Send(MsgNode.E_CMD.E_LC_MSG_ACT_COMMENT_RSP, new CommentInfo { itemInfo = reward }, 0, "refused: the bag is full, comment reward " + reward.name + " offered again");
+                    return;
+                }
                 mAccount.commentOffer = false;
-                AddToBag(reward);
-                HallRspForOpenBag bag = new HallRspForOpenBag();
-                bag.item_arr.AddRange(mCharacter.bag);
-                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, bag, 0, "comment reward " + reward.name + " into the bag");
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, Changes(put), 0, "comment reward " + reward.name + " into the bag");
             }
         }
     }
