@@ -85,8 +85,8 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
-    // The mail window from the town's mail button: the welcome mail opened, its potion taken into the bag, the
-    // mail deleted; the notice opens next and goes with the rapid delete.
+    // The mail window from the town's mail button: the welcome mail opened, its five potions taken into the bag (onto
+    // the stack of ten in its first slot), the mail deleted; the notice opens next and goes with the rapid delete.
     [Fact]
     public void T02_Mail_opens_gives_its_attachment_and_is_deleted()
     {
@@ -95,7 +95,7 @@ public class SocialTests : IClassFixture<SocialTown>
             Steps steps = mTown.PlayFile("social-mail.steps");
             Assert.Null(steps.Failure);
             Assert.True(mTown.Logged("-> E_LC_MSG_EMAIL_RECEIVE 1 item(s) into the bag"));
-            Assert.Equal(2, DHMain.playerFunction.mBagItemList.Count(b => b.name == "Red Potion"));
+            Assert.Equal(new[] { "100 x15" }, DHMain.playerFunction.mBagItemList.Where(b => b.name == "Red Potion").Select(b => b.bag_index + " x" + b.amount));
             Assert.Empty(Character("Orrin").mails);
         });
     }
@@ -506,12 +506,14 @@ public class SocialTests : IClassFixture<SocialTown>
 
     // Orrin buys Bram's Iron Sword (dragged from his stall onto the bag): the price goes to Bram less the tax, the
     // sword into Orrin's bag; then Bram's five Red Potions for the stack's price that the buy window shows (350, not
-    // 350 each); then Orrin's Red Potions go up on his own stall (a double tap in the bag).
+    // 350 each), onto the stack of the bag's first slot (20 with the mail's); then the item of the bag's second slot goes
+    // up on his own stall (a double tap in the bag).
     [Fact]
     public void T19_Stall_item_bought_from_another_and_one_put_up()
     {
         long orrin = Character("Orrin").player.gold;
         long bram = Character("Bram").player.gold;
+        string second = Character("Orrin").bag.Single(b => b.bag_index == 101).name;
         WithWindow("UI Root/MainPanel/StallWindow(Clone)/Root/CloseBtn", () =>
         {
             Steps steps = mTown.PlayFile("social-stall-buy.steps");
@@ -520,9 +522,11 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Equal(bram + 760 + 333, Character("Bram").player.gold);
             Assert.Empty(Character("Bram").stall);
             Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Iron Sword");
-            Assert.Equal(new[] { "Red Potion" }, Character("Orrin").stall.Select(s => s.item.name));
-            Assert.Equal(500, Character("Orrin").stall[0].item.price);
-            Assert.DoesNotContain(Character("Orrin").bag, b => b.bag_index == 100);
+            DHBaseItem potions = DHUIBagPanel.mStaBagPanelSelf.FindBagItem(100).Item;
+            Assert.Equal("Red Potion x20", potions.m_bagItem.name + " x" + potions.m_bagItem.amount);
+            Assert.Equal(new[] { second }, Character("Orrin").stall.Select(s => s.item.name));
+            Assert.Equal(50, Character("Orrin").stall[0].item.price);
+            Assert.DoesNotContain(Character("Orrin").bag, b => b.bag_index == 101);
         });
     }
 
@@ -531,7 +535,7 @@ public class SocialTests : IClassFixture<SocialTown>
     public void T20_Stall_item_put_up_at_no_price_is_refused()
     {
         string stall = "UI Root/MainPanel/StallWindow(Clone)";
-        string slot = stall + "/Root/Bag/Pages/BagPage0/BagSlot1";
+        string slot = stall + "/Root/Bag/Pages/BagPage0/BagSlot2";
         WithWindow(stall + "/Root/CloseBtn", () =>
         {
             Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
@@ -541,7 +545,7 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Null(steps.Failure);
             Assert.Contains(Localization.instance.Get("Stall_Sell_Item_Price_Error"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
             Assert.False(mTown.Logged("<- E_CS_MSG_STALL_SWAP_ITEM"));
-            Assert.Contains(Character("Orrin").bag, b => b.bag_index == 101);
+            Assert.Contains(Character("Orrin").bag, b => b.bag_index == 102);
             mTown.Play("press \"" + stall + "/RootOfPut/CancelBtn\"");
         });
     }

@@ -1116,76 +1116,47 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_EMAIL_DELETE, rsp, seq, removed > 0 ? "deleted " + req.id : "no mail " + req.id);
             }
 
-            // Moves the attachments of the mails into the bag; null when the bag has no room for them.
-            private List<BagItem> TakeAttachments(IEnumerable<MailState> mails)
+            // Moves the attachments of the mails into the bag as the bag's AddToBag puts an item (onto a stack of its
+            // kind): the items received and the bag's changes, or the refusal (302) when the bag has no room for them.
+            private OperateMailReceiveRewardResponse TakeAttachments(IEnumerable<MailState> mails, long id)
             {
+                OperateMailReceiveRewardResponse rsp = new OperateMailReceiveRewardResponse();
                 List<MailState> withItems = mails.Where(m => !m.received && m.items.Count > 0).ToList();
                 int count = withItems.Sum(m => m.items.Count);
                 if (mCharacter.bag.Count + count > mCharacter.player.bag_capacity)
                 {
-                    return null;
+                    rsp.msg = Code(302, "The bag is full.");
+                    return rsp;
                 }
-                List<BagItem> taken = new List<BagItem>();
+                rsp.emailContent = new EmailContent { id = id, cid = mCharacter.player.cid, received = true };
+                rsp.bag = new HallRspForOpenBag();
                 foreach (MailState m in withItems)
                 {
-                    foreach (BagItem item in m.items)
-                    {
-                        taken.Add(AddToBag(mCharacter, item));
-                    }
+                    rsp.emailContent.bagItem.AddRange(m.items);
+                    rsp.bag.item_arr.AddRange(m.items.Select(AddToBag));
                     m.received = true;
                     m.read = true;
                 }
-                return taken;
+                rsp.player = mCharacter.player;
+                return rsp;
             }
 
             // the bag's first place, as the client numbers them (the bag area's bagIndexStart)
             private const int BAG_FIRST = 100;
 
-            // Puts a copy of the item into the character's bag at the first free place, with a new serial.
-            private static BagItem AddToBag(Character c, BagItem item)
-            {
-                BagItem copy = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(item));
-                copy.ser_id = c.bag.Concat(c.player.equipArr).Select(b => b.ser_id).DefaultIfEmpty(0).Max() + 1;
-                int index = BAG_FIRST;
-                while (c.bag.Any(b => b.bag_index == index))
-                {
-                    index++;
-                }
-                copy.bag_index = index;
-                c.bag.Add(copy);
-                return copy;
-            }
-
-            private OperateMailReceiveRewardResponse ReceiveReply(List<BagItem> taken, long id)
-            {
-                OperateMailReceiveRewardResponse rsp = new OperateMailReceiveRewardResponse();
-                if (taken == null)
-                {
-                    // 302: the bag is full
-                    rsp.msg = Code(302, "The bag is full.");
-                    return rsp;
-                }
-                rsp.emailContent = new EmailContent { id = id, cid = mCharacter.player.cid, received = true };
-                rsp.emailContent.bagItem.AddRange(taken);
-                rsp.player = mCharacter.player;
-                rsp.bag = new HallRspForOpenBag();
-                rsp.bag.item_arr.AddRange(mCharacter.bag);
-                return rsp;
-            }
-
             [Handles(MsgNode.E_CMD.E_LC_MSG_EMAIL_RECEIVE)]
             private void MailReceive(short seq, byte[] body)
             {
                 OperateMailRequest req = Wire.Read<OperateMailRequest>(body);
-                List<BagItem> taken = TakeAttachments(mCharacter.mails.Where(m => m.id == req.id));
-                Send(MsgNode.E_CMD.E_LC_MSG_EMAIL_RECEIVE, ReceiveReply(taken, req.id), seq, taken == null ? "bag full" : taken.Count + " item(s) into the bag");
+                OperateMailReceiveRewardResponse rsp = TakeAttachments(mCharacter.mails.Where(m => m.id == req.id), req.id);
+                Send(MsgNode.E_CMD.E_LC_MSG_EMAIL_RECEIVE, rsp, seq, rsp.bag == null ? "bag full" : rsp.emailContent.bagItem.Count + " item(s) into the bag");
             }
 
             [Handles(MsgNode.E_CMD.OPERATE_MAIL_RECEIVE)]
             private void MailRapidReceive(short seq, byte[] body)
             {
-                List<BagItem> taken = TakeAttachments(mCharacter.mails);
-                Send(MsgNode.E_CMD.E_LC_MSG_EMAIL_RAPID_RECEIVE, ReceiveReply(taken, 0), seq, taken == null ? "bag full" : taken.Count + " item(s) into the bag");
+                OperateMailReceiveRewardResponse rsp = TakeAttachments(mCharacter.mails, 0);
+                Send(MsgNode.E_CMD.E_LC_MSG_EMAIL_RAPID_RECEIVE, rsp, seq, rsp.bag == null ? "bag full" : rsp.emailContent.bagItem.Count + " item(s) into the bag");
             }
 
             // Deletes every mail that holds no attachment left to take.
@@ -1463,14 +1434,9 @@ namespace GameServer
                 }
                 else
                 {
-                    foreach (StallItemState s in mCharacter.stall)
-                    {
-                        AddToBag(mCharacter, s.item);
-                    }
+                    rsp.bag = Changes(mCharacter.stall.Select(s => AddToBag(s.item)).ToArray());
                     mCharacter.stall.Clear();
                     rsp.msg = Code(757);
-                    rsp.bag = new HallRspForOpenBag();
-                    rsp.bag.item_arr.AddRange(mCharacter.bag);
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_STALL_RSP_CLEAR_STALL, rsp, seq, rsp.msg.code == 757 ? "stall cleared" : "bag full");
             }
@@ -1612,11 +1578,9 @@ namespace GameServer
                     }
                     BagItem sold = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(s.item));
                     seller.stallSold.Add(sold);
-                    AddToBag(mCharacter, s.item);
                     rsp.msg = Code(761);
                     rsp.player = mCharacter.player;
-                    rsp.bag = new HallRspForOpenBag();
-                    rsp.bag.item_arr.AddRange(mCharacter.bag);
+                    rsp.bag = Changes(AddToBag(s.item));
                     Connection link = LinkOf(seller.player.cid);
                     if (link != null)
                     {
@@ -1642,6 +1606,7 @@ namespace GameServer
                 public readonly Dictionary<Connection, List<BagItem>> items = new Dictionary<Connection, List<BagItem>>();
                 public readonly HashSet<Connection> locked = new HashSet<Connection>();
                 public readonly HashSet<Connection> confirmed = new HashSet<Connection>();
+                public readonly Dictionary<Connection, HallRspForOpenBag> bags = new Dictionary<Connection, HallRspForOpenBag>();
 
                 public Connection Partner(Connection c)
                 {
@@ -1766,7 +1731,7 @@ namespace GameServer
             }
 
             // trade 1: confirmed; the first to confirm waits (717); when both have, the offers change
-            // hands (720 to both with their bags) unless a bag has no room or the gold is gone (721).
+            // hands (720 to both with their bags' changes) unless a bag has no room or the gold is gone (721).
             [Handles(MsgNode.E_CMD.TRADE_CHECK_EXECUTED)]
             private void TradeExecute(short seq, byte[] body)
             {
@@ -1801,8 +1766,7 @@ namespace GameServer
                     if (code == 720)
                     {
                         result.player = side.mCharacter.player;
-                        result.bag = new HallRspForOpenBag();
-                        result.bag.item_arr.AddRange(side.mCharacter.bag);
+                        result.bag = trade.bags[side];
                     }
                     side.Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_TRADE_CONFIM_RESULT, result, side == this ? seq : (short)0, code == 720 ? "traded" : "trade failed");
                 }
@@ -1827,8 +1791,9 @@ namespace GameServer
                 List<BagItem> movedB = fromB.Select(i => cb.bag.First(x => x.ser_id == i.ser_id)).ToList();
                 movedA.ForEach(i => ca.bag.Remove(i));
                 movedB.ForEach(i => cb.bag.Remove(i));
-                movedA.ForEach(i => AddToBag(cb, i));
-                movedB.ForEach(i => AddToBag(ca, i));
+                // each side's bag changes: what it gave gone, what it got put as the bag's AddToBag puts an item
+                trade.bags[a] = a.Changes(movedA.Select(Gone).Concat(movedB.Select(a.AddToBag)).ToArray());
+                trade.bags[b] = b.Changes(movedB.Select(Gone).Concat(movedA.Select(b.AddToBag)).ToArray());
                 ca.player.gold += goldB - goldA;
                 cb.player.gold += goldA - goldB;
                 return true;
