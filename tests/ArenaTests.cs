@@ -62,7 +62,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
     }
 
     // Job 56: the honour tab (the arena's places best first, the honour chests), the chest of 100 honour taken into the
-    // bag, the honour shop's good bought for exploit (the arena window still open after B).
+    // bag, the honour shop's good bought for exploit (the arena window still open after B); the chest opened from the bag.
     [Fact]
     public void C0_an_honour_chest_and_an_honour_shop_good_are_taken()
     {
@@ -73,17 +73,17 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.True(mTown.Logged("-> E_LC_MSG_JJC_RSP_GET_EXCHANGE_TBOX_LIST honour " + honor + ": 100 1, 1000 0"));
         Assert.Equal(honor - 100, DHMain.playerFunction.hv);
         Assert.Equal(70, me.player.exploit);
-        Assert.Equal(1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Honour Chest").Sum(i => i.amount));
+        Assert.Equal(0, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Honour Chest").Sum(i => i.amount));
+        Assert.Equal(8, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount));
         Assert.Equal(1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Great Red Potion").Sum(i => i.amount));
     }
 
-    // Job 56: a fight lost to a stronger copy: back on the opponents' tab, place 1 (Ysolde) challenged, her copy's strikes
+    // Job 56: a fight lost to a stronger copy: the arena opened again, place 1 (Ysolde) challenged, her copy's strikes
     // reported until the player falls; the loss reported and the places unchanged.
     [Fact]
     public void C1_the_arena_fight_against_a_stronger_copy_is_lost()
     {
-        Assert.Null(mTown.Play("press \"UI Root/MainPanel/JJCWindow(Clone)/Root/Tabs/JJC\"", "wait 0.5").Failure);
-        Assert.Null(mTown.Play(From("arena-pk-lost.steps", "PkList/Table/1/PkBtn")).Failure);
+        Assert.Null(mTown.Play(From("arena-pk-lost.steps", "Activity/pkBtn")).Failure);
         Assert.True(mTown.Logged("<- BATTLE_BEING_HIT"));
         Assert.True(mTown.Logged("-> E_LC_MSG_JJC_RSP_PK_RESULT lost against Ysolde: rank 4 -> 4"));
         Assert.Equal(1, mTown.State.FindCharacter(3000004).player.currentPkBilling);
@@ -117,7 +117,8 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
     }
 
     // Job 55: the tower's floors, a reset, the dare of the next floor into its scene, its guard beaten, the result with
-    // the floor's reward, the next floor dared from there; back in town the record panel shows the floor won.
+    // the floor's reward (its experience one level up, past the table of nextExp: level 81, whose next_exp is level 80's),
+    // the next floor dared from there; back in town the record panel shows the floor won.
     [Fact]
     public void D_the_tower_is_reset_and_its_next_floor_dared()
     {
@@ -135,6 +136,8 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         DHTowerChanllengeResult result = (DHTowerChanllengeResult)Object.FindObjectOfType(typeof(DHTowerChanllengeResult));
         Assert.True(result.m_winPanel.activeSelf);
         Assert.Equal("Reward: 500 exp, 100 gold", result.m_rewardInfo.text);
+        Assert.Equal(81, DHMain.playerFunction.lv);
+        Assert.Equal(900000, DHMain.playerFunction.m_nextExp);
         Assert.Equal(gold + 100, DHPlayer.GetGoldAmount());
         int again = System.Array.FindLastIndex(lines, l => l.Contains("Activity/towerBtn"));
         steps = mTown.Play(lines.Skip(next).Take(again - next).ToArray());

@@ -388,7 +388,8 @@ namespace GameServer
                 return room;
             }
 
-            // Experience gained: a level up each time it reaches next_exp, the new level's next_exp from the table.
+            // Experience gained: a level up each time it reaches next_exp, the new level's next_exp from the table (a
+            // level past the table keeps the one it has).
             private void GainExp(int exp)
             {
                 Player p = mCharacter.player;
@@ -397,7 +398,7 @@ namespace GameServer
                 {
                     p.curr_exp -= p.next_exp;
                     p.p_lv++;
-                    p.next_exp = Battle.nextExp.Count > 0 ? Battle.nextExp[Math.Min(p.p_lv, Battle.nextExp.Count) - 1] : p.next_exp;
+                    p.next_exp = p.p_lv <= Battle.nextExp.Count ? Battle.nextExp[p.p_lv - 1] : p.next_exp;
                     Log("   " + p.name + " reaches level " + p.p_lv + ", next at " + p.next_exp);
                 }
             }
