@@ -69,7 +69,7 @@ public class DHItemAttrShow : MonoBehaviour
     {
         if (m_nameLabel != null)
         {
-            m_nameLabel.text = DHBagUtils.GetItemNameColor(item.quality) + item.name;
+            m_nameLabel.text = string.Format("[{0}]{1}[-]", DHBagUtils.GetItemNameColor(item.quality), item.name);
         }
         if (m_attrLineTemplate == null || string.IsNullOrEmpty(item.attr))
         {
