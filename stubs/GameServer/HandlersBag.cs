@@ -185,11 +185,17 @@ namespace GameServer
                 }
             }
 
+            // The bag's stack that an item of its kind joins (not gear), or null.
+            private BagItem StackOf(BagItem item)
+            {
+                return item.part > 8 && item.part != 20 ? mCharacter.bag.FirstOrDefault(x => x.typeId == item.typeId && x.part == item.part && x.typeId != 0) : null;
+            }
+
             // Adds an item to the bag: onto a stack of the same kind (not gear) or into the first free slot.
             // Returns the bag's change, or null when the bag has no room.
             private BagItem AddToBag(BagItem item)
             {
-                BagItem stack = item.part > 8 && item.part != 20 ? mCharacter.bag.FirstOrDefault(x => x.typeId == item.typeId && x.part == item.part && x.typeId != 0) : null;
+                BagItem stack = StackOf(item);
                 if (stack != null)
                 {
                     stack.amount += Math.Max(item.amount, 1);

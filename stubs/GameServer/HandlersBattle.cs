@@ -37,7 +37,7 @@ namespace GameServer
         // the idle hook: the time a new character has and the time packs on sale (id, seconds, crystals)
         public int hookTime = 1800;
         public List<HookTimeItem> hookTimePrice = new List<HookTimeItem>();
-        // the experience from each level to the next (level 1's first); past its end, its last
+        // the experience from each level to the next (level 1's first); past its end, a level keeps the next_exp it has
         public List<int> nextExp = new List<int>();
     }
 

@@ -268,11 +268,10 @@ namespace GameServer
             }
 
             // The bag-full refusal (226; the carnival's is 999) when the bag has fewer free slots than the items that go
-            // into it and join no stack of their kind there (as AddToBag stacks them); else null.
+            // into it and join no stack of their kind there (the bag's StackOf); else null.
             private Message BagRefusal(IEnumerable<BagItem> items, int code = 226)
             {
-                int slots = items.Count(i => i.part != 2102 && i.part != 2101 && i.part != 2108 && i.part != 2104
-                    && !(i.part > 8 && i.part != 20 && mCharacter.bag.Any(b => b.typeId == i.typeId && b.part == i.part && b.typeId != 0)));
+                int slots = items.Count(i => i.part != 2102 && i.part != 2101 && i.part != 2108 && i.part != 2104 && StackOf(i) == null);
                 return mCharacter.bag.Count + slots > mCharacter.player.bag_capacity ? RewardMsg(code, "The bag is full.") : null;
             }
 
@@ -906,10 +905,10 @@ namespace GameServer
                     rsp.msg = RewardMsg(REWARD_TAKEN, "Not enough to pay.");
                     refusal = "not enough to pay " + price;
                 }
-                else if (BagRefusal(new[] { goods }) != null)
+                else
                 {
                     rsp.msg = BagRefusal(new[] { goods });
-                    refusal = rsp.msg.msg;
+                    refusal = rsp.msg == null ? null : rsp.msg.msg;
                 }
                 if (refusal != null)
                 {
