@@ -228,6 +228,9 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Equal(4, mForge.Smith.bag.Single(i => i.ser_id == 900109).strength_lv);
         // the client's bag takes the change on the code its windows call success (344)
         Assert.Equal(4, DHMain.playerFunction.BagListFindItemById(900109).strength_lv);
+        // the values its four levels brought move with them (D8 + 4, D30 + 4)
+        Assert.Equal("D8", mForge.Smith.bag.Single(i => i.ser_id == 900108).attr);
+        Assert.Equal("D34Q2", DHMain.playerFunction.BagListFindItemById(900109).attr);
         Assert.Equal(gold - 400, DHPlayer.GetGoldAmount());
     }
 
@@ -235,12 +238,18 @@ public class GrowthTests : IClassFixture<Forge>
     public void Clean_rerolls_the_unlocked_attributes_and_saves_them()
     {
         long crystals = mForge.Smith.player.money;
-        Steps steps = mForge.PlayFile("growth-clean.steps");
+        long gold = mForge.Smith.player.gold;
+        Steps steps = mForge.Play(Part("growth-clean.steps", "CleanBtn", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        // the window adds the lock's price to the clean's gold price (200 + 5)
+        Assert.Equal("205", Forge.Label("UI Root/MainPanel/BagWindowPanel(Clone)/CleanAttr/Price/Gold/Label"));
+        steps = mForge.Play(Part("growth-clean.steps", "CleanBtn", false));
         Assert.True(steps.Failure == null, steps.Failure);
         Assert.True(mForge.Logged("(1 locked)"));
         // the helm (V30A15, improved three times to V33A18): V locked, A one up
         Assert.Equal("V33A19Q1", mForge.Smith.player.equipArr.Single(i => i.ser_id == 900002).attr);
-        Assert.Equal(crystals - 5, mForge.Smith.player.money);
+        Assert.Equal(gold - 205, mForge.Smith.player.gold);
+        Assert.Equal(crystals, mForge.Smith.player.money);
     }
 
     [Fact]
@@ -249,11 +258,11 @@ public class GrowthTests : IClassFixture<Forge>
         int rubies = mForge.Smith.bag.Single(i => i.ser_id == 900103).amount;
         Steps steps = mForge.PlayFile("growth-inlay.steps");
         Assert.True(steps.Failure == null, steps.Failure);
-        Assert.True(mForge.Logged("1 gem(s) set in \"New Boots\": D30Q2QS1010110"));
+        Assert.True(mForge.Logged("1 gem(s) set in \"New Boots\": D34Q2QS1010110"));
         Assert.True(mForge.Logged("1 gem(s) back from \"New Boots\""));
-        Assert.Equal("D30Q2", mForge.Smith.bag.Single(i => i.ser_id == 900109).attr);
+        Assert.Equal("D34Q2", mForge.Smith.bag.Single(i => i.ser_id == 900109).attr);
         Assert.Equal(rubies, mForge.Smith.bag.Single(i => i.ser_id == 900103).amount);
-        Assert.Equal("D30Q2", DHMain.playerFunction.BagListFindItemById(900109).attr);
+        Assert.Equal("D34Q2", DHMain.playerFunction.BagListFindItemById(900109).attr);
     }
 
     [Fact]

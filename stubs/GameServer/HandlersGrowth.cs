@@ -120,7 +120,7 @@ namespace GameServer
     public class CleanData
     {
         public int price = 200;
-        // crystals for each locked attribute
+        // gold for each locked attribute (the window adds it to the clean's gold price)
         public int lockPrice = 5;
         public int step = 1;
     }
@@ -181,11 +181,10 @@ namespace GameServer
         {
             // Codes the client's handlers compare or show.
             private const int SKILL_LEVEL_UP_OK = 243;
-            // the bag area's codes (shown as Localization of the code); the clean window shows 238/239 as "<code>_CLEAN"
+            // the bag area's codes (shown as Localization of the code); the clean window shows 238 as "<code>_CLEAN"
             private const int NOT_ENOUGH_GOLD = 235;
             private const int NOT_ENOUGH_CRYSTAL = 247;
             private const int CLEAN_NOT_ENOUGH_GOLD = 238;
-            private const int CLEAN_NOT_ENOUGH_CRYSTAL = 239;
             private const int SKILL_LEVEL_TOO_LOW = 244;
             private const int SKILL_MAX_LEVEL = 245;
             private const int IMPROVE_OK = 1031;           // MessageID ERR_HALL_IMPROVE_EQUIPMENT_OK
@@ -348,8 +347,8 @@ namespace GameServer
                 return mCharacter.player.equipArr.Contains(item);
             }
 
-            // The attribute string one improve step up: every value grows by attrStep.
-            private string GrImprovedAttr(string attr)
+            // The attribute string levels improve steps up (down when negative): every value grows by attrStep a level.
+            private string GrImprovedAttr(string attr, int levels = 1)
             {
                 if (string.IsNullOrEmpty(attr))
                 {
@@ -357,7 +356,7 @@ namespace GameServer
                 }
                 // the sockets ("Q<n>") and the gems set in them ("Q<stat>...") stay as they are
                 return System.Text.RegularExpressions.Regex.Replace(attr, "([A-Za-z]{1,2})(\\d+)",
-                    m => m.Groups[1].Value.StartsWith("Q") ? m.Value : m.Groups[1].Value + (long.Parse(m.Groups[2].Value) + Growth.improve.attrStep));
+                    m => m.Groups[1].Value.StartsWith("Q") ? m.Value : m.Groups[1].Value + (long.Parse(m.Groups[2].Value) + (long)levels * Growth.improve.attrStep));
             }
 
             [Handles((MsgNode.E_CMD)5440)]
@@ -1022,8 +1021,9 @@ namespace GameServer
                 rsp.msg = new Message { code = ok ? PRE_INHERIT_OK : INHERIT_REFUSED };
                 if (ok)
                 {
-                    rsp.fromAttr = from.attr;
-                    rsp.targetAttr = to.attr;
+                    // what each piece will hold: the values that the levels brought move with them
+                    rsp.fromAttr = GrImprovedAttr(from.attr, -from.strength_lv);
+                    rsp.targetAttr = GrImprovedAttr(to.attr, from.strength_lv - to.strength_lv);
                     rsp.strengthenLv = from.strength_lv;
                     rsp.price = Growth.inherit.pricePerLevel * from.strength_lv;
                     rsp.priceType = 0;
@@ -1060,6 +1060,8 @@ namespace GameServer
                 {
                     p.gold -= price;
                     p.stone -= Growth.inherit.stones;
+                    to.attr = GrImprovedAttr(to.attr, level - to.strength_lv);
+                    from.attr = GrImprovedAttr(from.attr, -level);
                     to.strength_lv = from.strength_lv;
                     to.combatPower += level * Growth.combatPower.perStrength;
                     from.combatPower -= level * Growth.combatPower.perStrength;
@@ -1088,7 +1090,7 @@ namespace GameServer
                 {
                     rsp.attr = GrDoubledAttr(GrBonusAttr(item.attr));
                     rsp.price.Add(new Price { price = Growth.clean.price, priceType = 0 });
-                    rsp.lockPrice = new Price { price = Growth.clean.lockPrice, priceType = 1 };
+                    rsp.lockPrice = new Price { price = Growth.clean.lockPrice, priceType = 0 };
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_PRE_CLEAN_ATTR_ITEM, rsp, seq, item == null ? "no such item" : "\"" + item.name + "\" up to " + rsp.attr);
             }
@@ -1113,19 +1115,14 @@ namespace GameServer
                 {
                     code = NO_SUCH_ITEM;
                 }
-                else if (p.gold < Growth.clean.price)
+                else if (p.gold < Growth.clean.price + lockCost)
                 {
                     code = CLEAN_NOT_ENOUGH_GOLD;
-                }
-                else if (p.money + p.bindMoney < lockCost)
-                {
-                    code = CLEAN_NOT_ENOUGH_CRYSTAL;
                 }
                 rsp.msg = new Message { code = code };
                 if (code == CLEAN_OK)
                 {
-                    p.gold -= Growth.clean.price;
-                    GrowthPay(1, lockCost);
+                    p.gold -= Growth.clean.price + lockCost;
                     // the one fixed rule: each unlocked attribute grows by cleanStep, up to twice its value
                     string current;
                     string from = mCharacter.cleanedAttr.TryGetValue(item.ser_id, out current) ? current : GrBonusAttr(item.attr);
