@@ -507,7 +507,7 @@ public class SocialTests : IClassFixture<SocialTown>
     // Orrin buys Bram's Iron Sword (dragged from his stall onto the bag): the price goes to Bram less the tax, the
     // sword into Orrin's bag; then Bram's five Red Potions for the stack's price that the buy window shows (350, not
     // 350 each), onto the stack of the bag's first slot (20 with the mail's); then the item of the bag's second slot goes
-    // up on his own stall (a double tap in the bag).
+    // up on his own stall (a double tap in the bag): its slot empties; the stall cleared, it comes back with its serial.
     [Fact]
     public void T19_Stall_item_bought_from_another_and_one_put_up()
     {
@@ -527,6 +527,11 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Equal(new[] { second }, Character("Orrin").stall.Select(s => s.item.name));
             Assert.Equal(50, Character("Orrin").stall[0].item.price);
             Assert.DoesNotContain(Character("Orrin").bag, b => b.bag_index == 101);
+            Assert.Null(DHUIBagPanel.mStaBagPanelSelf.FindBagItem(101).Item);
+            long serial = Character("Orrin").stall[0].item.ser_id;
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/StallWindow(Clone)/Root/Stall/My/ClearBtn\"", "wait 0.5",
+                "press \"QueryWindow(Clone)/TwoBtn/ConfirmBtn\"", "until -> E_LC_MSG_STALL_RSP_CLEAR_STALL stall cleared", "wait 0.5").Failure);
+            Assert.Equal(serial, DHUIBagPanel.mStaBagPanelSelf.FindBagItem(101).Item.m_bagItem.ser_id);
         });
     }
 

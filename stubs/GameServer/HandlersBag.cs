@@ -97,7 +97,7 @@ namespace GameServer
             private long NextSerId()
             {
                 long max = mServers.State.AllCharacters()
-                    .SelectMany(c => c.bag.Concat(c.storage).Concat(c.player.equipArr).Concat(c.buyBack))
+                    .SelectMany(c => c.bag.Concat(c.storage).Concat(c.player.equipArr).Concat(c.buyBack).Concat(c.stall.Select(s => s.item)))
                     .Select(i => i.ser_id).DefaultIfEmpty(1000).Max();
                 return Math.Max(max, 1000) + 1;
             }
@@ -195,6 +195,12 @@ namespace GameServer
             // Returns the bag's change, or null when the bag has no room.
             private BagItem AddToBag(BagItem item)
             {
+                return AddToBag(item, false);
+            }
+
+            // The same, the item in a slot keeping its own serial when keepSerial (an item that comes back), else a new one.
+            private BagItem AddToBag(BagItem item, bool keepSerial)
+            {
                 BagItem stack = StackOf(item);
                 if (stack != null)
                 {
@@ -207,7 +213,7 @@ namespace GameServer
                     return null;
                 }
                 BagItem added = Copy(item);
-                added.ser_id = NextSerId();
+                added.ser_id = keepSerial ? item.ser_id : NextSerId();
                 added.bag_index = index;
                 added.amount = Math.Max(item.amount, 1);
                 added.is_new = 1;

@@ -509,11 +509,6 @@ namespace GameServer
                 return mCharacter.bag.FirstOrDefault(i => i.ser_id == serId);
             }
 
-            private long GrowthNewSerId()
-            {
-                return mCharacter.bag.Concat(mCharacter.player.equipArr).Select(i => i.ser_id).DefaultIfEmpty(0).Max() + 1;
-            }
-
             // bag indexes start at 100 (DHBagUtils.mStaBagIndexStartOffset)
             private int GrowthFreeBagIndex()
             {
@@ -555,7 +550,7 @@ namespace GameServer
                     return stack;
                 }
                 BagItem item = (BagItem)Wire.Read(typeof(BagItem), Wire.Write(like));
-                item.ser_id = GrowthNewSerId();
+                item.ser_id = NextSerId();
                 item.bag_index = GrowthFreeBagIndex();
                 item.amount = amount;
                 mCharacter.bag.Add(item);

@@ -1434,7 +1434,7 @@ namespace GameServer
                 }
                 else
                 {
-                    rsp.bag = Changes(mCharacter.stall.Select(s => AddToBag(s.item)).ToArray());
+                    rsp.bag = Changes(mCharacter.stall.Select(s => AddToBag(s.item, true)).ToArray());
                     mCharacter.stall.Clear();
                     rsp.msg = Code(757);
                 }
@@ -1448,6 +1448,7 @@ namespace GameServer
             {
                 StallSwap req = Wire.Read<StallSwap>(body);
                 StallRspForSwap rsp = new StallRspForSwap();
+                BagItem change = null;
                 if (req.from == 1 && req.target == 4)
                 {
                     BagItem item = mCharacter.bag.FirstOrDefault(b => b.ser_id == req.fromId);
@@ -1467,6 +1468,7 @@ namespace GameServer
                     else
                     {
                         mCharacter.bag.Remove(item);
+                        change = Gone(item);
                         item.price = req.unitPrice;
                         item.priceType = req.priceType;
                         int index = req.targetIndex;
@@ -1500,6 +1502,7 @@ namespace GameServer
                             }
                         }
                         s.item.bag_index = index;
+                        change = Copy(s.item);
                         rsp.msg = Code(762);
                     }
                 }
@@ -1509,8 +1512,7 @@ namespace GameServer
                 }
                 if (rsp.msg.code == 762)
                 {
-                    rsp.bag = new HallRspForOpenBag();
-                    rsp.bag.item_arr.AddRange(mCharacter.bag);
+                    rsp.bag = Changes(change);
                     rsp.itemArr.AddRange(StallItems(mCharacter));
                 }
                 Send(MsgNode.E_CMD.E_LC_MSG_STALL_RSP_SWAP_ITEM, rsp, seq, "code " + rsp.msg.code + ", " + mCharacter.stall.Count + " on the stall");
