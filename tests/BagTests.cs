@@ -25,7 +25,7 @@ public class BagFullTown : Town
 
 // Action points come back by themselves below the maximum: the server's push (ACTION_POINT_RECOVER_RSP), shown on the
 // HUD's action point bar; the error paths of a full bag or storage and of no action point buys left; and a free hatch
-// in the full bag.
+// and mails in the full bag.
 [TestCaseOrderer("WrittenOrder", "Tests")]
 public class BagFullTests : IClassFixture<BagFullTown>
 {
@@ -104,6 +104,25 @@ public class BagFullTests : IClassFixture<BagFullTown>
         Assert.Null(steps.Failure);
         Assert.Null(DHMain.playerFunction.BagListFindItemById(5200118));
         Assert.Equal(108, DHMain.playerFunction.mBagItemList.Find(i => i.name == "Wolf Pup").bag_index);
+    }
+
+    // Room is counted by the slots the items need: a mail's sword (a slot) is refused, the welcome mail's five Red
+    // Potions join the full bag's stack.
+    [Fact]
+    public void A_full_bag_takes_a_mail_that_joins_its_stack_and_refuses_one_that_needs_a_slot()
+    {
+        server::GameServer.MailState sword = new server::GameServer.MailState { id = 9, sendName = "Smith", title = "Sword" };
+        sword.items.Add(new Cmd.BagItem { part = 1, typeId = 101, name = "Steel Sword", amount = 1 });
+        mTown.State.AllCharacters().Single(c => c.player.name == "Magpie").mails.Insert(0, sword);
+        const string MAIL = "UI Root/MainPanel/EmailWindow(Clone)/Root";
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/CharArea/emailBtn\"", "until -> E_LC_MSG_EMAIL_OPEN mail 9", "wait 0.5",
+            "press \"" + MAIL + "/Content/Receive\"", "until -> E_LC_MSG_EMAIL_RECEIVE bag full", "wait 0.5",
+            "press \"" + MAIL + "/List/EmailItem_001\"", "until -> E_LC_MSG_EMAIL_OPEN mail 1", "wait 0.5",
+            "press \"" + MAIL + "/Content/Receive\"", "until -> E_LC_MSG_EMAIL_RECEIVE 1 item(s) into the bag", "wait 0.5",
+            "press \"" + MAIL + "/CloseBtn\"", "wait 0.2");
+        Assert.Null(steps.Failure);
+        Assert.Equal(15, DHMain.playerFunction.mBagItemList.Count);
+        Assert.Equal(10, DHMain.playerFunction.mBagItemList.Single(i => i.name == "Red Potion").amount);
     }
 }
 

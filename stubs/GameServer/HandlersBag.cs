@@ -188,7 +188,20 @@ namespace GameServer
             // The bag's stack that an item of its kind joins (not gear), or null.
             private BagItem StackOf(BagItem item)
             {
-                return item.part > 8 && item.part != 20 ? mCharacter.bag.FirstOrDefault(x => x.typeId == item.typeId && x.part == item.part && x.typeId != 0) : null;
+                return Stacks(item) ? mCharacter.bag.FirstOrDefault(x => x.typeId == item.typeId && x.part == item.part) : null;
+            }
+
+            private static bool Stacks(BagItem item)
+            {
+                return item.part > 8 && item.part != 20 && item.typeId != 0;
+            }
+
+            // The free bag slots that items need (AddToBag): none for one that joins a stack, one for a new kind of
+            // stackable item (all of it), one for each piece of gear.
+            private int SlotsNeeded(IEnumerable<BagItem> items)
+            {
+                List<BagItem> news = items.Where(i => StackOf(i) == null).ToList();
+                return news.Count(i => !Stacks(i)) + news.Where(Stacks).Select(i => (i.typeId, i.part)).Distinct().Count();
             }
 
             // Adds an item to the bag: onto a stack of the same kind (not gear) or into the first free slot.
@@ -839,7 +852,7 @@ namespace GameServer
                 // a selectable chest (part 4602) gives the chosen one of its items (counted from 1), another chest all of them
                 List<BagItem> gives = box.part == 4602 ? new List<BagItem> { use.items[Math.Min(Math.Max(req.itemIndex - 1, 0), use.items.Count - 1)] } : use.items;
                 int freeSlots = mCharacter.player.bag_capacity - mCharacter.bag.Count + (box.amount == 1 ? 1 : 0);
-                if (gives.Count > freeSlots)
+                if (SlotsNeeded(gives) > freeSlots)
                 {
                     rsp.msg = BagMsg((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_TREASURE_BOX_5730, rsp, seq, "refused: bag full");

@@ -1122,8 +1122,7 @@ namespace GameServer
             {
                 OperateMailReceiveRewardResponse rsp = new OperateMailReceiveRewardResponse();
                 List<MailState> withItems = mails.Where(m => !m.received && m.items.Count > 0).ToList();
-                int count = withItems.Sum(m => m.items.Count);
-                if (mCharacter.bag.Count + count > mCharacter.player.bag_capacity)
+                if (mCharacter.bag.Count + SlotsNeeded(withItems.SelectMany(m => m.items)) > mCharacter.player.bag_capacity)
                 {
                     rsp.msg = Code(302, "The bag is full.");
                     return rsp;
@@ -1428,7 +1427,7 @@ namespace GameServer
             private void StallClear(short seq, byte[] body)
             {
                 StallRspForClearItem rsp = new StallRspForClearItem();
-                if (mCharacter.bag.Count + mCharacter.stall.Count > mCharacter.player.bag_capacity)
+                if (mCharacter.bag.Count + SlotsNeeded(mCharacter.stall.Select(s => s.item)) > mCharacter.player.bag_capacity)
                 {
                     rsp.msg = Code(302, "The bag is full.");
                 }
@@ -1442,7 +1441,7 @@ namespace GameServer
             }
 
             // An item between the bag (1) and the stall (4): onto the stall at its price (750 a price out of
-            // range, 769 the stall is full), or back into the bag; 762 with the bag and the stall.
+            // range, 769 the stall is full), or back into the bag (onto a stack of its kind); 762 with the bag and the stall.
             [Handles(MsgNode.E_CMD.E_CS_MSG_STALL_SWAP_ITEM)]
             private void StallSwapReq(short seq, byte[] body)
             {
@@ -1482,9 +1481,15 @@ namespace GameServer
                 else if (req.from == 4 && req.target == 1)
                 {
                     StallItemState s = mCharacter.stall.FirstOrDefault(x => x.item.ser_id == req.fromId);
-                    if (s == null || mCharacter.bag.Count >= mCharacter.player.bag_capacity)
+                    if (s == null || mCharacter.bag.Count + SlotsNeeded(new[] { s.item }) > mCharacter.player.bag_capacity)
                     {
                         rsp.msg = Code(s == null ? 763 : 302);
+                    }
+                    else if (StackOf(s.item) != null)
+                    {
+                        mCharacter.stall.Remove(s);
+                        AddToBag(s.item);
+                        rsp.msg = Code(762);
                     }
                     else
                     {
@@ -1554,7 +1559,7 @@ namespace GameServer
                 {
                     rsp.msg = Code(763);
                 }
-                else if (mCharacter.bag.Count >= mCharacter.player.bag_capacity)
+                else if (mCharacter.bag.Count + SlotsNeeded(new[] { s.item }) > mCharacter.player.bag_capacity)
                 {
                     rsp.msg = Code(202);
                 }
@@ -1781,9 +1786,7 @@ namespace GameServer
                 Character ca = a.mCharacter;
                 Character cb = b.mCharacter;
                 if (ca.player.gold < goldA || cb.player.gold < goldB
-                    || !fromA.All(i => ca.bag.Any(x => x.ser_id == i.ser_id)) || !fromB.All(i => cb.bag.Any(x => x.ser_id == i.ser_id))
-                    || ca.bag.Count - fromA.Count + fromB.Count > ca.player.bag_capacity
-                    || cb.bag.Count - fromB.Count + fromA.Count > cb.player.bag_capacity)
+                    || !fromA.All(i => ca.bag.Any(x => x.ser_id == i.ser_id)) || !fromB.All(i => cb.bag.Any(x => x.ser_id == i.ser_id)))
                 {
                     return false;
                 }
@@ -1791,6 +1794,13 @@ namespace GameServer
                 List<BagItem> movedB = fromB.Select(i => cb.bag.First(x => x.ser_id == i.ser_id)).ToList();
                 movedA.ForEach(i => ca.bag.Remove(i));
                 movedB.ForEach(i => cb.bag.Remove(i));
+                // the room each side needs is counted once what it gives is out of its bag
+                if (ca.bag.Count + a.SlotsNeeded(movedB) > ca.player.bag_capacity || cb.bag.Count + b.SlotsNeeded(movedA) > cb.player.bag_capacity)
+                {
+                    ca.bag.AddRange(movedA);
+                    cb.bag.AddRange(movedB);
+                    return false;
+                }
                 // each side's bag changes: what it gave gone, what it got put as the bag's AddToBag puts an item
                 trade.bags[a] = a.Changes(movedA.Select(Gone).Concat(movedB.Select(a.AddToBag)).ToArray());
                 trade.bags[b] = b.Changes(movedB.Select(Gone).Concat(movedA.Select(b.AddToBag)).ToArray());
