@@ -1441,7 +1441,7 @@ namespace GameServer
             }
 
             // An item between the bag (1) and the stall (4): onto the stall at its price (750 a price out of
-            // range, 769 the stall is full), or back into the bag (onto a stack of its kind); 762 with the bag and the stall.
+            // range, 769 the stall is full), or back into the bag (onto a stack of its kind); 762 with the bag's change and the stall.
             [Handles(MsgNode.E_CMD.E_CS_MSG_STALL_SWAP_ITEM)]
             private void StallSwapReq(short seq, byte[] body)
             {
@@ -1490,7 +1490,7 @@ namespace GameServer
                     else if (StackOf(s.item) != null)
                     {
                         mCharacter.stall.Remove(s);
-                        AddToBag(s.item);
+                        change = AddToBag(s.item);
                         rsp.msg = Code(762);
                     }
                     else
