@@ -333,6 +333,19 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Equal("1913", Forge.Label("DeadImproveQueryWindow(Clone)/Current"));
         Assert.Null(mForge.Play(Part("growth-combat-power-inlay.steps", "CloseBtn", false)).Failure);
     }
+
+    // A worn ring takes the ring's slot, not the follower's (the pet's) path: its wearer goes through the character
+    // window and into town again with no exception, the ring in the character panel's ring slot.
+    [Fact]
+    public void A_worn_ring_stays_in_the_ring_slot_through_a_change_of_character()
+    {
+        Cmd.BagItem ring = mForge.Smith.bag.First(i => i.name == "Copper Ring");
+        Steps steps = mForge.Play(Part("growth-ring.steps", "once the ring is seen", true).Select(l => l.Replace("BagSlot10", "BagSlot" + (ring.bag_index - 100))).ToArray());
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.False(mForge.Logged("kTypeFollower") || mForge.Logged("Exception in DHFollower"));
+        Assert.Equal(ring.ser_id, DHBagWindowCharPanel.mStaCharPanelSelf.FindEquipItem(DHBagUtils.CST_EQUIPMENT_RING_PART).GetItemSerId());
+        Assert.Null(mForge.Play(Part("growth-ring.steps", "once the ring is seen", false)).Failure);
+    }
 }
 
 // A new character has not reached the main tasks that open the growth features: their town buttons stay hidden,

@@ -81,7 +81,7 @@ public enum DH_EQUIPMENT_TYPE
 {
     kHead = 1,
     kBoots = 6,
-    kFollower = 7,
+    kFollower = DHBagUtils.CST_PET_PART,
 }
 
 public enum DH_FLY_TYPE

@@ -561,7 +561,8 @@ namespace UnityEngine
                 bool any = false;
                 foreach (MonoBehaviour b in unstarted.ToArray())
                 {
-                    if (b.started || b.destroyed || !b.enabledField || !b.go.activeInHierarchy) continue;
+                    // As in Unity, a behaviour destroyed before its Start (Destroy waits for the frame's end) is not started
+                    if (b.started || b.destroyed || destroyQueue.Contains(b) || destroyQueue.Contains(b.go) || !b.enabledField || !b.go.activeInHierarchy) continue;
                     b.started = true; any = true;
                     Message(b, "Start");
                 }
