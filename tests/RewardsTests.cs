@@ -333,9 +333,16 @@ public class RewardsTests : IClassFixture<Town>
         int items = Me.bag.Count;
         Play("rewards-luckcard.steps");
         Assert.Equal(items + 1, Me.bag.Count);
-        Assert.Contains(Me.bag, b => b.typeId == 4501);
-        Assert.Equal(1, DHMain.playerFunction.CalculateItemsAmount(0, 45, 2));
+        Cmd.BagItem egg = Me.bag.Single(b => b.typeId == 4504);
+        Assert.Equal(1, DHMain.playerFunction.CalculateItemsAmount(4500, 45, 2));
         Assert.Equal(Me.rewards.mineFreeUsed == 0 ? "1" : "0", ActivityBadge());
+        // the egg hatches from the bag by a double tap, as the bag's eggs do
+        string slot = "press \"UI Root/MainPanel/BagWindowPanel(Clone)/BagPanel/Pages/BagPage0/BagSlot" + (egg.bag_index - 100) + "\"";
+        Fold(mTown);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/bagBtn\"",
+            "wait 0.3", slot, slot, "until Lucky Egg hatched free: Fox Kit", "wait 0.3").Failure);
+        Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Fox Kit" && b.bag_index == egg.bag_index);
+        Fold(mTown);
     }
 
     [Fact]

@@ -506,14 +506,13 @@ public class SocialTests : IClassFixture<SocialTown>
 
     // Orrin buys Bram's Iron Sword (dragged from his stall onto the bag): the price goes to Bram less the tax, the
     // sword into Orrin's bag; then Bram's five Red Potions for the stack's price that the buy window shows (350, not
-    // 350 each), onto the stack of the bag's first slot (20 with the mail's); then the item of the bag's second slot goes
-    // up on his own stall (a double tap in the bag).
+    // 350 each), onto the stack of the bag's first slot (20 with the mail's); then his Leather Vest goes up on his own
+    // stall (a double tap in the bag).
     [Fact]
     public void T19_Stall_item_bought_from_another_and_one_put_up()
     {
         long orrin = Character("Orrin").player.gold;
         long bram = Character("Bram").player.gold;
-        string second = Character("Orrin").bag.Single(b => b.bag_index == 101).name;
         WithWindow("UI Root/MainPanel/StallWindow(Clone)/Root/CloseBtn", () =>
         {
             Steps steps = mTown.PlayFile("social-stall-buy.steps");
@@ -524,9 +523,9 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Iron Sword");
             DHBaseItem potions = DHUIBagPanel.mStaBagPanelSelf.FindBagItem(100).Item;
             Assert.Equal("Red Potion x20", potions.m_bagItem.name + " x" + potions.m_bagItem.amount);
-            Assert.Equal(new[] { second }, Character("Orrin").stall.Select(s => s.item.name));
+            Assert.Equal(new[] { "Leather Vest" }, Character("Orrin").stall.Select(s => s.item.name));
             Assert.Equal(50, Character("Orrin").stall[0].item.price);
-            Assert.DoesNotContain(Character("Orrin").bag, b => b.bag_index == 101);
+            Assert.DoesNotContain(Character("Orrin").bag, b => b.bag_index == 112);
         });
     }
 

@@ -892,10 +892,11 @@ namespace GameServer
                     return;
                 }
                 int index = egg.bag_index;
-                mCharacter.bag.Remove(egg);
-                mCharacter.eggCounted.Remove(egg.ser_id);
+                // the pet's serial taken while the egg is in the bag, so it is not the egg's (the client would take the pet away with the egg)
                 BagItem pet = Copy(use.items[0]);
                 pet.ser_id = NextSerId();
+                mCharacter.bag.Remove(egg);
+                mCharacter.eggCounted.Remove(egg.ser_id);
                 pet.bag_index = index;
                 pet.amount = 1;
                 pet.is_new = 1;
