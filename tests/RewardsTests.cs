@@ -91,7 +91,7 @@ public class RewardsTests : IClassFixture<Town>
     {
         long gold = Me.player.gold;
         int items = Me.bag.Count;
-        Cmd.BagItem own = Me.bag.First(b => b.ser_id == 1);    // the Red Potions a new character has, in the first slot
+        Cmd.BagItem own = Me.bag.First(b => b.bag_index == 100);    // the Red Potions a new character has, in the first slot
         int ownPotions = own.amount;
         Play("rewards-rewards.steps");
         // day 1: 500, level 1: 200, WELCOME: 2000 and 5 potions, which join the potions' stack
@@ -99,7 +99,7 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Equal(gold + 2700, DHMain.playerFunction.mGold);
         Assert.Equal(items, Me.bag.Count);
         Assert.Equal(ownPotions + 5, own.amount);
-        DHUIBagSlot slot = DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(1);
+        DHUIBagSlot slot = DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(own.ser_id);
         Assert.Equal(100, slot.Item.m_bagItem.bag_index);
         Assert.Equal(ownPotions + 5, slot.Item.m_bagItem.amount);
         Assert.Equal(new[] { "login:1", "grow:1", "gift:WELCOME" }, Me.rewards.claimed.Intersect(new[] { "login:1", "grow:1", "gift:WELCOME" }));
@@ -245,7 +245,7 @@ public class RewardsTests : IClassFixture<Town>
     {
         long gold = Me.player.gold;
         int potions = Potions();
-        Cmd.BagItem own = Me.bag.First(b => b.ser_id == 1);    // the Red Potions a new character has
+        Cmd.BagItem own = Me.bag.First(b => b.bag_index == 100);    // the Red Potions a new character has
         int ownPotions = own.amount;
         Play("rewards-exchange.steps");
         Assert.Equal(ownPotions - 3, own.amount);

@@ -505,14 +505,16 @@ public class SocialTests : IClassFixture<SocialTown>
     }
 
     // Orrin buys Bram's Iron Sword (dragged from his stall onto the bag): the price goes to Bram less the tax, the
-    // sword into Orrin's bag; then Bram's five Red Potions for the stack's price that the buy window shows (350, not
-    // 350 each), onto the stack of the bag's first slot (20 with the mail's); then his Leather Vest goes up on his own
-    // stall (a double tap in the bag): its slot empties; the stall cleared, it comes back with its serial.
+    // sword into Orrin's bag with the serial it had on the stall; then Bram's five Red Potions for the stack's price
+    // that the buy window shows (350, not 350 each), onto the stack of the bag's first slot (20 with the mail's); then
+    // his Leather Vest goes up on his own stall (a double tap in the bag): its slot empties; the stall cleared, it
+    // comes back with its serial.
     [Fact]
     public void T19_Stall_item_bought_from_another_and_one_put_up()
     {
         long orrin = Character("Orrin").player.gold;
         long bram = Character("Bram").player.gold;
+        long sword = Character("Bram").stall.Single(s => s.item.name == "Iron Sword").item.ser_id;
         WithWindow("UI Root/MainPanel/StallWindow(Clone)/Root/CloseBtn", () =>
         {
             Steps steps = mTown.PlayFile("social-stall-buy.steps");
@@ -520,7 +522,7 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Equal(orrin - 800 - 350, DHMain.playerFunction.mGold);
             Assert.Equal(bram + 760 + 333, Character("Bram").player.gold);
             Assert.Empty(Character("Bram").stall);
-            Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Iron Sword");
+            Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Iron Sword" && b.ser_id == sword);
             DHBaseItem potions = DHUIBagPanel.mStaBagPanelSelf.FindBagItem(100).Item;
             Assert.Equal("Red Potion x20", potions.m_bagItem.name + " x" + potions.m_bagItem.amount);
             Assert.Equal(new[] { "Leather Vest" }, Character("Orrin").stall.Select(s => s.item.name));

@@ -251,7 +251,7 @@ public class TownJobsTests : IClassFixture<Town>
     {
         Steps steps = mTown.PlayFile("town-10-bag.steps");
         Assert.Null(steps.Failure);
-        DHUIBagSlot slot = DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(1);
+        DHUIBagSlot slot = DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(mTown.State.FindAccount(mTown.Account).characters[0].bag[0].ser_id);
         Assert.Equal("Red Potion", slot.Item.m_bagItem.name);
         Assert.Equal(DHBagUtils.mStaBagIndexStartOffset, slot.Index);
     }

@@ -96,10 +96,7 @@ namespace GameServer
 
             private long NextSerId()
             {
-                long max = mServers.State.AllCharacters()
-                    .SelectMany(c => c.bag.Concat(c.storage).Concat(c.player.equipArr).Concat(c.buyBack).Concat(c.stall.Select(s => s.item)))
-                    .Select(i => i.ser_id).DefaultIfEmpty(1000).Max();
-                return Math.Max(max, 1000) + 1;
+                return mServers.State.NextSerId();
             }
 
             private static BagItem Copy(BagItem item)
@@ -211,7 +208,7 @@ namespace GameServer
                 return AddToBag(item, false);
             }
 
-            // The same, the item in a slot keeping its own serial when keepSerial (an item that comes back), else a new one.
+            // The same, the item in a slot keeping its own serial when keepSerial (an item that comes back or moves from another character), else a new one.
             private BagItem AddToBag(BagItem item, bool keepSerial)
             {
                 BagItem stack = StackOf(item);

@@ -1587,7 +1587,7 @@ namespace GameServer
                     seller.stallSold.Add(sold);
                     rsp.msg = Code(761);
                     rsp.player = mCharacter.player;
-                    rsp.bag = Changes(AddToBag(s.item));
+                    rsp.bag = Changes(AddToBag(s.item, true));
                     Connection link = LinkOf(seller.player.cid);
                     if (link != null)
                     {
@@ -1803,9 +1803,9 @@ namespace GameServer
                     cb.bag.AddRange(movedB);
                     return false;
                 }
-                // each side's bag changes: what it gave gone, what it got put as the bag's AddToBag puts an item
-                trade.bags[a] = a.Changes(movedA.Select(Gone).Concat(movedB.Select(a.AddToBag)).ToArray());
-                trade.bags[b] = b.Changes(movedB.Select(Gone).Concat(movedA.Select(b.AddToBag)).ToArray());
+                // each side's bag changes: what it gave gone, what it got put with its serial as the bag's AddToBag puts an item
+                trade.bags[a] = a.Changes(movedA.Select(Gone).Concat(movedB.Select(i => a.AddToBag(i, true))).ToArray());
+                trade.bags[b] = b.Changes(movedB.Select(Gone).Concat(movedA.Select(i => b.AddToBag(i, true))).ToArray());
                 ca.player.gold += goldB - goldA;
                 cb.player.gold += goldA - goldB;
                 return true;

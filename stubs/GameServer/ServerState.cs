@@ -92,7 +92,20 @@ namespace GameServer
             c.bag = newCharacterBag.Select(Clone).ToList();
             c.scene = homeScene;
             account.characters.Add(c);
+            foreach (BagItem item in c.player.equipArr.Concat(c.bag))
+            {
+                item.ser_id = NextSerId();
+            }
             return c;
+        }
+
+        // A serial that no item a character holds has (bag, storage, equipment, buy-back, stall).
+        public long NextSerId()
+        {
+            long max = AllCharacters()
+                .SelectMany(c => c.bag.Concat(c.storage).Concat(c.player.equipArr).Concat(c.buyBack).Concat(c.stall.Select(s => s.item)))
+                .Select(i => i.ser_id).DefaultIfEmpty(1000).Max();
+            return Math.Max(max, 1000) + 1;
         }
 
         private static T Clone<T>(T msg)
