@@ -1057,8 +1057,8 @@ namespace GameServer
                     p.stone -= Growth.inherit.stones;
                     to.attr = GrImprovedAttr(to.attr, level - to.strength_lv);
                     from.attr = GrImprovedAttr(from.attr, -level);
+                    to.combatPower += (level - to.strength_lv) * Growth.combatPower.perStrength;
                     to.strength_lv = from.strength_lv;
-                    to.combatPower += level * Growth.combatPower.perStrength;
                     from.combatPower -= level * Growth.combatPower.perStrength;
                     from.strength_lv = 0;
                     GrRecountCombatPower();
