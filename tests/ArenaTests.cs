@@ -196,6 +196,9 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Small Chest").Sum(i => i.amount));
         Assert.Equal("town", Application.loadedLevelName);
         Assert.Equal("WORLDBOSS_ACTIVITY_BUTTON_LABEL", DHBattleHallUI.shared().lblWorldBossTime.text);
+        // the window shows once the client has taken the page's reply, which may come a few frames after the
+        // server sent it (the steps' waits run faster than the wall clock); F goes on from it
+        Assert.True(mTown.RunUntil(() => window.root.activeSelf, 5));
     }
 
     // Job 58's own check: within the cooling after the fight a challenge is refused (968) and the cooling window shows
@@ -286,8 +289,9 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(steps.Failure);
         Assert.True(mTown.Logged("<- HERO_BATTLE_READY"));
         Assert.True(mTown.Logged("-> E_LC_MSG_HEROBATTLE_RSP_NOTIFY_BEGIN"));
+        // the result shows the KO's 2.3 s after the client took the game over, which may come after the server sent it
+        Assert.True(mTown.RunUntil(() => Object.FindObjectOfType(typeof(TipBagItemPanel)) != null, 5));
         TipBagItemPanel result = (TipBagItemPanel)Object.FindObjectOfType(typeof(TipBagItemPanel));
-        Assert.NotNull(result);
         Assert.Equal("1", result.lblRank.text);
         steps = mTown.Play(lines.Skip(over).ToArray());
         Assert.Null(steps.Failure);
