@@ -848,7 +848,7 @@ namespace GameServer
             {
                 RspMineIncomeInfo rsp = new RspMineIncomeInfo();
                 List<BagItem> items = mCharacter.bossRewards.SelectMany(r => r.rewards).ToList();
-                if (items.Count == 0 || mCharacter.bag.Count + SlotsNeeded(items) > mCharacter.player.bag_capacity)
+                if (items.Count == 0 || !HasRoomFor(items))
                 {
                     rsp.msg = Code(items.Count == 0 ? 959 : 226);
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_GET_REWARLD, rsp, seq, "refused " + rsp.msg.code);

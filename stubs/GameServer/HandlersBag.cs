@@ -201,6 +201,12 @@ namespace GameServer
                 return news.Count(i => !Stacks(i)) + news.Where(Stacks).Select(i => (i.typeId, i.part)).Distinct().Count();
             }
 
+            // Whether the bag's free slots hold what the items need (SlotsNeeded).
+            private bool HasRoomFor(IEnumerable<BagItem> items)
+            {
+                return mCharacter.bag.Count + SlotsNeeded(items) <= mCharacter.player.bag_capacity;
+            }
+
             // Adds an item to the bag: onto a stack of the same kind (not gear) or into the first free slot.
             // Returns the bag's change, or null when the bag has no room.
             private BagItem AddToBag(BagItem item)

@@ -268,11 +268,10 @@ namespace GameServer
             }
 
             // The bag-full refusal (226; the carnival's is 999) when the bag has fewer free slots than the items that go
-            // into it need (the bag's SlotsNeeded); else null.
+            // into it need (the bag's HasRoomFor); else null.
             private Message BagRefusal(IEnumerable<BagItem> items, int code = 226)
             {
-                int slots = SlotsNeeded(items.Where(i => i.part != 2102 && i.part != 2101 && i.part != 2108 && i.part != 2104));
-                return mCharacter.bag.Count + slots > mCharacter.player.bag_capacity ? RewardMsg(code, "The bag is full.") : null;
+                return HasRoomFor(items.Where(i => i.part != 2102 && i.part != 2101 && i.part != 2108 && i.part != 2104)) ? null : RewardMsg(code, "The bag is full.");
             }
 
             // ---- recharge (job 44) and VIP (job 45) ----

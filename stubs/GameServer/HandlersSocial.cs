@@ -1122,7 +1122,7 @@ namespace GameServer
             {
                 OperateMailReceiveRewardResponse rsp = new OperateMailReceiveRewardResponse();
                 List<MailState> withItems = mails.Where(m => !m.received && m.items.Count > 0).ToList();
-                if (mCharacter.bag.Count + SlotsNeeded(withItems.SelectMany(m => m.items)) > mCharacter.player.bag_capacity)
+                if (!HasRoomFor(withItems.SelectMany(m => m.items)))
                 {
                     rsp.msg = Code(302, "The bag is full.");
                     return rsp;
@@ -1427,7 +1427,7 @@ namespace GameServer
             private void StallClear(short seq, byte[] body)
             {
                 StallRspForClearItem rsp = new StallRspForClearItem();
-                if (mCharacter.bag.Count + SlotsNeeded(mCharacter.stall.Select(s => s.item)) > mCharacter.player.bag_capacity)
+                if (!HasRoomFor(mCharacter.stall.Select(s => s.item)))
                 {
                     rsp.msg = Code(302, "The bag is full.");
                 }
@@ -1483,7 +1483,7 @@ namespace GameServer
                 else if (req.from == 4 && req.target == 1)
                 {
                     StallItemState s = mCharacter.stall.FirstOrDefault(x => x.item.ser_id == req.fromId);
-                    if (s == null || mCharacter.bag.Count + SlotsNeeded(new[] { s.item }) > mCharacter.player.bag_capacity)
+                    if (s == null || !HasRoomFor(new[] { s.item }))
                     {
                         rsp.msg = Code(s == null ? 763 : 302);
                     }
@@ -1561,7 +1561,7 @@ namespace GameServer
                 {
                     rsp.msg = Code(763);
                 }
-                else if (mCharacter.bag.Count + SlotsNeeded(new[] { s.item }) > mCharacter.player.bag_capacity)
+                else if (!HasRoomFor(new[] { s.item }))
                 {
                     rsp.msg = Code(202);
                 }
@@ -1797,7 +1797,7 @@ namespace GameServer
                 movedA.ForEach(i => ca.bag.Remove(i));
                 movedB.ForEach(i => cb.bag.Remove(i));
                 // the room each side needs is counted once what it gives is out of its bag
-                if (ca.bag.Count + a.SlotsNeeded(movedB) > ca.player.bag_capacity || cb.bag.Count + b.SlotsNeeded(movedA) > cb.player.bag_capacity)
+                if (!a.HasRoomFor(movedB) || !b.HasRoomFor(movedA))
                 {
                     ca.bag.AddRange(movedA);
                     cb.bag.AddRange(movedB);
