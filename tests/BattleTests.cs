@@ -220,19 +220,15 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
 
         public Fought() : base("fighter", string.Empty)
         {
-            // the steps of the file, the rating seen as it shows (it closes itself after a few seconds)
-            string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-fight.steps"));
-            int rated = System.Array.FindIndex(lines, l => l.StartsWith("until -> E_LC_MSG_BATTLE_RESULT_NOTITY")) + 1;
-            Steps = Play(lines.Take(rated).ToArray());
+            // the steps of the file, the rating seen as it shows (it closes itself after a few seconds); one run of
+            // them, so that no line comes between two parts
+            bool shown = false;
+            Steps = PlayFile("battle-fight.steps", () => shown |= DHBattleRatingResultDialog.mSelf != null);
+            RatingShown = shown;
             Rated = Logged("-> E_LC_MSG_BATTLE_RESULT_NOTITY stars 2,");
             Answered = Logged("-> E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED");
-            RatingShown = RunUntil(() => DHBattleRatingResultDialog.mSelf != null, 3);
-            if (Steps.Failure == null)
-            {
-                Steps = Play(lines.Skip(rated).ToArray());
-                PickedUp = Logged("-> E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP Red Potion into the bag");
-                Potions = DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Select(i => i.amount).ToArray();
-            }
+            PickedUp = Logged("-> E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP Red Potion into the bag");
+            Potions = DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Select(i => i.amount).ToArray();
         }
     }
 
