@@ -4,7 +4,8 @@
 //   type <path> <text>     the text into the UIInput at <path> (a path holding spaces is written in "quotes")
 //   drag <from> <to>       a press on <from> held DRAG_HOLD s, then moved over <to> and let go there (OnDrop)
 //   wait <seconds>
-//   until <text>           until a line of the run's output contains <text>, at most 30 s (lines in the order written)
+//   until <text>           until a line of the run's output contains <text>, at most 30 s (lines in the order written);
+//                          on a game server's send line (-> <message>) also until the client has taken what it was sent
 //   touch <path>           a tap on the screen where the main camera shows the scene object at <path>
 //   joystick <dx> <dy> <seconds>   the joystick pushed dx,dy pixels from its centre and held
 // A part of a path "Name[n]" is the n-th (from 0) of its parent's children named Name, e.g. one of a list's
@@ -15,6 +16,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -110,6 +113,27 @@ public class Steps
         {
             Failure = mSource + ":" + mLine + ": " + mStep + ": " + why;
             Console.WriteLine("[player] step failed at " + Failure);
+        }
+    }
+
+    // Whether the client's link holds what the game server sent and the client has not taken yet: bytes not read from
+    // its socket, or messages read and not yet handed on (DHAppManager takes three a frame). The server writes a
+    // message before its send line, so once that line is read the message is here.
+    private static bool Pending()
+    {
+        TcpLcClient link = DHMain.App == null ? null : DHMain.App.getTcpLc();
+        if (link == null)
+        {
+            return false;
+        }
+        try
+        {
+            TcpClient socket = (TcpClient)typeof(TcpLcClient).GetField("lcClient", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(link);
+            return link.getRecvMsgQueueLen() > 0 || socket.Connected && socket.Available > 0;
+        }
+        catch (ObjectDisposedException)
+        {
+            return false;
         }
     }
 
@@ -217,6 +241,10 @@ public class Steps
                 int at = RunOutput.IndexOf(rest, mFrom, ECHO);
                 if (at >= 0)
                 {
+                    if (rest.StartsWith("-> ") && Pending())
+                    {
+                        return false;
+                    }
                     mFrom = at + 1;
                     return true;
                 }

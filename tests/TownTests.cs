@@ -161,7 +161,9 @@ public class BattleStartTests
             client.State.scenes.Add(new SceneInfo { id = 930101, type = 2, title = "Outskirts", mapId = 95002001, level = 1 });
             client.State.NewCharacter(client.State.AddAccount(client.Account), 11, "Brisa").scene = 930101;
             client.LaunchPastExpansionFile();
-            Assert.True(client.RunUntil(() => client.Logged("<- E_LC_MSG_SYSTEM_ENTERED_SCENE scene 930101 type 2")));
+            // the whole way in, as a town client's (Town) has
+            Assert.True(client.RunUntil(() => client.Logged("<- E_LC_MSG_SYSTEM_ENTERED_SCENE scene 930101 type 2"), 60),
+                "no entered scene; the client is in " + Application.loadedLevelName + ", its exceptions: " + string.Join("; ", PlayerLoop.Exceptions));
             Assert.Equal("battle", Application.loadedLevelName);
             Assert.Empty(PlayerLoop.Exceptions);
             Assert.True(DHBattleMainUI.Self.InBattle);
