@@ -61,6 +61,8 @@ public class Client : IDisposable
             f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
         }
         ((System.Collections.IDictionary)typeof(Messenger).GetField("eventTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+        // the team as a new process has it: none (the objects of another test's teammates are gone with its player)
+        TeamWindowMain.m_staTeamerList.Clear();
         // the actions' data as a new process has it: not loaded yet (another test may have loaded its own)
         typeof(DHAction).GetField("m_xmlDoc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         StartProgram.Setup(new StartProgram.Settings { RunFolder = RunFolder, Account = Account });
