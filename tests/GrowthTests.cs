@@ -413,6 +413,8 @@ public class GrowthShortTests : IClassFixture<Apprentice>
         Steps steps = mTown.Play(lines.TakeWhile(l => !l.Contains("m_cancelBtn")).ToArray());
         Assert.True(steps.Failure == null, steps.Failure);
         Assert.Equal("Not enough improvement stones. Refine some gear into stones?", GameObject.Find("QueryWithCheckBoxWindow(Clone)/m_tipLabel").GetComponent<UILabel>().text);
+        Assert.Equal("Refine", GameObject.Find("QueryWithCheckBoxWindow(Clone)/m_confirmBtn/Label").GetComponent<UILabel>().text);
+        Assert.Equal("Cancel", GameObject.Find("QueryWithCheckBoxWindow(Clone)/m_cancelBtn/Label").GetComponent<UILabel>().text);
         Assert.False(mTown.Logged("<- 5460"));
         steps = mTown.Play(lines.SkipWhile(l => !l.Contains("m_cancelBtn")).ToArray());
         Assert.True(steps.Failure == null, steps.Failure);

@@ -625,6 +625,7 @@ public class PromotionTests : IClassFixture<PromotionTown>
         Assert.Null(DHSalesPromotionWindow.Self);
         QueryWithCheckBoxWindow query = (QueryWithCheckBoxWindow)Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow));
         Assert.Equal(Localization.GetValue("GOLD_NOT_ENOUGH_TIP_CHARGE"), query.m_tipLabel.text);
+        Assert.Equal("OK Cancel", query.m_confirmBtn.GetComponentInChildren<UILabel>().text + " " + query.m_cancelBtn.GetComponentInChildren<UILabel>().text);
         Object.Destroy(query.gameObject);
     }
 }
