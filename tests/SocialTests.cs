@@ -450,6 +450,26 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
+    // Maren's bag is full: Orrin's Leather Vest is refused (721) and the trade stays open; he takes it out and
+    // offers 100 gold, both lock and confirm again, and the gold changes hands.
+    [Fact]
+    public void T15b_Trade_refused_for_a_full_bag_is_changed_and_completed()
+    {
+        server::GameServer.Character maren = Character("Maren");
+        long gold = maren.player.gold;
+        maren.player.bag_capacity = maren.bag.Count;
+        WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
+        {
+            SocialTown.Other other = mTown.StartOther("player2", "social-trade-bag-full-other.steps");
+            Steps steps = mTown.PlayBeside(other, "social-trade-bag-full.steps");
+            Assert.True(0 == mTown.End(other), other.Output);
+            Assert.Null(steps.Failure);
+            Assert.Equal(gold + 100, maren.player.gold);
+            Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Leather Vest");
+        });
+        maren.player.bag_capacity = 40;
+    }
+
     // Maren turns the trade down: Orrin's waiting ends and the town says so; no trade window opens.
     [Fact]
     public void T16_Trade_refused_by_the_other_side()

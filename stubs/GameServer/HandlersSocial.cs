@@ -1765,8 +1765,14 @@ namespace GameServer
                     Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_TRADE_CONFIM_ERROR, new TradeRspForExecuted { msg = Code(717) }, seq, "waiting for " + other.mCharacter.player.name);
                     return;
                 }
-                Trades.Remove(trade);
                 int code = TradeExchange(trade, this, other) ? 720 : 721;
+                // a refused trade stays open, unlocked, for the offers to be changed and locked again
+                trade.locked.Clear();
+                trade.confirmed.Clear();
+                if (code == 720)
+                {
+                    Trades.Remove(trade);
+                }
                 foreach (Connection side in new[] { this, other })
                 {
                     TradeResult result = new TradeResult { msg = Code(code) };
