@@ -277,7 +277,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
     }
 
     // Job 57: the hero battle joined, Osric met (his copy walks up), beaten: the game over shown with its reward, the
-    // battle left; in town the reward taken into the bag.
+    // battle left; in town the reward taken into the bag, each chest in a slot of its own, and one of them opened.
     [Fact]
     public void U2_the_hero_battle_is_won_and_its_reward_taken()
     {
@@ -296,7 +296,14 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         steps = mTown.Play(lines.Skip(over).ToArray());
         Assert.Null(steps.Failure);
         Assert.Equal("town", Application.loadedLevelName);
-        Assert.Equal(chests + 3, me.bag.Where(i => i.name == "Small Chest").Sum(i => i.amount));
+        // each chest in a slot of its own (the client shows no count on a chest); one opened from the bag leaves the others
+        Cmd.BagItem[] shown = DHMain.playerFunction.mBagItemList.Where(i => i.name == "Small Chest").ToArray();
+        Assert.Equal(Enumerable.Repeat(1, chests + 3), shown.Select(i => i.amount));
+        string slot = "press \"UI Root/MainPanel/BagWindowPanel(Clone)/BagPanel/Pages/BagPage0/BagSlot" + (shown[0].bag_index - 100) + "\"";
+        RewardsTests.Fold(mTown);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/bagBtn\"", "wait 0.3", slot, slot,
+            "until Small Chest opened", "wait 0.3").Failure);
+        Assert.Equal(Enumerable.Repeat(1, chests + 2), DHMain.playerFunction.mBagItemList.Where(i => i.name == "Small Chest").Select(i => i.amount));
     }
 
     // The lines of a step file from the one that holds a text (the activity buttons are unfolded by the tests before).

@@ -856,7 +856,7 @@ namespace GameServer
                 }
                 mCharacter.bossRewards.Clear();
                 rsp.bag = new HallRspForOpenBag();
-                foreach (BagItem item in items)
+                foreach (BagItem item in OnePerSlot(items))
                 {
                     rsp.bag.item_arr.Add(AddToBag(item));
                 }
@@ -1096,7 +1096,7 @@ namespace GameServer
                     return;
                 }
                 rsp.msg = Code(267);
-                rsp.bag = Changes(h.reward.Select(AddToBag).ToArray());
+                rsp.bag = Changes(OnePerSlot(h.reward).Select(AddToBag).ToArray());
                 string names = string.Join(", ", h.reward.Select(i => i.amount + " " + i.name));
                 h.reward.Clear();
                 rsp.player = mCharacter.player;

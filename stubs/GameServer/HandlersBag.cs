@@ -182,7 +182,7 @@ namespace GameServer
                 }
             }
 
-            // The bag's stack that an item of its kind joins (not gear), or null.
+            // The bag's stack that an item of its kind joins (Stacks: not gear, a pet, a chest, an egg, a plan or a stone), or null.
             private BagItem StackOf(BagItem item)
             {
                 return Stacks(item) ? mCharacter.bag.FirstOrDefault(x => x.typeId == item.typeId && x.part == item.part) : null;
@@ -190,14 +190,40 @@ namespace GameServer
 
             private static bool Stacks(BagItem item)
             {
-                return item.part > 8 && item.part != 20 && item.typeId != 0;
+                return item.part > 8 && item.part != 20 && item.typeId != 0 && !OneToASlot(item);
+            }
+
+            // The parts that the client shows with no count (DHUIItemSlot.CanShowAmountLabel), each in its own slot:
+            // chests (4601-4603), eggs (4500), synthesis plans (4700) and magic stones (4940-4989).
+            private static bool OneToASlot(BagItem item)
+            {
+                return (item.part >= 4601 && item.part <= 4603) || item.part == 4500 || item.part == 4700 || (item.part >= 4940 && item.part <= 4989);
+            }
+
+            // The items as the bag takes them: one of those parts with an amount above 1 as that many of amount 1.
+            private static IEnumerable<BagItem> OnePerSlot(IEnumerable<BagItem> items)
+            {
+                foreach (BagItem item in items)
+                {
+                    if (!OneToASlot(item) || item.amount <= 1)
+                    {
+                        yield return item;
+                        continue;
+                    }
+                    for (int n = 0; n < item.amount; n++)
+                    {
+                        BagItem one = Copy(item);
+                        one.amount = 1;
+                        yield return one;
+                    }
+                }
             }
 
             // The free bag slots that items need (AddToBag): none for one that joins a stack, one for a new kind of
-            // stackable item (all of it), one for each piece of gear.
+            // stackable item (all of it), one for each piece of gear and each chest, egg, plan or stone (OnePerSlot).
             private int SlotsNeeded(IEnumerable<BagItem> items)
             {
-                List<BagItem> news = items.Where(i => StackOf(i) == null).ToList();
+                List<BagItem> news = OnePerSlot(items).Where(i => StackOf(i) == null).ToList();
                 return news.Count(i => !Stacks(i)) + news.Where(Stacks).Select(i => (i.typeId, i.part)).Distinct().Count();
             }
 
@@ -207,7 +233,7 @@ namespace GameServer
                 return mCharacter.bag.Count + SlotsNeeded(items) <= mCharacter.player.bag_capacity;
             }
 
-            // Adds an item to the bag: onto a stack of the same kind (not gear) or into the first free slot.
+            // Adds an item to the bag: onto a stack of the same kind (Stacks) or into the first free slot.
             // Returns the bag's change, or null when the bag has no room.
             private BagItem AddToBag(BagItem item)
             {
@@ -650,7 +676,7 @@ namespace GameServer
                 {
                     rsp.msg = BagMsg(236);
                 }
-                else if (FreeBagIndex() < 0 && !mCharacter.bag.Any(x => x.typeId == good.item.typeId && x.part > 8 && x.part != 20))
+                else if (!HasRoomFor(new[] { new BagItem { typeId = good.item.typeId, part = good.item.part, amount = amount } }))
                 {
                     rsp.msg = BagMsg((int)PublicConst.BAG_BLANK_NOT_ENOUGH);
                 }
@@ -666,7 +692,7 @@ namespace GameServer
                 BagItem bought = Copy(good.item);
                 bought.amount = amount;
                 bought.price = Math.Max(1, good.item.price / 4);
-                rsp.bag = Changes(AddToBag(bought));
+                rsp.bag = Changes(OnePerSlot(new[] { bought }).Select(AddToBag).ToArray());
                 rsp.goodId = (int)good.item.ser_id;
                 rsp.buyCount = amount;
                 rsp.msg = BagMsg(0);
@@ -870,7 +896,7 @@ namespace GameServer
                 HallRspForOpenBag changes = Changes(TakeOne(box));
                 foreach (BagItem give in gives)
                 {
-                    changes.item_arr.Add(AddToBag(give));
+                    changes.item_arr.AddRange(OnePerSlot(new[] { give }).Select(AddToBag));
                     rsp.itemArr.Add(new Award { name = give.name, count = Math.Max(give.amount, 1) });
                 }
                 if (use.gold > 0)

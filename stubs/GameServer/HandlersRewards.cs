@@ -245,7 +245,7 @@ namespace GameServer
                             GainExp(item.amount);
                             break;
                         default:
-                            bag.item_arr.Add(AddToBag(item));
+                            bag.item_arr.AddRange(OnePerSlot(new[] { item }).Select(AddToBag));
                             break;
                     }
                 }

@@ -1132,7 +1132,7 @@ namespace GameServer
                 foreach (MailState m in withItems)
                 {
                     rsp.emailContent.bagItem.AddRange(m.items);
-                    rsp.bag.item_arr.AddRange(m.items.Select(AddToBag));
+                    rsp.bag.item_arr.AddRange(OnePerSlot(m.items).Select(AddToBag));
                     m.received = true;
                     m.read = true;
                 }
