@@ -302,7 +302,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         string slot = "press \"UI Root/MainPanel/BagWindowPanel(Clone)/BagPanel/Pages/BagPage0/BagSlot" + (shown[0].bag_index - 100) + "\"";
         RewardsTests.Fold(mTown);
         Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/bagBtn\"", "wait 0.3", slot, slot,
-            "until Small Chest opened", "wait 0.3").Failure);
+            "until Small Chest opened", "wait 0.3", "press \"UI Root/MainPanel/BagWindowPanel(Clone)/BackBtn\"").Failure);
         Assert.Equal(Enumerable.Repeat(1, chests + 2), DHMain.playerFunction.mBagItemList.Where(i => i.name == "Small Chest").Select(i => i.amount));
     }
 
