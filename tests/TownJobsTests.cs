@@ -62,6 +62,10 @@ public class TownJobsTests : IClassFixture<Town>
     {
         Assert.True(mTown.RunUntil(() => DHNpcManager.getNPC(3) != null && DHNpcManager.getNPC(5) != null, 5));
         DHNpc keeper = (DHNpc)DHNpcManager.getNPC(3), merchant = (DHNpc)DHNpcManager.getNPC(5);
+        // they stay where they stand: a village NPC's wander (BTNPCWalk), timed on the wall clock that runs ahead of the
+        // hurried waits on a loaded machine, could take the Merchant out of the talk range while his store is open
+        UnityEngine.Object.Destroy(keeper.GetComponent<BTNPCWalk>());
+        UnityEngine.Object.Destroy(merchant.GetComponent<BTNPCWalk>());
         Assert.Equal("Elder", DHNpcManager.getNPC(1).characterName);
         Assert.Equal("I keep what you leave with me.", keeper.talk[0].msg);
         Assert.True(merchant.hasFunction(DHScripts.FuncBtnType.eStore));
