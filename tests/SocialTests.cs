@@ -461,9 +461,15 @@ public class SocialTests : IClassFixture<SocialTown>
         WithWindow("UI Root/MainPanel/SocialWindow(Clone)/Root/CloseBtn", () =>
         {
             SocialTown.Other other = mTown.StartOther("player2", "social-trade-bag-full-other.steps");
-            Steps steps = mTown.PlayBeside(other, "social-trade-bag-full.steps");
+            // the refusal's warning is seen on the way (it fades before the steps end)
+            string[] warned = new string[0];
+            Steps steps = mTown.PlayBeside(other, "social-trade-bag-full.steps", () =>
+            {
+                warned = warned.Union(Labels("UI Root/MainPanel/HallWarningPanel(Clone)")).ToArray();
+            });
             Assert.True(0 == mTown.End(other), other.Output);
             Assert.Null(steps.Failure);
+            Assert.Contains("The trade failed: a bag has no room, or the gold is short.", warned);
             Assert.Equal(gold + 100, maren.player.gold);
             Assert.Contains(DHMain.playerFunction.mBagItemList, b => b.name == "Leather Vest");
         });
