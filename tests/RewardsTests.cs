@@ -312,6 +312,7 @@ public class RewardsTests : IClassFixture<Town>
             The_activity_window_opens_on_the_mine_and_its_free_dig_gives_its_items();
         }
         Play("rewards-mine-short.steps");
+        Assert.Equal("Free tries left: 0", GameObject.Find("UI Root/MainPanel/ActivityWindow(Clone)/Root/Pages/Mine/Root/Content").GetComponent<UILabel>().text);
         Assert.False(mTown.Logged("-> E_LC_MSG_ACTIVITY_RSP_GET_MIND_RESULT"));
         CloseCrystalsShortQueryAndActivities();
     }
