@@ -253,7 +253,7 @@ public class SocialTests : IClassFixture<SocialTown>
         {
             Steps steps = mTown.PlayFile("social-guild.steps");
             Assert.Null(steps.Failure);
-            Assert.Equal(new[] { "1", "Silver Hand", "2/30", "2", "GUILD_APPLY_STATUS_1" }, Labels(GUILD + "/List/Scroll/Grid/Template(Clone)"));
+            Assert.Equal(new[] { "1", "Silver Hand", "2/30", "2", "Applied" }, Labels(GUILD + "/List/Scroll/Grid/Template(Clone)"));
             Assert.Contains(3000002L, mTown.State.FindGuild(1).applicants);
         });
     }
