@@ -195,7 +195,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(steps.Failure);
         Assert.Equal(1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Small Chest").Sum(i => i.amount));
         Assert.Equal("town", Application.loadedLevelName);
-        Assert.Equal("WORLDBOSS_ACTIVITY_BUTTON_LABEL", DHBattleHallUI.shared().lblWorldBossTime.text);
+        Assert.Equal("Now on!", DHBattleHallUI.shared().lblWorldBossTime.text);
         // the window shows once the client has taken the page's reply, which may come a few frames after the
         // server sent it (the steps' waits run faster than the wall clock); F goes on from it
         Assert.True(mTown.RunUntil(() => window.root.activeSelf, 5));

@@ -385,6 +385,7 @@ public class BattleRevivePriceTests : IClassFixture<BattleRevivePriceTests.Broke
         Assert.False(mTown.Logged("<- BattleReborn"));
         Assert.True(DHMain.playerFunction.PreDead || DHMain.playerFunction.state == DHScripts.DH_CHAR_STATE.kStateDead);
         Assert.Equal(0, DHMain.playerFunction.m_rebornCount);
+        Assert.Equal("Revive yourself?\nCost: MONEY [ff0000]20", ((WinOrLostWindow)Object.FindObjectOfType(typeof(WinOrLostWindow))).m_currentRebornCostLabel.text);
     }
 }
 
