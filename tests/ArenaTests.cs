@@ -217,6 +217,34 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(mTown.Play(lines.Skip(close).ToArray()).Failure);
     }
 
+    // Job 58: a reward kept for a full bag (the server's bag capacity set to the items held; no cooling for the test):
+    // the next challenge is answered with the query (958), whose second confirm goes into the boss's scene; with room
+    // made, the next challenge's query claims the reward into the bag, and what it gave is shown.
+    [Fact]
+    public void G_a_reward_kept_for_a_full_bag_brings_the_query_at_the_next_challenge()
+    {
+        var me = mTown.State.FindAccount("arena").characters[0];
+        me.player.bag_capacity = me.bag.Count;
+        mTown.State.arena.bossCooling = 0;
+        int chests = me.bag.Where(i => i.name == "Small Chest").Sum(i => i.amount);
+        RewardsTests.Fold(mTown);
+        string[] lines = From("arena-world-boss-kept-reward.steps", "Activity/foldBtn");
+        int query = System.Array.FindIndex(lines, l => l.Contains("query 958")) + 1;
+        Assert.Null(mTown.Play(lines.Take(query).ToArray()).Failure);
+        Assert.True(mTown.RunUntil(() => Object.FindObjectOfType(typeof(QueryWithCheckBoxWindow)) != null, 2));
+        int shown = System.Array.FindIndex(lines, l => l.Contains("Tips/Review"));
+        Assert.Null(mTown.Play(lines.Skip(query).Take(shown - query).ToArray()).Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE into Ember Drake's scene 970101"));
+        Assert.True(TipsController.controllerTips.rewardReviewPanel.mShowPanel.activeSelf);
+        Assert.Empty(me.bossRewards);
+        Assert.Equal(chests + 1, me.bag.Where(i => i.name == "Small Chest").Sum(i => i.amount));
+        Assert.Null(mTown.Play(lines.Skip(shown).ToArray()).Failure);
+        me.player.bag_capacity = 40;
+        mTown.State.arena.bossCooling = 60;
+        // the function buttons unfolded again, as the tests after expect them
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+    }
+
     // Job 59: a search finds Osric's land, its view, the rob: the fight against his AI copy won and the land taken,
     // back to town where the window opens again; the own land's output collected (after the tests before, the function
     // buttons are unfolded).
@@ -304,6 +332,28 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/bagBtn\"", "wait 0.3", slot, slot,
             "until Small Chest opened", "wait 0.3", "press \"UI Root/MainPanel/BagWindowPanel(Clone)/BackBtn\"").Failure);
         Assert.Equal(Enumerable.Repeat(1, chests + 2), DHMain.playerFunction.mBagItemList.Where(i => i.name == "Small Chest").Select(i => i.amount));
+    }
+
+    // Job 57: the reward of a round won refused for a bag with two free slots (the server's capacity; 226, said so by
+    // the window) and kept; taken whole once the Red Potions are sold.
+    [Fact]
+    public void U3_a_hero_battle_reward_is_refused_for_a_full_bag_and_taken_whole_once_there_is_room()
+    {
+        var me = mTown.State.FindAccount("arena").characters[0];
+        me.player.bag_capacity = me.bag.Count + 2;
+        int chests = me.bag.Where(i => i.name == "Small Chest").Sum(i => i.amount);
+        RewardsTests.Fold(mTown);
+        // the Red Potions sold are in the slot where the tests before left them (the step file's first slot in a fresh run)
+        string potions = "BagSlot" + (me.bag.Single(i => i.name == "Red Potion").bag_index - 100) + "\"";
+        string[] lines = From("arena-hero-battle-bag-full.steps", "Activity/foldBtn").Select(l => l.Replace("BagSlot0\"", potions)).ToArray();
+        int refused = System.Array.FindIndex(lines, l => l.Contains("refused 226")) + 1;
+        Assert.Null(mTown.Play(lines.Take(refused).ToArray()).Failure);
+        Assert.True(mTown.RunUntil(() => Object.FindObjectOfType(typeof(PopupWindow)) != null, 2));
+        Assert.Equal(Localization.GetValue("226"), ((PopupWindow)Object.FindObjectOfType(typeof(PopupWindow))).m_tipLabel.text);
+        Assert.Equal(3, me.hero.reward.Sum(i => i.amount));
+        Assert.Null(mTown.Play(lines.Skip(refused).ToArray()).Failure);
+        Assert.Equal(Enumerable.Repeat(1, chests + 3), DHMain.playerFunction.mBagItemList.Where(i => i.name == "Small Chest").Select(i => i.amount));
+        me.player.bag_capacity = 40;
     }
 
     // The lines of a step file from the one that holds a text (the activity buttons are unfolded by the tests before).

@@ -125,6 +125,8 @@ namespace GameServer
         public Dictionary<int, long> bossDamage = new Dictionary<int, long>();
         public List<WorldBossPlayer> bossRewards = new List<WorldBossPlayer>();
         public Dictionary<int, long> bossFightEnd = new Dictionary<int, long>();
+        // a challenge while rewards are kept was answered with the query (958) and none has gone in since
+        public bool bossRewardsAsked;
         // the tower of Babel: the floor it has reached, its best, the resets used today
         public TowerRecord tower = new TowerRecord();
     }
@@ -736,7 +738,9 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_REWARD_DES, boss, seq, boss.rewards.Count + " reward rank(s) of " + req.instanceId);
             }
 
-            // A challenge: 948 below the boss's level, 968 while cooling, else the way into its scene (a battle portal).
+            // A challenge: 948 below the boss's level; 958 while rewards are kept (the client's query claims them or
+            // challenges again), once until a challenge goes in; 968 while cooling, else the way into its scene (a
+            // battle portal).
             [Handles(MsgNode.E_CMD.CMD_WORLD_BOSS_CLIENT_REQ, MsgNode.E_CMD.WorldBossClientReq)]
             private void WorldBossChallenge(short seq, byte[] body)
             {
@@ -755,6 +759,13 @@ namespace GameServer
                     Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE, rsp, seq, "refused 948: level " + mCharacter.player.p_lv + " < " + boss.beginLv);
                     return;
                 }
+                if (mCharacter.bossRewards.Count > 0 && !mCharacter.bossRewardsAsked)
+                {
+                    mCharacter.bossRewardsAsked = true;
+                    rsp.msg = Code(958);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE, rsp, seq, "query 958: " + mCharacter.bossRewards.Count + " reward(s) kept");
+                    return;
+                }
                 // 968 within the cooling after its last fight ("seconds left,price"); persist 1 pays the crystals that skip it
                 long end, left = mCharacter.bossFightEnd.TryGetValue(boss.instanceId, out end) ? end + Arena.bossCooling - DateTimeOffset.UtcNow.ToUnixTimeSeconds() : 0;
                 if (left > 0 && (req.persist != 1 || !Pay(Arena.bossCoolingPrice, 1)))
@@ -767,6 +778,7 @@ namespace GameServer
                 {
                     mCharacter.bossesFought.Add(boss.instanceId);
                 }
+                mCharacter.bossRewardsAsked = false;
                 rsp.portal = new Portal { type = 2, target = boss.instanceId };
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_CHALLENGE, rsp, seq, "into " + boss.bossName + "'s scene " + boss.instanceId);
@@ -1083,7 +1095,8 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_QUIT, new HeroBattleQuitRsp(), seq, "left the hero battle");
             }
 
-            // The reward earned: 267 and into the bag; 268 when there is none.
+            // The reward earned: 267 and into the bag; 268 when there is none, 226 when the bag can't take all of it
+            // (the reward kept to be taken later).
             [Handles(MsgNode.E_CMD.HERO_BATTLE_GET_REWARD)]
             private void HeroBattleTakeReward(short seq, byte[] body)
             {
@@ -1093,6 +1106,12 @@ namespace GameServer
                 {
                     rsp.msg = Code(268);
                     Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_GET_REWARD, rsp, seq, "refused 268: no reward");
+                    return;
+                }
+                if (!HasRoomFor(h.reward))
+                {
+                    rsp.msg = Code(226);
+                    Send(MsgNode.E_CMD.E_LC_MSG_HEROBATTLE_RSP_GET_REWARD, rsp, seq, "refused 226: the bag is full");
                     return;
                 }
                 rsp.msg = Code(267);
