@@ -129,6 +129,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(steps.Failure);
         Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.currLayer);
         Assert.Equal(0, DHTowerOfBabelMain.Self.TowerInfo.resetNumber);
+        Assert.Equal("Resets left: 0", DHTowerOfBabelMain.Self.m_resetLabel.text);
         Assert.Equal(12, DHTowerOfBabelMain.Self.TowerInfo.highestRecord);
         long gold = DHPlayer.GetGoldAmount();
         steps = mTown.Play(lines.Skip(dare).Take(next - dare).ToArray());
