@@ -484,9 +484,11 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
         Assert.True(mTown.Logged("-> E_LC_MSG_RSP_UPDATE_HOOK_REMAIN_TIME hook started, 1800 s left"));
         Assert.True(mTown.Logged("<- BATTLE_CLIENT_SKILL_HITTED"));
         Assert.False(DHHookLoop.IsStarted);
-        // each stop took its seconds off; the second start showed what the first left, more than the second left
+        // each stop took its seconds off: the second start sent what the first left, more than the second left; the
+        // client counted down from it (its hook loop, once a game second, may have taken one or two off by then)
         int left = mTown.State.FindAccount("seasoned").characters[0].battle.hookTime;
-        Assert.InRange(DHHookLoop.TimeRemain, left + 1, 1799);
+        int second = Enumerable.Range(left + 1, System.Math.Max(0, 1799 - left)).Single(s => mTown.Logged("hook started, " + s + " s left"));
+        Assert.InRange(DHHookLoop.TimeRemain, second - 2, second);
     }
 
     // The dearer pack (100 crystals) with 50: the server's refusal shown, nothing paid.
