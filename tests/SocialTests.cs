@@ -204,7 +204,7 @@ public class SocialTests : IClassFixture<SocialTown>
                 "press \"" + social + "/FriendTab/Search\"", "type \"" + social + "/SearchPanel/Input\" Orrin",
                 "press \"" + social + "/SearchPanel/Confirm\"", "until -> E_LC_MSG_SOCIAL_RSP_ADD_FRIEND code 1021", "wait 0.5");
             Assert.Null(steps.Failure);
-            Assert.Contains(Localization.instance.Get("Social_Add_Friend_Error_Id_Not_Exist"), Labels(social + "/HallWarningPanel(Clone)"));
+            Assert.Contains("That player does not exist.", Labels(social + "/HallWarningPanel(Clone)"));
             Assert.DoesNotContain(3000002L, Character("Orrin").friends);
             mTown.Play("press \"" + social + "/SearchPanel/Close\"");
         });
@@ -490,7 +490,7 @@ public class SocialTests : IClassFixture<SocialTown>
                 "press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/Trade\"", "until -> E_LC_MSG_SOCIAL_RSP_TRADE_STATE code 709", "wait 0.5" }));
             Assert.True(0 == mTown.End(other), other.Output);
             Assert.Null(steps.Failure);
-            Assert.Contains(Localization.instance.Get("709"), Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
+            Assert.Contains("The other player has ended the trade.", Labels("UI Root/MainPanel/HallWarningPanel(Clone)"));
             Assert.Null(GameObject.Find("UI Root/MainPanel/SocialTradeWindow(Clone)/Root"));
             mTown.Play("press \"UI Root/MainPanel/SocialSelectionWindow(Clone)/Root/CloseBtn\"", "wait 0.2");
         });
