@@ -111,12 +111,17 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Null(mForge.Play(Part("growth-improve-again.steps", "BackBtn", false)).Failure);
     }
 
-    // The bag window's character panel wakes with the player's model (a blank placeholder of its art).
+    // The bag window's character panel wakes with the player's model (a blank placeholder of its art). The tip for
+    // a piece of a part not worn (DHTutorialEQTips: the armour) reads its sentence over the bag button, then over the piece.
     [Fact]
     public void The_character_panel_wakes_with_the_players_model()
     {
-        Steps steps = mForge.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/bagBtn\"", "wait 0.3");
+        Steps steps = mForge.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5");
         Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal("You have new equipment: open your bag.", Forge.Label("UI Root/MainPanel/MainUI/HallUI/Panel_Tutorial_Point_Top(Clone)/Label"));
+        steps = mForge.Play("press \"UI Root/MainPanel/MainUI/HallUI/bagBtn\"", "wait 0.3");
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal("Tap the new piece and wear it.", Forge.Label("UI Root/MainPanel/BagWindowPanel(Clone)/BagPanel/Panel_Tutorial_Point_Buttom(Clone)/Label"));
         Assert.False(mForge.Logged("Exception in DHBagWindowCharPanel.Awake"));
         Assert.NotNull(((DHBagWindowCharPanel)Object.FindObjectOfType(typeof(DHBagWindowCharPanel))).GetAvatar());
         Assert.Null(mForge.Play("press \"UI Root/MainPanel/BagWindowPanel(Clone)/BackBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
