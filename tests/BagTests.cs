@@ -53,6 +53,7 @@ public class BagFullTests : IClassFixture<BagFullTown>
         Steps steps = mTown.PlayFile("bag-action-points-none-left.steps");
         Assert.Null(steps.Failure);
         Assert.Equal("No more action points can be bought today.", GameObject.Find("QueryWindow(Clone)/Tip").GetComponent<UILabel>().text);
+        Assert.Equal("OK", GameObject.Find("QueryWindow(Clone)/OneBtn/ConfirmBtn/Label").GetComponent<UILabel>().text);
         Assert.Null(mTown.Play("press \"QueryWindow(Clone)/OneBtn/ConfirmBtn\"").Failure);
     }
 
@@ -185,7 +186,11 @@ public class BagTests : IClassFixture<BagTown>
     [Fact]
     public void Bag_shows_its_items_identifies_opens_a_row_and_sorts()
     {
-        Play("bag-bag.steps");
+        string buttons = null;    // the row's query, its buttons' texts as it shows
+        Steps steps = mTown.PlayFile("bag-bag.steps", () => buttons = GameObject.Find("QueryWindow(Clone)") != null
+            ? Label("QueryWindow(Clone)/TwoBtn/ConfirmBtn/Label") + "/" + Label("QueryWindow(Clone)/TwoBtn/CancelBtn/Label") : buttons);
+        Assert.Null(steps.Failure);
+        Assert.Equal("OK/Cancel", buttons);
         Assert.Equal("5", Slot(7700101).GetIconSetCS().m_amountLabel.text);           // the red potions' stack
         Assert.False(DHBagUtils.ItemIsUnidentified(Slot(7700103).Item.m_bagItem.attr)); // the helm identified
         Assert.NotEqual(1, Me.BagListFindItemById(7700103).is_new);                    // no longer new
