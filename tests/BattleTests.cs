@@ -636,8 +636,8 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
     }
 
     // The leader back in town from the stage of the test before (the town button asks first: with a teammate, in
-    // the window that also offers to ask the teammates as friends), the social window of the test before closed, the
-    // function buttons folded as a new town has them.
+    // the window that also offers to add the teammates as friends, whose texts are read), the social window of the
+    // test before closed, the function buttons folded as a new town has them.
     private void BackToTown()
     {
         foreach (string close in new[] { "SocialSelectionWindow(Clone)/Root/CloseBtn", "SocialWindow(Clone)/Root/CloseBtn" })
@@ -649,8 +649,15 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         }
         if (Application.loadedLevelName == "battle")
         {
-            string confirm = BattleWindowMain.mTeamersCidList.Count > 0 ? "BackToTownQueryWindow_UI Root (2D)(Clone)/m_confirmBtn" : "QueryWindow(Clone)/TwoBtn/ConfirmBtn";
-            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/BattleUI/townBtn\"", "wait 0.5", "press \"" + confirm + "\"",
+            const string TEAM = "BackToTownQueryWindow_UI Root (2D)(Clone)/";
+            bool team = BattleWindowMain.mTeamersCidList.Count > 0;
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/BattleUI/townBtn\"", "wait 0.5").Failure);
+            if (team)
+            {
+                Assert.Equal(new[] { "Back to town", "Leave the stage and go back to town?", "Add my teammates as friends", "OK", "Cancel" },
+                    new[] { "m_titleLabel", "m_tipLabel", "mCheckBox/Label", "m_confirmBtn/Label", "m_cancelBtn/Label" }.Select(l => GameObject.Find(TEAM + l).GetComponent<UILabel>().text));
+            }
+            Assert.Null(mTown.Play("press \"" + (team ? TEAM + "m_confirmBtn" : "QueryWindow(Clone)/TwoBtn/ConfirmBtn") + "\"",
                 "until -> E_LC_MSG_SYSTEM_INIT_SCENE scene 940200").Failure);
         }
         Assert.True(mTown.RunUntil(() => Steps.CanBegin, 10));
