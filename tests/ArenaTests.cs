@@ -220,7 +220,8 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
 
     // Job 58: a reward kept for a full bag (the server's bag capacity set to the items held; no cooling for the test):
     // the next challenge is answered with the query (958), whose second confirm goes into the boss's scene; with room
-    // made, the next challenge's query claims the reward into the bag, and what it gave is shown.
+    // made, the next challenge's query claims the reward into the bag (the client's too, in town), and what it gave is
+    // shown.
     [Fact]
     public void G_a_reward_kept_for_a_full_bag_brings_the_query_at_the_next_challenge()
     {
@@ -239,6 +240,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.True(TipsController.controllerTips.rewardReviewPanel.mShowPanel.activeSelf);
         Assert.Empty(me.bossRewards);
         Assert.Equal(chests + 1, me.bag.Where(i => i.name == "Small Chest").Sum(i => i.amount));
+        Assert.Equal(chests + 1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Small Chest").Sum(i => i.amount));
         Assert.Null(mTown.Play(lines.Skip(shown).ToArray()).Failure);
         me.player.bag_capacity = 40;
         mTown.State.arena.bossCooling = 60;

@@ -854,7 +854,9 @@ namespace GameServer
                 return true;
             }
 
-            // A claim of the rewards kept: into the bag; 959 when there is none, 226 when the bag can't take them.
+            // A claim of the rewards kept: into the bag, its changes in the reply and pushed as the bag's (the client
+            // applies the reply's only while the boss window's rank view is open); 959 when there is none, 226 when
+            // the bag can't take them.
             [Handles(MsgNode.E_CMD.E_LC_MSG_HALL_REQ_WORLDBOSS_GET_REWARLD)]
             private void WorldBossClaim(short seq, byte[] body)
             {
@@ -875,6 +877,7 @@ namespace GameServer
                 rsp.item.AddRange(items);
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_WORLDBOSS_GET_REWARLD, rsp, seq, string.Join(", ", items.Select(i => i.amount + " " + i.name)) + " into the bag");
+                Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_BAG, rsp.bag, 0, "the world boss reward's changes");
             }
 
             // Entering a town: the start of each boss open now that the character's level reaches, and the rewards it
