@@ -144,6 +144,11 @@ namespace GameServer
         // skill's line shows level 1's)
         public int passiveType;
         public int passiveValue;
+        // the skill book (part 4800) that each level from bookLv on needs: book.amount of it, book.price the total
+        // for that amount (SkillInfo.skillBook as the client reads it), priced as the skill is; the level-up takes
+        // the bag's books and buys the missing ones at price / amount
+        public BagItem book;
+        public int bookLv;
     }
 
     public class ImproveData
@@ -241,13 +246,28 @@ namespace GameServer
                 {
                     code = SKILL_LEVEL_TOO_LOW;
                 }
-                else if (!GrowthPay(def.priceType, (long)def.price * (level + 1)))
+                else if (!GrowthPay(def.priceType, (long)def.price * (level + 1) + GrSkillBooksPrice(def, level)))
                 {
                     code = def.priceType == 0 ? NOT_ENOUGH_GOLD : NOT_ENOUGH_CRYSTAL;
                 }
                 rsp.msg = new Message { code = code };
                 if (code == SKILL_LEVEL_UP_OK)
                 {
+                    if (GrSkillBook(def, level) != null)
+                    {
+                        List<BagItem> changes = new List<BagItem>();
+                        int need = def.book.amount;
+                        foreach (BagItem stack in GrSkillBookStacks(def))
+                        {
+                            int take = Math.Min(need, stack.amount);
+                            if (take > 0)
+                            {
+                                changes.Add(GrTakeFromStack(stack, take));
+                                need -= take;
+                            }
+                        }
+                        rsp.bag = GrBagChanges(changes.ToArray());
+                    }
                     if (skill == null)
                     {
                         skill = new Skill { id = def.id, cd = def.cd };
@@ -285,6 +305,25 @@ namespace GameServer
                 return def.requireLv + (level - 1) * 5;
             }
 
+            // the book that the level after level needs, or null
+            private static BagItem GrSkillBook(SkillDef def, int level)
+            {
+                return level < def.maxLv && def.book != null && level + 1 >= def.bookLv ? def.book : null;
+            }
+
+            // the client counts the books by part and iconId (DHBagUtils.GetItemTotalInBag)
+            private List<BagItem> GrSkillBookStacks(SkillDef def)
+            {
+                return mCharacter.bag.Where(i => i.part == def.book.part && i.iconId == def.book.iconId).ToList();
+            }
+
+            // what the books missing from the bag cost, price / amount each
+            private long GrSkillBooksPrice(SkillDef def, int level)
+            {
+                BagItem book = GrSkillBook(def, level);
+                return book == null ? 0 : (long)Math.Max(0, book.amount - GrSkillBookStacks(def).Sum(i => i.amount)) * (book.price / book.amount);
+            }
+
             private SkillInfo GrSkillInfoOf(SkillDef def)
             {
                 Skill own = mCharacter.player.skill.FirstOrDefault(s => s.id == def.id);
@@ -298,6 +337,7 @@ namespace GameServer
                 info.requireLv = level < def.maxLv ? GrSkillRequireLv(def, level + 1) : 0;
                 info.requirePrice = level < def.maxLv ? def.price * (level + 1) : 0;
                 info.requirePriceType = def.priceType;
+                info.skillBook = GrSkillBook(def, level);
                 int reach = level;
                 while (reach < def.maxLv && GrSkillRequireLv(def, reach + 1) <= mCharacter.player.p_lv)
                 {
