@@ -80,6 +80,39 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Null(mForge.Play(Part("growth-skills.steps", "BackBtn", false)).Failure);
     }
 
+    // Cleave's third level needs two Cleave Books and the smith has one: the window shows them, the improve offers to buy
+    // the missing one, whose confirm levels up taking the book and the price (300 and the book's 100); with the
+    // auto-buy switch on the fourth buys both at once (400 and 200); short of gold the fifth is refused.
+    [Fact]
+    public void Skill_books_are_shown_bought_and_taken_by_the_level_up()
+    {
+        const string SKILL = "UI Root/MainPanel/SkillWindow(Clone)/";
+        long gold = mForge.Smith.player.gold;
+        Steps steps = mForge.Play(Part("growth-skill-books.steps", "BuyQueryWindow", true));
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal("[FF0000]1[-]/2", GameObject.Find(SKILL + "Detail/Book").GetComponent<DHSkillBookItem>().m_ownAndNeed.text);
+        Assert.Equal("Not enough skill books. Buy the missing ones?", Forge.Label("BuyQueryWindow(Clone)/m_tipLabel"));
+        Assert.Equal("Price: GOLD100", Forge.Label("BuyQueryWindow(Clone)/mCostLabel"));
+        steps = mForge.Play(Part("growth-skill-books.steps", "BuyQueryWindow", false).TakeWhile(l => !l.Contains("Supply/Auto")).ToArray());
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(3, mForge.Smith.player.skill.Single(s => s.id == 12314005).level);
+        Assert.DoesNotContain(mForge.Smith.bag, i => i.name == "Cleave Book");
+        Assert.Null(DHMain.playerFunction.BagListFindItemById(900115));
+        Assert.Equal(gold - 400, DHPlayer.GetGoldAmount());
+        steps = mForge.Play(Part("growth-skill-books.steps", "Supply/Auto", false).TakeWhile(l => !l.Contains("BackBtn")).ToArray());
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal(4, mForge.Smith.player.skill.Single(s => s.id == 12314005).level);
+        Assert.Equal(gold - 1000, DHPlayer.GetGoldAmount());
+        // the level's 500 and the books' 200 are more than the server's gold
+        mForge.Smith.player.gold = 699;
+        steps = mForge.Play("press \"" + SKILL + "Detail/Improve\"", "until refused, code 235", "wait 0.3");
+        mForge.Smith.player.gold = gold - 1000;
+        Assert.True(steps.Failure == null, steps.Failure);
+        Assert.Equal("Not enough gold.", DHUtils.mStaQueryWindowControl.m_tipLabel.text);
+        Assert.Equal(4, mForge.Smith.player.skill.Single(s => s.id == 12314005).level);
+        Assert.Null(mForge.Play(new[] { "press \"QueryWindow(Clone)/OneBtn/ConfirmBtn\"" }.Concat(Part("growth-skill-books.steps", "BackBtn", false)).ToArray()).Failure);
+    }
+
     [Fact]
     public void Improve_raises_the_piece_one_level_for_gold_and_stones()
     {
@@ -331,8 +364,8 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Equal(new[] { "player", "bag", "improve", "skill", "clean", "inlay" },
             Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).name).ToArray());
         // recounted at the enter and by the improvements and the clean: the rows' sum, level 1000, pieces 715, their levels
-        // 30, skills 16 and the clean row, the worn pieces' attributes (S40D20 and V33A19; 105 at the start)
-        Assert.Equal("1873", Forge.Label("DeadImproveQueryWindow(Clone)/Current"));
+        // 30, skills 32 (Cleave's four levels) and the clean row, the worn pieces' attributes (S40D20 and V33A19; 105 at the start)
+        Assert.Equal("1889", Forge.Label("DeadImproveQueryWindow(Clone)/Current"));
         Assert.Equal("112/1000", rows.Find("clean").GetComponent<DHStrongItem>().RadioLabel.text);
         Assert.Null(mForge.Play(Part("growth-combat-power.steps", "CloseBtn", false)).Failure);
     }
@@ -343,8 +376,8 @@ public class GrowthTests : IClassFixture<Forge>
     {
         Steps steps = mForge.Play(Part("growth-combat-power-inlay.steps", "CloseBtn", true));
         Assert.True(steps.Failure == null, steps.Failure);
-        Assert.Equal(1873 + 40, mForge.Smith.player.combatPower);
-        Assert.Equal("1913", Forge.Label("DeadImproveQueryWindow(Clone)/Current"));
+        Assert.Equal(1889 + 40, mForge.Smith.player.combatPower);
+        Assert.Equal("1929", Forge.Label("DeadImproveQueryWindow(Clone)/Current"));
         Assert.Null(mForge.Play(Part("growth-combat-power-inlay.steps", "CloseBtn", false)).Failure);
     }
 
