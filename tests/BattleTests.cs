@@ -389,6 +389,48 @@ public class BattleRevivePriceTests : IClassFixture<BattleRevivePriceTests.Broke
     }
 }
 
+// Ten falls in one stage, each revived free (the state's free revivals 10; the first bandit takes the ten hits and
+// fells the player with each strike back), bring the improve tip back in town (DHTutorialDeadImproveTips): its arrow
+// over the improve button.
+public class BattleFallsTests : IClassFixture<BattleFallsTests.Faller>
+{
+    public class Faller : BattleReviveTests.Fragile
+    {
+        public Faller() : base(state =>
+        {
+            state.battle.freeReborn = 10;
+            state.battle.stages[0].waves[0][0].hp = 1000;
+            state.battle.stages[0].waves[0][0].attack = 30;
+        })
+        {
+        }
+    }
+
+    private readonly Faller mTown;
+
+    public BattleFallsTests(Faller town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void Ten_falls_bring_the_improve_tip()
+    {
+        string[] revive = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-revive.steps"));
+        string[] fight = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-fight.steps"));
+        int inStage = System.Array.FindIndex(revive, l => l.StartsWith("until -> E_LC_MESSAGE_TYPE_BATTLE_SHOW_NPC wave 1")) + 1;
+        int wave2 = System.Array.FindIndex(revive, l => l.StartsWith("until -> E_LC_MESSAGE_TYPE_BATTLE_SHOW_NPC wave 2")) + 1;
+        int revived = System.Array.FindIndex(revive, l => l.StartsWith("until -> E_LC_MSG_BATTLE_RSP_FOR_REBORN")) + 1;
+        int picked = System.Array.FindIndex(fight, l => l.StartsWith("until -> E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP")) + 1;
+        // the way in, ten times struck down and revived, back to town
+        Steps steps = mTown.Play(revive.Take(inStage).Concat(Enumerable.Repeat(revive.Skip(wave2).Take(revived - wave2), 10).SelectMany(f => f))
+            .Concat(fight.Skip(picked)).Concat(new[] { "wait 0.5" }).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RSP_FOR_REBORN revival 10 here"));
+        Assert.Equal("Falling often? Improve your equipment here.", Forge.Label("UI Root/MainPanel/MainUI/HallUI/Panel_Tutorial_Point_Top(Clone)/Label"));
+    }
+}
+
 // A drop with the bag full (job 64): the fighter's bag of one place holds its potions, the first enemy drops a
 // piece of equipment; the drop's own check keeps it on the ground and sends nothing.
 public class BattlePickUpFullBagTests : IClassFixture<BattlePickUpFullBagTests.FullBag>

@@ -688,7 +688,7 @@ public class DHPlayer : DHCharacter
 
     /// <summary>
     /// The local player's death tells the battle (BattleWindowMain's "PlayerWinOrLose"), which
-    /// offers the revival.
+    /// offers the revival, and the tip after many deaths (DHTutorialDeadImproveTips).
     /// </summary>
     public override void doActionDead()
     {
@@ -697,6 +697,7 @@ public class DHPlayer : DHCharacter
         if (!wasDying && this == DHMain.playerFunction && PreDead)
         {
             Messenger.Broadcast<string, bool>("PlayerWinOrLose", string.Empty, true);
+            Messenger.Broadcast(DHMacro.DELEGATE_NAME_PLAYER_DEAD);
         }
     }
 
