@@ -15,10 +15,11 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
     {
         public readonly Steps Steps;
         public readonly bool Rated, Described;
+        public string Tip;    // the loading screen's tip on the way into the stage
 
         public InStage() : base("fighter", string.Empty)
         {
-            Steps = PlayFile("battle-stage.steps");
+            Steps = PlayFile("battle-stage.steps", () => Tip = AsyncLoadingScene.m_instance ? AsyncLoadingScene.m_instance.mTipLabel.text : Tip);
             Rated = Logged("-> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP 3 instance(s)");
             Described = Logged("-> E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP instance 930100");
         }
@@ -37,6 +38,8 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
         Assert.Null(mTown.Steps.Failure);
         Assert.True(mTown.Rated);
         Assert.True(mTown.Described);
+        Assert.DoesNotContain("LOADING_SCENE_TIP_", mTown.Tip);
+        Assert.Contains(mTown.Tip, Enumerable.Range(1, 21).Select(i => Localization.GetValue("LOADING_SCENE_TIP_" + i)));
         Assert.True(mTown.RunUntil(() => DHAppManager.m_isFinishLoading && Object.FindObjectsOfType(typeof(DHEnemy)).Length > 0, 5));
         Assert.Equal("battle", Application.loadedLevelName);
         Assert.Equal(930101, DHMain.currentScene.m_sceneId);
