@@ -204,7 +204,11 @@ public class BagTests : IClassFixture<BagTown>
     [Fact]
     public void Identifying_without_enough_scrolls_offers_to_buy_them()
     {
-        Play("bag-identify-no-scrolls.steps");
+        string buttons = null;    // the buy query's buttons' texts as it shows
+        Steps steps = mTown.PlayFile("bag-identify-no-scrolls.steps", () => buttons = GameObject.Find("BuyQueryWindow(Clone)") != null
+            ? Label("BuyQueryWindow(Clone)/m_confirmBtn2/Label") + "/" + Label("BuyQueryWindow(Clone)/m_cancelBtn/Label") : buttons);
+        Assert.Null(steps.Failure);
+        Assert.Equal("OK/Cancel", buttons);
         Assert.True(mTown.Logged("step bag-identify-no-scrolls.steps:13"));
         Assert.False(mTown.Logged("<- e_cs_identity_check_details"));
         Assert.True(DHBagUtils.ItemIsUnidentified(Me.BagListFindItemById(7700114).attr));
