@@ -667,3 +667,52 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         }
     }
 }
+
+// The battle guides (issue 58), with the battle guides' account (on task 71000010): on the walk of
+// battle-guides.steps the tasks' steps begin each guide's tutorial: the hero's look lent for the first battle (guide
+// 20: its attack combo of 7) and given back (21), the arrows of the first battle (9), of the move tip (14), at the place
+// to go (10) and over the town button (1), and the ways back to town (11, then 1's, with no question).
+public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
+{
+    public class Recruit : Town
+    {
+        public Recruit() : base("recruit", string.Empty)
+        {
+        }
+    }
+
+    private readonly Recruit mTown;
+
+    public BattleGuidesTests(Recruit town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void Each_battle_guide_begins_on_its_tasks_step()
+    {
+        System.Collections.Generic.List<string> arrows = new System.Collections.Generic.List<string>();
+        int lent = 0;
+        Steps steps = mTown.PlayFile("battle-guides.steps", () =>
+        {
+            lent = System.Math.Max(lent, DHMain.playerFunction.MaxNormalAttack);
+            foreach (UILabel label in Object.FindObjectsOfType(typeof(UILabel)))
+            {
+                string arrow = label.transform.parent.name;
+                if (Application.loadedLevelName == "battle" && (arrow.StartsWith("Panel_Tutorial_Point") || arrow.StartsWith("ArrowTip")) && !arrows.Contains(label.text))
+                {
+                    arrows.Add(label.text);
+                }
+            }
+        });
+        Assert.Null(steps.Failure);
+        Assert.Equal(7, lent);
+        Assert.False(DHTutorial01.isChangedPlayer);
+        Assert.Equal(new[] { "Drag here to move.", "Tap here to attack.", "Now tap here to use your skill.", "You can move again: drag here.",
+            "Go here.", "Tap here to go back to town." }, arrows);
+        Assert.True(mTown.Logged("portal to scene 940200 type 2"));   // 11's way (DHBackToTown.backToTown)
+        Assert.True(mTown.Logged("portal to scene 940200 type 0"));   // 1's (BattleWindowMain.BackToHall)
+        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_FINISH_TASK task 71000012"));
+        Assert.Equal("town", Application.loadedLevelName);
+    }
+}
