@@ -1216,8 +1216,9 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_GET_ATTENTION_LIST, rsp, seq, rsp.myAttentionArr.Count + " friend(s), " + rsp.onlineArr.Count + " online");
             }
 
-            // 600 added; 1021 no such player (or oneself); 1022 the list is full; 601 already a friend.
-            private void AddFriend(Character other, short seq)
+            // 600 added; 1021 no such player (or oneself); 1022 the list is full; 601 already a friend. The teammates'
+            // add wants no answer.
+            private void AddFriend(Character other, short seq, bool answer = true)
             {
                 AttentionRspForAddFriend rsp = new AttentionRspForAddFriend();
                 if (other == null || other == mCharacter)
@@ -1239,7 +1240,10 @@ namespace GameServer
                     rsp.msg = Code(600);
                     rsp.relation = 1;
                 }
-                Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_ADD_FRIEND, rsp, seq, "code " + rsp.msg.code);
+                if (answer)
+                {
+                    Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_ADD_FRIEND, rsp, seq, "code " + rsp.msg.code);
+                }
                 Connection link = rsp.msg.code == 600 ? LinkOf(other.player.cid) : null;
                 if (link != null)
                 {
@@ -1259,6 +1263,17 @@ namespace GameServer
             {
                 string name = Wire.Read<AttentionAddFriendByName>(body).name;
                 AddFriend(mServers.State.AllCharacters().FirstOrDefault(c => c.player.name == name), seq);
+            }
+
+            // Back to town from a stage with the box "Add my teammates as friends" ticked: each teammate added as
+            // the single add does; the client reads no answer.
+            [Handles(MsgNode.E_CMD.CS_CMD_ATTENTION_FRIEND_GROUP)]
+            private void AddFriendGroup(short seq, byte[] body)
+            {
+                foreach (long cid in Wire.Read<AttentionAddFriendGroup>(body).cidArr)
+                {
+                    AddFriend(mServers.State.FindCharacter(cid), seq, false);
+                }
             }
 
             [Handles(MsgNode.E_CMD.SOCIAL_ADDFRIEND_DELETEFRIEND)]
