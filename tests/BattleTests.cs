@@ -523,8 +523,8 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
 
 // Team (job 65): Aldric (account leader) in the first stage invites his friend Wenna (account helper, a second
 // client), who agrees from her notice and comes into his stage run: each is shown to the other (CREATE_PC); she stays
-// for the stage's result. Then she calls for help from town and comes into his stage so; and his call for help to her in town is refused. In
-// name order.
+// for the stage's result. Then she calls for help from town and comes into his stage so; and his call for help to her in town is refused.
+// Last, back to town with a guild teammate adds him as a friend. In name order.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
 {
@@ -627,6 +627,20 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         string[] prompts = Object.FindObjectsOfType(typeof(DHNewPromptItem)).Cast<DHNewPromptItem>().Select(p => p.m_textLabel.text).ToArray();
         Assert.Contains("The player was kicked out.", prompts);
         Assert.Contains("Wenna has left the team.", prompts);
+    }
+
+    // Back to town with a teammate and "Add my teammates as friends" ticked: Hollis (account comrade), of Aldric's guild
+    // and not his friend, invited from the invite button's guild tab, is on Aldric's friend list after the confirm, and
+    // Hollis's client, still in the stage, takes the new-friend notice (his steps).
+    [Fact]
+    public void E_back_to_town_adds_a_guild_teammate_as_a_friend()
+    {
+        BackToTown();
+        SocialTown.Other hollis = mTown.StartOther("comrade", "battle-team-back-other.steps");
+        Steps steps = mTown.PlayBeside(hollis, "battle-team-back.steps");
+        Assert.True(0 == mTown.End(hollis), hollis.Output);
+        Assert.Null(steps.Failure);
+        Assert.Contains(5800002L, mTown.State.FindAccount("leader").characters[0].friends);
     }
 
     // Wenna (5800001) shown in Aldric's stage as his teammate.
