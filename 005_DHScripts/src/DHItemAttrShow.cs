@@ -22,6 +22,7 @@ public class DHItemAttrShow : MonoBehaviour
     public bool mShowCmpViewPanel;
 
     private List<GameObject> mDynamicObjs = new List<GameObject>();
+    private DHUIItemSlot mSlot;
 
     public void DestoryAllDynamicObjs()
     {
@@ -42,6 +43,7 @@ public class DHItemAttrShow : MonoBehaviour
         {
             return;
         }
+        mSlot = slot;
         BagItemEx item = slot.Item.m_bagItem;
         ShowItem(item);
 
@@ -89,6 +91,12 @@ public class DHItemAttrShow : MonoBehaviour
             mDynamicObjs.Add(line);
             y -= m_attrLineHeight;
         }
+    }
+
+    // The put-into-improvement button: the shown piece goes into the improvement window's slot, as its double tap does.
+    private void OnPutIntoImprove()
+    {
+        DHImprovementWindow.SetImprSlotEx(mSlot);
     }
 
     private void SetButton(GameObject button, bool show)
