@@ -784,7 +784,8 @@ public class DHPlayer : DHCharacter
         mGoBtnHidden = false;
         if (m_GoBtn != null)
         {
-            m_GoBtn.SetActive(mIsBlockClear);
+            // In town the go button stays (a task's guide points at it after a talk); in battle it shows once a block is cleared
+            m_GoBtn.SetActive(mIsBlockClear || DHMain.currentSceneType == DHSceneType.eTown);
         }
     }
 
