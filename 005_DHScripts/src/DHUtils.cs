@@ -680,7 +680,9 @@ public static class DHUtils
         }
     }
 
-    public static void ChangeColliderZ(GameObject go, int z, bool enable)
+    // A tutorial puts the one button it points at before its blocker (isBack false) and the others back to 0 (true):
+    // only the collider's z changes, so the button pointed at takes the tap.
+    public static void ChangeColliderZ(GameObject go, int z, bool isBack)
     {
         BoxCollider box = go.GetComponent<BoxCollider>();
         if (box != null)
@@ -688,7 +690,6 @@ public static class DHUtils
             Vector3 center = box.center;
             center.z = z;
             box.center = center;
-            box.enabled = enable;
         }
     }
 
