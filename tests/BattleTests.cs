@@ -15,10 +15,11 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
     {
         public readonly Steps Steps;
         public readonly bool Rated, Described;
+        public string Tip;    // the loading screen's tip on the way into the stage
 
         public InStage() : base("fighter", string.Empty)
         {
-            Steps = PlayFile("battle-stage.steps");
+            Steps = PlayFile("battle-stage.steps", () => Tip = AsyncLoadingScene.m_instance ? AsyncLoadingScene.m_instance.mTipLabel.text : Tip);
             Rated = Logged("-> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP 3 instance(s)");
             Described = Logged("-> E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP instance 930100");
         }
@@ -37,6 +38,8 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
         Assert.Null(mTown.Steps.Failure);
         Assert.True(mTown.Rated);
         Assert.True(mTown.Described);
+        Assert.DoesNotContain("LOADING_SCENE_TIP_", mTown.Tip);
+        Assert.Contains(mTown.Tip, Enumerable.Range(1, 21).Select(i => Localization.GetValue("LOADING_SCENE_TIP_" + i)));
         Assert.True(mTown.RunUntil(() => DHAppManager.m_isFinishLoading && Object.FindObjectsOfType(typeof(DHEnemy)).Length > 0, 5));
         Assert.Equal("battle", Application.loadedLevelName);
         Assert.Equal(930101, DHMain.currentScene.m_sceneId);
@@ -389,6 +392,48 @@ public class BattleRevivePriceTests : IClassFixture<BattleRevivePriceTests.Broke
     }
 }
 
+// Ten falls in one stage, each revived free (the state's free revivals 10; the first bandit takes the ten hits and
+// fells the player with each strike back), bring the improve tip back in town (DHTutorialDeadImproveTips): its arrow
+// over the improve button.
+public class BattleFallsTests : IClassFixture<BattleFallsTests.Faller>
+{
+    public class Faller : BattleReviveTests.Fragile
+    {
+        public Faller() : base(state =>
+        {
+            state.battle.freeReborn = 10;
+            state.battle.stages[0].waves[0][0].hp = 1000;
+            state.battle.stages[0].waves[0][0].attack = 30;
+        })
+        {
+        }
+    }
+
+    private readonly Faller mTown;
+
+    public BattleFallsTests(Faller town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void Ten_falls_bring_the_improve_tip()
+    {
+        string[] revive = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-revive.steps"));
+        string[] fight = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "steps", "battle-fight.steps"));
+        int inStage = System.Array.FindIndex(revive, l => l.StartsWith("until -> E_LC_MESSAGE_TYPE_BATTLE_SHOW_NPC wave 1")) + 1;
+        int wave2 = System.Array.FindIndex(revive, l => l.StartsWith("until -> E_LC_MESSAGE_TYPE_BATTLE_SHOW_NPC wave 2")) + 1;
+        int revived = System.Array.FindIndex(revive, l => l.StartsWith("until -> E_LC_MSG_BATTLE_RSP_FOR_REBORN")) + 1;
+        int picked = System.Array.FindIndex(fight, l => l.StartsWith("until -> E_LC_MSG_BATTLE_RSP_ITEM_PICK_UP")) + 1;
+        // the way in, ten times struck down and revived, back to town
+        Steps steps = mTown.Play(revive.Take(inStage).Concat(Enumerable.Repeat(revive.Skip(wave2).Take(revived - wave2), 10).SelectMany(f => f))
+            .Concat(fight.Skip(picked)).Concat(new[] { "wait 0.5" }).ToArray());
+        Assert.Null(steps.Failure);
+        Assert.True(mTown.Logged("-> E_LC_MSG_BATTLE_RSP_FOR_REBORN revival 10 here"));
+        Assert.Equal("Falling often? Improve your equipment here.", Forge.Label("UI Root/MainPanel/MainUI/HallUI/Panel_Tutorial_Point_Top(Clone)/Label"));
+    }
+}
+
 // A drop with the bag full (job 64): the fighter's bag of one place holds its potions, the first enemy drops a
 // piece of equipment; the drop's own check keeps it on the ground and sends nothing.
 public class BattlePickUpFullBagTests : IClassFixture<BattlePickUpFullBagTests.FullBag>
@@ -523,8 +568,8 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
 
 // Team (job 65): Aldric (account leader) in the first stage invites his friend Wenna (account helper, a second
 // client), who agrees from her notice and comes into his stage run: each is shown to the other (CREATE_PC); she stays
-// for the stage's result. Then she calls for help from town and comes into his stage so; and his call for help to her in town is refused. In
-// name order.
+// for the stage's result. Then she calls for help from town and comes into his stage so; and his call for help to her in town is refused.
+// Last, back to town with a guild teammate adds him as a friend. In name order.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
 {
@@ -629,6 +674,20 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         Assert.Contains("Wenna has left the team.", prompts);
     }
 
+    // Back to town with a teammate and "Add my teammates as friends" ticked: Hollis (account comrade), of Aldric's guild
+    // and not his friend, invited from the invite button's guild tab, is on Aldric's friend list after the confirm, and
+    // Hollis's client, still in the stage, takes the new-friend notice (his steps).
+    [Fact]
+    public void E_back_to_town_adds_a_guild_teammate_as_a_friend()
+    {
+        BackToTown();
+        SocialTown.Other hollis = mTown.StartOther("comrade", "battle-team-back-other.steps");
+        Steps steps = mTown.PlayBeside(hollis, "battle-team-back.steps");
+        Assert.True(0 == mTown.End(hollis), hollis.Output);
+        Assert.Null(steps.Failure);
+        Assert.Contains(5800002L, mTown.State.FindAccount("leader").characters[0].friends);
+    }
+
     // Wenna (5800001) shown in Aldric's stage as his teammate.
     private bool WennaIsTeammate()
     {
@@ -665,5 +724,54 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
         {
             Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
         }
+    }
+}
+
+// The battle guides (issue 58), with the battle guides' account (on task 71000010): on the walk of
+// battle-guides.steps the tasks' steps begin each guide's tutorial: the hero's look lent for the first battle (guide
+// 20: its attack combo of 7) and given back (21), the arrows of the first battle (9), of the move tip (14), at the place
+// to go (10) and over the town button (1), and the ways back to town (11, then 1's, with no question).
+public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
+{
+    public class Recruit : Town
+    {
+        public Recruit() : base("recruit", string.Empty)
+        {
+        }
+    }
+
+    private readonly Recruit mTown;
+
+    public BattleGuidesTests(Recruit town)
+    {
+        mTown = town;
+    }
+
+    [Fact]
+    public void Each_battle_guide_begins_on_its_tasks_step()
+    {
+        System.Collections.Generic.List<string> arrows = new System.Collections.Generic.List<string>();
+        int lent = 0;
+        Steps steps = mTown.PlayFile("battle-guides.steps", () =>
+        {
+            lent = System.Math.Max(lent, DHMain.playerFunction.MaxNormalAttack);
+            foreach (UILabel label in Object.FindObjectsOfType(typeof(UILabel)))
+            {
+                string arrow = label.transform.parent.name;
+                if (Application.loadedLevelName == "battle" && (arrow.StartsWith("Panel_Tutorial_Point") || arrow.StartsWith("ArrowTip")) && !arrows.Contains(label.text))
+                {
+                    arrows.Add(label.text);
+                }
+            }
+        });
+        Assert.Null(steps.Failure);
+        Assert.Equal(7, lent);
+        Assert.False(DHTutorial01.isChangedPlayer);
+        Assert.Equal(new[] { "Drag here to move.", "Tap here to attack.", "Now tap here to use your skill.", "You can move again: drag here.",
+            "Go here.", "Tap here to go back to town." }, arrows);
+        Assert.True(mTown.Logged("portal to scene 940200 type 2"));   // 11's way (DHBackToTown.backToTown)
+        Assert.True(mTown.Logged("portal to scene 940200 type 0"));   // 1's (BattleWindowMain.BackToHall)
+        Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_FINISH_TASK task 71000012"));
+        Assert.Equal("town", Application.loadedLevelName);
     }
 }

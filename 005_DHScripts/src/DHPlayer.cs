@@ -688,7 +688,7 @@ public class DHPlayer : DHCharacter
 
     /// <summary>
     /// The local player's death tells the battle (BattleWindowMain's "PlayerWinOrLose"), which
-    /// offers the revival.
+    /// offers the revival, and the tip after many deaths (DHTutorialDeadImproveTips).
     /// </summary>
     public override void doActionDead()
     {
@@ -697,6 +697,7 @@ public class DHPlayer : DHCharacter
         if (!wasDying && this == DHMain.playerFunction && PreDead)
         {
             Messenger.Broadcast<string, bool>("PlayerWinOrLose", string.Empty, true);
+            Messenger.Broadcast(DHMacro.DELEGATE_NAME_PLAYER_DEAD);
         }
     }
 
@@ -784,7 +785,8 @@ public class DHPlayer : DHCharacter
         mGoBtnHidden = false;
         if (m_GoBtn != null)
         {
-            m_GoBtn.SetActive(mIsBlockClear);
+            // In town the go button stays (a task's guide points at it after a talk); in battle it shows once a block is cleared
+            m_GoBtn.SetActive(mIsBlockClear || DHMain.currentSceneType == DHSceneType.eTown);
         }
     }
 
