@@ -730,7 +730,9 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
 // The battle guides (issue 58), with the battle guides' account (on task 71000010): on the walk of
 // battle-guides.steps the tasks' steps begin each guide's tutorial: the hero's look lent for the first battle (guide
 // 20: its attack combo of 7) and given back (21), the arrows of the first battle (9), of the move tip (14), at the place
-// to go (10) and over the town button (1), and the ways back to town (11, then 1's, with no question).
+// to go (10) and over the town button (1), and the ways back to town (11, then 1's, with no question). Then, in the
+// written order, the task line goes on in town (TownFeatureTests).
+[TestCaseOrderer("WrittenOrder", "Tests")]
 public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
 {
     public class Recruit : Town
@@ -773,5 +775,25 @@ public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
         Assert.True(mTown.Logged("portal to scene 940200 type 0"));   // 1's (BattleWindowMain.BackToHall)
         Assert.True(mTown.Logged("-> E_LC_MSG_SYSTEM_FINISH_TASK task 71000012"));
         Assert.Equal("town", Application.loadedLevelName);
+    }
+
+    // Back in town, the go button's guide (13) shows the task panel that the first battle's tutorial hid, with its arrow
+    // over the go button, which walks to the Elder; then each task's talk ends with its feature's opening tutorial, up to
+    // the arena's, and the task after the line (71000100) comes.
+    [Fact]
+    public void Back_in_town_the_go_buttons_guide_leads_on_and_each_task_opens_its_feature_by_its_tutorial()
+    {
+        int exceptions = PlayerLoop.Exceptions.Count;
+        System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
+        Steps steps = mTown.PlayFile("town-71-features-2.steps", TownFeatureTests.TutorialsSeen(seen));
+        Assert.Null(steps.Failure);
+        Assert.Equal(new[] { "DHTutorialGuideMission", "Tap Go to head for your task.",
+            "DHTutorialInheritOpen", "A new forge function is open.", "DHTutorialInlayOpen", "A new forge function is open: inlaying.",
+            "DHTutorial07", "A new forge function is open: forging.", "DHTutorialCleanAttrOpen", "A new forge function is open: cleaning.",
+            "DHTutorialStallOpen", "A new function is open: the stall.", "DHTutorialRecycleOpen", "A new forge function is open: salvaging.",
+            "DHTutorialPkOpen", "A new function is open: the arena." }, seen);
+        Assert.Equal(71000100, DHTaskManager.getTaskId(DHTaskManager.DHTaskKind.eMainTask));
+        Assert.True(DHTaskManager.checkIfOpenInherit() && DHTaskManager.checkIfOpenPk());
+        Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
     }
 }

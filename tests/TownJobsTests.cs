@@ -467,6 +467,62 @@ public class TownHarborTests : IClassFixture<TownHarborTests.ShoreTown>
     }
 }
 
+// Job 71, the features that tasks open (issue 58): Tamsin (the account pupil, on task 71000004) talks with the Elder
+// for each task, whose last step begins the opening tutorial of the feature that the task's id opens; its end moves the
+// task on. The line goes on after the battle tutorials' tasks (BattleGuidesTests).
+public class TownFeatureTests : IClassFixture<TownFeatureTests.PupilTown>
+{
+    public class PupilTown : Town
+    {
+        public PupilTown() : base("pupil", string.Empty)
+        {
+        }
+    }
+
+    private readonly Town mTown;
+
+    public TownFeatureTests(PupilTown town)
+    {
+        mTown = town;
+    }
+
+    // What the player sees of the tutorials on a walk, in the order it shows: each tutorial's script (its class) and the
+    // texts under it (a new fold button's notice, the arrows' sentences).
+    public static Action TutorialsSeen(System.Collections.Generic.List<string> seen)
+    {
+        return () =>
+        {
+            DHTutorialBase tutorial = DHTutorialBase.currentShowTutorial;
+            if (tutorial == null)
+            {
+                return;
+            }
+            foreach (string text in new[] { tutorial.GetType().Name }.Concat(tutorial.GetComponentsInChildren<UILabel>().Select(l => l.text)))
+            {
+                if (text != string.Empty && !seen.Contains(text))
+                {
+                    seen.Add(text);
+                }
+            }
+        };
+    }
+
+    [Fact]
+    public void The_skills_and_the_social_window_open_by_their_tutorials_on_their_tasks()
+    {
+        int exceptions = PlayerLoop.Exceptions.Count;
+        System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
+        Steps steps = mTown.PlayFile("town-71-features.steps", TutorialsSeen(seen));
+        Assert.Null(steps.Failure);
+        Assert.Equal(new[] { "DHTutorial04", "A new function is open: skills.", "Tap here to see your functions.", "Open your skills.",
+            "Tap your first skill.", "Learn it.", "Drag it onto a skill key.", "Back to town.",
+            "DHTutorialSocialOpen", "A new function is open: social." }, seen);
+        Assert.Equal(71000010, DHTaskManager.getTaskId(DHTaskManager.DHTaskKind.eMainTask));
+        Assert.True(DHTaskManager.checkIfOpenSkill() && DHTaskManager.checkIfOpenSocial());
+        Assert.Equal(exceptions, PlayerLoop.Exceptions.Count);
+    }
+}
+
 // Job 9: change character and log out, from the settings window, on a client of its own (they leave the town).
 public class TownChangeTests
 {
