@@ -255,18 +255,7 @@ namespace GameServer
                 {
                     if (GrSkillBook(def, level) != null)
                     {
-                        List<BagItem> changes = new List<BagItem>();
-                        int need = def.book.amount;
-                        foreach (BagItem stack in GrSkillBookStacks(def))
-                        {
-                            int take = Math.Min(need, stack.amount);
-                            if (take > 0)
-                            {
-                                changes.Add(GrTakeFromStack(stack, take));
-                                need -= take;
-                            }
-                        }
-                        rsp.bag = GrBagChanges(changes.ToArray());
+                        rsp.bag = GrBagChanges(GrTakeFromStacks(GrSkillBookStacks(def), def.book.amount).ToArray());
                     }
                     if (skill == null)
                     {
@@ -569,6 +558,22 @@ namespace GameServer
                     return new BagItem { ser_id = stack.ser_id, amount = -1 };
                 }
                 return stack;
+            }
+
+            // Takes need from the stacks in turn; their changes as GrTakeFromStack gives them.
+            private List<BagItem> GrTakeFromStacks(List<BagItem> stacks, int need)
+            {
+                List<BagItem> changes = new List<BagItem>();
+                foreach (BagItem stack in stacks)
+                {
+                    int take = Math.Min(need, stack.amount);
+                    if (take > 0)
+                    {
+                        changes.Add(GrTakeFromStack(stack, take));
+                        need -= take;
+                    }
+                }
+                return changes;
             }
 
             private BagItem GrRemoveFromBag(BagItem item)
@@ -1291,16 +1296,7 @@ namespace GameServer
                 List<BagItem> changes = new List<BagItem>();
                 foreach (ArtifactMaterial m in def.materials)
                 {
-                    int need = m.num * level;
-                    foreach (BagItem stack in GrMaterialStacks(m.id))
-                    {
-                        int take = Math.Min(need, stack.amount);
-                        if (take > 0)
-                        {
-                            changes.Add(GrTakeFromStack(stack, take));
-                            need -= take;
-                        }
-                    }
+                    changes.AddRange(GrTakeFromStacks(GrMaterialStacks(m.id), m.num * level));
                 }
                 mCharacter.artifacts[def.type] = level + 1;
                 rsp.artifactUnit = ArtifactUnitOf(def);
@@ -1394,17 +1390,7 @@ namespace GameServer
                     Send(id, rsp, seq, "refused: " + refusal);
                     return;
                 }
-                List<BagItem> changes = new List<BagItem>();
-                int need = def.pieceNum;
-                foreach (BagItem stack in pieces)
-                {
-                    int take = Math.Min(need, stack.amount);
-                    if (take > 0)
-                    {
-                        changes.Add(GrTakeFromStack(stack, take));
-                        need -= take;
-                    }
-                }
+                List<BagItem> changes = GrTakeFromStacks(pieces, def.pieceNum);
                 mCharacter.mozuns[def.id] = level + 1;
                 rsp = MoZunUnitOf(def);
                 rsp.bag = GrBagChanges(changes.ToArray());
