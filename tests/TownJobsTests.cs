@@ -105,19 +105,22 @@ public class TownJobsTests : IClassFixture<Town>
 
     // Job 71: the new character plays its next tasks in order (the Harbormaster's, then the Elder's again, which pays its
     // own gold); the Elder's talk ends with the refining's new fold button and its notice, then improving's tutorial with
-    // its arrows, and from the task after it the refining button is in the fold and opens the refining window.
+    // its arrows (the window shows the weapon's next level), and from the task after it the refining button is in the
+    // fold and opens the refining window.
     [Fact]
     public void The_tasks_played_in_order_open_the_refining_button_with_its_notice()
     {
         Assert.False(DHTaskManager.checkIfOpenRefining());
         long gold = DHMain.playerFunction.mGold;
-        string notice = null;
+        string notice = null, next = null;
         System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
         Action improve = TownFeatureTests.TutorialsSeen(seen);
         Steps steps = mTown.PlayFile("town-71-fold.steps", () =>
         {
             DHTutorialNewFoldBtnEffect effect = DHTutorialRefiningOpen.instance != null ? DHTutorialRefiningOpen.instance.GetComponentInChildren<DHTutorialNewFoldBtnEffect>() : null;
             notice = effect != null ? effect.labelOfTitle.text : notice;
+            GameObject name2 = GameObject.Find("UI Root/MainPanel/BagWindowPanel(Clone)/Improvement/Attrs/Name2");
+            next = name2 != null && name2.GetComponent<UILabel>().text != "" ? name2.GetComponent<UILabel>().text : next;
             if (DHTutorialBase.currentShowTutorial is DHTutorial06)
             {
                 improve();
@@ -127,6 +130,7 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal("A new forge function is open.", notice);
         Assert.Equal(new[] { "DHTutorial06", "A new forge function is open: improving.", "Tap here to see your functions.", "Open improving.",
             "Tap your weapon.", "Put it in to improve it.", "Improve it.", "Back to town." }, seen);
+        Assert.Equal("Training Sword [99FF33]+1", next);
         Assert.Equal(71000003, DHTaskManager.getTaskId(DHTaskManager.DHTaskKind.eMainTask));
         Assert.True(DHTaskManager.checkIfOpenRefining());
         Assert.Equal(gold + 100 + 300, DHMain.playerFunction.mGold);
