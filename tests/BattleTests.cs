@@ -729,9 +729,9 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
 
 // The battle guides (issue 58), with the battle guides' account (on task 71000010): on the walk of
 // battle-guides.steps the tasks' steps begin each guide's tutorial: the hero's look lent for the first battle (guide
-// 20: its attack combo of 7) and given back (21), the arrows of the first battle (9), of the move tip (14), at the place
-// to go (10) and over the town button (1), and the ways back to town (11, then 1's, with no question). Then, in the
-// written order, the task line goes on in town (TownFeatureTests).
+// 20: its pieces and attack combo of 7, which the enemies' hits leave) and given back (21), the arrows of the first
+// battle (9), of the move tip (14), at the place to go (10) and over the town button (1), and the ways back to town
+// (11, then 1's, with no question). Then, in the written order, the task line goes on in town (TownFeatureTests).
 [TestCaseOrderer("WrittenOrder", "Tests")]
 public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
 {
@@ -754,9 +754,18 @@ public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
     {
         System.Collections.Generic.List<string> arrows = new System.Collections.Generic.List<string>();
         int lent = 0;
+        bool lv0 = false;
+        System.Collections.Generic.List<string> looks = new System.Collections.Generic.List<string>();
         Steps steps = mTown.PlayFile("battle-guides.steps", () =>
         {
             lent = System.Math.Max(lent, DHMain.playerFunction.MaxNormalAttack);
+            lv0 |= DHMain.playerFunction.lv == 0;
+            // the lent look (guide 20) after the enemies' hit replies, which carry the character's own: attack count, pieces
+            string look = DHMain.playerFunction.MaxNormalAttack + " " + string.Join(",", DHMain.playerFunction.mEquipmentList.Select(p => p.ser_id + ":" + p.strength_lv));
+            if (DHTutorial01.isChangedPlayer && mTown.Logged("-> E_LC_MESSAGE_TYPE_BATTLE_RSP_FOR_CLIENT_SKILL_HITTED") && !looks.Contains(look))
+            {
+                looks.Add(look);
+            }
             foreach (UILabel label in Object.FindObjectsOfType(typeof(UILabel)))
             {
                 string arrow = label.transform.parent.name;
@@ -768,6 +777,8 @@ public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
         });
         Assert.Null(steps.Failure);
         Assert.Equal(7, lent);
+        Assert.Equal(new[] { "7 1:60,2:60,3:60,4:60,5:60,6:60" }, looks);
+        Assert.False(lv0);
         Assert.False(DHTutorial01.isChangedPlayer);
         Assert.Equal(new[] { "Drag here to move.", "Tap here to attack.", "Now tap here to use your skill.", "You can move again: drag here.",
             "Go here.", "Tap here to go back to town." }, arrows);

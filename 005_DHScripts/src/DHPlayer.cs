@@ -229,7 +229,8 @@ public class DHPlayer : DHCharacter
     /// <summary>
     /// A Player record from the server: identity, level and experience, money, action points,
     /// guild, worn equipment and the combat attributes. The money before the update is kept, so a
-    /// handler can show what was gained.
+    /// handler can show what was gained. While the first battle's lent look is on
+    /// (DHTutorial01.isChangedPlayer), a record leaves the lent pieces, skills and attack count in place.
     /// </summary>
     public void UpdatePlayerData(Player player)
     {
@@ -252,7 +253,11 @@ public class DHPlayer : DHCharacter
         {
             characterName = player.name;
         }
-        lv = player.p_lv;
+        // the lent record and the revert's cache carry no level
+        if (player.p_lv != 0)
+        {
+            lv = player.p_lv;
+        }
         m_currExp = player.curr_exp;
         m_nextExp = player.next_exp;
         mGold = player.gold;
@@ -283,7 +288,7 @@ public class DHPlayer : DHCharacter
         // the skills set in the skill window's slots (key 1 to 4) fill the battle's skill buttons
         foreach (Skill skill in player.skill)
         {
-            if (skill.key > 0)
+            if (skill.key > 0 && !DHTutorial01.isChangedPlayer)
             {
                 SetAdvancedAction(skill);
             }
@@ -307,11 +312,11 @@ public class DHPlayer : DHCharacter
         {
             mRewardCounter = player.rewardCounter;
         }
-        if (player.maxNormalAttack > 0 && player.maxNormalAttack != MaxNormalAttack)
+        if (player.maxNormalAttack > 0 && player.maxNormalAttack != MaxNormalAttack && !DHTutorial01.isChangedPlayer)
         {
             MaxNormalAttack = player.maxNormalAttack;
         }
-        if (player.equipArr.Count > 0)
+        if (player.equipArr.Count > 0 && !DHTutorial01.isChangedPlayer)
         {
             // the worn pieces are updated in place by ser_id (as ApplyItemChanges does for the bag): a window that
             // holds a worn piece (improve, clean, inlay) sees its new level and attributes

@@ -343,9 +343,9 @@ public class DHTutorial01 : DHTutorialBase
                 break;
         }
         player.attr = new CombatAttr();
-        // The cache gets the same equipment objects as the lent player, not copies, so setting
-        // amount to -1 below also changes the items handed to UpdatePlayerData.
-        cachedPlayer.equipArr.AddRange(player.equipArr.ToArray());
+        // The cache gets copies of the lent pieces (their ser_id and part, what the take-off needs),
+        // so setting amount to -1 below leaves the lent player's own pieces worn.
+        cachedPlayer.equipArr.AddRange(player.equipArr.ConvertAll(x => new BagItem { ser_id = x.ser_id, part = x.part }));
         // Every cached equipment entry gets amount -1. An empty equipment list, as for a class id
         // other than 11, 12 or 13, leaves the cache with no equipment.
         for (int i = 0; i < cachedPlayer.equipArr.Count; i++)
@@ -508,8 +508,8 @@ public class DHTutorial01 : DHTutorialBase
         // Set after UpdatePlayerData so that loading the lent player cannot overwrite the tutorial
         // limit of 7.
         DHMain.playerFunction.MaxNormalAttack = 7;
-        // Read elsewhere to know that RevertPlayer must run. OnLevelWasLoaded and RevertPlayer
-        // both clear it.
+        // Read by DHPlayer.UpdatePlayerData: while it is set, a record leaves the lent look in place.
+        // OnLevelWasLoaded and RevertPlayer both clear it.
         isChangedPlayer = true;
     }
 
