@@ -729,9 +729,9 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
 
 // The battle guides (issue 58), with the battle guides' account (on task 71000010): on the walk of
 // battle-guides.steps the tasks' steps begin each guide's tutorial: the hero's look lent for the first battle (guide
-// 20: its attack combo of 7) and given back (21), the arrows of the first battle (9), of the move tip (14), at the place
-// to go (10) and over the town button (1), and the ways back to town (11, then 1's, with no question). Then, in the
-// written order, the task line goes on in town (TownFeatureTests).
+// 20: its attack combo of 7, its skills' keys 2 to 4 taking a tap, a lent skill's hit) and given back (21), the arrows
+// of the first battle (9), of the move tip (14), at the place to go (10) and over the town button (1), and the ways back
+// to town (11, then 1's, with no question). Then, in the written order, the task line goes on in town (TownFeatureTests).
 [TestCaseOrderer("WrittenOrder", "Tests")]
 public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
 {

@@ -941,7 +941,7 @@ public class DHPlayer : DHCharacter
 
     /// <summary>
     /// A skill set in the skill window fills the advanced slot of its key (1 is slot 0); an empty
-    /// skill id clears the slot.
+    /// skill id clears the slot. In battle the slot's button is refreshed, so it takes taps.
     /// </summary>
     public void SetAdvancedAction(Skill skill)
     {
@@ -953,6 +953,9 @@ public class DHPlayer : DHCharacter
         if (slot >= 0 && slot < advancedAction.Length)
         {
             advancedAction[slot] = (skill.id > 0) ? DHAction.Create(this, skill.id) : null;
+            DHBattleSkillButtons b = DHBattleSkillButtons.GetSkillBtnByIndex(slot);
+            if (null != b)
+                b.Refresh();
         }
     }
 
