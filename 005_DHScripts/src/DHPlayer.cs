@@ -946,7 +946,7 @@ public class DHPlayer : DHCharacter
 
     /// <summary>
     /// A skill set in the skill window fills the advanced slot of its key (1 is slot 0); an empty
-    /// skill id clears the slot.
+    /// skill id clears the slot. In battle the slot's button is refreshed, so it takes taps.
     /// </summary>
     public void SetAdvancedAction(Skill skill)
     {
@@ -958,6 +958,11 @@ public class DHPlayer : DHCharacter
         if (slot >= 0 && slot < advancedAction.Length)
         {
             advancedAction[slot] = (skill.id > 0) ? DHAction.Create(this, skill.id) : null;
+            DHBattleSkillButtons button = DHBattleSkillButtons.GetSkillBtnByIndex(slot);
+            if (button != null)
+            {
+                button.Refresh();
+            }
         }
     }
 
