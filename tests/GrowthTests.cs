@@ -105,7 +105,7 @@ public class GrowthTests : IClassFixture<Forge>
         Assert.Equal(gold - 1000, DHPlayer.GetGoldAmount());
         // the level's 500 and the books' 200 are more than the server's gold
         mForge.Smith.player.gold = 699;
-        steps = mForge.Play("press \"" + SKILL + "Detail/Improve\"", "until refused, code 235", "wait 0.3");
+        steps = mForge.Play("press \"" + SKILL + "Detail/Improve\"", "until -> E_LC_MSG_HALL_RSP_FOR_SKILL_IMPROVE refused, code 235");
         mForge.Smith.player.gold = gold - 1000;
         Assert.True(steps.Failure == null, steps.Failure);
         Assert.Equal("Not enough gold.", DHUtils.mStaQueryWindowControl.m_tipLabel.text);
