@@ -324,9 +324,14 @@ public class DHPlayer : DHCharacter
             mEquipmentList.Clear();
             foreach (BagItem item in player.equipArr)
             {
-                // a piece taken off comes with a negative amount
+                // a piece taken off comes with a negative amount and leaves the model, unless the record wears
+                // another piece of its part (a swap)
                 if (item.amount < 0)
                 {
+                    if (!player.equipArr.Exists(x => x.part == item.part && x.amount >= 0))
+                    {
+                        demountEquipment(item.part);
+                    }
                     continue;
                 }
                 BagItemEx piece = worn.Find(x => x.ser_id == item.ser_id);
@@ -971,6 +976,11 @@ public class DHPlayer : DHCharacter
         for (int i = 0; i < advancedAction.Length; i++)
         {
             advancedAction[i] = null;
+            DHBattleSkillButtons button = DHBattleSkillButtons.GetSkillBtnByIndex(i);
+            if (button != null)
+            {
+                button.Refresh();
+            }
         }
     }
 
