@@ -757,8 +757,22 @@ public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
         int lent = 0;
         bool lv0 = false;
         System.Collections.Generic.List<string> looks = new System.Collections.Generic.List<string>();
+        System.Collections.Generic.List<string> backs = new System.Collections.Generic.List<string>();
         Steps steps = mTown.PlayFile("battle-guides.steps", () =>
         {
+            // once guide 21 gave the look back (the task after, 71000011, taken): the model's wing (its mesh, + with its
+            // model) and keys 1 to 4 (their sprites, + when they take a tap; their actions), in each scene after
+            if (DHTaskManager.getTaskId(DHTaskManager.DHTaskKind.eMainTask) >= 71000011)
+            {
+                DHPlayer player = DHMain.playerFunction;
+                string back = Application.loadedLevelName + " wing " + player.m_currentEquipment["wing"].mesh_id + (player.m_equipmentModel[5] != null ? "+" : "-")
+                    + " keys[" + string.Join(",", Enumerable.Range(0, 4).Select(i => DHBattleSkillButtons.GetSkillBtnByIndex(i)).Select(b => b.m_skillBtn.normalSprite + (b.collider.enabled ? "+" : "-")))
+                    + "] act[" + string.Join(",", Enumerable.Range(0, 4).Select(i => player.AdvancedActionAtIndex(i)?.Id.ToString() ?? "-")) + "]";
+                if (backs.LastOrDefault() != back)
+                {
+                    backs.Add(back);
+                }
+            }
             lent = System.Math.Max(lent, DHMain.playerFunction.MaxNormalAttack);
             lv0 |= DHMain.playerFunction.lv == 0;
             // the lent look (guide 20) after the enemies' hit replies, which carry the character's own: attack count, pieces
@@ -781,6 +795,8 @@ public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
         Assert.Equal(new[] { "7 1:60,2:60,3:60,4:60,5:60,6:60" }, looks);
         Assert.False(lv0);
         Assert.False(DHTutorial01.isChangedPlayer);
+        // the lent wing off the model and keys 2 to 4 emptied, after the stage, in town, in the second stage
+        Assert.Equal(new[] { "battle", "town", "battle", "town" }.Select(scene => scene + " wing 0- keys[11302001+,skill_slot-,skill_slot-,skill_slot-] act[11302001,-,-,-]"), backs);
         Assert.Equal(new[] { "Drag here to move.", "Tap here to attack.", "Now tap here to use your skill.", "You can move again: drag here.",
             "Go here.", "Tap here to go back to town." }, arrows);
         Assert.True(mTown.Logged("portal to scene 940200 type 2"));   // 11's way (DHBackToTown.backToTown)
