@@ -337,6 +337,23 @@ public class BagTests : IClassFixture<BagTown>
         Assert.Equal("Heals 15 HP every 10 s.", skills.GetComponentsInChildren<UILabel>(true).Single().text);     // the pet tab's skill line
     }
 
+    // After the pets' job: the Wolf Pup put on in place of the Fox Kit follows (the reply wears it and takes the kit
+    // off in one record), then taken off from the pet tab no pet follows and it stands in the bag again.
+    [Fact]
+    public void A_pet_put_on_in_place_of_the_worn_one_follows_and_one_taken_off_leaves()
+    {
+        string swapped = null;    // the pet that follows while the Wolf Pup is worn
+        Steps steps = mTown.PlayFile("bag-pet-off.steps", () => swapped = Me.GetEquipedPetItem() != null && Me.GetEquipedPetItem().name == "Wolf Pup"
+            ? Me.m_petId + (Me.m_follower != null ? " follows" : " stays") : swapped);
+        Assert.Null(steps.Failure);
+        Assert.Equal("2 follows", swapped);
+        Assert.Equal("Fox Kit", Slot(7700109).Item.m_bagItem.name);
+        Assert.Null(Me.GetEquipedPetItem());
+        Assert.Null(Me.m_follower);
+        Assert.Equal(0, Me.m_petId);
+        Assert.Equal("Wolf Pup", Slot(Me.mBagItemList.Find(i => i.name == "Wolf Pup").ser_id).Item.m_bagItem.name);
+    }
+
     [Fact]
     public void An_egg_is_not_hatched_at_once_without_the_crystals()
     {
