@@ -963,11 +963,7 @@ public class DHPlayer : DHCharacter
         if (slot >= 0 && slot < advancedAction.Length)
         {
             advancedAction[slot] = (skill.id > 0) ? DHAction.Create(this, skill.id) : null;
-            DHBattleSkillButtons button = DHBattleSkillButtons.GetSkillBtnByIndex(slot);
-            if (button != null)
-            {
-                button.Refresh();
-            }
+            RefreshSkillButton(slot);
         }
     }
 
@@ -976,11 +972,17 @@ public class DHPlayer : DHCharacter
         for (int i = 0; i < advancedAction.Length; i++)
         {
             advancedAction[i] = null;
-            DHBattleSkillButtons button = DHBattleSkillButtons.GetSkillBtnByIndex(i);
-            if (button != null)
-            {
-                button.Refresh();
-            }
+            RefreshSkillButton(i);
+        }
+    }
+
+    // In battle the slot's button shows its action (or the empty slot) and takes taps only with one
+    private static void RefreshSkillButton(int slot)
+    {
+        DHBattleSkillButtons button = DHBattleSkillButtons.GetSkillBtnByIndex(slot);
+        if (button != null)
+        {
+            button.Refresh();
         }
     }
 
