@@ -285,12 +285,13 @@ public class BTNPCWalk : MonoBehaviour, IAgent
 
     void DoWaitAction()
     {
+        bool isWaitStart = (m_waitTime == 0);
         if (checkIfWaitOver())
         {
             m_isWait = false;
             ResetIdleInfoAfterWait();
         }
-        else if (Time.realtimeSinceStartup == m_waitTimeMark)
+        else if (isWaitStart)
         {
             AIScript.letRoleWait();
         }
