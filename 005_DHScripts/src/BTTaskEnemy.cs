@@ -92,6 +92,7 @@ public class BTTaskEnemy : MonoBehaviour, IAgent
 
 	void OnDestroy()
 	{
+		Messenger.RemoveListener("DELEGATE_NAME_TASK_NPC_BEGIN_ATTACK", this.EnemyAttackStart);
 		if(m_Tree != null)
 		{
 			m_Tree = null;
