@@ -118,7 +118,7 @@ public partial class BattleWindowMain : MonoBehaviour
             Cmd.SystemConsumePrice msginfo = new Cmd.SystemConsumePrice();
             msginfo.eventId = 19;
             msginfo.price = npc_reborn_price;
-            msginfo.priceType = m_rebornInfo.curr_type;
+            msginfo.priceType = (DHMain.playerFunction.m_rebornCount < m_rebornInfo.freeRebornLimit) ? m_rebornInfo.curr_type : m_rebornInfo.pay_reborn_type;
             DHMain.App.SendNetworkMsg<Cmd.SystemConsumePrice>(MsgNode.E_CMD.SystemConsumePrice,msginfo);
             
             // The listener is added after the send; it takes the reply through the messenger under
@@ -573,7 +573,16 @@ public partial class BattleWindowMain : MonoBehaviour
             frindBtnNum = 1;
         }
 
-        character.SetFriendBtn(m_friendBtns[frindBtnNum - 1]);
+        int freeIdx = frindBtnNum - 1;
+        for (int k = 0; k < frindBtnNum; k++)
+        {
+            if (m_friendBtns[k] != null && m_friendBtns[k].BtnType != DHScripts.DHFriendBtnType.eChar)
+            {
+                freeIdx = k;
+                break;
+            }
+        }
+        character.SetFriendBtn(m_friendBtns[freeIdx]);
        
         // Sound: 队友进入
         DHSoundEffect.PlaySoundEffectClip(DHScripts.DHSoundClipType.eTeammateIn);
@@ -879,6 +888,11 @@ public partial class BattleWindowMain : MonoBehaviour
                     {
                         pc = DHCharacterFactory.CreatePcFromRemote(role.m_battleShow, true);
                     }
+                }
+
+                if (pc == null)
+                {
+                    break;
                 }
 
                 DHPassiveRole psr = pc.GetComponent<DHPassiveRole>();
