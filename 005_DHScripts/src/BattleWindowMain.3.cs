@@ -929,13 +929,13 @@ public partial class BattleWindowMain : MonoBehaviour
                                 mHit.m_playerGave = false;
                                 mHit.m_val = msg.beHittedCntx.skillStates.skillStatus[j].hpChange;
 
-                                if (srcCharacter != null && srcCharacter.type != DH_CHAR_TYPE.kBreakableObj)
+                                if (curChar.type != DH_CHAR_TYPE.kBreakableObj)
                                 {
                                     foreach (Cmd.BuffState buff in msg.beHittedCntx.skillStates.skillStatus[j].buffState)
                                     {
                                         if (buff != null)
                                         {
-                                            srcCharacter.AddBufferWithId((DHScripts.BufferType)buff.id, buff.left_time / 1000f, buff.showNum, msg.cid, msg.beHittedCntx.skillStates.sid);
+                                            curChar.AddBufferWithId((DHScripts.BufferType)buff.id, buff.left_time / 1000f, buff.showNum, msg.cid, msg.beHittedCntx.skillStates.sid);
                                         }
                                     }
                                 }
