@@ -1860,9 +1860,9 @@ public class DHBagUtils : MonoBehaviour
                 }
                 break;
             case 1:
-                // Type 1 can be paid from both crystal balances combined. For example, 30 crystal
-                // and 25 bound crystal cover a price of 50.
-                if ((DHPlayer.GetCrystalAmount() + DHPlayer.GetBoundCrystalAmount()) < needPrice)
+                // Type 1 can be paid from both crystal balances combined unless withoutBoundCrystal
+                // is set. For example, 30 crystal and 25 bound crystal cover a price of 50.
+                if ((DHPlayer.GetCrystalAmount() + (withoutBoundCrystal ? 0 : DHPlayer.GetBoundCrystalAmount())) < needPrice)
                 {
                     result = true;
                 }
