@@ -105,7 +105,7 @@ public class DHBattleEnemyPanel : MonoBehaviour
             type = DHEnemyPanelType.eNormal;
         }
         
-        if(DHMain.IsBossMode)
+        if(DHMain.IsBossMode && character != null)
         {
             type = DHEnemyPanelType.eBoss;
         }
