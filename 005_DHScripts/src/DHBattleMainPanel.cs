@@ -165,6 +165,8 @@ public class DHBattleMainPanel : MonoBehaviour {
         {
             npcChatBtnSprite.enabled = true;
         }
+        StopCoroutine("CheckingAmount");
+        StartCoroutine("CheckingAmount");
     }
 
     /// <summary>
@@ -419,6 +421,7 @@ public class DHBattleMainPanel : MonoBehaviour {
     void Start()
     {
         setChatAmount(0);
+        StopCoroutine("CheckingAmount");
         StartCoroutine("CheckingAmount");
     }
 
