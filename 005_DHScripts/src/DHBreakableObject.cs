@@ -93,6 +93,7 @@ public class DHBreakableObject : DHCharacter
 
                     else if (m_preDie)
                     {
+                        state = DH_CHAR_STATE.kStateIdle;
                         doActionDead();
                         dropItemAndDead();
                     }
