@@ -1044,10 +1044,9 @@ public class DHBullet : MonoBehaviour
 			if(m_activateDelay > 0f && m_activeElapsed < m_activateDelay)
 			{
 				m_activeElapsed += dTime;
-				// Activates the collider on every frame of the delay window; once the accumulated
-				// time passes the delay the outer branch takes over and this block is no longer
-				// entered.
-				if(m_activateDelay >= m_activeElapsed)
+				// Activates the collider once, on the frame the accumulated time reaches the delay;
+				// after that the outer branch takes over and this block is no longer entered.
+				if(m_activeElapsed >= m_activateDelay)
 				{
 					ActiveCollider();
 				}
@@ -1149,12 +1148,15 @@ public class DHBullet : MonoBehaviour
 			// still on a timer.
 			DamageProcess();
 			
-			// Dodge and effective flags apply to a single pass only; they are reset here so the
-			// next pass judges every target again.
-			foreach(BulletCollision collision in m_collidedList)
+			// Dodge and effective flags apply to a single pass only; they are reset here, unless a
+			// delayed hit still needs them, so the next pass judges every target again.
+			if(m_hitDelay <= 0f)
 			{
-				collision.m_dodge = false;
-				collision.m_effectiveAttack = true;
+				foreach(BulletCollision collision in m_collidedList)
+				{
+					collision.m_dodge = false;
+					collision.m_effectiveAttack = true;
+				}
 			}
 			
 			// In current-once mode each target is hit once per entry; CollisionIsValid skips
