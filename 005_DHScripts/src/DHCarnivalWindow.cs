@@ -714,7 +714,7 @@ public class DHCarnivalWindow : MonoBehaviour {
         DHAppManager.ProtoBufDeserialize(result, node.msg);
         // When set, Update shows the closing prompt after the current flight finishes, not in
         // mid-animation.
-        m_NeedToShutDown = result.open;
+        m_NeedToShutDown = !result.open;
     }
     #endregion
 }
