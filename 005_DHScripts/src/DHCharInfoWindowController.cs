@@ -765,7 +765,8 @@ public class DHCharInfoWindowController : MonoBehaviour
 		}
 
 		//属性信息处理
-		RefreshPlayerAttrTexts(pInfo.combatAttr);
+		if (pInfo.combatAttr != null)
+			RefreshPlayerAttrTexts(pInfo.combatAttr);
 
 		if (null != pInfo.guildDetail)
 		{
@@ -773,6 +774,8 @@ public class DHCharInfoWindowController : MonoBehaviour
 		}
 
 		
+		if (pInfo.characterShow != null)
+		{
         // eqShow is copied into an array because the DHAvatarController constructor takes an
         // array.
         Cmd.EquipmentShow[] others = new Cmd.EquipmentShow[pInfo.characterShow.eqShow.Count];
@@ -801,6 +804,8 @@ public class DHCharInfoWindowController : MonoBehaviour
 			}
 		}	
 		
+		}
+
 		// Called after m_equipmentList is rebuilt, because the pet model is chosen from it.
 		UpdatePetAvatar();
 		
