@@ -423,7 +423,7 @@ public class DHCharPanel : MonoBehaviour
 			
 			SetName(DHMain.playerFunction.characterName, true);
 			SetPLv(DHMain.playerFunction.lv);
-			RefreshCharImage(DHMain.playerFunction.pid, true);
+			RefreshCharImage(DHMain.playerFunction.pid, false);
             // Outside duel mode this lands on the normal hp slider and label.
             SetHpValue(100, 100);
 		}
