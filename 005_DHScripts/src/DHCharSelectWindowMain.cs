@@ -1020,6 +1020,7 @@ public class DHCharSelectWindowMain : UnityEngine.MonoBehaviour
 				|| rspForFirstEnterScene.msg.code == 106
 				|| rspForFirstEnterScene.msg.code == 107))
             {
+			DHUtils.CloseHalfWaitingWindow();
 			DHSoundEffect.PlaySoundEffectClip(DHScripts.DHSoundClipType.eError1);
 			DHUtils.OpenPopupWindow(Localization.GetValue(rspForFirstEnterScene.msg.code.ToString()));
             }
