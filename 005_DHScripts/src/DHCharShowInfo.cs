@@ -470,7 +470,7 @@ public class DHCharShowInfo : MonoBehaviour
 
     /// <summary>
     /// Badges stack upward from y 35 in 30-unit steps, with rank 3 lowest. Within one rank the
-    /// order is guild, level, archery, forces, then PK. For example, guild rank 3 plus level rank 1
+    /// order is guild, level, archery, forces, PK, then wealth. For example, guild rank 3 plus level rank 1
     /// gives guild at y 35 and level at y 65.
     /// </summary>
     private void Sort()
@@ -512,6 +512,13 @@ public class DHCharShowInfo : MonoBehaviour
                 Vector3 pos = m_pkSprite.transform.localPosition;
                 pos.y = rank * m_spaceY + m_startY;
                 m_pkSprite.transform.localPosition = pos;
+                rank++;
+            }
+            if (m_rankRich == i && m_richSprite)
+            {
+                Vector3 pos = m_richSprite.transform.localPosition;
+                pos.y = rank * m_spaceY + m_startY;
+                m_richSprite.transform.localPosition = pos;
                 rank++;
             }
         }
