@@ -57,6 +57,7 @@ public abstract partial class DHCharacter : MonoBehaviour
 		bak.m_magicFind = m_magicFind;
 		bak.m_maxAttack = m_maxAttack;
 		bak.m_minAttack = m_minAttack;
+		bak.m_scoreChance = m_scoreChance;
 		bak.m_strength = m_strength;
 		bak.m_teamId = m_teamId;
 		bak.m_vitality = m_vitality;
@@ -83,8 +84,7 @@ public abstract partial class DHCharacter : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Reverse of GetCharacterBakInfo. Also restores m_scoreChance, which GetCharacterBakInfo does
-	/// not write into bak.
+	/// Reverse of GetCharacterBakInfo.
 	/// </summary>
 	protected void RestoreCharacterFromBakInfo(DHPlayerBakInfo bak)
 	{
