@@ -783,6 +783,7 @@ public abstract partial class DHCharacter : MonoBehaviour
             else
             {
                 m_currentEquipment[key].mat_id = matId;
+                m_currentEquipment[key].mat_bundleName = name + "_" + key + "_" + meshId + "_" + matId;
                 m_currentEquipment[key].level = improveLv;
                 checkIfCollectAll();
                 return;
