@@ -91,7 +91,7 @@ public partial class DHCharacter : MonoBehaviour
                     DHSoundEffect.PlaySoundEffectClip(DHSoundClipType.eHit);
                 }
                 Transform showDamgeTrans =  DHAction.GetBoneByName(T_transform, "Bip01 Spine");
-                Vector3 showDamgeOffset = new Vector3(0, 0.1f, -controller.radius);
+                Vector3 showDamgeOffset = new Vector3(0, 0.1f, -radius);
                 if (showDamgeTrans != null)
                 {
                     showDamegeEffect(isLeft, showDamgeTrans.position + showDamgeOffset);
