@@ -26,9 +26,9 @@ public static class DHChatSystemCreator
 			// greys them out and leaves msgOperator null.
 			if((int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.NEW ||
 			   (int)pInfoTable["process"] == (int)DHSocialDataController.MSG_PROCESS.Old){
-				// The trade operator is built with cid 0, so its open() returns at once and
-				// tapping the row shows no profile.
-				ChatSystemTradeRequest _operator = ChatSystemTradeRequest.create(0);
+				// The trade operator is built with the requester's cid, which its replies and
+				// open() use.
+				ChatSystemTradeRequest _operator = ChatSystemTradeRequest.create((long)pInfoTable["cid"]);
 				_item.msgOperator = _operator;
 			}else{_item.SetDisableButton();}
 			_item.labelOfContent.text = (string)pInfoTable["content"];
