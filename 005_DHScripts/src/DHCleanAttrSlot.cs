@@ -121,6 +121,7 @@ public class DHCleanAttrSlot : DHUIItemSlot
         if (!IsEmpty())
         {
             Messenger.Broadcast<long, bool>("GreyIconSet", GetItemSerId(), false);
+            Item.m_bagItem.isInUsed = false;
             Clear();
             Messenger.Broadcast("ClearImprAllTexts");
         }
