@@ -25,8 +25,8 @@ public class DHCleanAttrWindow : MonoBehaviour {
     bool mHaveCleanValues = false;
 
     /// <summary>
-    /// Filled only from the pre-clean response and emptied in ClearAll, so a repeated pre-clean
-    /// response appends to it.
+    /// Filled only from the pre-clean response, and emptied in ClearAll and before each pre-clean
+    /// response fills it.
     /// </summary>
     private List<Price> mPrices = new List<Price>();
     /// <summary>
@@ -396,8 +396,9 @@ public class DHCleanAttrWindow : MonoBehaviour {
                 if (rsp.msg != null && rsp.msg.code == 501) {
                     attrPanel.lockPrice = rsp.lockPrice;
 
-                    // AddRange appends, so prices from an earlier pre-clean reply stay in the list
-                    // unless ClearAll ran first.
+                    // The list is emptied first, so prices from an earlier pre-clean reply do not
+                    // stay in it.
+                    mPrices.Clear();
                     mPrices.AddRange(rsp.price);
                     mMaxAttr = rsp.attr;
 
