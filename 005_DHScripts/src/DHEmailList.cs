@@ -209,10 +209,11 @@ public class DHEmailList : MonoBehaviour
     /// </summary>
 	public void UpdateEmailList(PlayerMails playerMails)
 	{
-        // When the mail is mixed, neither branch matches and emailStateType keeps its previous
+        // When the mail is mixed, neither branch matches and emailStateType stays at the default
         // value.
         if (playerMails.emailInfo.Count > 0)
         {
+            emailStateType = DHEmailWindow.EmailStateType.E_TYPE_DEFAULT;
             if (!CheckAttachExist(playerMails.emailInfo))
             {
                 emailStateType = DHEmailWindow.EmailStateType.E_TYPE_NON_ATTACH;
