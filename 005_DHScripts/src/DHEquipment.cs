@@ -122,8 +122,8 @@ public class DHEquipment
     {
         if (equipLevelConfig == null)
             return;
-        // Caches on charName, meshId and matId only, not id. If no element matches, m_effect keeps
-        // its previous value.
+        // Caches on charName, meshId and matId only, not id. If no element matches, m_effect is
+        // cleared.
         if (this.charName == this.lastCharName && this.meshId == this.lastMeshId && this.matId == this.lastMatId && this.m_effect != null)
             return;
         this.lastCharName = this.charName;
@@ -143,6 +143,10 @@ public class DHEquipment
             Vector2 tile1 = DHXML.GetValueWithVector2ForShader(xmlElement, "Tile1");
             Vector2 tile2 = DHXML.GetValueWithVector2ForShader(xmlElement, "Tile2");
             this.m_effect = new DHEquipmentEffect(tPath1, tPath2, mColor1, mColor2, mColor3, tile1, tile2);
+        }
+        else
+        {
+            this.m_effect = null;
         }
 
     }
