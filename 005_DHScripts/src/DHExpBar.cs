@@ -28,19 +28,19 @@ public class DHExpBar : MonoBehaviour
     ArrayList fgArray = new ArrayList();
 
     /// <summary>
-    /// Runs once; both Start and the ExpValue setter call it so a value set before Start still has
+    /// Runs until the bag atlas is available; both Start and the ExpValue setter call it so a value set before Start still has
     /// sprites to fill.
     /// </summary>
     void Init() 
 	{
         if (!haveInit) 
 		{
-            haveInit = true;
             m_atlas = HallWindowMain.m_staBagBgAtlas;
+            haveInit = m_atlas != null;
             for (int idx = 0; idx < m_segments; ++idx ) 
 			{
-                // With no atlas nothing is built and fgArray stays empty, yet haveInit is already
-                // true, so a later ExpValue change will index an empty list.
+                // With no atlas nothing is built and fgArray stays empty; haveInit stays false so a
+                // later call builds the sprites once the atlas is loaded.
                 if (m_atlas != null) 
 				{
                     UISprite bgSprite = null;
@@ -54,6 +54,7 @@ public class DHExpBar : MonoBehaviour
                         fgSprite.depth = 2;
                         fgSprite.pivot = UIWidget.Pivot.BottomLeft;
                         fgSprite.fillDirection = UISprite.FillDirection.Horizontal;
+                        fgSprite.fillAmount = m_expValue * m_segments - idx;
 
                         // Each cell is scaled m_cellSpace wider than its step, so neighbours
                         // overlap by that much: 370 + 3 = 373 wide, placed every 370.
@@ -88,7 +89,7 @@ public class DHExpBar : MonoBehaviour
             if (val != m_expValue) 
 			{
                 m_expValue = val;
-                for (int idx = 0; idx < m_segments; ++idx) 
+                for (int idx = 0; idx < fgArray.Count; ++idx) 
 				{
                     // Fill of one segment: with 4 segments and 0.6 exp, segment 1 gets 0.6 * 4 - 1
                     // = 1.4 and segment 3 gets -0.6, left for the sprite to treat as full or
