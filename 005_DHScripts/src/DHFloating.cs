@@ -222,6 +222,7 @@ public class DHFloating : MonoBehaviour
     public void Begin(Vector3 position)
     {
         m_startPosition = position;
+        transform.position = position;
         Begin();
     }
 
@@ -229,6 +230,7 @@ public class DHFloating : MonoBehaviour
     {
         Text = text;
         m_startPosition = position;
+        transform.position = position;
         Begin();
     }
 
