@@ -103,6 +103,7 @@ public class DHFollisListItem : MonoBehaviour
 				// Any state other than 0 or -1 shows the claim label, but only state 1 lets
 				// OnAward send a claim.
 				this.canAward = (data.state==1?true:false);
+				DHUtils.SetUIImageButtonUsable( awardButton.gameObject, this.canAward );
 			}
 		}
 	}
@@ -184,6 +185,12 @@ public class DHFollisListItem : MonoBehaviour
 				if( this.cachedData.rewardType > 0 && isNeedAutoGot )
 				{
 					needtime = "00:00:01";
+					this.updateTitleCallback = null;
+					if( mIsThisClock )
+					{
+						startCounter = false;
+						mIsThisClock = false;
+					}
 					if( DHFollisModelBtn.current != null )
 					{
 						DHFollisModelBtn.current.OnActivate(true);
