@@ -275,6 +275,7 @@ public class DHGuildHuntingPanel : MonoBehaviour
         DHUtils.SetUIImageButtonUsable(bossHuntUpdateButton.gameObject, DHPlayer.GuildPid() > 1);
 
         m_currentBossInfo = info.bossList[currentCheck];
+        RecordBossNumber = currentCheck;
     }
 
     /// <summary>
@@ -876,9 +877,8 @@ public class DHGuildHuntingPanel : MonoBehaviour
             {
                 
                 DestroyBossModle();
-                // Only slots 0 to 3 are written back, so after resetting the fifth boss the cached
-                // list keeps its old entry.
-                if (RecordBossNumber < 4)
+                // The refreshed boss is written back into the recorded slot of the cached list.
+                if (m_bossInfo != null && RecordBossNumber < m_bossInfo.bossList.Count)
                 {
                     if (m_bossInfo != null)
                     {
