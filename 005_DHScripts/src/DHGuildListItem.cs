@@ -17,8 +17,7 @@ public class DHGuildListItem : MonoBehaviour
     private int m_status;
 
     /// <summary>
-    /// nameMaxLength is used as given, so a value of 0 or less fails in Substring when the name is
-    /// longer.
+    /// A nameMaxLength of 0 or less (no limit sent) leaves the name whole.
     /// </summary>
     public void SetInfo(Cmd.GuildDetail info, bool showStatus, int nameMaxLength)
     {
@@ -29,11 +28,11 @@ public class DHGuildListItem : MonoBehaviour
         m_guildId = info.guildId;
         m_rankLabel.text = info.guildRank.ToString();
 
-        // A name longer than the limit keeps nameMaxLength - 1 characters; with a limit of 10 a 12
-        // character name shows 9.
-        if (info.guildName.Length > nameMaxLength)
+        // A name longer than the limit keeps nameMaxLength characters; with a limit of 10 a 12
+        // character name shows 10.
+        if (nameMaxLength > 0 && info.guildName.Length > nameMaxLength)
         {
-            m_nameLabel.text = info.guildName.Substring(0, nameMaxLength - 1);
+            m_nameLabel.text = info.guildName.Substring(0, nameMaxLength);
         }
         else
         {
