@@ -91,6 +91,7 @@ public class DHGuildListPanel : MonoBehaviour
 
         bool haveGuild = DHPlayer.HasGuild();
 
+        m_hasGuild = haveGuild;
         m_stateLabel.gameObject.SetActive(!haveGuild);
         m_myGuildRankLabel.text = DHMain.playerFunction.RankGuild.ToString();
         m_myGuildRankGo.SetActive(haveGuild);
