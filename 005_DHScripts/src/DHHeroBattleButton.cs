@@ -193,9 +193,9 @@ public class DHHeroBattleButton : MonoBehaviour
         this.remainTime = sign * totalSeconds;
         if (this.remainTime == 0)
         {
-            this.lb_tip.text = Localization.GetValue("HERO_BATTLE_BTN_IN");
+            this.remainTime = -1;
             base.StartCoroutine(this.IEDelayShowFire());
-            return string.Empty;
+            return Localization.GetValue("HERO_BATTLE_BTN_IN");
         }
         return timerStr;
     }
