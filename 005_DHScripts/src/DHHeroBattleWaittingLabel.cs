@@ -36,7 +36,7 @@ public class DHHeroBattleWaittingLabel : MonoBehaviour
 			remainTime = 60;
 			sp_title.spriteName = "lb_title_wait";
 			sp_title.MakePixelPerfect();
-			lb_waitting_tip.enabled = false;
+			lb_waitting_tip.enabled = true;
 		}
 		Update ();
 		if (DHBackToTown.GetGameObject() != null ) DHBackToTown.GetGameObject().SetActive(false);
