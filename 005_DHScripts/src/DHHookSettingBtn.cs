@@ -117,13 +117,16 @@ public class DHHookSettingBtn : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Destroying the button also stops the loop.
+	/// Destroying the current button also stops the loop.
 	/// </summary>
 	void OnDestroy()
 	{
 		Messenger.RemoveListener<bool>("StartHookLoop", onStartHookLoop);
-		DHHookLoop.StopHookLoop();
-		m_self = null;
+		if( m_self == this )
+		{
+			DHHookLoop.StopHookLoop();
+			m_self = null;
+		}
 	}
 
 	/// <summary>
