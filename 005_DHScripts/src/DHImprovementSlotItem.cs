@@ -132,6 +132,7 @@ public class DHImprovementSlotItem : DHUIItemSlot
         if (!this.IsEmpty())
         {
             Messenger.Broadcast<long,bool>("GreyIconSet", GetItemSerId(), false);
+            this.Item.m_bagItem.isInUsed = false;
             Clear();
             Messenger.Broadcast("ClearImprAllTexts");
             Messenger.Broadcast<BagItemEx, bool>("ShowImpredDiff", null, false);
