@@ -133,17 +133,18 @@ public class DHInheritSlotItem : DHUIItemSlot
     {
         if (!this.IsEmpty())
         {
+            long serId = this.GetItemSerId();
             this.Reset();
             BagItemEx bagItem = null;
             if (this.mStorageType == (int)DHPlayer.ItemStorageType.EQ)
             {
-                Debug.Log("[Refresh] EQ this.GetItemSerId() = " + this.GetItemSerId());
-                bagItem = DHMain.playerFunction.EquipListFindItemById(this.GetItemSerId());
+                Debug.Log("[Refresh] EQ this.GetItemSerId() = " + serId);
+                bagItem = DHMain.playerFunction.EquipListFindItemById(serId);
             }
             else if (this.mStorageType == (int)DHPlayer.ItemStorageType.BAG)
             {
-                Debug.Log("[Refresh] BAG this.GetItemSerId() = " + this.GetItemSerId());
-                bagItem = DHMain.playerFunction.BagListFindItemById(this.GetItemSerId());
+                Debug.Log("[Refresh] BAG this.GetItemSerId() = " + serId);
+                bagItem = DHMain.playerFunction.BagListFindItemById(serId);
             }
             bagItem.isInUsed = true;
             this.CreateIconSetEx(bagItem);
