@@ -195,6 +195,7 @@ public class DHInheritWindow : MonoBehaviour
             toSlot.Item.m_bagItem.ser_id, toSlot.mStorageType);
         // Counted after sending, so the reply handler's decrement restores the count to 0.
         mSendNetworkMsgCount++;
+        UpdateButtonStatus();
     }
 
     static public void PreFromItemEx(DHUIItemSlot slot)
@@ -400,7 +401,10 @@ public class DHInheritWindow : MonoBehaviour
                     else
                     {
                         DHSoundEffect.PlaySoundEffectClip(DHScripts.DHSoundClipType.eError3, 0f);
-                        DHNewPrompt.AddPrompt(Localization.GetValue("" + rsp.msg.code));
+                        if (rsp.msg != null)
+                        {
+                            DHNewPrompt.AddPrompt(Localization.GetValue("" + rsp.msg.code));
+                        }
                     }
                 }
                 break;
