@@ -239,20 +239,20 @@ public class DHInstanceXmlParser
 							}
 
 							strV = mXmlParser.valueOfAttributeForElement("buttonX", element0);
-							// float.Parse uses the current culture and throws on malformed text.
-							if (strV != null) instInfo.mButtonX = float.Parse(strV);
+							// float.Parse uses the invariant culture and throws on malformed text.
+							if (strV != null) instInfo.mButtonX = float.Parse(strV, System.Globalization.CultureInfo.InvariantCulture);
 
 							strV = mXmlParser.valueOfAttributeForElement("buttonY", element0);
-							if (strV != null) instInfo.mButtonY = float.Parse(strV);
+							if (strV != null) instInfo.mButtonY = float.Parse(strV, System.Globalization.CultureInfo.InvariantCulture);
 							
 							strV = mXmlParser.valueOfAttributeForElement("roadSprite", element0);
 							if (strV != null) instInfo.mRoadSprite = strV;
 							
 							strV = mXmlParser.valueOfAttributeForElement("roadX", element0);
-							if (strV != null) instInfo.mRoadX = float.Parse(strV);
+							if (strV != null) instInfo.mRoadX = float.Parse(strV, System.Globalization.CultureInfo.InvariantCulture);
 							
 							strV = mXmlParser.valueOfAttributeForElement("roadY", element0);
-							if (strV != null) instInfo.mRoadY = float.Parse(strV);
+							if (strV != null) instInfo.mRoadY = float.Parse(strV, System.Globalization.CultureInfo.InvariantCulture);
 
 							strV = mXmlParser.valueOfAttributeForElement("condition", element0);
 							if (strV != null) instInfo.mCondition = DHUtils.ParseInt(strV);
