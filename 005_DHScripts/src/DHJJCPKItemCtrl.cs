@@ -95,7 +95,7 @@ public class DHJJCPKItemCtrl : MonoBehaviour,IDynamicDraggableItem
     }
 	
 	/// <summary>
-	/// state 0 shows the exchange label with the button disabled, 1 leaves it enabled, -1 shows the
+	/// state 0 shows the exchange label with the button disabled, 1 with it enabled, -1 shows the
 	/// second label disabled; other values change no label.
 	/// </summary>
 	public void setEXInfo(BagItem pItem, int costHonor, int state)  //show
@@ -104,6 +104,9 @@ public class DHJJCPKItemCtrl : MonoBehaviour,IDynamicDraggableItem
         {
 			this.m_item = pItem;
 			this.m_costHonor = costHonor;
+			this.slot.gameObject.SetActive(true);
+			this.labelOfContent.enabled = true;
+			this.btnOfPk.SetActive(true);
 			
             this.slot.CreateIconSetEx(new BagItemEx(pItem), false);
 			this.labelOfContent.text = string.Format(Localization.GetValue("JJC_EXCHANGE_LABEL"), pItem.name,costHonor);
@@ -115,6 +118,7 @@ public class DHJJCPKItemCtrl : MonoBehaviour,IDynamicDraggableItem
             else if (state == 1)
             {
                 this.labelOfBtn.text = Localization.GetValue("JJC_EXCHANGE_BTN_LABEL_0");
+                DHUtils.SetUIImageButtonUsable(btnOfPk, true);
             }
             else if (state == -1)
             {
