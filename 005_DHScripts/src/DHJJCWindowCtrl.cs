@@ -889,9 +889,9 @@ public class DHJJCWindowCtrl : MonoBehaviour
 		m_RankObjIndex = 0;
 		for (int i = 0; i < curHonourInfo.pkTopInfo.Count; i++)
 		{
-			// m_RankObjIndex is advanced by createHonourItem, so at most 11 rows are built, for
-			// indexes 0 to 10. The dynamic scroller fills the rest of the list as it is dragged.
-			if (m_RankObjIndex > 10)
+			// m_RankObjIndex is advanced by createHonourItem, so at most 10 rows are built, for
+			// indexes 0 to 9. The dynamic scroller fills the rest of the list as it is dragged.
+			if (m_RankObjIndex > 9)
 				break;
 
 			createHonourItem(curHonourInfo.pkTopInfo[i].characterShow, curHonourInfo.pkTopInfo[i].characterBilling);
