@@ -89,7 +89,6 @@ public class DHLandLordWindow : MonoBehaviour
 		self = null;
 		Messenger.RemoveListener<MsgNode>("Network", LandLordNetPro);
 
-		Messenger.RemoveListener("DELEGATE_NAME_CLOSE_ALL_WINDOW", DelegateCloseLordLandWindow);
 		mHaveSearch = false;
 
         IsLandLordFight = false;
@@ -119,9 +118,13 @@ public class DHLandLordWindow : MonoBehaviour
 
     void OnEnable()
     {
-        // Added on every enable. Only OnDestroy removes it, because Unity calls OnDisable, not
-        // Disable.
+        // Added on every enable and removed on every disable through OnDisable.
         Messenger.AddListener("DELEGATE_NAME_CLOSE_ALL_WINDOW", DelegateCloseLordLandWindow);
+    }
+
+    void OnDisable()
+    {
+        Disable();
     }
 
     void Disable()
@@ -252,6 +255,8 @@ public class DHLandLordWindow : MonoBehaviour
                 // clears the found-land button.
                 isTakenSearchLand = true;
 
+                robmoney = mSearchResult.territoryMsg.robPay;
+                robmoneytype = mSearchResult.territoryMsg.robPayType;
                 SetCurrentLandLordInfo(mSearchResult.territoryMsg);
                 landlordinfocs.ShowWindowInfo(mSearchResult.territoryMsg);
             }
@@ -596,7 +601,7 @@ public class DHLandLordWindow : MonoBehaviour
     {
         if(type == 1)
         {
-            mFindGoldSprite.name = "crystal";
+            mFindGoldSprite.spriteName = "crystal";
             // Type 1 is priced in crystal, and bound and unbound crystal are added together for
             // the check. Any other type is priced in gold. A red colour tag marks a fee the player
             // cannot pay.
@@ -611,7 +616,7 @@ public class DHLandLordWindow : MonoBehaviour
         }
         else
         {
-            mFindGoldSprite.name = "gold_icon";
+            mFindGoldSprite.spriteName = "gold_icon";
             if (DHPlayer.GetGoldAmount() < gold)
             {
                 mFindGoldLabel.text = "[FF0000]" + gold.ToString();
