@@ -63,6 +63,7 @@ public class DHLoginDialogLoginButton : MonoBehaviour
 		}
 		else
 		{
+			DHUtils.CloseHalfWaitingWindow();
 			DHUtils.OpenPopupWindow(Localization.instance.Get("LOGIN_TIP_NETWORK_FAILED"));
 		}
 	}
