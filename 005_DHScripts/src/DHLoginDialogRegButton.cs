@@ -71,6 +71,7 @@ public class DHLoginDialogRegButton : MonoBehaviour
 		}
 		else
 		{
+			DHUtils.CloseHalfWaitingWindow();
 			DHUtils.OpenPopupWindow(Localization.instance.Get("LOGIN_TIP_NETWORK_FAILED"));
 		}
 	}
@@ -117,7 +118,7 @@ public class DHLoginDialogRegButton : MonoBehaviour
 		
 		if (m_passwordText.Length >= 6 && m_passwordText.Length <= 8)
 		{
-			if (DHUtils.IsNumericAndEn(m_passwordText))
+			if (DHUtils.IsNumericAndEn(m_passwordText) && (m_confirmPasswordInputBox == null || m_passwordText == ((UIInput)m_confirmPasswordInputBox.GetComponent("UIInput")).text))
 			{
 				m_passwordText = DHUtils.GetMD5(m_passwordText);
 			}
