@@ -15,9 +15,20 @@ public class DHMainCombatPower : MonoBehaviour
 
     }
 
+    private bool isListening;
+
+    void OnDestroy()
+    {
+        if (isListening)
+        {
+            Messenger.RemoveListener<MsgNode>("Network", CombatPowerNetworkMsgProc);
+            isListening = false;
+        }
+    }
+
     /// <summary>
-    /// The request is skipped during battle. Each call that gets past the check adds another
-    /// listener, and the listener is never removed.
+    /// The request is skipped during battle. The listener is added once and removed when this
+    /// object is destroyed.
     /// </summary>
     void OpenBeStrong()
     {
@@ -28,7 +39,11 @@ public class DHMainCombatPower : MonoBehaviour
 
         // The listener is subscribed before the request is sent, so the reply cannot arrive before
         // there is a handler for it.
-        Messenger.AddListener<MsgNode>("Network", CombatPowerNetworkMsgProc);
+        if (!isListening)
+        {
+            Messenger.AddListener<MsgNode>("Network", CombatPowerNetworkMsgProc);
+            isListening = true;
+        }
 
         DHMain.App.SendNetworkMsg<int>(MsgNode.E_CMD.E_CS_MSG_HALL_REQ_COMBAT_POWER, 0);
         DHUtils.OpenHalfWaitingWindow(string.Empty);
