@@ -74,6 +74,7 @@ public class DHRankItem : MonoBehaviour,IDynamicDraggableItem
         {
             root.gameObject.SetActive(true);
             icon.gameObject.SetActive(true);
+            icon.enabled = true;
             labelOfPlayerName.enabled = true;
             labelOfPlayerLv.enabled = true;
             labelOfValueName.enabled = true;
@@ -209,6 +210,7 @@ public class DHRankItem : MonoBehaviour,IDynamicDraggableItem
             labelOfNormalRank.enabled = true;
             spriteOfRankTop.enabled = true;
             spriteOfRankTopTitle.enabled = true;
+            labelOfUnionName.enabled = true;
             labelOfUnionName.text = pGI.guildName;
             labelOfValueName.text = "" + pGI.guildPower;
             
