@@ -811,12 +811,12 @@ public class DHRankWindow : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The guard uses &amp;&amp;, so it returns only when the root is hidden and another tab is
-	/// current. If either condition fails, the rows are built.
+	/// The guard returns when the root is hidden or another tab is current. Only when both
+	/// conditions fail are the rows built.
 	/// </summary>
 	private void RefreshAttack()
 	{
-		if (!this.root.gameObject.activeSelf && this.curWindowType != DHRankWindow.WindowType.ATTACK)
+		if (!this.root.gameObject.activeSelf || this.curWindowType != DHRankWindow.WindowType.ATTACK)
 		{
 			return;
 		}
@@ -1238,9 +1238,8 @@ public class DHRankWindow : MonoBehaviour
 
 	private void RefreshLevel()
 	{
-		// Compares against DEF rather than LEVEL. Because of the && with activeSelf, this still
-		// returns only while the root is hidden.
-		if (!this.root.gameObject.activeSelf && this.curWindowType != DHRankWindow.WindowType.DEF)
+		// Returns while the root is hidden or another tab is current.
+		if (!this.root.gameObject.activeSelf || this.curWindowType != DHRankWindow.WindowType.LEVEL)
 		{
 			return;
 		}
@@ -1519,7 +1518,7 @@ public class DHRankWindow : MonoBehaviour
 
 	/// <summary>
 	/// Each row is named after its creation index (0, 1, 2...), so UITable with sorted=true orders
-	/// rows by name. Beyond index 9, string order puts "10" before "2".
+	/// rows by name. Names are zero-padded to two digits, so string order matches creation order.
 	/// </summary>
 	private GameObject createListItem(Cmd.CharacterShow pCs, int pBill)
 	{
@@ -1540,7 +1539,7 @@ public class DHRankWindow : MonoBehaviour
 			gameObject.transform.parent = this.tableOfList.transform;
 			gameObject.transform.localPosition = Vector3.zero;
 			gameObject.transform.localScale = Vector3.one;
-			gameObject.name = this.m_tempCreatedItemIndex + string.Empty;
+			gameObject.name = this.m_tempCreatedItemIndex.ToString("D2");
 			this.m_tempCreatedItemIndex++;
 			// Strips the UIPanel copied from the template, so the row draws in the list's clipped
 			// panel instead of its own.
