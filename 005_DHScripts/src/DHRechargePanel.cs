@@ -251,8 +251,8 @@ public class DHRechargePanel : MonoBehaviour
                 DHUtils.CloseHalfWaitingWindow();
                 Cmd.HallRspForRecvFirstRechargeReward msgHallRspForRecvFirstRechargeReward = new Cmd.HallRspForRecvFirstRechargeReward();
                 DHAppManager.ProtoBufDeserialize(msgHallRspForRecvFirstRechargeReward, node.msg);
-                // When msg is null the else branch reads msg.msg, so a missing status block is not
-                // handled here.
+                // When msg is null there is no text to show, so a missing status block only closes
+                // the waiting window.
                 if (msgHallRspForRecvFirstRechargeReward.msg != null && msgHallRspForRecvFirstRechargeReward.msg.code == 267)
                 {
                     // 设置为不可点击
@@ -262,7 +262,7 @@ public class DHRechargePanel : MonoBehaviour
                     mWindowCS.mRewardReviewPanelCS.Show(mCurrReward, Localization.GetValue("RECEIVE_REWARD_SUCCESSFUL_TITLE"), Localization.GetValue("RECEIVE_REWARD_SUCCESSFUL_DESC"));
 
                 }
-                else
+                else if (msgHallRspForRecvFirstRechargeReward.msg != null)
                 {
                     DHUtils.CreateFadeOutPopupWindow(msgHallRspForRecvFirstRechargeReward.msg.msg);
                 }
@@ -274,6 +274,7 @@ public class DHRechargePanel : MonoBehaviour
                 DHAppManager.ProtoBufDeserialize(msgReceiveDayRechargeRewardRsp, node.msg);
                 if (msgReceiveDayRechargeRewardRsp.msg != null && msgReceiveDayRechargeRewardRsp.msg.code == 267)
                 {
+                    Cmd.RewardInfo receivedReward = mCurrReward;
                     // A returned reward is the next daily one and replaces the display; without
                     // one the button stays disabled.
                     if (msgReceiveDayRechargeRewardRsp.rechargeReward != null)
@@ -289,10 +290,10 @@ public class DHRechargePanel : MonoBehaviour
                     }
 
                     // 弹出物品界面
-                    mWindowCS.mRewardReviewPanelCS.Show(mCurrReward, Localization.GetValue("RECEIVE_REWARD_SUCCESSFUL_TITLE"), Localization.GetValue("RECEIVE_REWARD_SUCCESSFUL_DESC"));
+                    mWindowCS.mRewardReviewPanelCS.Show(receivedReward, Localization.GetValue("RECEIVE_REWARD_SUCCESSFUL_TITLE"), Localization.GetValue("RECEIVE_REWARD_SUCCESSFUL_DESC"));
 
                 }
-                else
+                else if (msgReceiveDayRechargeRewardRsp.msg != null)
                 {
                     DHUtils.CreateFadeOutPopupWindow(msgReceiveDayRechargeRewardRsp.msg.msg);
                 }
