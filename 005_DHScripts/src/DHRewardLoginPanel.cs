@@ -98,6 +98,7 @@ public class DHRewardLoginPanel : MonoBehaviour {
     /// </summary>
     void ReceiveReward(DHRewardLoginPackageItem item) {
         mCurrRecvItem           =   item;
+        mCurrRecvLoginItem      =   null;
         DHRewardWindow.ReceiveNormalReward(DHRewardWindow.NormalRewardType.E_TYPE_LOGIN, 1);
 
         DHUtils.OpenHalfWaitingWindow(null);
@@ -264,10 +265,12 @@ public class DHRewardLoginPanel : MonoBehaviour {
                 // Code 267 means the claim succeeded; the row is marked claimed (state -1) and the
                 // review dialog lists its rewards.
                 if (null != ack.msg && 267 == ack.msg.code) {      // 发送成功
-                    mCurrRecvLoginItem.mState                       =   -1;
-                    mCurrRecvLoginItem.UpdateButtonState();
-                    DHRewardWindow.mRewardReviewPanelCS.Show(mCurrRecvLoginItem.mCurrRewardInfo, Localization.GetValue("RECEIVE_REWARD_SUCCESSFUL_TITLE"),
-                                                            Localization.GetValue("RECEIVE_REWARD_SUCCESSFUL_DESC"));
+                    if (null != mCurrRecvLoginItem) {
+                        mCurrRecvLoginItem.mState                       =   -1;
+                        mCurrRecvLoginItem.UpdateButtonState();
+                        DHRewardWindow.mRewardReviewPanelCS.Show(mCurrRecvLoginItem.mCurrRewardInfo, Localization.GetValue("RECEIVE_REWARD_SUCCESSFUL_TITLE"),
+                                                                Localization.GetValue("RECEIVE_REWARD_SUCCESSFUL_DESC"));
+                    }
                 } else if (null != ack.msg) {
                     // 226 shows the bag-full text, 288 shows the server's own text, and any other
                     // code is used as the localization key.
