@@ -223,7 +223,8 @@ public class DHSSBindAccountPanel : MonoBehaviour
 		mBindedPanel.SetActive( true );
 		mBindedAccountLabel.text = mIdInput.text;
 		DHMain.App.setUserName( mIdInput.text );
-		DHMain.App.setPassword( mPwInput.text );
+		DHMain.App.setPassword( DHUtils.GetMD5( mPwInput.text ) );
+		DHMain.App.m_isAnonymousUser = false;
 
 		DHUtils.CreateFadeOutPopupWindow( Localization.instance.Get("LOGIN_TIP_BIND_SUCCESS") );
 	}
