@@ -56,7 +56,10 @@ public class DHSalesPromotionWindow : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		DHSalesPromotionWindow.m_self = null;
+		if (DHSalesPromotionWindow.m_self == this)
+		{
+			DHSalesPromotionWindow.m_self = null;
+		}
 	}
 
 	public void OnClose()
@@ -233,6 +236,10 @@ public class DHSalesPromotionWindow : MonoBehaviour
 	private void SalesItemExpiredConfirmFunction()
 	{
 		this.OnClose();
+		if (DHSalesPromotionWindow.m_self == this)
+		{
+			DHSalesPromotionWindow.m_self = null;
+		}
 		// If a newer promotion exists, the shop is requested again after this window closes.
 		if (this.m_hasNew)
 		{
