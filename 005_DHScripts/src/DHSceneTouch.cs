@@ -157,11 +157,11 @@ public class DHSceneTouch : MonoBehaviour
 				{
 					if (hits[i].distance < minDist)
 					{
-						// Only hits tagged "npc" can be selected here, so idx stays 0 when none
+						// Only hits tagged "npc" or "floor" can be selected here, so idx stays 0 when none
 						// qualify; the tag checks below then act on the first raycast hit,
 						// whatever it is.
 						if (hits[i].transform.tag == "fence" || hits[i].transform.tag.Contains("HitBox") ||
-							hits[i].transform.tag != "npc")
+							(hits[i].transform.tag != "npc" && hits[i].transform.tag != "floor"))
 						{
 							continue;
 						}
@@ -543,6 +543,11 @@ public class DHSceneTouch : MonoBehaviour
 	bool checkTalkButton(bool pressed)
 	{
 		if (DHMain.ControlMode != DH_CONTROL_MODE.DH_CONTROL_JOYSTICK_MODE)
+		{
+			return false;
+		}
+
+		if (mainCamera == null)
 		{
 			return false;
 		}
