@@ -242,8 +242,8 @@ public class DHSingleModeStagePanel : MonoBehaviour
 						hintObj.transform.localPosition = new Vector3(0,0,0);
 						hintObj.transform.localScale = Vector3.one;
 
-						// The highlighted main-task stage also shows the lock mask.
-						sti.ShowLockMask(true);
+						// The highlighted main-task stage shows the lock mask only when it is locked.
+						sti.ShowLockMask(sti.mIsLock);
 					}
 				}
 			}
