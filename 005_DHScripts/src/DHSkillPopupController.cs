@@ -64,12 +64,13 @@ public class DHSkillPopupController : MonoBehaviour {
 
     public void Popup(string text, float duration)
     {
-        // Null text or a non-positive duration is ignored. The elapsed time is not reset here, so
-        // a repeat popup may close sooner than its duration.
+        // Null text or a non-positive duration is ignored. The elapsed time is reset here, so
+        // a repeat popup stays for its full duration.
         if (m_label != null && text != null && duration > 0)
         {
             m_label.text = text;
             m_duration = duration;
+            m_elpased = 0.0f;
             SetEnable(true);
         }
     }
