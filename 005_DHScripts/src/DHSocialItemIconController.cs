@@ -101,9 +101,8 @@ public class DHSocialItemIconController : MonoBehaviour, IDynamicDraggableItem {
 			labelOfLocation.text = checkIfLocationValid(pInfo.sceneName)? pInfo.sceneName : Localization.GetValue("Social_Friend_Location_Not_Valid");
 			labelOfLocation.color = getCommonColorOnline( pInfo.offline );
 			
-			// This only runs while the relationship sprite is still enabled. Once an entry with no
-			// flag turns it off, this method never turns it back on. The online window relies on
-			// that by disabling it before the call.
+			// This only runs while the relationship sprite is enabled: createWithFriend turns it on
+			// before the call, and the online window keeps the flag off by disabling it first.
 			if( null != spriteOfRelationship && spriteOfRelationship.enabled == true ) {
 				string tSpriteName = getRelationSpriteNameBy( pInfo.relation, pInfo.offline );
 				if( string.IsNullOrEmpty( tSpriteName ) ) {
@@ -120,6 +119,8 @@ public class DHSocialItemIconController : MonoBehaviour, IDynamicDraggableItem {
 			if( buttonOfChat != null ) buttonOfChat.SetActive( true );
 
 		}else{
+			info = null;
+			cid = 0;
 			spriteOfIcon.enabled = false;
 			labelOfName.enabled = false;
 			labelOfVip.enabled = false;
@@ -204,10 +205,12 @@ public class DHSocialItemIconController : MonoBehaviour, IDynamicDraggableItem {
 	// for Friend Window
 	public void createWithFriend( Cmd.CharAttention pInfo,int pDataIndex ) {
 		m_DataIndex = pDataIndex;
+		if( null != pInfo && null != spriteOfRelationship ) spriteOfRelationship.enabled = true;
 		initWithUserInfo( pInfo );
 	}
 	
 	public void createWithFriend( Cmd.CharAttention pInfo ) {
+		if( null != pInfo && null != spriteOfRelationship ) spriteOfRelationship.enabled = true;
 		initWithUserInfo( pInfo );
 	}
 	
