@@ -722,9 +722,13 @@ public class DHSocialPopupWindowCtr : MonoBehaviour
         // old one.
         if (allTradeLanuchNotices.Count >= MAX_MSG_BY_TRADE_NOTICE)
             return;
+        // A repeat request from a sender already queued only refreshes that entry's arrival time.
+        if (allTradeLanuchNoticesTimes.ContainsKey(pInfo.characterShow.cid))
+        {
+            allTradeLanuchNoticesTimes[pInfo.characterShow.cid] = Time.realtimeSinceStartup;
+            return;
+        }
         allTradeLanuchNotices.Add(pInfo);
-        // Dictionary.Add throws if a trade from this cid is already queued, so a duplicate sender
-        // raises an exception before the pop-up is shown.
         allTradeLanuchNoticesTimes.Add(pInfo.characterShow.cid, Time.realtimeSinceStartup);
         allTradeLanuchNotices.Reverse();
         if (curTradeLanuchObject == null)
