@@ -129,8 +129,9 @@ public class DHSocialSelectionWindowController : MonoBehaviour
                 bool bIfPKOpen = ((!bIfIntoBlacklist)&&DHTaskManager.checkIfOpenPk()) ? true : false;
                 button_pk.collider.enabled = ((bIfPKOpen == true) ? true : false);
                 DHUtils.SetUIImageButtonUsable(button_pk, bIfPKOpen);
-                // Only the trade button's look is set here; its collider is left as it was,
-                // including after Update disabled it.
+                // The trade button's look and collider are both set here, so it is usable again
+                // after Update disabled it.
+                button_trade.collider.enabled = true;
                 DHUtils.SetUIImageButtonUsable(button_trade, true);
                 button_stall.collider.enabled = DHTaskManager.checkIfOpenStall();
                 DHUtils.SetUIImageButtonUsable(button_stall, DHTaskManager.checkIfOpenStall());
@@ -146,6 +147,7 @@ public class DHSocialSelectionWindowController : MonoBehaviour
                 bool bIfPKOpen = ((!bIfIntoBlacklist) && DHTaskManager.checkIfOpenPk()) ? true : false;
                 button_pk.collider.enabled = ((bIfPKOpen == true) ? true : false);
                 DHUtils.SetUIImageButtonUsable(button_pk, bIfPKOpen);
+                button_trade.collider.enabled = true;
                 DHUtils.SetUIImageButtonUsable(button_trade, true);
                 button_stall.collider.enabled = DHTaskManager.checkIfOpenStall();
                 DHUtils.SetUIImageButtonUsable(button_stall, DHTaskManager.checkIfOpenStall());
