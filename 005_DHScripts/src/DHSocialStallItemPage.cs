@@ -88,6 +88,7 @@ public class DHSocialStallItemPage : MonoBehaviour
                 {
                     DHBaseItem tempItem = new DHBaseItem();
                     tempItem.m_bagPos = bagItem.bag_index;
+                    tempItem.m_bagItem = new BagItemEx(bagItem);
                     // A part above 8 gets the gem icon, otherwise an equipment icon named by part.
                     if (tempItem.m_bagItem.part > 8)
                     {
@@ -127,6 +128,7 @@ public class DHSocialStallItemPage : MonoBehaviour
         {
             if (bagPos == slot.m_slotIndex)
             {
+                slot.DestroyIconSet();
                 slot.Item = null;
                 slot.m_part = -1;
                 break;
@@ -219,7 +221,7 @@ public class DHSocialStallItemPage : MonoBehaviour
             {
 
                 // default search level
-                nTenValue = (int)(DHStallWindowController.Self.curSearchLv / 10);
+                nTenValue = (int)(DHPlayer.GetLvEx() / 10);
                 int searchMinValue = 10 * nTenValue;
                 int searchMaxValue = 9 + 10 * nTenValue;
                 if (nSub >= searchMinValue && nSub <= searchMaxValue
