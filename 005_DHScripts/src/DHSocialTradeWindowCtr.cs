@@ -450,7 +450,7 @@ public class DHSocialTradeWindowCtr : MonoBehaviour {
     {
         // With no player data the keyboard gets a very large ceiling.
         long tTotal = DHMain.playerFunction != null ? DHMain.playerFunction.mGold : 999999999999;
-        keyboard.OnOpened(DHUtils.ParseInt(labelOfGoldPlayerInputed.text), tTotal, gameObject, "OnInputGoldClosed");
+        keyboard.OnOpened(DHUtils.ParseLong(inputOfGold.text), tTotal, gameObject, "OnInputGoldClosed");
         keyboard.DelegateInputChanged += delegateHandleInputGold;
     }
     private void OnInputGoldClosed()
