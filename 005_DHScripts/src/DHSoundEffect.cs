@@ -138,6 +138,10 @@ public class DHSoundEffect
 			
 			// The bundle cache is cleared before the fixed cues are rebuilt, so they reopen their
 			// bundles rather than reuse earlier handles.
+			foreach(AssetBundle oldBundle in m_bundleDict.Values)
+			{
+				if(oldBundle != null) oldBundle.Unload(false);
+			}
 			m_bundleDict.Clear();
 			
 			initSoundEffectClip();
