@@ -233,6 +233,12 @@ public class DHSpecialEffect
             }
             UnityEngine.Object.Destroy(parent);
         }
+
+        // A persistent effect left at the root is marked again, since reparenting moves it into a scene.
+        if (m_dontDestroy && m_effectObject.transform.parent == null)
+        {
+            GameObject.DontDestroyOnLoad(m_effectObject);
+        }
                   
     }
 
