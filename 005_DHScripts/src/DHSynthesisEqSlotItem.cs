@@ -162,13 +162,14 @@ public class DHSynthesisEqSlotItem : DHUIItemSlot
 	}
 
 	/// <summary>
-	/// Leaves the bag entry's in-use flag set; only Reset clears it.
+	/// Clears the bag entry's in-use flag along with the slot.
 	/// </summary>
 	public override void DoubleClickHandler()
 	{
 		if( !IsEmpty() )
 		{
 			Messenger.Broadcast<long,bool>( "GreyIconSet",GetItemSerId(),false );
+			Item.m_bagItem.isInUsed = false;
 			Clear();
 			DHSynthesisWindow.PreSynthesisEqEx();
 		}
