@@ -156,6 +156,7 @@ public class DHSynthesisGemSlotItem : DHUIItemSlot
         if (!IsEmpty())
         {
             Messenger.Broadcast<long, bool>("GreyIconSet", GetItemSerId(), false);
+            Item.m_bagItem.isInUsed = false;
             Clear();
             Messenger.Broadcast("ClearImprAllTexts");
             Messenger.Broadcast("UpdateSynthesisGemButtonStatus");
