@@ -109,6 +109,7 @@ public class DHSynthesisMsSlotItem : DHUIItemSlot
         if (!IsEmpty())
         {
             Messenger.Broadcast<long, bool>("GreyIconSet", GetItemSerId(), false);
+            Item.m_bagItem.isInUsed = false;
             Clear();
         }
     }
