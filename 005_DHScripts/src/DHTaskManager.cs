@@ -328,7 +328,7 @@ public class DHTaskManager
             //current talk Npc state.
             var IsTalkAllowed = ((mainTask.talkType == (int)DHTalkType.eForcedTalk) ||
                                 (mainTask.talkType == (int)DHTalkType.eSceneTalk && mainTask.targetScene == DHMain.m_currentSceneInfo.sceneId) ||
-                                (mainTask.talkType == (int)DHTalkType.eNpcTalk && DHBattleMainPanel.instance.CurrentTouchNpc != null && isMainTaskNPC(DHBattleMainPanel.instance.CurrentTouchNpc.cid)));
+                                (mainTask.talkType == (int)DHTalkType.eNpcTalk && DHBattleMainPanel.instance != null && DHBattleMainPanel.instance.CurrentTouchNpc != null && isMainTaskNPC(DHBattleMainPanel.instance.CurrentTouchNpc.cid)));
 
             if (IsTalkAllowed) 
             {
