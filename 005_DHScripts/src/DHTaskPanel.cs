@@ -305,11 +305,13 @@ public class DHTaskPanel : MonoBehaviour
 		if (kind == DHTaskManager.DHTaskKind.eMainTask)
 		{
 			// Moves the effect to the row of the task kind: y 0 for main, y -65 for branch.
-			m_effect1.transform.localPosition = new Vector3(-137, 0, -10f);
+			if (m_effect1 != null)
+				m_effect1.transform.localPosition = new Vector3(-137, 0, -10f);
 		}
 		else
 		{
-			m_effect1.transform.localPosition = new Vector3(-137, -65, -10f);
+			if (m_effect1 != null)
+				m_effect1.transform.localPosition = new Vector3(-137, -65, -10f);
 		}
 		
 		if (m_effect1 != null)
