@@ -294,6 +294,7 @@ public class DHTaskPlayerMoveStep : MonoBehaviour
 						{
 							if (m_Steps[m_Index].type == (int)Cmd.TaskNPC.MissionType.eTypeFollowNPC || TeamWindowMain.m_staTeamerList.Count > 0)
 							{							
+								targetKillCount = 0;
 								m_Index++;
 								if (checkIfLastStep())
 								{
