@@ -432,6 +432,7 @@ public class DHTutorial01 : DHTutorialBase
     {
         isChangedPlayer = false;
         DHBattleSkillButtons.delegateAttakEvent -= new Callback<GameObject>(this.delegateAttackEvent);
+        DHBattleSkillButtons.delegateAttakEvent -= new Callback<GameObject>(this.delegateSkillEvent);
         this.joystick.delegateTouchEvent -= new Callback<Vector2, DHJoystick.DHTouchEvent>(this.delegateJoystickEvent);
         if (this.panelOfJoystick != null)
         {
@@ -478,9 +479,9 @@ public class DHTutorial01 : DHTutorialBase
         if (skillBase != null)
         {
             this.panelOfAttack.transform.position = new Vector3(skillBase.transform.position.x, skillBase.transform.position.y, skillBase.transform.position.z);
+            handClick.transform.position = new Vector3(skillBase.transform.position.x, skillBase.transform.position.y, skillBase.transform.position.z - 1f);
         }
         handClick.SetActive(true);
-        handClick.transform.position = new Vector3(skillBase.transform.position.x, skillBase.transform.position.y, skillBase.transform.position.z - 1f);
         // Step order is move, then basic attack, then skill. Each handler unsubscribes itself
         // before the next step subscribes.
         DHBattleSkillButtons.delegateAttakEvent += new Callback<GameObject>(this.delegateAttackEvent);
