@@ -160,7 +160,11 @@ public class DHTutorial05 : DHTutorialBase
             panelOfContent.SetActive(false);
             // A single click goes on to step4 through next(). A double-click lands here on step5
             // instead.
-            instance.curStep = step5.create();
+            var step5Created = step5.create();
+            if (step5Created != null)
+            {
+                instance.curStep = step5Created;
+            }
         }
 
         public override void reset()
