@@ -359,10 +359,9 @@ public class DHTutorialInlayTips : MonoBehaviour
             {
                 return;
             }
-            // The equipment slot is read before the null check on Self, so this assumes the window
-            // still exists.
-            if (gemSlot.Item != null || DHInlayWindow.Self.mInlayEqSlotCS.Item == null
-                || (DHInlayWindow.Self != null && !DHInlayWindow.Self.isEnable))
+            // A missing window also ends the step, before the equipment slot is read.
+            if (gemSlot.Item != null || DHInlayWindow.Self == null
+                || DHInlayWindow.Self.mInlayEqSlotCS.Item == null || !DHInlayWindow.Self.isEnable)
             {
                 m_isEnd = true;
                 exit();
