@@ -56,6 +56,7 @@ public class DHTutorialTeamMissionTip : MonoBehaviour
             if(pInviteBtn != null)
             {
                 target = pInviteBtn.gameObject;
+                mCurrentType = Type.invite;
                 UIEventListener.Get(target).onClick += OnClickTarget;
                 DHTutorialBase.CreateArrowObjAt(pInviteBtn.transform, DHTutorialBase.TutorialArrowType.bottom, "Task_Tutorial_Special_Team_Mission2", out tip);
                 return;
@@ -115,6 +116,7 @@ public class DHTutorialTeamMissionTip : MonoBehaviour
 
     void OnClickTarget(GameObject go)
     {
+        setTipCount(mCurrentType, getTipCount(mCurrentType) + 1);
         DestroySelf();
     }
 }
