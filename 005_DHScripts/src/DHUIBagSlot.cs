@@ -225,8 +225,8 @@ public class DHUIBagSlot : DHUIItemSlot
                 }
                 else
                 {
-                    // When this bag slot already holds an item, the checks run on the source slot,
-                    // but is_boe and strength_lv are read from this slot's item.
+                    // When this bag slot already holds an item, the checks run on this slot's
+                    // item, which is the one that would be offered on the stall.
                     if (Item != null && Item.m_bagItem != null)
                     {
                         if (Item.m_bagItem.is_boe >= 1)
@@ -236,22 +236,22 @@ public class DHUIBagSlot : DHUIItemSlot
                         }
                         // The checks run in a fixed order and only the first failure is shown, so
                         // each refusal gives exactly one hint.
-                        if (DHBagUtils.ItemIsBound(slot))
+                        if (DHBagUtils.ItemIsBound(this))
                         {
                             DHUtils.CreateFadeOutPopupWindow(Localization.GetValue("STALL_HINTS_2"));
                             return false;
                         }
-                        if (DHBagUtils.EquipmentHasGem(slot))
+                        if (DHBagUtils.EquipmentHasGem(this))
                         {
                             DHUtils.CreateFadeOutPopupWindow(Localization.GetValue("STALL_HINTS_3"));
                             return false;
                         }
-                        if (DHBagUtils.IsEquipment(slot) && Item.m_bagItem.strength_lv > 0)
+                        if (DHBagUtils.IsEquipment(this) && Item.m_bagItem.strength_lv > 0)
                         {
                             DHUtils.CreateFadeOutPopupWindow(Localization.GetValue("STALL_HINTS_6"));
                             return false;
                         }
-                        if (!DHBagUtils.CanOnStall(slot))
+                        if (!DHBagUtils.CanOnStall(this))
                         {
                             DHUtils.CreateFadeOutPopupWindow(Localization.GetValue("STALL_HINTS_4"));
                             return false;
