@@ -458,6 +458,9 @@ public abstract class DHUIItemSlot : MonoBehaviour
         GameObject srcIconSet = srcSlot.m_IconSet;
         srcSlot.m_IconSet = m_IconSet;
         m_IconSet = srcIconSet;
+        DHBagItemIconSet srcIconSetCS = srcSlot.mItemIconSetCS;
+        srcSlot.mItemIconSetCS = mItemIconSetCS;
+        mItemIconSetCS = srcIconSetCS;
         // Each icon set is reparented to the slot that now owns it. Its local position is left as
         // it is.
         srcSlot.m_IconSet.transform.parent = srcSlot.transform;
