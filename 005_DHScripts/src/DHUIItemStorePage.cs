@@ -105,7 +105,7 @@ public class DHUIItemStorePage : MonoBehaviour
     public void AddItem(BagItemEx bagItem, bool isEffect)
     {
         int tIndex = -1;
-        tIndex = mItemCount;
+        tIndex = PageNumber * DHBagUtils.mStaStorePanelRow * DHBagUtils.mStaStorePanelCol + mItemCount;
         foreach (DHUIStoreSlot itemSlot in m_pageSlotList)
         {
             if (tIndex == itemSlot.Index)
