@@ -107,9 +107,9 @@ public class DHUIStoreDragPanel : MonoBehaviour {
 
     public void StoreRemoveItem(Cmd.BagItem bagItem)
     {
-        // Divides by slots per page plus one; with 20 slots per page the divisor is 21, so index
-        // 21 maps to page 1.
-        int pageNum = bagItem.bag_index / (DHBagUtils.mStaStorePanelRow * DHBagUtils.mStaStorePanelCol + 1);
+        // Slot indices start at 1, so with 25 slots per page index 25 maps to page 0 and index
+        // 26 to page 1.
+        int pageNum = (bagItem.bag_index - 1) / (DHBagUtils.mStaStorePanelRow * DHBagUtils.mStaStorePanelCol);
         if (pageNum < maxPageCount)
         {
             DHUIItemStorePage pageBagObj = mStorePageList[pageNum];
