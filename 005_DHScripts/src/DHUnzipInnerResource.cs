@@ -122,8 +122,19 @@ public class DHUnzipInnerResource : MonoBehaviour
         {
             // A zero total is treated like an unreadable archive, which also keeps the percentage
             // division below from dividing by zero.
-            long sizeAll = DHUtils.GetDecompressedFileSize(zipPath, directoryPath);
-            ZipInputStream s = new ZipInputStream(File.OpenRead(zipPath));
+            long sizeAll = 0;
+            ZipInputStream s = null;
+            try
+            {
+                sizeAll = DHUtils.GetDecompressedFileSize(zipPath, directoryPath);
+                s = new ZipInputStream(File.OpenRead(zipPath));
+            }
+            catch (System.Exception e)
+            {
+                mUnzipState = -1;
+                Debug.LogError("unzip error: e=" + e.ToString());
+                return;
+            }
             if (null == s || sizeAll == 0)
             {
                 mUnzipState = -2;
