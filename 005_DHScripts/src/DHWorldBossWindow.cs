@@ -153,6 +153,7 @@ public class DHWorldBossWindow : MonoBehaviour
 
     public void RefreshUI()
     {
+        CancelInvoke("SetCountdown");
         DHUtils.OpenHalfWaitingWindow(string.Empty, null, null, 15);
         DHMain.App.SendNetworkMsg(MsgNode.E_CMD.CMD_GET_BOSS_INFO_C, 0);
     }
@@ -488,9 +489,11 @@ public class DHWorldBossWindow : MonoBehaviour
         }
         item.SetNameRankValue(rewardData.player.name, rewardData.rankBegin.ToString(), rewardData.damage.ToString(), rewardData.damagePercent.ToString(), reward.ToString(), rewardData.playerShow);
 
-        // Adds the item to the pool even when it came from the pool, so reused rows show up more
-        // than once in lRankItems.
-        lRankItems.Add(item);
+        // Adds the item to the pool only when it is not already there.
+        if (!lRankItems.Contains(item))
+        {
+            lRankItems.Add(item);
+        }
     }
 
     #endregion
