@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -128,7 +129,7 @@ public class DHXML  {
     public static float GetValueWithFloat(string floatString)
     {
         float r;
-        if (!Single.TryParse(floatString, out r))
+        if (!Single.TryParse(floatString, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out r))
             r = 0f;
 
         return r;
