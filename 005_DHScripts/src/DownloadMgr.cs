@@ -128,6 +128,11 @@ class DownloadMgr
                     }
                 }
             }
+            else if (!mStaForceToQuit)
+            {
+                File.Delete(mCurrFilePath);
+                mStaStatus = State.E_DOWNLOAD_ERROR;
+            }
         }
         catch (Exception e)
         {
@@ -307,6 +312,10 @@ class DownloadMgr
         {
             mStaStatus = State.E_DOWNLOAD_FINISHED;
         }
+        else
+        {
+            mStaStatus = State.E_UNZIP_FAILED;
+        }
     }
 
     public void Main(string xmlData)
@@ -365,6 +374,10 @@ class DownloadMgr
                 {
                     while ((theEntry = s.GetNextEntry()) != null)
                     {
+                        if (mStaForceToQuit)
+                        {
+                            break;
+                        }
                         string entryPath = ResolveEntryPath(directoryPath, theEntry.Name);
                         if (entryPath == null)
                         {
