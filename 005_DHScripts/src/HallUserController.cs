@@ -181,7 +181,7 @@ public class HallUserController : MonoBehaviour
         }
         HallPerson hallperson = allUsers[cs.cid];
         DHPassiveRole oldMZ = hallperson.controller;
-        Cmd.CharacterShow oldShow = oldMZ.m_catchedShow;
+        Cmd.CharacterShow oldShow = oldMZ != null ? oldMZ.m_catchedShow : null;
         if (oldMZ == null || oldShow == null)
         {
             return;
