@@ -240,10 +240,16 @@ public class InstanceMapWindowMain : MonoBehaviour
 	private void ShowWorldMap()
 	{
 		// A jump from another window skips the map pages entirely and goes straight to the stage
-		// request; the page build and the listener registration below never run on that path.
+		// request; the page build below never runs on that path, so the listener and the mode
+		// panel buttons are set here.
 		if(m_targetStageId > 0)
 		{
 			m_mapPanel.SetActive(false);
+			Messenger.AddListener<MsgNode>("Network", netWorkMsgProc);
+			DHUtils.SetUIButtonMessageCB(this.gameObject, mBattleModeCloseBtnObj, "BattleModeGoback");
+			DHUtils.SetButtonSoundName  (mBattleModeCloseBtnObj, "click2");
+			DHUtils.SetUIButtonMessageCB(this.gameObject, m_singleModeBtn, "EnterSingleModeStagePanel");
+			DHUtils.SetButtonSoundName  (m_singleModeBtn, "click1");
 			EnterStagePanelWith(m_targetStageId);
 			return;
 		}
@@ -345,12 +351,12 @@ public class InstanceMapWindowMain : MonoBehaviour
             //init the flags before creating map item.
 			
 			//全副本战斗及主线城镇闪烁框
-            if (mCurrentMainTaskFlag != null)
+            if (mCurrentMainTaskFlag != null && mapCount == 1)
             {
                 mCurrentMainTaskFlag.SetActive(false);
             }
 			//只闪烁战斗副本框
-			if(mCurrentBranchTaskFlag != null)
+			if(mCurrentBranchTaskFlag != null && mapCount == 1)
 			{
 				mCurrentBranchTaskFlag.SetActive(false);
 			}
