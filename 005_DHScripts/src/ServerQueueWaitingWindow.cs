@@ -93,6 +93,7 @@ public class ServerQueueWaitingWindow : MonoBehaviour
     {
         if (mOnCancel != null)
             mOnCancel();
+        CancelInvoke();
         if (mCanDestory)
             GameObject.Destroy(this.gameObject);
         else
