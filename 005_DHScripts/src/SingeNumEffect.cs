@@ -17,10 +17,9 @@ public class SingeNumEffect : MonoBehaviour {
     private int delayShow = 0;
 
     /// <summary>
-    /// Static, so every instance shares one step counter; starting a second effect resets the first
-    /// one's progress.
+    /// Per-instance step counter; starting an effect resets only this label's progress.
     /// </summary>
-    static int movecount = 0;
+    int movecount = 0;
 
     public float YUpOffset = 20;
 	public float AllScale = 10;
@@ -49,6 +48,9 @@ public class SingeNumEffect : MonoBehaviour {
     {
         // Disabling mid-effect snaps back to the saved state so the label never stays on a random
         // digit.
+        if (start == false)
+            return;
+
         gameObject.transform.localPosition = PositionKeep;
         gameObject.transform.localScale = ScalKeep;
         
