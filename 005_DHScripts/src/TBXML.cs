@@ -449,7 +449,7 @@ public class TBXML
                     }
 
                     /* Parse Attributes */
-                    int attributeNameStart = this.strpbrk(xmlElement.name, " /");
+                    int attributeNameStart = this.strpbrk(xmlElement.name, " /\n\r\t");
 
                     if (attributeNameStart >= 0)
                     {
@@ -777,9 +777,9 @@ public class TBXML
     {
         int i = 0;
 
-        while ((index + i < this.bytes.Length) && (this.bytes[index + i++] != '\0'))
-            ;
-        return i == 0 ? 0 : i - 1;
+        while ((index + i < this.bytes.Length) && (this.bytes[index + i] != '\0'))
+            i++;
+        return i;
     }
 
     /**
