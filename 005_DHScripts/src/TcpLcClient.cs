@@ -240,15 +240,16 @@ public class TcpLcClient
 
     private void sendDataProc()
     {
+        TcpClient client = lcClient;
         if (networkState == TcpLcClient.NetworkStatus.E_LC_NETWORK_STATE_CONNECTED)
         {
             try
             {
-                NetworkStream stream = lcClient.GetStream();
+                NetworkStream stream = client.GetStream();
 
                 while (true)
                 {
-                    if (this.forceToClose == true || !lcClient.Connected)
+                    if (this.forceToClose == true || !client.Connected)
                     {
                         break;
                     }
@@ -292,6 +293,11 @@ public class TcpLcClient
             }
             catch (Exception)
             {
+                // A thread of a session that login replaced leaves the new session's state alone.
+                if (client != lcClient)
+                {
+                    return;
+                }
                 networkState = TcpLcClient.NetworkStatus.E_LC_NETWORK_STATE_ERROR;
                 if (this.forceToClose == false)
                 {
@@ -302,23 +308,27 @@ public class TcpLcClient
                 }
             }
 
-            isLogin = false;
+            if (client == lcClient)
+            {
+                isLogin = false;
+            }
         }
     }
     
     private void recvDataProc()
     {
         Byte[] bytes = new Byte[2048];
+        TcpClient client = lcClient;
 
          if (networkState == TcpLcClient.NetworkStatus.E_LC_NETWORK_STATE_CONNECTED)
         {
             try
             {
-                NetworkStream stream = lcClient.GetStream();
+                NetworkStream stream = client.GetStream();
 
                 while (true)
                 {
-                    if (this.forceToClose == true || !lcClient.Connected)
+                    if (this.forceToClose == true || !client.Connected)
                     {
                         break;
                     }
@@ -328,6 +338,10 @@ public class TcpLcClient
                         int length = 0;
 
                         length = stream.Read(bytes, 0, 2048);
+                        if (length == 0)
+                        {
+                            throw new System.IO.IOException();
+                        }
                         if (length > 0)
                         {
                             try
@@ -346,6 +360,11 @@ public class TcpLcClient
             }
             catch (Exception)
             {
+                // A thread of a session that login replaced leaves the new session's state alone.
+                if (client != lcClient)
+                {
+                    return;
+                }
                 networkState = TcpLcClient.NetworkStatus.E_LC_NETWORK_STATE_ERROR;
                 if (this.forceToClose == false)
                 {
@@ -356,7 +375,10 @@ public class TcpLcClient
                 }
             }
 
-            isLogin = false;
+            if (client == lcClient)
+            {
+                isLogin = false;
+            }
         }
     }
 
@@ -493,7 +515,10 @@ public class TcpLcClient
             networkState = TcpLcClient.NetworkStatus.E_LC_NETWORK_STATE_CONNECTING;
             lcClient.Connect(IPAddress.Parse(m_ip), m_port);
             networkState = TcpLcClient.NetworkStatus.E_LC_NETWORK_STATE_CONNECTED;
-            stateCB.networkStateNotify(networkState);
+            if (stateCB != null)
+            {
+                stateCB.networkStateNotify(networkState);
+            }
             isLogin = true;
 
             NetworkStream stream = lcClient.GetStream();
@@ -537,6 +562,9 @@ public class TcpLcClient
         {
             ForceToClose();
         }
+
+        lcClient = new TcpClient();
+        this.forceToClose = false;
 
         m_ip = ip;
         m_port = port;
