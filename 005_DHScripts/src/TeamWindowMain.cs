@@ -97,8 +97,7 @@ public class TeamWindowMain : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The local row is removed before the kick is sent, and only when this client is leader, since
-	/// RemoveAndUpdateCharItemList checks m_isLeader.
+	/// The local row is removed before the kick is sent.
 	/// </summary>
 	public void KickTeamer(long index) {
 
@@ -118,6 +117,7 @@ public class TeamWindowMain : MonoBehaviour {
 		if (index != DHMain.playerFunction.cid) {
 			GameObject obj = DHCharacterFactory.createCharacter(DHScripts.DH_CHAR_TYPE.kTypeOtherPlayer, 11, 0);
 			m_leaderItem.m_character = obj;
+			TeamerListAdd(obj);
 			obj.SetActive(false);
 			DHPassiveRole passiveRole = obj.GetComponent<DHPassiveRole>();
 			passiveRole.cid = index; 
@@ -144,7 +144,7 @@ public class TeamWindowMain : MonoBehaviour {
 			// here; only its avatar is.
 			if (m_leaderItem.m_index == DHMain.playerFunction.cid) {
 			} else if (m_leaderItem.m_character != null) {
-				Destroy (m_leaderItem.m_character);
+				TeamerListRemove (m_leaderItem.m_character);
 				m_leaderItem.m_character = null;
 			}
 			if (m_leaderItem.m_avatar != null) {
@@ -245,8 +245,10 @@ public class TeamWindowMain : MonoBehaviour {
 		m_characterItemList.Add (item);
 
 		// The character is also kept in the static list so it survives the scene switch into
-		// battle.
-		TeamerListAdd (item.m_character);
+		// battle; the local player's is DHMain.player and stays out of it.
+		if (item.m_index != DHMain.playerFunction.cid) {
+			TeamerListAdd (item.m_character);
+		}
 
 		UIGrid grid = m_teamerPanel.GetComponent("UIGrid") as UIGrid;
 		if (grid != null) {
@@ -261,11 +263,10 @@ public class TeamWindowMain : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Does nothing unless this client is leader, so incoming removal updates are ignored on teamer
-	/// clients.
+	/// Removes the member's row on any client, whether or not it is leader.
 	/// </summary>
 	void RemoveAndUpdateCharItemList(long index) {
-		if (m_isLeader == true) {
+		{
 			// The break right after Remove is required; continuing to enumerate the ArrayList
 			// after changing it would throw.
 			foreach (CharItem item in m_characterItemList) {
@@ -398,12 +399,13 @@ public class TeamWindowMain : MonoBehaviour {
 					if (character != null) {
 						if (updateInfo == 0) {
 							RemoveAndUpdateCharItemList(character.cid);
-						} else if (character.cid != DHMain.playerFunction.cid) {
+						} else if (character.cid != waitingList.leader_cid) {
+							RemoveAndUpdateCharItemList(character.cid);
 							AddAndUpdateCharItemList(character.cid, character.name);
 						} else {
-							// The entry for the local player fills the leader slot, using
-							// leader_cid rather than the entry's own cid.
-							CreateLeaderItem(waitingList.leader_cid, character.name);
+							// The leader's entry fills the leader slot, replacing any row it had.
+							RemoveAndUpdateCharItemList(character.cid);
+							CreateLeaderItem(character.cid, character.name);
 						}
 					}
 				}
