@@ -38,6 +38,7 @@ public class TipBagItemCountdown : MonoBehaviour
         this.lblCountdown.text = string.Format(Localization.GetValue("TIP_COUNTDOWN_CLOSE"), second);
         lblTitle.text = title;
         this.lblContent.text = content;
+        this.lblTip.text = tip;
         this.call = callback;
         listItem.GenBossRewardSlots(items);
 
