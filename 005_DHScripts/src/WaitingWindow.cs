@@ -32,6 +32,11 @@ public class WaitingWindow : MonoBehaviour
             DHUtils.SetUIButtonMessageCB(this.gameObject, buttonCancle, "Close");
     }
 
+    void OnEnable()
+    {
+        mRunningTime = 0f;
+    }
+
     void Close()
     {
         if (mOnCancel != null)
