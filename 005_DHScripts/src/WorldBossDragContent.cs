@@ -52,6 +52,8 @@ public class WorldBossDragContent : MonoBehaviour
 
     private CharacterShow cs;
 
+    private int beginLv;
+
     public void OnEnable()
     {
         Messenger.AddListener("WorldBossStart", WorldBossStart);
@@ -64,6 +66,7 @@ public class WorldBossDragContent : MonoBehaviour
 
     public void RefreshView(WorldBossPanel panelData)
     {
+        beginLv = panelData.beginLv;
         lblStartTime.text = panelData.activityTime;
         lblLevel.text = string.Format(Localization.GetValue("WORLDBOSS_ACTIVITY_LEVEL"), panelData.beginLv, panelData.endLv);
         lblCountdown.text = DHUtils.IntToTime(panelData.nextStartLeft, true);
@@ -108,7 +111,7 @@ public class WorldBossDragContent : MonoBehaviour
     }
 
     /// <summary>
-    /// Enables the challenge button with no level check, unlike the refresh path.
+    /// Enables the challenge button for a player at or above the start level, as the refresh path does.
     /// </summary>
     public void SetUILabel()
     {
@@ -118,6 +121,7 @@ public class WorldBossDragContent : MonoBehaviour
         NGUITools.SetActive(lblCountdown.gameObject, false);
         DHUtils.SetUIImageButtonUsable(btnChallenge, true);
         lblCantChallenge.text = Localization.GetValue("WORLDBOSS_ACTIVITY_CHALLENGE");
+        ApplyLevelLimit();
     }
 
     public void InitData(WorldBossPanel panelData, int index)
@@ -219,6 +223,16 @@ public class WorldBossDragContent : MonoBehaviour
     {
         DHUtils.SetUIImageButtonUsable(btnChallenge, true);
         lblCantChallenge.text = Localization.GetValue("WORLDBOSS_ACTIVITY_CHALLENGE");
+        ApplyLevelLimit();
+    }
+
+    private void ApplyLevelLimit()
+    {
+        if (DHMain.playerFunction.GetLv() < beginLv)
+        {
+            DHUtils.SetUIImageButtonUsable(btnChallenge, false);
+            lblCantChallenge.text = Localization.GetValue("WORLDBOSS_ACTIVITY_LEVEL_ENOUGH_BUTTOM");
+        }
     }
 
     void OnChallenge()
