@@ -239,6 +239,7 @@ public class DHInheritSlotItem : DHUIItemSlot
         if (!IsEmpty())
         {
             Messenger.Broadcast<long, bool>("GreyIconSet", GetItemSerId(), false);
+            Item.m_bagItem.isInUsed = false;
             this.Clear();
             if (DHInheritWindow.Self != null)
             {
