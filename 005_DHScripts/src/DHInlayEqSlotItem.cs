@@ -116,6 +116,7 @@ public class DHInlayEqSlotItem : DHUIItemSlot
         if (!IsEmpty())
         {
             Messenger.Broadcast<long, bool>("GreyIconSet", GetItemSerId(), false);
+            Item.m_bagItem.isInUsed = false;
             this.Clear();
             DHInlayWindow.Reset();
         }

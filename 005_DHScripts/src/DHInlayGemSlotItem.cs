@@ -132,6 +132,7 @@ public class DHInlayGemSlotItem : DHUIItemSlot
             if (!DHInlayWindow.IsSameGemInOtherSlotEx(this))
             {
                 Messenger.Broadcast<long, bool>("GreyIconSet", GetItemSerId(), false);
+                Item.m_bagItem.isInUsed = false;
             }
             this.Clear();
             // A null item tells listeners this socket's pending gem was removed.
