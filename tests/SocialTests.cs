@@ -581,4 +581,30 @@ public class SocialTests : IClassFixture<SocialTown>
             mTown.Play("press \"" + stall + "/RootOfPut/CancelBtn\"");
         });
     }
+
+    // His own stall's item dragged onto the bag's Red Potions: the checks are the potions' (which would go up in its
+    // place), so the stall refuses them with its hint and the put-up panel stays shut.
+    [Fact]
+    public void T21_Own_stall_item_dropped_on_potions_in_the_bag_is_refused()
+    {
+        string stall = "UI Root/MainPanel/StallWindow(Clone)";
+        Character("Orrin").stall.Add(new server::GameServer.StallItemState { price = 40, item = new Cmd.BagItem { ser_id = 3000290,
+            part = 3, typeId = 301, meshId = 1, matId = 1, name = "Cloth Vest", amount = 1, bag_index = 1, quality = 1, rqr_lv = 1, price = 40 } });
+        WithWindow(stall + "/Root/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/stallBtn\"", "wait 1", "press \"" + stall + "/Root/Tabs/Stall\"",
+                "until -> E_LC_MSG_STALL_RSP_GET_STALL_DETAIL", "wait 0.5",
+                "drag \"" + stall + "/Root/Stall/Items/Stall1\" \"" + stall + "/Root/Bag/Pages/BagPage0/BagSlot0\"", "wait 0.2");
+            bool putUp = GameObject.Find(stall + "/RootOfPut") != null;
+            if (putUp)
+            {
+                mTown.Play("press \"" + stall + "/RootOfPut/CancelBtn\"");
+            }
+            Character("Orrin").stall.Clear();
+            Assert.Null(steps.Failure);
+            Assert.False(putUp);
+            Assert.Equal(Localization.GetValue("STALL_HINTS_4"), GameObject.Find("FadeOutPopupWindow(Clone)/m_tipLabel").GetComponent<UILabel>().text);
+        });
+    }
 }
