@@ -364,6 +364,29 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
+    // The second boss picked, the hunting page left and opened again, and that boss called (its call undone first, its
+    // price in crystals given): the call's reply is kept for the second boss, so the first still waits to be called.
+    [Fact]
+    public void T13b_Guild_boss_called_after_the_page_is_opened_again_leaves_the_first_boss()
+    {
+        string hunting = GUILD + "/Main/Hunting";
+        mTown.State.FindGuild(1).openBosses.Remove(95102);
+        Character("Orrin").player.money += 50;
+        DHMain.playerFunction.mMoney = (int)Character("Orrin").player.money;
+        WithWindow(GUILD + "/CloseBtn", () =>
+        {
+            Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+                "press \"UI Root/MainPanel/MainUI/HallUI/guildBtn\"", "until -> E_LC_MSG_SOCIAL_RSP_GET_GUILD_INFO", "wait 0.5",
+                "press \"" + GUILD + "/Main/Tabs/Hunting\"", "until -> E_LC_MSG_SOCIAL_GUILD_GETBOSS_RSP", "wait 0.5",
+                "press \"" + hunting + "/Bosses/Boss2\"", "press \"" + GUILD + "/Main/Tabs/Info\"", "wait 0.2",
+                "press \"" + GUILD + "/Main/Tabs/Hunting\"", "until -> E_LC_MSG_SOCIAL_GUILD_GETBOSS_RSP", "wait 0.5",
+                "press \"" + hunting + "/FightBtn\"", "until -> E_LC_MSG_SOCIAL_GUILD_RESET_BOSS_RSP Cinder Wyrm awaits.", "wait 0.5",
+                "press \"" + hunting + "/Bosses/Boss1\"", "wait 0.2");
+            Assert.Null(steps.Failure);
+            Assert.Equal(Localization.GetValue("GUILD_BOSS_RESET_LABEL"), GameObject.Find(hunting).GetComponent<DHGuildHuntingPanel>().FightButton.label.text);
+        });
+    }
+
     // Orrin leaves Silver Hand, founds Iron Oath (paying its price), sets its notice and disbands it.
     [Fact]
     public void T14_Guild_left_founded_noticed_and_disbanded()
