@@ -750,6 +750,25 @@ public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
         mTown = town;
     }
 
+    // The stage panel on the first battle's task (stage 930101, open): the task's stage is highlighted with no lock
+    // mask; the panels are closed again for the guides' steps.
+    [Fact]
+    public void A_the_tasks_open_stage_is_highlighted_without_the_lock_mask()
+    {
+        const string MAP = "UI Root/MainPanel/InstanceMap(Clone)";
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5",
+            "press \"UI Root/MainPanel/MainUI/HallUI/pveBtn\"", "until -> E_LC_MSG_BATTLE_GET_WORLD_RATING_INFO_RSP", "wait 0.5",
+            "press \"" + MAP + "/mapPanel/pages/MapPage(Clone)/drag/items/InstanceMapItem(Clone)/titleBtn\"", "until -> E_LC_MSG_BATTLE_GET_SENCE_INFO_RSP", "wait 0.5",
+            "press \"" + MAP + "/modePanel/singleBtn\"", "wait 0.5");
+        Assert.Null(steps.Failure);
+        DHInstanceStageItem stage = GameObject.Find(MAP + "/stagePanel/grid/Stage0").GetComponent<DHInstanceStageItem>();
+        string shown = stage.mStageId + (stage.mIsLock ? " locked" : " open") + (stage.transform.Find("StageHilitedHints(Clone)") != null ? " highlighted" : "")
+            + (stage.m_lockMask.enabled ? " masked" : "");
+        Assert.Null(mTown.Play("press \"" + MAP + "/stagePanel/closeBtn\"", "press \"" + MAP + "/modePanel/closeBtn\"",
+            "press \"" + MAP + "/mapPanel/closeBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+        Assert.Equal("930101 open highlighted", shown);
+    }
+
     [Fact]
     public void Each_battle_guide_begins_on_its_tasks_step()
     {
