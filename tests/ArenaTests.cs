@@ -359,6 +359,22 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         me.player.bag_capacity = 40;
     }
 
+    // Job 57: the hall's hero battle button counting down a status of 2 s to the battle's opening says it is open, as a
+    // status that opens it does (the server's -1800 given back after).
+    [Fact]
+    public void U4_the_hero_battle_buttons_countdown_that_ends_says_it_is_open()
+    {
+        if (!DHActivityFoldBtn.Self.m_checkBox.isChecked)
+        {
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn\"", "wait 0.5").Failure);
+        }
+        DHHeroBattleButton button = DHBattleHallUI.shared().heroBattleBtn.GetComponent<DHHeroBattleButton>();
+        Messenger.Broadcast<int>("DLG_NAME_RECEIVED_HERO_BATTLE_STATUS", 2);
+        mTown.Play("wait 3");
+        Assert.Equal(Localization.GetValue("HERO_BATTLE_BTN_IN"), button.lb_tip.text);
+        Messenger.Broadcast<int>("DLG_NAME_RECEIVED_HERO_BATTLE_STATUS", -1800);
+    }
+
     // The lines of a step file from the one that holds a text (the activity buttons are unfolded by the tests before).
     internal static string[] From(string file, string text)
     {
