@@ -531,6 +531,11 @@ class DownloadMgr
                 mCurrDownloadInfo = null;
                 mStaStatus = DownloadMgr.State.E_DOWNLOAD_FINISHED;
             }
+            else if (!mStaForceToQuit)
+            {
+                File.Delete(mCurrFilePath);
+                mStaStatus = DownloadMgr.State.E_DOWNLOAD_ERROR;
+            }
         }
         catch (Exception e)
         {
