@@ -64,6 +64,7 @@ public class DHBinddingDialogBindButton : MonoBehaviour
 		}
 		else
 		{
+			DHUtils.CloseHalfWaitingWindow();
 			DHUtils.OpenPopupWindow(Localization.instance.Get("LOGIN_TIP_NETWORK_FAILED"));
 		}
 	}
@@ -107,7 +108,7 @@ public class DHBinddingDialogBindButton : MonoBehaviour
 		
 		if (m_passwordText.Length >= 6 && m_passwordText.Length <= 8)
 		{
-			if (DHUtils.IsNumericAndEn(m_passwordText))
+			if (DHUtils.IsNumericAndEn(m_passwordText) && (m_confirmPasswordInputBox == null || m_passwordText == ((UIInput)m_confirmPasswordInputBox.GetComponent("UIInput")).text))
 			{
 				m_passwordText = DHUtils.GetMD5(m_passwordText);
 			}
