@@ -822,6 +822,7 @@ public class DHLoginWindowMain : MonoBehaviour
 			}
 
 			SetWindowButtonsActivable(true);
+            DHUtils.CloseHalfWaitingWindow();
             DHUtils.OpenCommonDialog(Localization.instance.Get("LOGIN_TIP_NETWORK_FAILED"));
 		}
 
