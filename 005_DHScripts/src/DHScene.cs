@@ -131,7 +131,7 @@ public class DHScene : MonoBehaviour
         for (int i = 0; i < singles.Length; ++i )
         {
             float value = 0.0f;
-            if (!float.TryParse(singles[i], out value))
+            if (!float.TryParse(singles[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
             {
                 value = 0;
             }
@@ -967,7 +967,7 @@ public class DHScene : MonoBehaviour
         string durationString = sceneInfo.valueOfAttributeForElement("duration", element);
         if (!string.IsNullOrEmpty(durationString))
         {
-            trigger.m_duration = float.Parse(durationString);
+            trigger.m_duration = float.Parse(durationString, System.Globalization.CultureInfo.InvariantCulture);
         }
         else
         {
@@ -977,7 +977,7 @@ public class DHScene : MonoBehaviour
         string cdString = sceneInfo.valueOfAttributeForElement("cd", element);
         if (!string.IsNullOrEmpty(cdString))
         {
-            trigger.m_enableInterval = float.Parse(cdString);
+            trigger.m_enableInterval = float.Parse(cdString, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         string ifDestoryString = sceneInfo.valueOfAttributeForElement("if_destroy", element);
