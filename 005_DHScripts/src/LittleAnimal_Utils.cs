@@ -94,7 +94,7 @@ public class LittleAnimal_Utils : MonoBehaviour
         for (int i = 0; i < strNums.Length; ++i)
         {
             float fSingle = 0;
-            if (!float.TryParse(strNums[i], out fSingle))
+            if (!float.TryParse(strNums[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out fSingle))
             {
                 fSingle = 0;
             }
