@@ -51,6 +51,22 @@ public class DHGameTests
     }
 
     [Fact]
+    public void DataFileDecimalsReadTheSameUnderADecimalCommaLocale()
+    {
+        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(1.5f, DHXML.GetValueWithFloat("1.5"));
+            Assert.Equal(new Vector2(0.5f, 2.25f), DHXML.GetValueWithVector2("0.5,2.25"));
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void DynamicListShowsTheRightDataAfterScrolling()
     {
         // Four item objects for ten data rows, 10 units apart; the anchor marks the middle of the view.

@@ -106,6 +106,40 @@ public class NetTests
     }
 
     [Fact]
+    public void ALinkThatTheServerClosesIsReportedAsANetworkError()
+    {
+        DHAppManager.m_staLcNwCheckCode = 42;
+        TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+        server.Start();
+        DHAppManager app = new DHAppManager();
+        MsgNode error = null;
+        Callback<MsgNode> listener = n => { if ((MsgNode.E_CMD)n.msgType == MsgNode.E_CMD.E_LC_MSG_NETWORK_ERROR) error = n; };
+        Messenger.AddListener("Network", listener);
+        try
+        {
+            app.launchLcNetwork("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port, null);
+            using (TcpClient conn = server.AcceptTcpClient())
+            {
+                conn.GetStream().ReadTimeout = 5000;
+                ReadExactly(conn.GetStream(), 2);
+            }
+            // The server's close (a read of 0 bytes) reaches the scene as the network error message.
+            for (int i = 0; i < 300 && error == null; i++)
+            {
+                Thread.Sleep(10);
+                app.Update();
+            }
+            Assert.NotNull(error);
+        }
+        finally
+        {
+            Messenger.RemoveListener("Network", listener);
+            app.CloseLcNetwork();
+            server.Stop();
+        }
+    }
+
+    [Fact]
     public void CleanupKeepsOnlyPermanentEvents()
     {
         int kept = 0, dropped = 0;
