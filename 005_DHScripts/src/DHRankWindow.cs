@@ -951,7 +951,7 @@ public class DHRankWindow : MonoBehaviour
 	/// </summary>
 	public void RefreshConquest()
 	{
-		if (!this.root.gameObject.activeSelf && this.curWindowType != DHRankWindow.WindowType.CONQUEST)
+		if (!this.root.gameObject.activeSelf || this.curWindowType != DHRankWindow.WindowType.CONQUEST)
 		{
 			return;
 		}
@@ -1120,7 +1120,7 @@ public class DHRankWindow : MonoBehaviour
 
 	private void RefreshDef()
 	{
-		if (!this.root.gameObject.activeSelf && this.curWindowType != DHRankWindow.WindowType.DEF)
+		if (!this.root.gameObject.activeSelf || this.curWindowType != DHRankWindow.WindowType.DEF)
 		{
 			return;
 		}
@@ -1365,7 +1365,7 @@ public class DHRankWindow : MonoBehaviour
 
 	private void RefreshMoney()
 	{
-		if (!this.root.gameObject.activeSelf && this.curWindowType != DHRankWindow.WindowType.MONEY)
+		if (!this.root.gameObject.activeSelf || this.curWindowType != DHRankWindow.WindowType.MONEY)
 		{
 			return;
 		}
@@ -1491,7 +1491,7 @@ public class DHRankWindow : MonoBehaviour
 	/// </summary>
 	public void RefreshPK()
 	{
-		if (!this.root.gameObject.activeSelf && this.curWindowType != DHRankWindow.WindowType.PK)
+		if (!this.root.gameObject.activeSelf || this.curWindowType != DHRankWindow.WindowType.PK)
 		{
 			return;
 		}
@@ -1639,7 +1639,7 @@ public class DHRankWindow : MonoBehaviour
 
 	private void RefreshUnion()
 	{
-		if (!this.root.gameObject.activeSelf && this.curWindowType != DHRankWindow.WindowType.UNION)
+		if (!this.root.gameObject.activeSelf || this.curWindowType != DHRankWindow.WindowType.UNION)
 		{
 			return;
 		}
@@ -1679,7 +1679,7 @@ public class DHRankWindow : MonoBehaviour
 		gameObject.transform.parent = this.tableOfList.transform;
 		gameObject.transform.localPosition = Vector3.zero;
 		gameObject.transform.localScale = Vector3.one;
-		gameObject.name = this.m_tempCreatedItemIndex + string.Empty;
+		gameObject.name = this.m_tempCreatedItemIndex.ToString("D2");
 		this.m_tempCreatedItemIndex++;
 		DHUtils.removeWidgetAt<UIPanel>(gameObject);
 		this.currentListObjects.Add(component);
