@@ -99,6 +99,18 @@ public class StartTests : Client
         Assert.True(InScene("charSelectWindow"));
     }
 
+    // A name that another account's character bears is refused (101): the refusal's popup, and the waiting window that
+    // the reply opened is closed, so another name can be typed.
+    [Fact]
+    public void A_taken_name_is_refused_and_the_waiting_window_closed()
+    {
+        State.NewCharacter(State.AddAccount("other"), 11, "Brisa");
+        LaunchPastExpansionFile("Brisa");
+        Assert.True(RunUntil(() => Logged("refused, code 101") && UnityEngine.Object.FindObjectOfType(typeof(PopupWindow)) != null));
+        Assert.True(InScene("charSelectWindow"));
+        Assert.Null(DHUtils.mStaHalfWaitingWindow);
+    }
+
     [Fact]
     public void Entering_town_reaches_init_scene_handled_by_the_hall()
     {
