@@ -291,6 +291,23 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(DHBattleMainPanel.instance.LandLordWindowCs);
     }
 
+    // Job 59: the rob of a searched land asks its own price (Reed Isle's 100 gold), not that of the listed land viewed
+    // before (Storm Isle's 1000000); Reed Isle, left without a lord, is offered and given up.
+    [Fact]
+    public void T4_a_searched_land_is_robbed_at_its_own_price_after_a_listed_land_was_viewed()
+    {
+        const string LAND = "UI Root/MainPanel/LandLord(Clone)/Root/";
+        mTown.State.arena.lands.Single(l => l.name == "Reed Isle").lordCid = 0;
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/lordLandBtn\"", "until -> E_LC_MSG_RSP_ENTER_UNIONLAND", "wait 0.5",
+            "press \"" + LAND + "Rare42Btn\"", "wait 0.5", "press \"" + LAND + "OtherLand/CloseBtn\"", "wait 0.5",
+            "press \"" + LAND + "FindBtn\"", "until -> E_LC_MSG_RSP_SEARCH_UNIONLAND found Reed Isle", "wait 2.5",
+            "press \"" + LAND + "FoundLandBtn\"", "wait 0.5", "press \"" + LAND + "OtherLand/RobBtn\"",
+            "until -> E_LC_MSG_RSP_ROB_LANDLORD Reed Isle has no lord", "wait 0.5", "press \"QueryWithCheckBoxWindow(Clone)/m_cancelBtn\"",
+            "until -> E_LC_MSG_RSP_GIVEUP_TAKEN_LAND gave up Reed Isle", "wait 0.5", "press \"" + LAND + "CloseBtn\"", "wait 0.5");
+        Assert.Null(steps.Failure);
+        Assert.Null(DHBattleMainPanel.instance.LandLordWindowCs);
+    }
+
     // Job 57's refusal: a reward asked for before one is earned is refused (268) and said so; the window closed again
     // (after the tests before, the activity buttons are
     // unfolded).
