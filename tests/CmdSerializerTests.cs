@@ -34,7 +34,7 @@ public class CmdSerializerTests
 		return bytes;
 	}
 
-	/// <summary>A class added to 001_Cmd: repeated nested Device, each with a required id and a nested Position.</summary>
+	/// <summary>A class added to Cmd: repeated nested Device, each with a required id and a nested Position.</summary>
 	[Fact]
 	public void BattleRefreshDevice_RoundTrip_WritesRequiredZeroId()
 	{
