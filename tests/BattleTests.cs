@@ -295,7 +295,7 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
     }
 }
 
-// Auto-attack (job 66): the battle's hook button starts BTPlayerOnhook, whose 004_part trees find each enemy and
+// Auto-attack (job 66): the battle's hook button starts BTPlayerOnhook, whose PlayerAI trees find each enemy and
 // attack it through BLPlayerOnhook's handlers on the real player, until the stage's waves are beaten.
 public class BattleHookTests : IClassFixture<BattleHookTests.Fighter>
 {
