@@ -1,5 +1,5 @@
 // Stands in for the Behave runtime: namespaces the code imports without using a type from them (the
-// trees: Behave.VisualDebugger, Behave.Runtime.Logic; scripts of 005_DHScripts: Behave.Editor,
+// trees: Behave.VisualDebugger, Behave.Runtime.Logic; scripts of Assembly-CSharp: Behave.Editor,
 // Behave.Runtime.Extension, BehaveUtils.Runtime). A namespace exists in an assembly only through a
 // type, so each holds one empty internal class.
 namespace Behave.VisualDebugger
