@@ -33,7 +33,7 @@ namespace GameServer
         // the opponents listed: the places above the character's, at most
         public int listSize = 10;
 
-        // the world bosses (job 58): each boss's page, its reward ranks; its instanceId is its battle scene (970000s)
+        // the world bosses: each boss's page, its reward ranks; its instanceId is its battle scene (970000s)
         public List<WorldBossPanel> worldBosses = new List<WorldBossPanel>();
         // the bosses' scenes (the boss as their one wave), the wait after a boss's fight before the next (cooling
         // seconds) and the crystals that skip it
@@ -41,7 +41,7 @@ namespace GameServer
         public int bossCooling = 60;
         public int bossCoolingPrice = 10;
 
-        // the tower of Babel (job 55): its floors, the resets a day, the price of one more, the scene of its floors'
+        // the tower of Babel: its floors, the resets a day, the price of one more, the scene of its floors'
         // battles (a floor's scene is floorScene + the floor), the floors that are fought (their enemies and reward)
         public int towerLayers = 20;
         public List<TowerFloor> towerFloors = new List<TowerFloor>();
@@ -52,10 +52,10 @@ namespace GameServer
         public List<int> towerBuys = new List<int>();
         public Price towerFastPrice = new Price();
 
-        // the honour (job 56): the chests that honour opens, the honour shop's goods (paid in exploit, price type 3)
+        // the honour: the chests that honour opens, the honour shop's goods (paid in exploit, price type 3)
         public HonorData honor = new HonorData();
 
-        // the territory (job 59): the price of a search (goldType 0 gold, 1 crystals)
+        // the territory: the price of a search (goldType 0 gold, 1 crystals)
         public int landSearchPrice = 100;
         public int landSearchPriceType;
 
@@ -237,7 +237,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_BATTLE_BE_HITTED_BY_SERVER, rsp, seq, "by " + other.player.name + ", player hp " + attr.hp);
             }
 
-            #region PK arena (job 56)
+            #region PK arena
 
             private RspPkArenaInfo PkInfo()
             {
@@ -509,7 +509,7 @@ namespace GameServer
 
             #endregion
 
-            #region Tower of Babel (job 55)
+            #region Tower of Babel
 
             private RspTowerOfBabelInfo TowerInfo()
             {
@@ -697,7 +697,7 @@ namespace GameServer
 
             #endregion
 
-            #region Territory (job 59)
+            #region Territory
 
             // Entering the territory: the price of a search, whether one was made, no time to wait; the listed lands
             // and the rules.
@@ -712,7 +712,7 @@ namespace GameServer
 
             #endregion
 
-            #region World boss (job 58)
+            #region World boss
 
             // The bosses' pages, open now (nextStartLeft 0); a boss the character has fought is marked entered.
             [Handles(MsgNode.E_CMD.CMD_GET_BOSS_INFO_C)]
@@ -900,7 +900,7 @@ namespace GameServer
     }
 }
 
-// ---- The hero battle (job 57) and the territory's lands (job 59) ----
+// ---- The hero battle and the territory's lands ----
 namespace GameServer
 {
     public partial class ArenaData
@@ -963,7 +963,7 @@ namespace GameServer
     {
         private partial class Connection
         {
-            #region Hero battle (job 57)
+            #region Hero battle
 
             // the hero battle's round: its opponent (the AI-less copy that the client shows), until the game over
             private long mHeroOpponent;
@@ -1127,7 +1127,7 @@ namespace GameServer
 
             #endregion
 
-            #region Territory's lands (job 59)
+            #region Territory's lands
 
             // the land robbed, whose taking waits for the fight's result and the player's choice
             private int mLandPending;

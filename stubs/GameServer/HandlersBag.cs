@@ -304,7 +304,7 @@ namespace GameServer
                 StartActionPointClock();
             }
 
-            // ---- job 16: the bag ----
+            // ---- the bag ----
 
             [Handles((MsgNode.E_CMD)5200)]
             private void SortStorageBag(short seq, byte[] body)
@@ -460,7 +460,7 @@ namespace GameServer
                 Log("   item " + req.itemSerId + " seen (no reply)");
             }
 
-            // ---- job 17: equip and unequip gear, pets and runes ----
+            // ---- equip and unequip gear, pets and runes ----
 
             [Handles((MsgNode.E_CMD)5240)]
             private void DressEq(short seq, byte[] body)
@@ -556,7 +556,7 @@ namespace GameServer
                 return (Player)Wire.Read(typeof(Player), Wire.Write(p));
             }
 
-            // ---- job 19: sell, quick sell, buy back ----
+            // ---- sell, quick sell, buy back ----
 
             private BagItem Sell(BagItem item, out long gain)
             {
@@ -659,7 +659,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_BUY_BACK, rsp, seq, item.name + " bought back for " + price + " gold");
             }
 
-            // ---- job 21: the NPC store ----
+            // ---- the NPC store ----
 
             [Handles(MsgNode.E_CMD.PLAYER_BUY)]
             private void Buy(short seq, byte[] body)
@@ -700,7 +700,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_BUY, rsp, seq, string.Format("{0} x{1} bought for {2} (price type {3})", good.item.name, amount, price, good.item.priceType));
             }
 
-            // ---- job 20: the storage ----
+            // ---- the storage ----
 
             [Handles(MsgNode.E_CMD.E_LC_MESSAGE_TYPE_HALL_OPEN_STORAGE)]
             private void OpenStorage(short seq, byte[] body)
@@ -777,7 +777,7 @@ namespace GameServer
                     string.Format("{0} from {1} {2} to {3} {4}", item.name, req.source == 2 ? "storage" : "bag", fromIndex, req.target == 2 ? "storage" : "bag", targetIndex));
             }
 
-            // ---- job 18: using items ----
+            // ---- using items ----
 
             private ItemUse UseOf(BagItem item)
             {
@@ -910,7 +910,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_FOR_OPEN_TREASURE_BOX_5730, rsp, seq, box.name + " opened: " + string.Join(", ", gives.Select(g => g.name)));
             }
 
-            // ---- job 31: pets ----
+            // ---- pets ----
 
             [Handles((MsgNode.E_CMD)5700)]
             private void HatchPetsEgg(short seq, byte[] body)
@@ -972,7 +972,7 @@ namespace GameServer
                 }
             }
 
-            // ---- job 68: action points ----
+            // ---- action points ----
 
             [Handles(MsgNode.E_CMD.E_LC_MSG_ACTION_POINT_GET_COST_REQ)]
             private void ActionPointCost(short seq, byte[] body)
@@ -1060,7 +1060,7 @@ namespace GameServer
                 }, null, seconds * 1000, seconds * 1000);
             }
 
-            // ---- job 78: rename by item ----
+            // ---- rename by item ----
 
             [Handles(MsgNode.E_CMD.E_LC_MSG_REQ_CHANGE_CHAR_NAME)]
             private void ChangeCharName(short seq, byte[] body)

@@ -811,7 +811,7 @@ namespace GameServer
                 SendHookTime(seq, MsgCode.CODE_BUYHOOKTIME_OK, "bought " + pack.time + " s");
             }
 
-            // Team (job 65): the inviter's stage run is the room; a friend on line who agrees to an invite enters the
+            // Team: the inviter's stage run is the room; a friend on line who agrees to an invite enters the
             // same stage and is added to it as another player; each one's CREATE_PC goes to the other. A kick is put
             // to the room's other players (neither the launcher nor the one kicked); it passes unless one of them
             // refuses, and at once when there is nobody to ask.

@@ -211,7 +211,7 @@ namespace GameServer
                 GrRecountCombatPower();
             }
 
-            // ---------- skills (job 30) ----------
+            // ---------- skills ----------
 
             [Handles(MsgNode.E_CMD.E_LC_MSG_HALL_REQ_FOR_SKILL_LIST)]
             private void SkillList(short seq, byte[] body)
@@ -363,7 +363,7 @@ namespace GameServer
                 return true;
             }
 
-            // ---------- improve (job 22) ----------
+            // ---------- improve ----------
 
             // An equipment piece of the character by serial id: worn (equipArr) or in the bag.
             private BagItem GrFindEquipment(long serId)
@@ -487,7 +487,7 @@ namespace GameServer
                 }
             }
 
-            // ---------- combat power (job 69) ----------
+            // ---------- combat power ----------
 
             [Handles(MsgNode.E_CMD.E_CS_MSG_HALL_REQ_COMBAT_POWER)]
             private void CombatPower(short seq, byte[] body)
@@ -612,7 +612,7 @@ namespace GameServer
             private const int CST_GEM_MIN_PART = 4400;        // DHBagUtils.CST_GEM_MIN_PART
             private const int CST_SYNTHESIS_PLAN_PART = 4700; // DHBagUtils.CST_SYNTHESIS_PLAN_PART
 
-            // ---------- inlay (job 24) ----------
+            // ---------- inlay ----------
             // A gem is an item of part 44xx whose attribute is one stat ("S10") and whose itemLv is its level;
             // set in socket n of an equipment piece it is the piece's attribute "Q<stat><n><part 2 digits><lv 2 digits><value>"
             // (DHBagUtils.GetEqGemAttrList), the socket count its "Q<n>".
@@ -791,7 +791,7 @@ namespace GameServer
                     code == WITHDRAW_OK ? count + " gem(s) back from \"" + eq.name + "\"" : "refused, code " + code);
             }
 
-            // ---------- synthesis (job 25) ----------
+            // ---------- synthesis ----------
 
             private const int SYNTHESIS_GEM_OK = 250;
             private const int SYNTHESIS_EQ_OK = 252;
@@ -923,7 +923,7 @@ namespace GameServer
                     code == SYNTHESIS_EQ_OK ? pieces.Count + " piece(s) into \"" + pieces[0].name + "\" of quality " + (pieces[0].quality + 1) : "refused, code " + code);
             }
 
-            // ---------- salvage (job 28) ----------
+            // ---------- salvage ----------
 
             private const int PRE_SALVAGE_OK = 140;
             private const int SALVAGE_OK = 142;
@@ -1003,7 +1003,7 @@ namespace GameServer
                     refusal == null ? "\"" + item.name + "\" into " + result.name + " x" + result.amount : "refused: " + refusal);
             }
 
-            // ---------- refining (job 23): gear smelted into improvement stones ----------
+            // ---------- refining: gear smelted into improvement stones ----------
 
             private const int PRE_REFINING_OK = 159;
             private const int REFINING_OK = 160;
@@ -1044,7 +1044,7 @@ namespace GameServer
                     code == REFINING_OK ? items.Count + " piece(s) into " + stones + " stone(s), stones " + p.stone : "refused, code " + code);
             }
 
-            // ---------- inherit (job 26): the strengthen level moves to another piece ----------
+            // ---------- inherit: the strengthen level moves to another piece ----------
 
             private const int PRE_INHERIT_OK = 343;        // DH.PROTO_ERR_TYPE.E_PROTO_ERR_343MSG_OK
             private const int INHERIT_OK = 344;            // DH.PROTO_ERR_TYPE.E_PROTO_ERR_344MSG_OK
@@ -1114,7 +1114,7 @@ namespace GameServer
                     code == INHERIT_OK ? "level " + level + " from \"" + from.name + "\" to \"" + to.name + "\"" : "refused, code " + code);
             }
 
-            // ---------- clean (reroll) bonus attributes (jobs 27, 29) ----------
+            // ---------- clean (reroll) bonus attributes ----------
 
             private const int CLEAN_OK = 501;              // Cmd.EC.SUCCESS
 
@@ -1210,7 +1210,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_HALL_RSP_SAVE_CLEAN_ATTR_ITEM, rsp, seq, ok ? "\"" + item.name + "\" now " + item.attr : "nothing to save");
             }
 
-            // ---------- artifact (job 32) ----------
+            // ---------- artifact ----------
 
             private ArtifactUnit ArtifactUnitOf(ArtifactDef def)
             {
@@ -1316,7 +1316,7 @@ namespace GameServer
                 }
             }
 
-            // ---------- magic system, Mozun (job 33) ----------
+            // ---------- magic system, Mozun ----------
 
             private MoZunUnit MoZunUnitOf(MozunDef def)
             {

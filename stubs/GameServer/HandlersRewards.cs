@@ -274,7 +274,7 @@ namespace GameServer
                 return HasRoomFor(items.Where(i => i.part != 2102 && i.part != 2101 && i.part != 2108 && i.part != 2104)) ? null : RewardMsg(code, "The bag is full.");
             }
 
-            // ---- recharge (job 44) and VIP (job 45) ----
+            // ---- recharge and VIP ----
 
             private SystemRechargeInfo RechargeInfo()
             {
@@ -319,7 +319,7 @@ namespace GameServer
                     string.Format("{0} offer(s), {1} VIP level(s), recharged {2}", info.rechargeArr.Count, info.vipArr.Count, info.totalMoney));
             }
 
-            // ---- first pay, day recharge reward (job 46) ----
+            // ---- first pay, day recharge reward ----
 
             [Handles(MsgNode.E_CMD.FirstPayReq)]
             private void FirstPayInfo(short seq, byte[] body)
@@ -366,7 +366,7 @@ namespace GameServer
                 rsp.msg = RewardMsg(REWARD_OK);
                 Send(MsgNode.E_CMD.E_LC_MSG_RECV_DAY_RECHARGE_REWARD_RSP, rsp, seq, key + " received");
             }
-            // ---- rewards window (job 48) ----
+            // ---- rewards window ----
 
             private string RewardDay
             {
@@ -602,7 +602,7 @@ namespace GameServer
                 }
                 GrantDisposable(gift.reward, "gift:" + gift.code.ToUpperInvariant(), true, seq);
             }
-            // ---- liveness (job 50) ----
+            // ---- liveness ----
 
             private const int LIVENESS_LOGIN = 9;       // DHLivenessType.eLogin
             private const int LIVENESS_HELP_OTHER = 8;  // DHLivenessType.eHelpOther
@@ -704,7 +704,7 @@ namespace GameServer
                 Log("   help-other counted");
             }
 
-            // ---- activities (job 52) ----
+            // ---- activities ----
 
             [Handles(MsgNode.E_CMD.STA_CMD_GET_ACTIVITY_FREE_TIMES, MsgNode.E_CMD.CMD_REQ_ACTIVITY_INFO, MsgNode.E_CMD.eCmdRqestExchangeList)]
             private void ActivityInfo(short seq, byte[] body)
@@ -838,7 +838,7 @@ namespace GameServer
                 rsp.activity = ActivityList();
                 Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_MIND_RESULT, rsp, seq, "dug" + (free ? " (free)" : "") + ", " + rsp.mine.freeTota + " free left");
             }
-            // ---- sales promotion (job 47) ----
+            // ---- sales promotion ----
 
             // 965: the sale is over
             private const int PROMOTION_EXPIRED = 965;
@@ -940,7 +940,7 @@ namespace GameServer
                 rsp.msg = RewardMsg(PROMOTION_BOUGHT);
                 Send(MsgNode.E_CMD.E_LC_MSG_SALESPROMOTION_BUY_RSP, rsp, seq, goods.name + " bought for " + price + ", " + rsp.remain_amount + " left");
             }
-            // ---- carnival (job 54) ----
+            // ---- carnival ----
 
             private List<NoticeRecord> mCarnivalRecords
             {
@@ -1105,7 +1105,7 @@ namespace GameServer
                 rsp.player = mCharacter.player;
                 Send(MsgNode.E_CMD.E_LC_MSG_REFRESH_AWARD_RSP_13107, rsp, seq, "slots turned by " + Progress.carnivalTurn);
             }
-            // ---- exchange (job 53) and the festival page (job 52) ----
+            // ---- exchange and the festival page ----
 
             // What an exchange takes is counted as the client counts it: items of the part, icon (the need's typeId) and
             // quality.
@@ -1166,7 +1166,7 @@ namespace GameServer
                 rsp.item.AddRange(info.targetItems.Select(CopyMsg));
                 Send(MsgNode.E_CMD.E_LC_MSG_ACTIVITY_RSP_GET_FESTIVAL_RESULT, rsp, seq, "exchange " + info.exchangeId + " made");
             }
-            // ---- follis (job 51) ----
+            // ---- follis ----
 
             private RewardInfo FolliReward(RewardInfo row)
             {
@@ -1227,7 +1227,7 @@ namespace GameServer
                 rsp.msg = RewardMsg(REWARD_OK);
                 Send(MsgNode.E_CMD.E_LC_MSG_FOLLIS_RSP_GET_TARGET_REWARD, rsp, seq, key + " received");
             }
-            // ---- invite and share (job 49) ----
+            // ---- invite and share ----
 
             private static string InviteCode(Character c)
             {

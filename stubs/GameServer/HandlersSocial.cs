@@ -174,7 +174,7 @@ namespace GameServer
                 return show;
             }
 
-            #region Ranks (job 43)
+            #region Ranks
 
             // One rank list: every character of the player state, best first; billing = the place.
             private List<CharacterShow> RankList(Func<Character, long> value, Action<Character, int> setBilling)
@@ -242,7 +242,7 @@ namespace GameServer
 
             #endregion
 
-            #region Guilds (jobs 34-37)
+            #region Guilds
 
             // A guild's power: the sum of its members' attack.
             private long GuildPower(GuildState g)
@@ -707,7 +707,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_RSP_CHANGE_GUILD_NAME, rsp, seq, rsp.msg.code == 960 ? "renamed " + name : "refused");
             }
 
-            // Donation (job 36): type 1 shows the two donations; type 2 gives one - its item from the bag,
+            // Donation: type 1 shows the two donations; type 2 gives one - its item from the bag,
             // or with useMoney its price in crystals - for contribution, guild experience and funds (687;
             // 688 refused). Experience past the next level raises the guild a level.
             [Handles(MsgNode.E_CMD.GUILD_DONATE)]
@@ -813,7 +813,7 @@ namespace GameServer
                 return list;
             }
 
-            // The altar (job 36): type 1 reads it (689), type 2 raises it a level for its price from the
+            // The altar: type 1 reads it (689), type 2 raises it a level for its price from the
             // guild's funds, master only and not above the guild's level (690 refused).
             [Handles(MsgNode.E_CMD.E_LC_MSG_SOCIAL_REQ_ALTAR_INFO)]
             private void GuildAltar(short seq, byte[] body)
@@ -873,7 +873,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_SKILL_UPGRADE, rsp, seq, rsp.msg.msg);
             }
 
-            // The guild store (job 36): type 1 reads its goods (689), type 2 raises it a level (master or
+            // The guild store: type 1 reads its goods (689), type 2 raises it a level (master or
             // vice master, for its price from the funds, not above the guild's level; 690 refused).
             [Handles(MsgNode.E_CMD.E_LC_MSG_SOCIAL_REQ_GUILD_STORE)]
             private void GuildStore(short seq, byte[] body)
@@ -948,7 +948,7 @@ namespace GameServer
                 return panel;
             }
 
-            // Guild boss hunting (job 37): the guild's bosses (689; type 2 also raises the hunting ground
+            // Guild boss hunting: the guild's bosses (689; type 2 also raises the hunting ground
             // a level for its price, as the altar), and opening a boss for its price in crystals (699; 698 refused).
             [Handles(MsgNode.E_CMD.E_LC_MSG_SOCIAL_GUILD_GETBOSS_REQ)]
             private void GuildBosses(short seq, byte[] body)
@@ -1043,7 +1043,7 @@ namespace GameServer
 
             #endregion
 
-            #region Mail (job 42)
+            #region Mail
 
             private PlayerMails MailsOf(Character c)
             {
@@ -1170,7 +1170,7 @@ namespace GameServer
 
             #endregion
 
-            #region Friends and blacklist (job 38)
+            #region Friends and blacklist
 
             // 0 none, 1 this character's friend (added, not added back), 2 friends both ways (the selection window's
             // help button and the battle's invite list take only these)
@@ -1339,7 +1339,7 @@ namespace GameServer
                 Send(MsgNode.E_CMD.E_LC_MSG_SOCIAL_RSP_GET_PC_INFO, rsp, seq, other == null ? "no player " + req.cid : other.player.name);
             }
 
-            // Another's PK history (job 38): the place and the fights of that character's PK record.
+            // Another's PK history: the place and the fights of that character's PK record.
             [Handles(MsgNode.E_CMD.PLAYER_PK_RESULT)]
             private void HisPkHistory(short seq, byte[] body)
             {
@@ -1360,7 +1360,7 @@ namespace GameServer
 
             #endregion
 
-            #region Stall and market (job 41)
+            #region Stall and market
 
             // a stall's page of slots, numbered from 1
             private const int STALL_SLOTS = 20;
@@ -1614,7 +1614,7 @@ namespace GameServer
 
             #endregion
 
-            #region Trade (job 40)
+            #region Trade
 
             // A trade between two linked players: asked for (launcher -> other), then open under a key,
             // each side's offer (gold and bag items), lock and confirm.
@@ -1847,7 +1847,7 @@ namespace GameServer
 
             #endregion
 
-            #region Chat (job 39)
+            #region Chat
 
             // World (0), trade (2) and world help (6) reach everyone on; private (1) the sender and the
             // addressee; team (3) the team; guild (4) the guild's members. Nobody gets what a player
