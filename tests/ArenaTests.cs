@@ -27,7 +27,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         get { return DHJJCWindowCtrl.Self; }
     }
 
-    // Job 56: the fight against the AI copy of the place above, its result reported and shown, the place taken.
+    // The PK arena: the fight against the AI copy of the place above, its result reported and shown, the place taken.
     [Fact]
     public void A_the_arena_fight_is_won_and_the_place_taken()
     {
@@ -47,7 +47,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(5, mTown.State.FindAccount("npc-osric").characters[0].player.currentPkBilling);
     }
 
-    // Job 56's own check: no attempts left - no challenge is sent, a purchase is offered; attempts bought.
+    // The PK arena's own check: no attempts left - no challenge is sent, a purchase is offered; attempts bought.
     [Fact]
     public void B_with_no_attempts_left_a_challenge_offers_to_buy_them()
     {
@@ -61,7 +61,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(5150, DHPlayer.GetGoldAmount());
     }
 
-    // Job 56: the honour tab (the arena's places best first, the honour chests), the chest of 100 honour taken into the
+    // The PK arena: the honour tab (the arena's places best first, the honour chests), the chest of 100 honour taken into the
     // bag, the honour shop's good bought for exploit (the arena window still open after B); the chest opened from the bag.
     [Fact]
     public void C0_an_honour_chest_and_an_honour_shop_good_are_taken()
@@ -78,7 +78,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(1, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Great Red Potion").Sum(i => i.amount));
     }
 
-    // Job 56: a fight lost to a stronger copy: the arena opened again, place 1 (Ysolde) challenged, her copy's strikes
+    // The PK arena: a fight lost to a stronger copy: the arena opened again, place 1 (Ysolde) challenged, her copy's strikes
     // reported until the player falls; the loss reported and the places unchanged.
     [Fact]
     public void C1_the_arena_fight_against_a_stronger_copy_is_lost()
@@ -90,7 +90,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(4, DHMain.playerFunction.RankPk);
     }
 
-    // Job 56: the fight against place 2 (Bram, whose copy walks up and strikes) won: place 4 -> 2.
+    // The PK arena: the fight against place 2 (Bram, whose copy walks up and strikes) won: place 4 -> 2.
     [Fact]
     public void C2_the_arena_fight_against_place_2_is_won()
     {
@@ -100,7 +100,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(4, mTown.State.FindCharacter(3000005).player.currentPkBilling);
     }
 
-    // Job 59: the territory window with the price of a search; closed again (the arena window of the tests before
+    // The territory window with the price of a search; closed again (the arena window of the tests before
     // closed first).
     [Fact]
     public void C_the_territory_opens_with_the_price_of_a_search()
@@ -116,7 +116,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(DHBattleMainPanel.instance.LandLordWindowCs);
     }
 
-    // Job 55: the tower's floors, a reset, the dare of the next floor into its scene, its guard beaten, the result with
+    // The tower's floors, a reset, the dare of the next floor into its scene, its guard beaten, the result with
     // the floor's reward (its experience one level up, past the table of nextExp: level 81, whose next_exp is level 80's),
     // the next floor dared from there; back in town the record panel shows the floor won.
     [Fact]
@@ -151,7 +151,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal("Valka cleared floor 1: 500 exp, 100 gold", record.text);
     }
 
-    // Job 55: with no reset left (D used it) one is bought; the auto dare passes a floor without a fight, the fast dare
+    // The tower: with no reset left (D used it) one is bought; the auto dare passes a floor without a fight, the fast dare
     // the rest up to the best floor for its price; the bought reset takes the tower back to floor 0.
     [Fact]
     public void E0_the_tower_is_auto_and_fast_dared_and_a_bought_reset_used()
@@ -168,7 +168,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(crystals - 30, me.player.money);
     }
 
-    // Job 58: the world boss's page, its reward ranks, the challenge into the boss's scene (the tower window of the
+    // The world boss's page, its reward ranks, the challenge into the boss's scene (the tower window of the
     // tests before closed first), the boss fought with the fight's damage rank shown and killed, the rank's reward
     // claimed into the bag; back in town the boss's start pushed, the window opened again.
     [Fact]
@@ -202,7 +202,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.True(mTown.RunUntil(() => window.root.activeSelf, 5));
     }
 
-    // Job 58's own check: within the cooling after the fight a challenge is refused (968) and the cooling window shows
+    // The world boss's own check: within the cooling after the fight a challenge is refused (968) and the cooling window shows
     // the seconds left and the crystals that skip them.
     [Fact]
     public void F_a_challenge_while_cooling_opens_the_cooling_window()
@@ -218,7 +218,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(mTown.Play(lines.Skip(close).ToArray()).Failure);
     }
 
-    // Job 58: a reward kept for a full bag (the server's bag capacity set to the items held; no cooling for the test):
+    // The world boss: a reward kept for a full bag (the server's bag capacity set to the items held; no cooling for the test):
     // the next challenge is answered with the query (958), whose second confirm goes into the boss's scene; with room
     // made, the next challenge's query claims the reward into the bag (the client's too, in town), and what it gave is
     // shown.
@@ -248,7 +248,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
     }
 
-    // Job 59: a search finds Osric's land, its view, the rob: the fight against his AI copy won and the land taken,
+    // The territory: a search finds Osric's land, its view, the rob: the fight against his AI copy won and the land taken,
     // back to town where the window opens again; the own land's output collected (after the tests before, the function
     // buttons are unfolded).
     [Fact]
@@ -268,7 +268,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(gold + 80, me.player.gold);
     }
 
-    // Job 59: a land without a lord needs no fight; not taken, it is given up.
+    // The territory: a land without a lord needs no fight; not taken, it is given up.
     [Fact]
     public void T2_the_territory_land_without_a_lord_is_given_up()
     {
@@ -277,7 +277,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(0, mTown.State.arena.lands.Single(l => l.name == "Dragon Isle").lordCid);
     }
 
-    // Job 59's own check: a rob that can't be paid asks no server.
+    // The territory's own check: a rob that can't be paid asks no server.
     [Fact]
     public void T3_the_territory_rob_that_cannot_be_paid_is_not_sent()
     {
@@ -291,7 +291,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(DHBattleMainPanel.instance.LandLordWindowCs);
     }
 
-    // Job 59: the rob of a searched land asks its own price (Reed Isle's 100 gold), not that of the listed land viewed
+    // The territory: the rob of a searched land asks its own price (Reed Isle's 100 gold), not that of the listed land viewed
     // before (Storm Isle's 1000000); Reed Isle, left without a lord, is offered and given up.
     [Fact]
     public void T4_a_searched_land_is_robbed_at_its_own_price_after_a_listed_land_was_viewed()
@@ -308,7 +308,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Null(DHBattleMainPanel.instance.LandLordWindowCs);
     }
 
-    // Job 57's refusal: a reward asked for before one is earned is refused (268) and said so; the window closed again
+    // The hero battle's refusal: a reward asked for before one is earned is refused (268) and said so; the window closed again
     // (after the tests before, the activity buttons are
     // unfolded).
     [Fact]
@@ -324,7 +324,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.False(DHHeroBattleWindowCtrl.Self.m_rootPanel.activeSelf);
     }
 
-    // Job 57: the hero battle joined, Osric met (his copy walks up), beaten: the game over shown with its reward, the
+    // The hero battle joined, Osric met (his copy walks up), beaten: the game over shown with its reward, the
     // battle left; in town the reward taken into the bag, each chest in a slot of its own, and one of them opened.
     [Fact]
     public void U2_the_hero_battle_is_won_and_its_reward_taken()
@@ -354,7 +354,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Assert.Equal(Enumerable.Repeat(1, chests + 2), DHMain.playerFunction.mBagItemList.Where(i => i.name == "Small Chest").Select(i => i.amount));
     }
 
-    // Job 57: the reward of a round won refused for a bag with two free slots (the server's capacity; 226, said so by
+    // The hero battle: the reward of a round won refused for a bag with two free slots (the server's capacity; 226, said so by
     // the window) and kept; taken whole once the Red Potions are sold.
     [Fact]
     public void U3_a_hero_battle_reward_is_refused_for_a_full_bag_and_taken_whole_once_there_is_room()
@@ -400,7 +400,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
     }
 }
 
-// The gates' own checks (jobs 55, 57, 58, 59): a character of level 1 (the battle jobs' account, past the arena's task)
+// The gates' own checks: a character of level 1 (the battle jobs' account, past the arena's task)
 // finds the arena's button but not the tower's (80), the hero battle's and world boss's (20) or the territory's (30).
 public class ArenaGateTests : IClassFixture<ArenaGateTests.Beginner>
 {

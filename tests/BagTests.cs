@@ -137,7 +137,7 @@ public class WrittenOrder : ITestCaseOrderer
     }
 }
 
-// The jobs of the bag (jobs 16-21, 31, 68, 78), each from the town's buttons by its step file, the result shown by the
+// The jobs of the bag, each from the town's buttons by its step file, the result shown by the
 // client's own code; and the error paths that the jobs' own code checks, each refused before a request is sent.
 [TestCaseOrderer("WrittenOrder", "Tests")]
 public class BagTests : IClassFixture<BagTown>

@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 using ServerState = server::GameServer.ServerState;
 
-// The world map and its stages (job 60): the town's PvE button, the instance's panel, single mode, into a stage;
-// there the potion button (job 62): nothing at full hp, then, hurt by the enemy, a potion drunk; then the skill
-// button (job 61). In name order.
+// The world map and its stages: the town's PvE button, the instance's panel, single mode, into a stage;
+// there the potion button: nothing at full hp, then, hurt by the enemy, a potion drunk; then the skill
+// button. In name order.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
 {
@@ -69,7 +69,7 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
         Assert.Equal(4, DHMain.playerFunction.mBagItemList.Where(i => i.name == "Red Potion").Sum(i => i.amount));
     }
 
-    // Job 61's skill: the character's skill set in the first slot (key 1) is the first skill button's; its hit reported.
+    // The character's skill set in the first slot (key 1) is the first skill button's; its hit reported.
     [Fact]
     public void D_the_skill_button_hits_with_its_skill()
     {
@@ -78,7 +78,7 @@ public class BattleStageTests : IClassFixture<BattleStageTests.InStage>
         Assert.Null(steps.Failure);
     }
 
-    // Job 62's cooldown: hurt again within the 30 s after the potion, the potion button takes no tap; nothing is sent.
+    // The potion's cooldown: hurt again within the 30 s after the potion, the potion button takes no tap; nothing is sent.
     [Fact]
     public void E_a_potion_within_the_cooldown_is_not_drunk()
     {
@@ -138,7 +138,7 @@ public class BattleStageLevelTests : IClassFixture<BattleStageLevelTests.Veteran
     }
 }
 
-// The world map's other instances (job 60), with the map resources' account (level 1, the third instance open, its
+// The world map's other instances, with the map resources' account (level 1, the third instance open, its
 // updateVer newer than the client's): the Shore's instance (level 10) refused by the client's level check; then the
 // map resources' update: the resource list from the login server's getMap, its package downloaded and unpacked, the
 // new version kept; the instance then goes on to its own request and into its first stage, the last of the stage data,
@@ -211,7 +211,7 @@ public class BattleMapUpdateTests : IClassFixture<BattleMapUpdateTests.Traveller
     }
 }
 
-// The fight (job 61) with the first drop picked up (job 64), back to town; then the instance's star reward (job 60).
+// The fight with the first drop picked up, back to town; then the instance's star reward.
 public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
 {
     // The client after the fight steps: the stage's waves beaten, its rating shown, the drop picked up.
@@ -295,7 +295,7 @@ public class BattleFightTests : IClassFixture<BattleFightTests.Fought>
     }
 }
 
-// Auto-attack (job 66): the battle's hook button starts BTPlayerOnhook, whose PlayerAI trees find each enemy and
+// Auto-attack: the battle's hook button starts BTPlayerOnhook, whose PlayerAI trees find each enemy and
 // attack it through BLPlayerOnhook's handlers on the real player, until the stage's waves are beaten.
 public class BattleHookTests : IClassFixture<BattleHookTests.Fighter>
 {
@@ -325,7 +325,7 @@ public class BattleHookTests : IClassFixture<BattleHookTests.Fighter>
     }
 }
 
-// Death and revival (job 63), with the revival's account (two strikes fell it): struck down in the second wave,
+// Death and revival, with the revival's account (two strikes fell it): struck down in the second wave,
 // revived free by the death window once its countdown has run, the stage then beaten.
 public class BattleReviveTests : IClassFixture<BattleReviveTests.Fragile>
 {
@@ -434,7 +434,7 @@ public class BattleFallsTests : IClassFixture<BattleFallsTests.Faller>
     }
 }
 
-// A drop with the bag full (job 64): the fighter's bag of one place holds its potions, the first enemy drops a
+// A drop with the bag full: the fighter's bag of one place holds its potions, the first enemy drops a
 // piece of equipment; the drop's own check keeps it on the ground and sends nothing.
 public class BattlePickUpFullBagTests : IClassFixture<BattlePickUpFullBagTests.FullBag>
 {
@@ -471,7 +471,7 @@ public class BattlePickUpFullBagTests : IClassFixture<BattlePickUpFullBagTests.F
     }
 }
 
-// A potion dropped with the bag full (job 64), with the full bag's account (packrat, 15 items in 15 places, five of
+// A potion dropped with the bag full, with the full bag's account (packrat, 15 items in 15 places, five of
 // them Red Potions): the client sends the pick-up, as the potion can stack, and it joins the potions' stack.
 public class BattlePickUpStackTests : IClassFixture<BattlePickUpStackTests.Packrat>
 {
@@ -501,7 +501,7 @@ public class BattlePickUpStackTests : IClassFixture<BattlePickUpStackTests.Packr
     }
 }
 
-// The idle hook (job 67), with the idle hook's account (the first instance behind it): the hook settings' start
+// The idle hook, with the idle hook's account (the first instance behind it): the hook settings' start
 // button, the server's start with the time left, the loop fighting the stage, its status window's close stopping it;
 // then, its time used up, the time packs bought. In name order.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
@@ -566,7 +566,7 @@ public class BattleIdleHookTests : IClassFixture<BattleIdleHookTests.Seasoned>
     }
 }
 
-// Team (job 65): Aldric (account leader) in the first stage invites his friend Wenna (account helper, a second
+// Team: Aldric (account leader) in the first stage invites his friend Wenna (account helper, a second
 // client), who agrees from her notice and comes into his stage run: each is shown to the other (CREATE_PC); she stays
 // for the stage's result. Then she calls for help from town and comes into his stage so; and his call for help to her in town is refused.
 // Last, back to town with a guild teammate adds him as a friend. In name order.
@@ -727,7 +727,7 @@ public class BattleTeamTests : IClassFixture<BattleTeamTests.Leader>
     }
 }
 
-// The battle guides (issue 58), with the battle guides' account (on task 71000010): on the walk of
+// The battle guides, with the battle guides' account (on task 71000010): on the walk of
 // battle-guides.steps the tasks' steps begin each guide's tutorial: the hero's look lent for the first battle (guide
 // 20: its pieces and attack combo of 7, which the enemies' hits leave, its skills' keys 2 to 4 taking a tap, a lent
 // skill's hit) and given back (21), the arrows of the first battle (9), of the move tip (14), at the place to go (10)

@@ -23,7 +23,7 @@ public class Forge : Town
     }
 }
 
-// Equipment and growth (jobs 22-30, 32, 33, 69, 70): each job's steps on the smith's client in town, in the order
+// Equipment and growth: each job's steps on the smith's client in town, in the order
 // written (a job's steps find the items the jobs before it left), and the error paths the jobs' own code checks.
 [TestCaseOrderer("WrittenOrder", "Tests")]
 public class GrowthTests : IClassFixture<Forge>

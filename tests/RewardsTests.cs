@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using Character = server::GameServer.Character;
 
-// Recharge, VIP and rewards (jobs 44-54): one client in town, the player's steps of each job (tests/steps/rewards-*).
+// Recharge, VIP and rewards: one client in town, the player's steps of each job (tests/steps/rewards-*).
 public class RewardsTests : IClassFixture<Town>
 {
     private readonly Town mTown;
@@ -112,7 +112,7 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Contains("The gift code NOPE is not valid.", Prompts());
     }
 
-    // Job 48: the guild reward (top 3 guilds) taken by a member of a guild of the player state; the rank reward (top 10
+    // The rewards window: the guild reward (top 3 guilds) taken by a member of a guild of the player state; the rank reward (top 10
     // of the level list) refused to a level 1 character.
     [Fact]
     public void A_guild_reward_is_taken_by_a_top_3_guilds_member_and_a_rank_reward_refused_outside_the_top_10()
@@ -281,7 +281,7 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Equal(1, Me.rewards.mineFreeUsed);
     }
 
-    // Job 52: the list's buttons are one radio group: the mine's button after the luck card's shows the mine's page again.
+    // The activities window: the list's buttons are one radio group: the mine's button after the luck card's shows the mine's page again.
     [Fact]
     public void The_mines_button_after_the_luck_cards_shows_the_mines_page_again()
     {
@@ -410,7 +410,7 @@ public class VipTown : Town
     }
 }
 
-// VIP (job 45): the recharge window's VIP page, on a VIP 1 character.
+// VIP: the recharge window's VIP page, on a VIP 1 character.
 public class VipTests : IClassFixture<VipTown>
 {
     private const string VIP_PAGE = "UI Root/MainPanel/NewRechargeWindow(Clone)/VipPanel/Drag/";
@@ -451,7 +451,7 @@ public class VipTests : IClassFixture<VipTown>
         Assert.False(mTown.Logged("<- NTH_HALL_RECEIVE_GROW_UP_REWARD"));
     }
 
-    // Job 46: after the first-pay reward, the recharge window offers the day's recharge reward, which needs a recharge
+    // After the first-pay reward, the recharge window offers the day's recharge reward, which needs a recharge
     // that day (billing stays unpaid).
     [Fact]
     public void With_no_recharge_today_the_days_recharge_reward_takes_no_tap()
@@ -463,7 +463,7 @@ public class VipTests : IClassFixture<VipTown>
         Assert.False(mTown.Logged("<- E_LC_MSG_RECV_DAY_RECHARGE_REWARD"));
     }
 
-    // Job 46: with a recharge today in the player state (billing stays unpaid), the day's recharge reward is taken.
+    // With a recharge today in the player state (billing stays unpaid), the day's recharge reward is taken.
     [Fact]
     public void With_a_recharge_today_the_days_recharge_reward_is_taken()
     {
@@ -484,7 +484,7 @@ public class VipTests : IClassFixture<VipTown>
         Assert.Equal(gold + 1000, DHMain.playerFunction.mGold);
     }
 
-    // Job 54: ten rolls, paid with the character's bound crystals.
+    // The carnival: ten rolls, paid with the character's bound crystals.
     [Fact]
     public void Ten_rolls_of_the_carnival_give_the_next_ten_slots_for_450_crystals()
     {
@@ -495,7 +495,7 @@ public class VipTests : IClassFixture<VipTown>
         Object.Destroy(GameObject.Find("CarnivalWindow(Clone)"));
     }
 
-    // Job 48: with the server's disableRecharge 2 the rewards window has no gift-code tab.
+    // With the server's disableRecharge 2 the rewards window has no gift-code tab.
     [Fact]
     public void With_disableRecharge_2_the_rewards_window_has_no_gift_code_tab()
     {
@@ -528,7 +528,7 @@ public class PromotionTown : Town
     }
 }
 
-// Sales promotion (job 47): the window that the town's start opens; its goods bought by a double tap.
+// Sales promotion: the window that the town's start opens; its goods bought by a double tap.
 public class PromotionTests : IClassFixture<PromotionTown>
 {
     private readonly PromotionTown mTown;
@@ -594,7 +594,7 @@ public class PromotionTests : IClassFixture<PromotionTown>
         Assert.True(mTown.Logged("-> E_LC_MSG_SALESPROMOTION_BUY_RSP refused"));
     }
 
-    // Job 44: with recharge switched off by the server the recharge button asks for nothing.
+    // With recharge switched off by the server the recharge button asks for nothing.
     [Fact]
     public void With_recharge_switched_off_the_recharge_button_sends_no_query()
     {
@@ -631,7 +631,7 @@ public class PromotionTests : IClassFixture<PromotionTown>
     }
 }
 
-// Help others (job 50) needs the social window, which a new character doesn't have yet (its task opens it): Wenna
+// Help others needs the social window, which a new character doesn't have yet (its task opens it): Wenna
 // (account helper, past that task) helps her friend Aldric (account leader, a second client in his stage).
 public class HelperTown : SocialTown
 {

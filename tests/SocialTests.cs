@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs with other players (issue 18) on one client in town, Orrin (SocialTown), in the order of their names:
+// The jobs with other players on one client in town, Orrin (SocialTown), in the order of their names:
 // ranks, mail, friends, chat, guild. A job with another side has a second player in another start process.
 [TestCaseOrderer("SocialTests+ByName", "Tests")]
 public class SocialTests : IClassFixture<SocialTown>

@@ -74,7 +74,7 @@ public class StartTests : Client
         Assert.Equal("Corvin", State.FindAccount("tester").characters.Single().player.name);
     }
 
-    // Job 8: each press of the way in is a tap on a button that its window's view holds with its script; with no name
+    // Each press of the way in is a tap on a button that its window's view holds with its script; with no name
     // typed, the dice's random name (the server's) is the one the create button sends.
     [Fact]
     public void The_dice_gives_the_name_that_create_sends()

@@ -33,7 +33,7 @@ public class TownJobsTests : IClassFixture<Town>
             .FirstOrDefault(p => p.m_catchedShow != null && p.m_catchedShow.name == name);
     }
 
-    // Job 12: another player comes into town, moves and leaves; the hall shows it where it is. This one walks by its
+    // Another player comes into town, moves and leaves; the hall shows it where it is. This one walks by its
     // joystick: the server keeps where it went and shows it to the other.
     [Fact]
     public void Another_player_in_town_is_seen_where_it_moves_and_sees_this_one_walk()
@@ -54,7 +54,7 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.True(mTown.WaitFor("\"Brisa\" left"));
     }
 
-    // Job 14: the town's NPCs stand where the server put them, with the talk it gives; the storage button walks
+    // The town's NPCs stand where the server put them, with the talk it gives; the storage button walks
     // the player to the storage's NPC before it asks for the storage, and the store button to the store's, the Merchant
     // (his function 3); the talk button over each NPC gives its talk.
     [Fact]
@@ -83,7 +83,7 @@ public class TownJobsTests : IClassFixture<Town>
         }
     }
 
-    // Jobs 15 and 71: the main task's talk with the Elder, reached by the task panel's go button, then its last step,
+    // The main task's talk with the Elder, reached by the task panel's go button, then its last step,
     // the new character's first tutorial (DHTutorial03), played through to its end, which ends in FinishTalk; its gold
     // comes and the panel shows the next task.
     [Fact]
@@ -103,7 +103,7 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal(gold + 100, DHMain.playerFunction.mGold);
     }
 
-    // Job 71: the new character plays its next tasks in order (the Harbormaster's, then the Elder's again, which pays its
+    // The new character plays its next tasks in order (the Harbormaster's, then the Elder's again, which pays its
     // own gold); the Elder's talk ends with the refining's new fold button and its notice, then improving's tutorial with
     // its arrows (the window shows the weapon's next level), and from the task after it the refining button is in the
     // fold and opens the refining window.
@@ -138,7 +138,7 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Null(mTown.Play("press \"UI Root/MainPanel/BagWindowPanel(Clone)/BackBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
     }
 
-    // Job 73: the device's push registration reaches the server (DH_GoogleGCMMgr in town, CMD_REGISTER_GCM); the
+    // The device's push registration reaches the server (DH_GoogleGCMMgr in town, CMD_REGISTER_GCM); the
     // game's push notices switched off from the settings window, on the server and kept by the client.
     [Fact]
     public void Game_push_notices_are_switched_off()
@@ -151,7 +151,7 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal(-1, PlayerPrefs.GetInt(DHMain.App.getUid() + "GameGCMSwitch"));
     }
 
-    // Job 74: the battle's help from help.rc2, then a feedback sent from the settings window, kept with its answer.
+    // The battle's help from help.rc2, then a feedback sent from the settings window, kept with its answer.
     [Fact]
     public void Help_is_read_and_a_feedback_is_sent_and_listed()
     {
@@ -164,7 +164,7 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal("Thank you, we will look into it.", sent.a);
     }
 
-    // Job 74's limit: a feedback is cut to 200 characters where it is typed.
+    // The feedback's limit: a feedback is cut to 200 characters where it is typed.
     [Fact]
     public void A_feedback_longer_than_200_characters_is_cut()
     {
@@ -178,7 +178,7 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal(200, mTown.State.FindAccount("tester").feedback.Last().q.Length);
     }
 
-    // Job 75: the server's bulletins scroll through the town's bulletin bar.
+    // The server's bulletins scroll through the town's bulletin bar.
     [Fact]
     public void The_servers_bulletins_scroll_in_the_bar()
     {
@@ -186,7 +186,7 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.True(mTown.RunUntil(() => bar.m_label.text == "Welcome to the Local server." || bar.m_label.text == "Maintenance tonight at 02:00.", 15));
     }
 
-    // Job 72: sound effects, music and the joystick switched from the settings window, kept in the settings.
+    // Sound effects, music and the joystick switched from the settings window, kept in the settings.
     [Fact]
     public void Sound_music_and_joystick_are_switched_in_the_settings()
     {
@@ -198,13 +198,13 @@ public class TownJobsTests : IClassFixture<Town>
     }
 
     // The town's push registration is sent once, a second after the first town loads (DH_GoogleGCMMgr); a test that
-    // leaves town lets it reach the server first, as job 73's test reads it.
+    // leaves town lets it reach the server first, as the push registration's test reads it.
     private void LeaveTownAfterPushRegistration()
     {
         Assert.True(mTown.RunUntil(() => !string.IsNullOrEmpty(mTown.State.FindAccount(mTown.Account).gcmRegisterID), 5));
     }
 
-    // Job 10: from town, change character, then New makes a second character (Bryn) who goes into town; the first
+    // From town, change character, then New makes a second character (Bryn) who goes into town; the first
     // (Arden) is selected again and enters; Bryn is deleted (its confirm). The state kept in the run folder holds Arden alone.
     [Fact]
     public void A_second_character_is_made_switched_from_and_deleted()
@@ -227,7 +227,7 @@ public class TownJobsTests : IClassFixture<Town>
         }
     }
 
-    // Job 10: with three characters, New is refused by the window's own limit (TIP_MAX_CHARACTERS) and the new
+    // With three characters, New is refused by the window's own limit (TIP_MAX_CHARACTERS) and the new
     // character's panel stays shut; the first character enters again.
     [Fact]
     public void A_fourth_character_is_refused()
@@ -261,7 +261,7 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.True(mTown.RunUntil(() => Steps.CanBegin));
     }
 
-    // Job 10: the Red Potions a new character starts with stand in the bag's first slot.
+    // The Red Potions a new character starts with stand in the bag's first slot.
     [Fact]
     public void A_new_characters_potions_stand_in_the_bags_first_slot()
     {
@@ -273,7 +273,7 @@ public class TownJobsTests : IClassFixture<Town>
     }
 }
 
-// Job 7, on a client of its own: Evander of the account keyholder, whose password (abc123) the login server gives the
+// The change of password, on a client of its own: Evander of the account keyholder, whose password (abc123) the login server gives the
 // client to keep. The refusal first, then the change.
 [TestCaseOrderer("WrittenOrder", "Tests")]
 public class TownPasswordTests : IClassFixture<TownPasswordTests.KeyTown>
@@ -292,7 +292,7 @@ public class TownPasswordTests : IClassFixture<TownPasswordTests.KeyTown>
         mTown = town;
     }
 
-    // Job 7: the change-password panel's own checks; it sends nothing. A confirmation that differs is refused.
+    // The change-password panel's own checks; it sends nothing. A confirmation that differs is refused.
     [Fact]
     public void A_new_password_and_a_confirmation_that_differ_are_refused()
     {
@@ -306,7 +306,7 @@ public class TownPasswordTests : IClassFixture<TownPasswordTests.KeyTown>
             "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
     }
 
-    // Job 7: a wrong old password is refused by the panel, which sends nothing; the right one changes the password on
+    // A wrong old password is refused by the panel, which sends nothing; the right one changes the password on
     // the login server (modify.jsp), and the client keeps the new one.
     [Fact]
     public void A_wrong_old_password_is_refused_and_the_right_one_changes_it()
@@ -325,7 +325,7 @@ public class TownPasswordTests : IClassFixture<TownPasswordTests.KeyTown>
     }
 }
 
-// Job 10: the servers keep the player state in the run folder; a second start with the same account finds the
+// The servers keep the player state in the run folder; a second start with the same account finds the
 // character made before and enters with it.
 public class TownSecondStartTests : IDisposable
 {
@@ -358,7 +358,7 @@ public class TownSecondStartTests : IDisposable
     }
 }
 
-// Job 3: resources newer than the client's (the player state's resourceVersions): launch.jsp lists their package, the
+// Resources newer than the client's (the player state's resourceVersions): launch.jsp lists their package, the
 // login window's update panel downloads and unpacks it and keeps the new version before the sign-in goes on; the next
 // start asks for nothing.
 public class TownResourceUpdateTests : IDisposable
@@ -391,7 +391,7 @@ public class TownResourceUpdateTests : IDisposable
     }
 }
 
-// Job 13: portals between the towns, on a client of its own (it leaves the town).
+// Portals between the towns, on a client of its own (it leaves the town).
 public class TownPortalTests
 {
     private class PortalTown : Town
@@ -417,7 +417,7 @@ public class TownPortalTests
 }
 
 // Helka (the account shore, level 5, in the Harbor on the task to the level-10 Shore) on one client, in the written
-// order: job 75's popup bulletins on entering, job 13's level check at the portal to the Shore, then her walk back to
+// order: the popup bulletins on entering, the level check at the portal to the Shore, then her walk back to
 // town through the Harbor's other portal.
 [TestCaseOrderer("WrittenOrder", "Tests")]
 public class TownHarborTests : IClassFixture<TownHarborTests.ShoreTown>
@@ -436,7 +436,7 @@ public class TownHarborTests : IClassFixture<TownHarborTests.ShoreTown>
         mTown = town;
     }
 
-    // Job 75's popup bulletins: a character of level 5 or more finds them on entering (Helka is level 5), a title row
+    // The popup bulletins: a character of level 5 or more finds them on entering (Helka is level 5), a title row
     // each with its tag, the first shown; a tap on the second row shows its own.
     [Fact]
     public void The_popup_bulletins_show_from_level_5_a_row_each()
@@ -479,7 +479,7 @@ public class TownHarborTests : IClassFixture<TownHarborTests.ShoreTown>
     }
 }
 
-// Job 71, the features that tasks open (issue 58): Tamsin (the account pupil, on task 71000004) talks with the Elder
+// The features that tasks open: Tamsin (the account pupil, on task 71000004) talks with the Elder
 // for each task, whose last step begins the opening tutorial of the feature that the task's id opens; its end moves the
 // task on. The line goes on after the battle tutorials' tasks (BattleGuidesTests).
 public class TownFeatureTests : IClassFixture<TownFeatureTests.PupilTown>
@@ -535,7 +535,7 @@ public class TownFeatureTests : IClassFixture<TownFeatureTests.PupilTown>
     }
 }
 
-// Job 9: change character and log out, from the settings window, on a client of its own (they leave the town).
+// Change character and log out, from the settings window, on a client of its own (they leave the town).
 public class TownChangeTests
 {
     private class ChangeTown : Town
@@ -559,8 +559,8 @@ public class TownChangeTests
     }
 }
 
-// Job 76: server notices. A server under maintenance (status 4) is shown so in the server list, and its button takes
-// no tap (job 8: the player's press is a tap), so no login is sent.
+// Server notices. A server under maintenance (status 4) is shown so in the server list, and its button takes
+// no tap (the player's press is a tap), so no login is sent.
 public class TownServerNoticeTests : IDisposable
 {
     private readonly Client mClient = new Client();
@@ -584,7 +584,7 @@ public class TownServerNoticeTests : IDisposable
     }
 }
 
-// Job 76: a server notice that the account's entry into town gets (the state's accounts notice900, queue935,
+// A server notice that the account's entry into town gets (the state's accounts notice900, queue935,
 // notice1122; the test takes the countdown's).
 public class TownShutDownTests
 {
@@ -609,7 +609,7 @@ public class TownShutDownTests
     }
 }
 
-// Job 77: the comment window the server offers (the account commenter) shows its reward's icon and amount and gives
+// The comment window the server offers (the account commenter) shows its reward's icon and amount and gives
 // the reward for the comment.
 public class TownCommentTests
 {
