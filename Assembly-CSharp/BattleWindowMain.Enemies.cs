@@ -394,7 +394,7 @@ public partial class BattleWindowMain : MonoBehaviour
 			{
 				npc = CreateTaskNPCStruct(FindTaskEnemyBegionPos(pSteps), pType);
 			}
-			_obj = DHCharacterFactory.createCharacter(DH_CHAR_TYPE.kTypeEnemy, (int)npc.meshId, (int)npc.matId);
+			_obj = DHCharacterFactory.createCharacter(DH_CHAR_TYPE.kTypeEnemy, npc.meshId, npc.matId);
 			if(_obj != null)
 			{
 				_obj.transform.position = new Vector3(npc.pos.x, 0.1f, npc.pos.y);
@@ -420,12 +420,12 @@ public partial class BattleWindowMain : MonoBehaviour
 			
 			//刷新基础数值
 			DHEnemy _scr = _obj.GetComponent<DHEnemy>();
-			_scr.pid = (int)npc.ctype;
-			_scr.cid = (long)npc.cid;
+			_scr.pid = npc.ctype;
+			_scr.cid = npc.cid;
 			_scr.characterName = npc.name;
-			_scr.HpMax = (long)npc.hp;
-			_scr.hp = (long)npc.hp;
-			_scr.m_teamId = (int)npc.teamId;
+			_scr.HpMax = npc.hp;
+			_scr.hp = npc.hp;
+			_scr.m_teamId = npc.teamId;
 			if(npc.selfBombSkill > 0)
 			{
 				_scr.DeadAction = DHAction.Create(_scr, npc.selfBombSkill);

@@ -865,7 +865,7 @@ public class DHAction
         }
 
         effect.EffectObject = DHSpecialEffect.AddNewSpecialEffectCustom(
-                        (string)effect.EffectPath,
+                        effect.EffectPath,
                         effect.StartTime,
                         effect.EndTime,
                         boneTrans,

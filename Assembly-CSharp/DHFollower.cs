@@ -23,7 +23,7 @@ public class DHFollower : MonoBehaviour
             m_master = value;
             if (m_master != null)
             {
-                m_masterControl = m_master.GetComponent<DHCharacter>() as DHCharacter;
+                m_masterControl = m_master.GetComponent<DHCharacter>();
                 m_isReverse = m_masterControl != null ? m_masterControl.IsReverse : false;
                 m_lastReverse = m_isReverse;
 

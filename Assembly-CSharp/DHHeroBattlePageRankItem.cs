@@ -32,7 +32,7 @@ public class DHHeroBattlePageRankItem : MonoBehaviour
 		void Awake()
 		{
 			GameObject uiRoot = NGUITools.GetRoot(gameObject); 
-        	mRoot = uiRoot.GetComponent<UIRoot>() as UIRoot;
+        	mRoot = uiRoot.GetComponent<UIRoot>();
 			
 			
 		}

@@ -236,7 +236,7 @@ public class DHImprovementWindow : MonoBehaviour
     /// worked out in PreImprRspProc.
     /// </summary>
     void SuperImprByAutoSupply() {
-        if (!DHBagUtils.OpenGoldNotEnoughTip((long)mNeededImprStonePrice, (int)Global.MONEY_TYPE.eCrystal))
+        if (!DHBagUtils.OpenGoldNotEnoughTip(mNeededImprStonePrice, (int)Global.MONEY_TYPE.eCrystal))
         {
             DHBagNetworkUtils.ImprEquipment(mImprSlotCS.Item.m_bagItem.ser_id, mImprSlotCS.mStorageType, 2, 1);
             DHUtils.OpenHalfWaitingWindow(Localization.instance.Get("COMMON_WAITING"));
@@ -287,10 +287,10 @@ public class DHImprovementWindow : MonoBehaviour
     void SetTexts(Int32 normalPrice, Int32 normalPriceType, float normalSuccRate,
         Int32 stone, float superSuccRate, Int32 autoSupplyPrice)
     {
-        mGold = (int)normalPrice;
-        mMoney = (int)autoSupplyPrice;
-        mStone = (int)stone;
-        mPriceType = (int)normalPriceType;
+        mGold = normalPrice;
+        mMoney = autoSupplyPrice;
+        mStone = stone;
+        mPriceType = normalPriceType;
 
         SetTexts(normalPrice.ToString(), normalPriceType, normalSuccRate, stone.ToString(), superSuccRate, autoSupplyPrice.ToString());
     }

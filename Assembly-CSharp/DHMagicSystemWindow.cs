@@ -555,7 +555,7 @@ public class DHMagicSystemWindow : MonoBehaviour
 		{
 			Cmd.MoZunUnit 	mo 		= mozunSortedlist[i];
 			Transform 		child 	= nameTable.Find("" + i);
-			UILabel 		label 	= (UILabel)child.Find("text").GetComponent<UILabel>();
+			UILabel 		label 	= child.Find("text").GetComponent<UILabel>();
 			
 			label.text = mo.moZunName;
 			label.color = GetColorByQuality(mo.moZunQuality);
@@ -763,7 +763,7 @@ public class DHMagicSystemWindow : MonoBehaviour
 		
 		if (m_avatarGo != null)
 		{
-			GameObject bundleLoad = Resources.Load((string)("Prefabs/Artifact/UIMagicModel")) as GameObject;	
+			GameObject bundleLoad = Resources.Load("Prefabs/Artifact/UIMagicModel") as GameObject;	
 			uiMagicModel = Instantiate (bundleLoad) as GameObject;
 			magicModelScript = uiMagicModel.GetComponent<DHMagicModel>();
 			

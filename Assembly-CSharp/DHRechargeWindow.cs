@@ -163,7 +163,7 @@ public class DHRechargeWindow : MonoBehaviour
                             // This waiting window is closed when the 9510 reply arrives.
                             DHUtils.OpenHalfWaitingWindow(null);
                             // 刷新对应的数据
-                            DHMain.App.SendNetworkMsg(MsgNode.E_CMD.E_LC_MSG_SYSTEM_REQ_FOR_RECHARGE_INFO_9500, (int)0);
+                            DHMain.App.SendNetworkMsg(MsgNode.E_CMD.E_LC_MSG_SYSTEM_REQ_FOR_RECHARGE_INFO_9500, 0);
                         }
                     }
                 }

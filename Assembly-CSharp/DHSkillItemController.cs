@@ -31,7 +31,7 @@ public class DHSkillItemController : MonoBehaviour
     {
         if (m_levelUpAnim != null)
         {
-            m_levelUpSprite = m_levelUpAnim.GetComponent<UISprite>() as UISprite;
+            m_levelUpSprite = m_levelUpAnim.GetComponent<UISprite>();
             m_levelUpSprite.enabled = false;
         }
         // Set through the property so the labels and icons start hidden.

@@ -12,8 +12,8 @@ public class DHTutorialSkillFingerMove : MonoBehaviour {
     {
         uis = FindObjectOfType(typeof(DHSkillWindowController)) as DHSkillWindowController;
         uisObj = uis.gameObject;
-        ((UISprite)clickSprite).gameObject.SetActive(false);
-        ((UISprite)dragSprite).gameObject.SetActive(false);
+        clickSprite.gameObject.SetActive(false);
+        dragSprite.gameObject.SetActive(false);
 	}
 	
     /// <summary>
@@ -82,15 +82,15 @@ public class DHTutorialSkillFingerMove : MonoBehaviour {
         
         if (m_TimeLeft <= clickTime)
         {
-            ((UISprite)clickSprite).gameObject.SetActive(true);
-            ((UISprite)dragSprite).gameObject.SetActive(false);
+            clickSprite.gameObject.SetActive(true);
+            dragSprite.gameObject.SetActive(false);
             clickSprite.transform.localPosition = beginPos;
             m_TimeLeft += Time.deltaTime;
         }
         else if (m_TimeLeft > clickTime && m_TimeLeft <= clickTime + moveTime)
         {
-            ((UISprite)clickSprite).gameObject.SetActive(false);
-            ((UISprite)dragSprite).gameObject.SetActive(true);
+            clickSprite.gameObject.SetActive(false);
+            dragSprite.gameObject.SetActive(true);
             dragSprite.transform.localPosition = beginPos;
             // m_TimeLeft does not advance during the pause, so the pause is added to the 3.5 s
             // total.

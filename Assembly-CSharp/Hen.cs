@@ -29,7 +29,7 @@ public class Hen : BaseLittleAnimal
             float zShiftZ = Random.Range(-1f, 1f);
             // Each chick is a separate scene object. The load is not checked for null, so a
             // missing prefab throws here.
-            GameObject obj = (GameObject)(GameObject)Object.Instantiate(Resources.Load("Prefabs/LittleAnimals/34011001"));
+            GameObject obj = (GameObject)Object.Instantiate(Resources.Load("Prefabs/LittleAnimals/34011001"));
             obj.transform.localScale = Vector3.one;
             obj.transform.position = new Vector3(xShiftX, 0f, zShiftZ) + transform.position;
 

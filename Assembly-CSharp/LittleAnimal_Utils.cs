@@ -37,7 +37,7 @@ public class LittleAnimal_Utils : MonoBehaviour
             return;
         }
 
-        GameObject obj = (GameObject)(GameObject)Object.Instantiate(prefab);
+        GameObject obj = (GameObject)Object.Instantiate(prefab);
         obj.transform.localScale = Vector3.one;
         obj.transform.position = pos;
     }
@@ -45,7 +45,7 @@ public class LittleAnimal_Utils : MonoBehaviour
     public static void CreateLittleAnimal(Vector3 pos, string name)
     {
         // Unlike the int overload, this one does not check the load result for null.
-        GameObject obj = (GameObject)(GameObject)Object.Instantiate(Resources.Load(string.Format("Prefabs/LittleAnimals/{0}", name)));
+        GameObject obj = (GameObject)Object.Instantiate(Resources.Load(string.Format("Prefabs/LittleAnimals/{0}", name)));
         obj.transform.localScale = Vector3.one;
         obj.transform.position = pos;
     }
