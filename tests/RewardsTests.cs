@@ -237,7 +237,7 @@ public class RewardsTests : IClassFixture<Town>
 
     private int Potions()
     {
-        return Me.bag.Where(b => b.part == 4100 && b.iconId == 1001 && b.quality == 1).Sum(b => b.amount);
+        return Me.bag.Where(b => b.part == DHBagUtils.CST_POTION_PART && b.iconId == 1001 && b.quality == 1).Sum(b => b.amount);
     }
 
     [Fact]
@@ -253,7 +253,7 @@ public class RewardsTests : IClassFixture<Town>
         Assert.Contains(Me.bag, b => b.typeId == 1003);
         Assert.Equal(gold + 1000, Me.player.gold);
         Assert.Equal(gold + 1000, DHMain.playerFunction.mGold);
-        Assert.Equal(potions - 3, DHMain.playerFunction.CalculateItemsAmount(4100, 1001, 1));
+        Assert.Equal(potions - 3, DHMain.playerFunction.CalculateItemsAmount(DHBagUtils.CST_POTION_PART, 1001, 1));
     }
 
     [Fact]
@@ -335,7 +335,7 @@ public class RewardsTests : IClassFixture<Town>
         Play("rewards-luckcard.steps");
         Assert.Equal(items + 1, Me.bag.Count);
         Cmd.BagItem egg = Me.bag.Single(b => b.typeId == 4504);
-        Assert.Equal(1, DHMain.playerFunction.CalculateItemsAmount(4500, 45, 2));
+        Assert.Equal(1, DHMain.playerFunction.CalculateItemsAmount(DHBagUtils.CST_PET_EGG_PART, 45, 2));
         Assert.Equal(Me.rewards.mineFreeUsed == 0 ? "1" : "0", ActivityBadge());
         // the egg hatches from the bag by a double tap, as the bag's eggs do
         string slot = "press \"UI Root/MainPanel/BagWindowPanel(Clone)/BagPanel/Pages/BagPage0/BagSlot" + (egg.bag_index - 100) + "\"";
