@@ -179,10 +179,10 @@ public class BTPlayerOnhook : MonoBehaviour, IAgent
 	{
 		get
 		{
-			DHAction dHAction = DHMain.playerFunction.BaseActionAtIndex(0);
-			if (dHAction != null)
+			DHAction baseAction = DHMain.playerFunction.BaseActionAtIndex(0);
+			if (baseAction != null)
 			{
-				return dHAction.AttackRange.x;
+				return baseAction.AttackRange.x;
 			}
 			return this.m_attackRadius;
 		}
@@ -313,10 +313,10 @@ public class BTPlayerOnhook : MonoBehaviour, IAgent
 
 	private bool checkIfHasPickItem()
 	{
-		GameObject gameObject = this.findNearestEnemy(false);
+		GameObject nearestEnemy = this.findNearestEnemy(false);
 		// While a non-breakable enemy is present and the block is not cleared, items are never
 		// picked up, so fighting takes precedence.
-		if (gameObject != null && this.enemyScript.type != DHScripts_DH_CHAR_TYPE.kBreakableObj && !DHMain.playerFunction.IsBlockClear)
+		if (nearestEnemy != null && this.enemyScript.type != DHScripts_DH_CHAR_TYPE.kBreakableObj && !DHMain.playerFunction.IsBlockClear)
 		{
 			this.currentPickItem = null;
 			return false;
@@ -336,15 +336,15 @@ public class BTPlayerOnhook : MonoBehaviour, IAgent
 			this.currentPickItem = null;
 			return false;
 		}
-		if (gameObject == null || (this.enemyScript != null && this.enemyScript.type == DHScripts_DH_CHAR_TYPE.kBreakableObj && DHMain.playerFunction.IsBlockClear))
+		if (nearestEnemy == null || (this.enemyScript != null && this.enemyScript.type == DHScripts_DH_CHAR_TYPE.kBreakableObj && DHMain.playerFunction.IsBlockClear))
 		{
 			return true;
 		}
-		float num = Mathf.Abs(this.AIT.position.x - this.currentPickItem.mDropItemObj.transform.position.x);
-		float num2 = Mathf.Abs(this.AIT.position.x - gameObject.transform.position.x);
+		float itemDistanceX = Mathf.Abs(this.AIT.position.x - this.currentPickItem.mDropItemObj.transform.position.x);
+		float enemyDistanceX = Mathf.Abs(this.AIT.position.x - nearestEnemy.transform.position.x);
 		// Only walk to the item if it is no farther along x than the enemy and no attack or skill
 		// is available right now.
-		if (num > num2 || this.checkIfCanAttack() || this.checkIfHasSkillReady())
+		if (itemDistanceX > enemyDistanceX || this.checkIfCanAttack() || this.checkIfHasSkillReady())
 		{
 			this.currentPickItem = null;
 			return false;
@@ -391,14 +391,14 @@ public class BTPlayerOnhook : MonoBehaviour, IAgent
 			{
 				if (this.checkIfHasEnemy() != null && this.EnemyT != characterItem.m_characterObj.transform)
 				{
-					float num = DHUtils.SqlMagnitude(this.AIT.position, this.EnemyT.position);
-					float num2 = DHUtils.SqlMagnitude(this.AIT.position, characterItem.m_characterObj.transform.position);
+					float currentSqrDistance = DHUtils.SqlMagnitude(this.AIT.position, this.EnemyT.position);
+					float nearestSqrDistance = DHUtils.SqlMagnitude(this.AIT.position, characterItem.m_characterObj.transform.position);
 					// Switching needs both conditions: the new candidate's squared distance under
 					// half the current one, and at least 2 seconds since the last switch. Squared
 					// distances mean half the squared value is about 0.71 of the real distance,
 					// e.g. current 4 units away (16), candidate must be under about 2.83 (8). This
 					// keeps the target from flickering between enemies at similar range.
-					if (num2 < num * 0.5f && Time.realtimeSinceStartup - this.preChangedEnemyTime >= TIME_OF_CHANGED_ENEMY_INTERVAL)
+					if (nearestSqrDistance < currentSqrDistance * 0.5f && Time.realtimeSinceStartup - this.preChangedEnemyTime >= TIME_OF_CHANGED_ENEMY_INTERVAL)
 					{
 						this.preChangedEnemyTime = Time.realtimeSinceStartup;
 						this.enemyScript = ((!(characterItem.m_characterScr != null)) ? null : characterItem.m_characterScr);
@@ -495,29 +495,29 @@ public class BTPlayerOnhook : MonoBehaviour, IAgent
 		this.currentAdvancedAction = null;
 		this.updateTheClosestEnemy();
 		DHAction[] readyAdvancedActionArray = DHMain.playerFunction.GetReadyAdvancedActionArray();
-		bool flag = this.EnemyT.position.x < this.AIT.position.x;
+		bool enemyOnLeft = this.EnemyT.position.x < this.AIT.position.x;
 		if (readyAdvancedActionArray != null && readyAdvancedActionArray.Length > 0)
 		{
 			for (int i = 0; i < readyAdvancedActionArray.Length; i++)
 			{
 				Vector4 attackRect = readyAdvancedActionArray[i].AttackRect;
-				Vector4 zero = Vector4.zero;
+				Vector4 enemyRect = Vector4.zero;
 				attackRect.x += this.AIT.position.x;
 				attackRect.y += this.AIT.position.z;
-				if (flag)
+				if (enemyOnLeft)
 				{
 					// Facing left mirrors the rect about the player's x: a rect spanning [px+1,
 					// px+4] becomes [px-4, px-1], since x' = 2px - x - width.
 					attackRect.x = this.AIT.position.x * 2f - attackRect.x - attackRect.z;
 				}
 				Bounds bounds = this.enemyScript.BeHitBox.collider.bounds;
-				zero.x = bounds.center.x - bounds.size.x / 2f;
-				zero.y = bounds.center.z - bounds.size.z / 2f;
-				zero.z = bounds.size.x;
-				zero.w = bounds.size.z;
+				enemyRect.x = bounds.center.x - bounds.size.x / 2f;
+				enemyRect.y = bounds.center.z - bounds.size.z / 2f;
+				enemyRect.z = bounds.size.x;
+				enemyRect.w = bounds.size.z;
 				// Axis-aligned overlap test on the XZ plane; x,y are the left/near edges and z,w
 				// are width and depth of each rect.
-				if (attackRect.x <= zero.x + zero.z && attackRect.x + attackRect.z >= zero.x && attackRect.y <= zero.y + zero.w && attackRect.y + attackRect.w >= zero.y)
+				if (attackRect.x <= enemyRect.x + enemyRect.z && attackRect.x + attackRect.z >= enemyRect.x && attackRect.y <= enemyRect.y + enemyRect.w && attackRect.y + attackRect.w >= enemyRect.y)
 				{
 					this.currentAdvancedAction = readyAdvancedActionArray[i];
 					// The first ready skill whose rect overlaps the enemy is picked, so array
@@ -562,50 +562,50 @@ public class BTPlayerOnhook : MonoBehaviour, IAgent
 			return false;
 		}
 		this.updateTheClosestEnemy();
-		bool flag = this.enemyScript.transform.position.x < DHMain.playerFunction.transform.position.x;
-		float num = Mathf.Abs(DHMain.playerFunction.transform.position.x - this.PosFromEnemyXZ.x);
-		float num2 = Mathf.Abs(DHMain.playerFunction.transform.position.z - this.PosFromEnemyXZ.z);
-		DHAction dHAction = DHMain.playerFunction.BaseActionAtIndex(0);
-		Vector2 attackRange = dHAction.AttackRange;
+		bool enemyOnLeft = this.enemyScript.transform.position.x < DHMain.playerFunction.transform.position.x;
+		float distanceX = Mathf.Abs(DHMain.playerFunction.transform.position.x - this.PosFromEnemyXZ.x);
+		float distanceZ = Mathf.Abs(DHMain.playerFunction.transform.position.z - this.PosFromEnemyXZ.z);
+		DHAction baseAction = DHMain.playerFunction.BaseActionAtIndex(0);
+		Vector2 attackRange = baseAction.AttackRange;
 		// A zero range on either axis falls back to 3 along x and 2 along z.
 		if (attackRange.x == 0f || attackRange.y == 0f)
 		{
 			attackRange = new Vector2(3f, 2f);
 		}
 		// Enemy body radius widens the hit box; 0.5 is used when the enemy has no controller.
-		float num3 = 0.5f;
+		float enemyRadius = 0.5f;
 		if (this.enemyScript.Controller != null)
 		{
-			num3 = this.enemyScript.Controller.radius;
+			enemyRadius = this.enemyScript.Controller.radius;
 		}
-		if (flag)
+		if (enemyOnLeft)
 		{
 			// Box extends attackRange.x plus radius toward the enemy's side and half of
 			// attackRange.y plus radius each way along z, e.g. range (3,2), radius 0.5 gives x
 			// within 3.5 and z within ±1.5.
-			float num4 = this.AIT.position.x - attackRange.x - num3;
-			float num5 = this.AIT.position.z + attackRange.y * 0.5f + num3;
-			float num6 = this.AIT.position.z - attackRange.y * 0.5f - num3;
-			if (this.EnemyT.position.x >= num4 && this.EnemyT.position.z >= num6 && this.EnemyT.position.z <= num5)
+			float minX = this.AIT.position.x - attackRange.x - enemyRadius;
+			float maxZ = this.AIT.position.z + attackRange.y * 0.5f + enemyRadius;
+			float minZ = this.AIT.position.z - attackRange.y * 0.5f - enemyRadius;
+			if (this.EnemyT.position.x >= minX && this.EnemyT.position.z >= minZ && this.EnemyT.position.z <= maxZ)
 			{
 				return true;
 			}
 		}
 		else
 		{
-			float num7 = this.AIT.position.x + attackRange.x + num3;
-			float num8 = this.AIT.position.z + attackRange.y * 0.5f + num3;
-			float num9 = this.AIT.position.z - attackRange.y * 0.5f - num3;
-			if (this.EnemyT.position.x <= num7 && this.EnemyT.position.z >= num9 && this.EnemyT.position.z <= num8)
+			float maxX = this.AIT.position.x + attackRange.x + enemyRadius;
+			float maxZ = this.AIT.position.z + attackRange.y * 0.5f + enemyRadius;
+			float minZ = this.AIT.position.z - attackRange.y * 0.5f - enemyRadius;
+			if (this.EnemyT.position.x <= maxX && this.EnemyT.position.z >= minZ && this.EnemyT.position.z <= maxZ)
 			{
 				return true;
 			}
 		}
 		// Out of range: record a standing point 0.8 of the attack radius from the enemy on the
 		// player's side, which DoCometoEnemy then walks to.
-		if (num > this.attackRadius || num2 > 2f)
+		if (distanceX > this.attackRadius || distanceZ > 2f)
 		{
-			if (flag)
+			if (enemyOnLeft)
 			{
 				this.posOfAttack = this.PosFromEnemyXZ + Vector3.right * this.attackRadius * 0.8f;
 			}
@@ -616,27 +616,27 @@ public class BTPlayerOnhook : MonoBehaviour, IAgent
 			return false;
 		}
 		Vector3 from = new Vector3(this.enemyScript.transform.position.x, 0f, this.enemyScript.transform.position.z) - new Vector3(DHMain.playerFunction.transform.position.x, 0f, DHMain.playerFunction.transform.position.z);
-		float num10 = 0f;
-		if (!flag)
+		float angle = 0f;
+		if (!enemyOnLeft)
 		{
-			num10 = Vector3.Angle(from, Vector3.right);
+			angle = Vector3.Angle(from, Vector3.right);
 		}
 		else
 		{
-			num10 = Vector3.Angle(from, Vector3.right * -1f);
+			angle = Vector3.Angle(from, Vector3.right * -1f);
 		}
-		num10 = Mathf.Abs(num10);
+		angle = Mathf.Abs(angle);
 		// Close-range fallback: within 1.3 on x and 1 on z, or within 10 degrees of straight ahead
 		// and 1 on z, counts as in reach.
-		if (num <= 1.3f && num2 <= 1f)
+		if (distanceX <= 1.3f && distanceZ <= 1f)
 		{
 			return true;
 		}
-		if (num10 <= 10f && num2 <= 1f)
+		if (angle <= 10f && distanceZ <= 1f)
 		{
 			return true;
 		}
-		if (flag)
+		if (enemyOnLeft)
 		{
 			this.posOfAttack = this.PosFromEnemyXZ + Vector3.right * this.attackRadius * 0.8f;
 		}
@@ -692,8 +692,8 @@ public class BTPlayerOnhook : MonoBehaviour, IAgent
 		}
 		// Multiplying by 1f forces float division; e.g. hp 40 of 100 gives 0.4, which presses the
 		// potion button. HpMax of 0 is rejected above to avoid dividing by zero.
-		float num = DHMain.playerFunction.hp * 1f / DHMain.playerFunction.HpMax;
-		if (num < 0.5f && DHBattleUIPotionBtn.Self.CanClick)
+		float hpRate = DHMain.playerFunction.hp * 1f / DHMain.playerFunction.HpMax;
+		if (hpRate < 0.5f && DHBattleUIPotionBtn.Self.CanClick)
 		{
 			DHBattleUIPotionBtn.Self.OnPress(true);
 			return true;

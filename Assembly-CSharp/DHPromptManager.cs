@@ -206,10 +206,10 @@ public class DHPromptManager : MonoBehaviour
 		{
 			if (this.rightMark == null)
 			{
-				GameObject gameObject = GameObject.Find("CHAT_MARK_RIGHT_PROMPT");
-				if (gameObject != null)
+				GameObject mark = GameObject.Find("CHAT_MARK_RIGHT_PROMPT");
+				if (mark != null)
 				{
-					this.rightMark = gameObject.transform;
+					this.rightMark = mark.transform;
 				}
 			}
 			if (this.bagBtn == null)

@@ -613,23 +613,23 @@ public class DHSocialWindowController : MonoBehaviour
     private void createFriendIcon(Cmd.CharAttention pInfo)
     {
         // The clone is activated before its data is set and before it is parented under the table.
-        GameObject gameObject = Instantiate(templateItem) as GameObject;
-        gameObject.SetActive(true);
-        DHSocialItemIconController dhSocialItemIconController = gameObject.GetComponent<DHSocialItemIconController>();
+        GameObject friendIcon = Instantiate(templateItem) as GameObject;
+        friendIcon.SetActive(true);
+        DHSocialItemIconController dhSocialItemIconController = friendIcon.GetComponent<DHSocialItemIconController>();
         dhSocialItemIconController.createWithFriend(pInfo, m_CurrentInstanceIndex);
         allFriendsObjects.Add(dhSocialItemIconController);
 
-        gameObject.transform.parent = tableOfFriends.transform;
-        gameObject.transform.localPosition = new Vector3(0f, 0f, -1f);
-        gameObject.transform.localScale = Vector3.one;
-        gameObject.name = m_CurrentInstanceIndex + string.Empty;
+        friendIcon.transform.parent = tableOfFriends.transform;
+        friendIcon.transform.localPosition = new Vector3(0f, 0f, -1f);
+        friendIcon.transform.localScale = Vector3.one;
+        friendIcon.name = m_CurrentInstanceIndex + string.Empty;
 
         m_CurrentInstanceIndex++;
 
         // The item gets a drag forwarder, and its own UIPanel is removed so it draws and scrolls
         // inside the list's panel.
-        gameObject.AddComponent<UIDragPanelContents>();
-        removeUIPanel(gameObject);
+        friendIcon.AddComponent<UIDragPanelContents>();
+        removeUIPanel(friendIcon);
     }
 
     private void createOnlineIcon(Cmd.CharAttention pInfo)

@@ -54,13 +54,13 @@ public class DHStallDueWindow : MonoBehaviour
 	{
 		if (DHBattleMainPanel.instance != null && DHMain.currentSceneType == DHSceneType.eTown)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/CommonUI/StallDuePopupWindow")) as GameObject;
-			if (gameObject != null)
+			GameObject window = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/CommonUI/StallDuePopupWindow")) as GameObject;
+			if (window != null)
 			{
-				gameObject.transform.parent = DHBattleMainPanel.instance.transform;
-				gameObject.transform.localPosition = new Vector3(0f, 0f, -100f);
-				gameObject.transform.localScale = Vector3.one;
-				DHStallDueWindow component = gameObject.GetComponent<DHStallDueWindow>();
+				window.transform.parent = DHBattleMainPanel.instance.transform;
+				window.transform.localPosition = new Vector3(0f, 0f, -100f);
+				window.transform.localScale = Vector3.one;
+				DHStallDueWindow component = window.GetComponent<DHStallDueWindow>();
 				if (component != null)
 				{
 					component.SetTime();

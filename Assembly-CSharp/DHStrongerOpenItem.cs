@@ -14,60 +14,60 @@ public class DHStrongerOpenItem : MonoBehaviour
 
 	private void Start()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
-		gameObject.transform.parent = base.transform;
-		gameObject.name = "player";
-		gameObject.transform.localPosition = new Vector3(0f, 0f, -2f);
-		gameObject.transform.localScale = Vector3.one;
+		GameObject playerRow = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
+		playerRow.transform.parent = base.transform;
+		playerRow.name = "player";
+		playerRow.transform.localPosition = new Vector3(0f, 0f, -2f);
+		playerRow.transform.localScale = Vector3.one;
 		// All rows start at the same position; the table's Reposition at the end lays them out.
-		gameObject.GetComponent<DHStrongItem>().SetContent(1, DeadImproveQueryWindow.mCombatPower.currentLevel, DeadImproveQueryWindow.mCombatPower.fullLevel);
-		this.item.Add(gameObject);
-		GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
-		gameObject2.transform.parent = base.transform;
-		gameObject2.name = "bag";
-		gameObject2.transform.localPosition = new Vector3(0f, 0f, -2f);
-		gameObject2.transform.localScale = Vector3.one;
-		gameObject2.GetComponent<DHStrongItem>().SetContent(2, DeadImproveQueryWindow.mCombatPower.currentEquipment, DeadImproveQueryWindow.mCombatPower.fullEquipment);
-		this.item.Add(gameObject2);
+		playerRow.GetComponent<DHStrongItem>().SetContent(1, DeadImproveQueryWindow.mCombatPower.currentLevel, DeadImproveQueryWindow.mCombatPower.fullLevel);
+		this.item.Add(playerRow);
+		GameObject bagRow = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
+		bagRow.transform.parent = base.transform;
+		bagRow.name = "bag";
+		bagRow.transform.localPosition = new Vector3(0f, 0f, -2f);
+		bagRow.transform.localScale = Vector3.one;
+		bagRow.GetComponent<DHStrongItem>().SetContent(2, DeadImproveQueryWindow.mCombatPower.currentEquipment, DeadImproveQueryWindow.mCombatPower.fullEquipment);
+		this.item.Add(bagRow);
 		if (DHTaskManager.checkIfOpenImprove())
 		{
-			GameObject gameObject3 = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
-			gameObject3.transform.parent = base.transform;
-			gameObject3.name = "improve";
-			gameObject3.transform.localPosition = new Vector3(0f, 0f, -2f);
-			gameObject3.transform.localScale = Vector3.one;
-			gameObject3.GetComponent<DHStrongItem>().SetContent(3, DeadImproveQueryWindow.mCombatPower.currentStrength, DeadImproveQueryWindow.mCombatPower.fullStrength);
-			this.item.Add(gameObject3);
+			GameObject improveRow = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
+			improveRow.transform.parent = base.transform;
+			improveRow.name = "improve";
+			improveRow.transform.localPosition = new Vector3(0f, 0f, -2f);
+			improveRow.transform.localScale = Vector3.one;
+			improveRow.GetComponent<DHStrongItem>().SetContent(3, DeadImproveQueryWindow.mCombatPower.currentStrength, DeadImproveQueryWindow.mCombatPower.fullStrength);
+			this.item.Add(improveRow);
 		}
 		if (DHTaskManager.checkIfOpenSkill())
 		{
-			GameObject gameObject4 = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
-			gameObject4.transform.parent = base.transform;
-			gameObject4.name = "skill";
-			gameObject4.transform.localPosition = new Vector3(0f, 0f, -2f);
-			gameObject4.transform.localScale = Vector3.one;
-			gameObject4.GetComponent<DHStrongItem>().SetContent(4, DeadImproveQueryWindow.mCombatPower.currentSkill, DeadImproveQueryWindow.mCombatPower.fullSkill);
-			this.item.Add(gameObject4);
+			GameObject skillRow = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
+			skillRow.transform.parent = base.transform;
+			skillRow.name = "skill";
+			skillRow.transform.localPosition = new Vector3(0f, 0f, -2f);
+			skillRow.transform.localScale = Vector3.one;
+			skillRow.GetComponent<DHStrongItem>().SetContent(4, DeadImproveQueryWindow.mCombatPower.currentSkill, DeadImproveQueryWindow.mCombatPower.fullSkill);
+			this.item.Add(skillRow);
 		}
 		if (DHTaskManager.checkIfOpenCleanAttr())
 		{
-			GameObject gameObject5 = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
-			gameObject5.transform.parent = base.transform;
-			gameObject5.name = "clean";
-			gameObject5.transform.localPosition = new Vector3(0f, 0f, -2f);
-			gameObject5.transform.localScale = Vector3.one;
-			gameObject5.GetComponent<DHStrongItem>().SetContent(5, DeadImproveQueryWindow.mCombatPower.currentClean, DeadImproveQueryWindow.mCombatPower.fullClean);
-			this.item.Add(gameObject5);
+			GameObject cleanRow = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
+			cleanRow.transform.parent = base.transform;
+			cleanRow.name = "clean";
+			cleanRow.transform.localPosition = new Vector3(0f, 0f, -2f);
+			cleanRow.transform.localScale = Vector3.one;
+			cleanRow.GetComponent<DHStrongItem>().SetContent(5, DeadImproveQueryWindow.mCombatPower.currentClean, DeadImproveQueryWindow.mCombatPower.fullClean);
+			this.item.Add(cleanRow);
 		}
 		if (DHTaskManager.checkIfOpenInlay())
 		{
-			GameObject gameObject6 = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
-			gameObject6.transform.parent = base.transform;
-			gameObject6.name = "inlay";
-			gameObject6.transform.localPosition = new Vector3(0f, 0f, -2f);
-			gameObject6.transform.localScale = Vector3.one;
-			gameObject6.GetComponent<DHStrongItem>().SetContent(6, DeadImproveQueryWindow.mCombatPower.currentInlay, DeadImproveQueryWindow.mCombatPower.fullInlay);
-			this.item.Add(gameObject6);
+			GameObject inlayRow = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/CommonUI/StrongItem")) as GameObject;
+			inlayRow.transform.parent = base.transform;
+			inlayRow.name = "inlay";
+			inlayRow.transform.localPosition = new Vector3(0f, 0f, -2f);
+			inlayRow.transform.localScale = Vector3.one;
+			inlayRow.GetComponent<DHStrongItem>().SetContent(6, DeadImproveQueryWindow.mCombatPower.currentInlay, DeadImproveQueryWindow.mCombatPower.fullInlay);
+			this.item.Add(inlayRow);
 		}
 		this.tablecs.Reposition();
 	}
@@ -77,9 +77,9 @@ public class DHStrongerOpenItem : MonoBehaviour
 	/// </summary>
 	private void OnDestroy()
 	{
-		foreach (GameObject gameObject in this.item)
+		foreach (GameObject row in this.item)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(row);
 		}
 	}
 
