@@ -376,7 +376,7 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         me.player.bag_capacity = 40;
     }
 
-    // Job 57: the hall's hero battle button counting down a status of 2 s to the battle's opening says it is open, as a
+    // The hall's hero battle button counting down a status of 2 s to the battle's opening says it is open, as a
     // status that opens it does (the server's -1800 given back after).
     [Fact]
     public void U4_the_hero_battle_buttons_countdown_that_ends_says_it_is_open()
