@@ -832,7 +832,7 @@ public class BattleGuidesTests : IClassFixture<BattleGuidesTests.Recruit>
     {
         int exceptions = PlayerLoop.Exceptions.Count;
         System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
-        Steps steps = mTown.PlayFile("town-71-features-2.steps", TownFeatureTests.TutorialsSeen(seen));
+        Steps steps = mTown.PlayFile("town-task-features-after-battles.steps", TownFeatureTests.TutorialsSeen(seen));
         Assert.Null(steps.Failure);
         Assert.Equal(new[] { "DHTutorialGuideMission", "Tap Go to head for your task.",
             "DHTutorialInheritOpen", "A new forge function is open.", "DHTutorialInlayOpen", "A new forge function is open: inlaying.",

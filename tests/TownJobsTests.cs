@@ -38,7 +38,7 @@ public class TownJobsTests : IClassFixture<Town>
     [Fact]
     public void Another_player_in_town_is_seen_where_it_moves_and_sees_this_one_walk()
     {
-        Steps steps = Steps.FromFile(Path.Combine(AppContext.BaseDirectory, "steps", "town-12.steps"));
+        Steps steps = Steps.FromFile(Path.Combine(AppContext.BaseDirectory, "steps", "town-other-player.steps"));
         mTown.RunUntil(() => { steps.Act(); return true; });   // the steps begin: they wait for the other player
         float x = DHMain.playerFunction.transform.position.x;
         using (Peer peer = Peer.IntoTown("peer12", "Brisa"))
@@ -69,8 +69,8 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal("Elder", DHNpcManager.getNPC(1).characterName);
         Assert.Equal("I keep what you leave with me.", keeper.talk[0].msg);
         Assert.True(merchant.hasFunction(DHScripts.FuncBtnType.eStore));
-        foreach ((string file, DHNpc npc, string talk) in new[] { ("town-14.steps", keeper, "I keep what you leave with me."),
-            ("town-14-store.steps", merchant, "Potions, scrolls and steel, at fair prices.") })
+        foreach ((string file, DHNpc npc, string talk) in new[] { ("town-npc-storage.steps", keeper, "I keep what you leave with me."),
+            ("town-npc-store.steps", merchant, "Potions, scrolls and steel, at fair prices.") })
         {
             Assert.False(npc.IsTouchPlayer);
             Steps steps = mTown.PlayFile(file);
@@ -91,11 +91,11 @@ public class TownJobsTests : IClassFixture<Town>
     {
         Assert.Equal("[ffff00]A word with the Elder", DHTaskPanel.Self.m_mainTask.text);
         long gold = DHMain.playerFunction.mGold;
-        Steps steps = mTown.PlayFile("town-15.steps");
+        Steps steps = mTown.PlayFile("town-task-talk.steps");
         Assert.Null(steps.Failure);
         Assert.IsType<DHTutorial03>(DHTutorialBase.currentShowTutorial);
         Assert.False(mTown.Logged("<- 9220"));
-        steps = mTown.PlayFile("town-71.steps");
+        steps = mTown.PlayFile("town-task-tutorial.steps");
         Assert.Null(steps.Failure);
         Assert.True(DHTutorialBase.currentShowTutorial == null);
         Assert.True(mTown.RunUntil(() => DHTaskPanel.Self.m_mainTask.text == "[ffff00]To the harbor", 5));
@@ -115,7 +115,7 @@ public class TownJobsTests : IClassFixture<Town>
         string notice = null, next = null;
         System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
         Action improve = TownFeatureTests.TutorialsSeen(seen);
-        Steps steps = mTown.PlayFile("town-71-fold.steps", () =>
+        Steps steps = mTown.PlayFile("town-task-fold.steps", () =>
         {
             DHTutorialNewFoldBtnEffect effect = DHTutorialRefiningOpen.instance != null ? DHTutorialRefiningOpen.instance.GetComponentInChildren<DHTutorialNewFoldBtnEffect>() : null;
             notice = effect != null ? effect.labelOfTitle.text : notice;
@@ -145,7 +145,7 @@ public class TownJobsTests : IClassFixture<Town>
     {
         Assert.True(mTown.RunUntil(() => mTown.State.FindAccount("tester").gcmRegisterID == "gcm-" + SystemInfo.deviceUniqueIdentifier, 5));
         Assert.Equal(mTown.State.FindAccount("tester").gcmRegisterID, PlayerPrefs.GetString("gcmRegisterID"));
-        Steps steps = mTown.PlayFile("town-73.steps");
+        Steps steps = mTown.PlayFile("town-push.steps");
         Assert.Null(steps.Failure);
         Assert.False(mTown.State.FindAccount("tester").gameGcm);
         Assert.Equal(-1, PlayerPrefs.GetInt(DHMain.App.getUid() + "GameGCMSwitch"));
@@ -155,7 +155,7 @@ public class TownJobsTests : IClassFixture<Town>
     [Fact]
     public void Help_is_read_and_a_feedback_is_sent_and_listed()
     {
-        Steps steps = mTown.PlayFile("town-74.steps");
+        Steps steps = mTown.PlayFile("town-help-feedback.steps");
         Assert.Null(steps.Failure);
         DHSSHelpXmlParser.HelpItem battle = DHSystemSettingWindow.mStaHelpXmlParser.mHelpItemList.Single(i => i.mId == 1);
         Assert.Equal("Battle", battle.mTitle);
@@ -190,7 +190,7 @@ public class TownJobsTests : IClassFixture<Town>
     [Fact]
     public void Sound_music_and_joystick_are_switched_in_the_settings()
     {
-        Steps steps = mTown.PlayFile("town-72.steps");
+        Steps steps = mTown.PlayFile("town-settings.steps");
         Assert.Null(steps.Failure);
         Assert.Equal(-1, PlayerPrefs.GetInt("SoundEffectSwitch"));
         Assert.Equal(-1, PlayerPrefs.GetInt("BgMusicSwitch"));
@@ -214,7 +214,7 @@ public class TownJobsTests : IClassFixture<Town>
         mTown.Servers.SavePath = saved;
         try
         {
-            Steps steps = mTown.PlayFile("town-10-characters.steps");
+            Steps steps = mTown.PlayFile("town-characters.steps");
             Assert.Null(steps.Failure);
             Assert.True(mTown.RunUntil(() => Steps.CanBegin));
             Assert.True(mTown.Logged("<- E_LC_MESSAGE_TYPE_GL_REQ_FOR_CREATE_CHARACTER pid 11 name \"Bryn\""));
@@ -265,7 +265,7 @@ public class TownJobsTests : IClassFixture<Town>
     [Fact]
     public void A_new_characters_potions_stand_in_the_bags_first_slot()
     {
-        Steps steps = mTown.PlayFile("town-10-bag.steps");
+        Steps steps = mTown.PlayFile("town-bag-potions.steps");
         Assert.Null(steps.Failure);
         DHUIBagSlot slot = DHUIBagPanel.mStaBagPanelSelf.FindBagItemBySerId(mTown.State.FindAccount(mTown.Account).characters[0].bag[0].ser_id);
         Assert.Equal("Red Potion", slot.Item.m_bagItem.name);
@@ -296,7 +296,7 @@ public class TownPasswordTests : IClassFixture<TownPasswordTests.KeyTown>
     [Fact]
     public void A_new_password_and_a_confirmation_that_differ_are_refused()
     {
-        Steps steps = mTown.PlayFile("town-7.steps");
+        Steps steps = mTown.PlayFile("town-password-mismatch.steps");
         Assert.Null(steps.Failure);
         Assert.Equal(DHUtils.GetMD5("abc123"), DHMain.App.getPassword());
         PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
@@ -312,7 +312,7 @@ public class TownPasswordTests : IClassFixture<TownPasswordTests.KeyTown>
     public void A_wrong_old_password_is_refused_and_the_right_one_changes_it()
     {
         bool refused = false;
-        Steps steps = mTown.PlayFile("town-7-change.steps",
+        Steps steps = mTown.PlayFile("town-password.steps",
             () => refused |= UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).Cast<PopupWindow>().Any(p => p.m_tipLabel.text == "The old password is wrong."));
         Assert.Null(steps.Failure);
         Assert.True(refused, "the wrong old password was not refused");
@@ -407,7 +407,7 @@ public class TownPortalTests
     {
         using (PortalTown town = new PortalTown("porter", string.Empty))
         {
-            Steps steps = town.PlayFile("town-13.steps");
+            Steps steps = town.PlayFile("town-portal.steps");
             Assert.Null(steps.Failure);
             Assert.True(town.Logged("<- SYSTEM_ENTER_PORTAL"));
             Assert.True(town.RunUntil(() => DHAppManager.m_isFinishLoading && DHMain.m_currentSceneInfo.sceneId == 940300, 10));
@@ -448,7 +448,7 @@ public class TownHarborTests : IClassFixture<TownHarborTests.ShoreTown>
         DHBulletTitleWindow[] rows = window.mTitleUIGrid.GetComponentsInChildren<DHBulletTitleWindow>();
         Assert.Equal(new[] { "Notice", "Server ..." }, rows.Select(r => r.mTitleLeftLabel.text));
         Assert.True(rows[0].mTitleActivity.activeSelf && rows[1].mTitleSystem.activeSelf);
-        Steps steps = mTown.PlayFile("town-75-popup.steps");
+        Steps steps = mTown.PlayFile("town-bulletins-popup.steps");
         Assert.Null(steps.Failure);
         Assert.Equal("Server maintenance", window.mTitleLabel.text);
         Assert.Equal("The server rests on Tuesday mornings.", window.mContentLabel.text);
@@ -459,7 +459,7 @@ public class TownHarborTests : IClassFixture<TownHarborTests.ShoreTown>
     [Fact]
     public void A_portal_above_the_players_level_refuses()
     {
-        Steps steps = mTown.PlayFile("town-13-level.steps");
+        Steps steps = mTown.PlayFile("town-portal-level.steps");
         Assert.Null(steps.Failure);
         PopupWindow popup = (PopupWindow)UnityEngine.Object.FindObjectsOfType(typeof(PopupWindow)).FirstOrDefault();
         Assert.NotNull(popup);
@@ -472,7 +472,7 @@ public class TownHarborTests : IClassFixture<TownHarborTests.ShoreTown>
     [Fact]
     public void After_the_refusal_the_walk_onto_the_portal_back_takes_the_player_to_town()
     {
-        Steps steps = mTown.PlayFile("town-13-back.steps");
+        Steps steps = mTown.PlayFile("town-portal-back.steps");
         Assert.Null(steps.Failure);
         Assert.True(mTown.Logged("<- SYSTEM_ENTER_PORTAL"));
         Assert.True(mTown.RunUntil(() => DHAppManager.m_isFinishLoading && DHMain.m_currentSceneInfo.sceneId == 940200, 10));
@@ -524,7 +524,7 @@ public class TownFeatureTests : IClassFixture<TownFeatureTests.PupilTown>
     {
         int exceptions = PlayerLoop.Exceptions.Count;
         System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
-        Steps steps = mTown.PlayFile("town-71-features.steps", TutorialsSeen(seen));
+        Steps steps = mTown.PlayFile("town-task-features.steps", TutorialsSeen(seen));
         Assert.Null(steps.Failure);
         Assert.Equal(new[] { "DHTutorial04", "A new function is open: skills.", "Tap here to see your functions.", "Open your skills.",
             "Tap your first skill.", "Learn it.", "Drag it onto a skill key.", "Back to town.",
@@ -551,7 +551,7 @@ public class TownChangeTests
         using (ChangeTown town = new ChangeTown())
         {
             // the steps press the character window's enter and the login window's Continue
-            Steps steps = town.PlayFile("town-9.steps");
+            Steps steps = town.PlayFile("town-change-character-logout.steps");
             Assert.Null(steps.Failure);
             // the saved server is kept through both
             Assert.Equal(town.State.server.id, PlayerPrefs.GetInt("ServerId"));
@@ -630,7 +630,7 @@ public class TownCommentTests
             Assert.Equal("3", window.numLabel.text);
             Assert.Equal("Blue Potion", window.slot.Item.m_bagItem.name);
             Assert.Equal("1002", window.slot.GetIconSprite().spriteName);
-            Steps steps = town.PlayFile("town-77.steps");
+            Steps steps = town.PlayFile("town-comment.steps");
             Assert.Null(steps.Failure);
             Cmd.BagItem reward = town.State.FindAccount("commenter").characters.Single().bag.Single(b => b.name == "Blue Potion" && b.amount == 3);
             Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(DHCommentsWindow)));
@@ -653,7 +653,7 @@ public class TownCommentTests
         using (HoarderTown town = new HoarderTown())
         {
             Assert.True(town.RunUntil(() => UnityEngine.Object.FindObjectOfType(typeof(DHCommentsWindow)) != null, 5));
-            Steps steps = town.PlayFile("town-77-bag-full.steps");
+            Steps steps = town.PlayFile("town-comment-bag-full.steps");
             Assert.Null(steps.Failure);
             var hoarder = town.State.FindAccount("hoarder");
             Assert.True(hoarder.commentOffer);
