@@ -123,7 +123,7 @@ public class DHAction
                 path = Application.dataPath + "/XML/Actions.rc2";
             }
             
-            string xmlStr = DHXML.DecryptDES(path);
+            string xmlStr = DHXML.DecryptRC2(path);
             if (xmlStr != null)
             {
                 m_xmlDoc = new XmlDocument();

@@ -28,7 +28,7 @@ public class DHActionEffectSound
                 path = Application.dataPath + "/XML/ActionEffectSound.rc2";
             }
 
-            string bytes = DHXML.DecryptDES(path);
+            string bytes = DHXML.DecryptRC2(path);
 
             if (bytes != null)
             {

@@ -170,7 +170,7 @@ public class DHBullet : MonoBehaviour
 				path = Application.dataPath + "/XML/Bullets.rc2";
 			}
 			
-			string content = DHXML.DecryptDES(path);
+			string content = DHXML.DecryptRC2(path);
 			if(content != null)
 			{
 				m_xmlDoc = new XmlDocument();

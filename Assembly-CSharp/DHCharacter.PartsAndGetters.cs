@@ -629,7 +629,7 @@ public abstract partial class DHCharacter : MonoBehaviour
             // no special Rc2 file to decrypt
             if (!File.Exists(eliteConfigPath))
                 return;
-            string xmlFile = DHXML.DecryptDES(eliteConfigPath);
+            string xmlFile = DHXML.DecryptRC2(eliteConfigPath);
             if (xmlFile != null)
                 eliteConfig = new TBXML(xmlFile);
             else

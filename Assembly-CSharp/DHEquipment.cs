@@ -109,7 +109,7 @@ public class DHEquipment
             string filePath = DHMacro.dataPath + "/XML/EquipmentLevelConfig.rc2";
             if (!File.Exists(filePath))
                 filePath = Application.dataPath + "/XML/EquipmentLevelConfig.rc2";
-            string configXML = DHXML.DecryptDES(filePath);
+            string configXML = DHXML.DecryptRC2(filePath);
             if (configXML != null)
             {
                 equipLevelConfig = new XmlDocument();

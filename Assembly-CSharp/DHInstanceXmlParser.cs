@@ -100,7 +100,7 @@ public class DHInstanceXmlParser
 			{
 				fileName = Application.dataPath + "/XML/WorldMap.rc2";
 			}
-			string XmlDecrptedStr = DHXML.DecryptDES(fileName);
+			string XmlDecrptedStr = DHXML.DecryptRC2(fileName);
 			// A failed or empty decryption leaves mPageList empty and mMaxPage at zero.
 			if (string.IsNullOrEmpty(XmlDecrptedStr)==true)
 			{

@@ -272,7 +272,7 @@ public class DHNpc : DHCharacter
 				buildinXmlFile = Application.dataPath + "/XML/NPCTalk.rc2";
 			}
 			
-			string text = DHXML.DecryptDES(buildinXmlFile);
+			string text = DHXML.DecryptRC2(buildinXmlFile);
 			if (text != null)
             {
                 m_NPCTalkConfig = new TBXML(text);

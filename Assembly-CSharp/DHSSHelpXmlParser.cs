@@ -34,7 +34,7 @@ public class DHSSHelpXmlParser
 			string path = DHMacro.dataPath + "/XML/help.rc2";
 			if (!File.Exists (path))
 				path = Application.dataPath + "/XML/help.rc2";
-			string buffer = DHXML.DecryptDES( path );
+			string buffer = DHXML.DecryptRC2( path );
 			if( string.IsNullOrEmpty( buffer ) )
 			{
 				return;

@@ -476,7 +476,7 @@ public class DHScene : MonoBehaviour
         string xml = null;
         try
         {
-            xml = DHXML.DecryptDES(xmlPath);
+            xml = DHXML.DecryptRC2(xmlPath);
         }
         catch
         {

@@ -131,7 +131,7 @@ public class DHSoundEffect
 			if(!File.Exists(xmlContentPath)) xmlContentPath = Application.dataPath + "/XML/SoundEffect.rc2";
 			// If decryption returns null, m_xmlDoc stays null, so every later call retries the
 			// load and Create by id returns null.
-			string content = DHXML.DecryptDES( xmlContentPath );
+			string content = DHXML.DecryptRC2( xmlContentPath );
 			if( content != null ) {
 				m_xmlDoc = new TBXML( content );
 			}

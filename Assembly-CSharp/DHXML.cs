@@ -227,7 +227,7 @@ public class DHXML  {
     /// <summary>
     /// 解析加密文件，读取内容
     /// </summary>
-    public static string DecryptDES(string filePath)
+    public static string DecryptRC2(string filePath)
     {
         try
         {

@@ -115,7 +115,7 @@ public class LittleAnimal_Utils : MonoBehaviour
             path = Application.dataPath + "/XML/Animals.rc2";
         }
 
-        string s = DHXML.DecryptDES(path);
+        string s = DHXML.DecryptRC2(path);
 
         if (string.IsNullOrEmpty(s))
         {

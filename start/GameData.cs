@@ -88,7 +88,7 @@ public static class GameData
         return items.SelectMany(i => Expand(line.Substring(0, open) + i + line.Substring(close + 1)));
     }
 
-    // The reverse of DHXML.DecryptDES: RC2 (CBC, PKCS7) with DHMacro.Key and DHMacro.IV over UTF-8 text.
+    // The reverse of DHXML.DecryptRC2: RC2 (CBC, PKCS7) with DHMacro.Key and DHMacro.IV over UTF-8 text.
     public static byte[] Encrypt(string text)
     {
 #pragma warning disable SYSLIB0021
