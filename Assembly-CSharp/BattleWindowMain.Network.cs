@@ -368,7 +368,7 @@ public partial class BattleWindowMain : MonoBehaviour
                                     if ((int)obj.m_appearType != 0)
                                     {
                                         obj.addToRadarMap();
-                                        obj.autoMove((int)npc.showMethod);
+                                        obj.autoMove(npc.showMethod);
                                     }
                                 }
                             }
@@ -797,7 +797,7 @@ public partial class BattleWindowMain : MonoBehaviour
                             continue;
                         }
 
-                        DHCharacter currChar = item.m_characterScr != null ? (DHCharacter)item.m_characterScr : item.m_characterObj.GetComponent<DHCharacter>();
+                        DHCharacter currChar = item.m_characterScr != null ? item.m_characterScr : item.m_characterObj.GetComponent<DHCharacter>();
                         if (currChar != null && currChar.cid == msg.cid)
                         {
                             mCharacter = currChar;

@@ -1118,7 +1118,7 @@ public class DHBullet : MonoBehaviour
 					continue;
 				}
 				
-				DHCharacter target = collision.m_target as DHCharacter;
+				DHCharacter target = collision.m_target;
 				
 				if(target == null || !AttackIsEffective(m_hitType, target))
 				{
@@ -1714,7 +1714,7 @@ public class DHBullet : MonoBehaviour
 					continue;
 				}
 				
-				DHCharacter target = collision.m_target as DHCharacter;
+				DHCharacter target = collision.m_target;
 				
 				if(target == null || target.PreDead || target.BeHitLocal || target.state == DHScripts.DH_CHAR_STATE.kStateDead || target.state == DHScripts.DH_CHAR_STATE.kStateNone)
 				{

@@ -89,7 +89,7 @@ public class DHCharInfoWindowController : MonoBehaviour
 		for (int i = 0; i < EquipmentCount; i++)
         {
             GameObject item = NGUITools.AddChild(this.equipmentPanel.gameObject, Resources.Load("Prefabs/EquipmentSlot", typeof(GameObject)) as GameObject);
-            DHUIEquipmentSlot slotCS = item.GetComponent<DHUIEquipmentSlot>() as DHUIEquipmentSlot;                    
+            DHUIEquipmentSlot slotCS = item.GetComponent<DHUIEquipmentSlot>();                    
             if (slotCS != null)
             {
 				slotCS.m_part = index;
@@ -136,7 +136,7 @@ public class DHCharInfoWindowController : MonoBehaviour
         RefreshEquipments();
 		
 		// Cached so refreshByOtherInfoFromServer can rescale the orthographic view to the avatar.
-		GameObject objRoot = NGUITools.GetRoot(this.gameObject) as GameObject;
+		GameObject objRoot = NGUITools.GetRoot(this.gameObject);
 		mRoot = objRoot.GetComponent<UIRoot>();
 	}
 	

@@ -679,7 +679,7 @@ public class HallWindowMain : MonoBehaviour
 
 	void NetWorkMsgProc(MsgNode node)
 	{
-		MsgNode.E_CMD	id = ((MsgNode.E_CMD)(short)node.msgType);
+		MsgNode.E_CMD	id = ((MsgNode.E_CMD)node.msgType);
 		// Until the first init-scene message has been handled, every other message is dropped, so
 		// replies that arrive before that are lost rather than queued.
 		if (id != MsgNode.E_CMD.E_LC_MSG_SYSTEM_INIT_SCENE && !m_isLaunchFinish)
