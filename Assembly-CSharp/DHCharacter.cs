@@ -106,22 +106,22 @@ public abstract partial class DHCharacter : MonoBehaviour
         {
             // Slope of the movement on the ground plane; only its size matters, so the sign is
             // dropped and a move to the left gets the same factor as one to the right.
-            float num = posDelta.y / posDelta.x;
-			num = ((num < 0f) ? (-num) : num);
+            float slope = posDelta.y / posDelta.x;
+			slope = ((slope < 0f) ? (-slope) : slope);
 			
             // Slopes below 1 index g_speedFix2 by slope*256; steeper moves use the reciprocal in
             // g_speedFix1, so each index stays in 0..256. A slope of 0.5 gives index 128; a slope
             // of 4 gives 1/4*256 = 64.
-            if (num < 1f)
+            if (slope < 1f)
             {
-                int num2 = Mathf.FloorToInt(num * 256f);
-				result = g_speedFix2[num2];
+                int index = Mathf.FloorToInt(slope * 256f);
+				result = g_speedFix2[index];
             }
             else
             {
-				float num3 = 1f / num;
-                int num4 = Mathf.FloorToInt(num3 * 256f);
-                result = g_speedFix1[num4];
+				float inverseSlope = 1f / slope;
+                int index = Mathf.FloorToInt(inverseSlope * 256f);
+                result = g_speedFix1[index];
             }
         }
         else

@@ -1522,31 +1522,31 @@ public class DHRankWindow : MonoBehaviour
 	/// </summary>
 	private GameObject createListItem(Cmd.CharacterShow pCs, int pBill)
 	{
-		GameObject gameObject = null;
+		GameObject row = null;
 		if (this.curWindowType == DHRankWindow.WindowType.CONQUEST)
 		{
-			gameObject = (UnityEngine.Object.Instantiate(this.templateOfItemTwo) as GameObject);
+			row = (UnityEngine.Object.Instantiate(this.templateOfItemTwo) as GameObject);
 		}
 		else
 		{
-			gameObject = (UnityEngine.Object.Instantiate(this.templateOfItem) as GameObject);
+			row = (UnityEngine.Object.Instantiate(this.templateOfItem) as GameObject);
 		}
-		if (gameObject != null)
+		if (row != null)
 		{
-			gameObject.SetActive(true);
-			DHRankItem component = gameObject.GetComponent<DHRankItem>();
+			row.SetActive(true);
+			DHRankItem component = row.GetComponent<DHRankItem>();
 			component.setInfo(pCs, pBill, this.curWindowType, this.m_tempCreatedItemIndex);
-			gameObject.transform.parent = this.tableOfList.transform;
-			gameObject.transform.localPosition = Vector3.zero;
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.name = this.m_tempCreatedItemIndex.ToString("D2");
+			row.transform.parent = this.tableOfList.transform;
+			row.transform.localPosition = Vector3.zero;
+			row.transform.localScale = Vector3.one;
+			row.name = this.m_tempCreatedItemIndex.ToString("D2");
 			this.m_tempCreatedItemIndex++;
 			// Strips the UIPanel copied from the template, so the row draws in the list's clipped
 			// panel instead of its own.
-			DHUtils.removeWidgetAt<UIPanel>(gameObject);
+			DHUtils.removeWidgetAt<UIPanel>(row);
 			this.currentListObjects.Add(component);
 		}
-		return gameObject;
+		return row;
 	}
 
 	private bool delegateRankPKListDynamicItemRunningCheck()
@@ -1672,18 +1672,18 @@ public class DHRankWindow : MonoBehaviour
 	/// </summary>
 	private GameObject createUnionListItem(Cmd.GuildInfo pCs, int pBill)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.templateOfItem) as GameObject;
-		gameObject.SetActive(true);
-		DHRankItem component = gameObject.GetComponent<DHRankItem>();
+		GameObject row = UnityEngine.Object.Instantiate(this.templateOfItem) as GameObject;
+		row.SetActive(true);
+		DHRankItem component = row.GetComponent<DHRankItem>();
 		component.setInfo(pCs, pBill, this.curWindowType, this.m_tempCreatedItemIndex);
-		gameObject.transform.parent = this.tableOfList.transform;
-		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.transform.localScale = Vector3.one;
-		gameObject.name = this.m_tempCreatedItemIndex.ToString("D2");
+		row.transform.parent = this.tableOfList.transform;
+		row.transform.localPosition = Vector3.zero;
+		row.transform.localScale = Vector3.one;
+		row.name = this.m_tempCreatedItemIndex.ToString("D2");
 		this.m_tempCreatedItemIndex++;
-		DHUtils.removeWidgetAt<UIPanel>(gameObject);
+		DHUtils.removeWidgetAt<UIPanel>(row);
 		this.currentListObjects.Add(component);
-		return gameObject;
+		return row;
 	}
 
 	private bool delegateRankUnionListDynamicItemRunningCheck()

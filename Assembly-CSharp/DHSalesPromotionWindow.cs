@@ -89,13 +89,13 @@ public class DHSalesPromotionWindow : MonoBehaviour
 			{
 				if (DHSalesPromotionWindow.Self == null)
 				{
-					GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/CommonUI/SalesPromotionWindow")) as GameObject;
-					if (gameObject != null)
+					GameObject windowObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/CommonUI/SalesPromotionWindow")) as GameObject;
+					if (windowObject != null)
 					{
-						gameObject.transform.parent = DHBattleMainPanel.instance.transform;
-						gameObject.transform.localPosition = new Vector3(0f, 0f, -50f);
-						gameObject.transform.localScale = Vector3.one;
-						DHSalesPromotionWindow component = gameObject.GetComponent<DHSalesPromotionWindow>();
+						windowObject.transform.parent = DHBattleMainPanel.instance.transform;
+						windowObject.transform.localPosition = new Vector3(0f, 0f, -50f);
+						windowObject.transform.localScale = Vector3.one;
+						DHSalesPromotionWindow component = windowObject.GetComponent<DHSalesPromotionWindow>();
 						if (component != null)
 						{
 							component.SetInfo(info);
@@ -174,16 +174,16 @@ public class DHSalesPromotionWindow : MonoBehaviour
 			}
 			int count = this.m_itemGoList.Count;
 			// Cells are 110 units apart and centered on 0; three cells sit at -110, 0 and 110.
-			float num = (float)(count - 1) * 110f / -2f;
+			float firstX = (float)(count - 1) * 110f / -2f;
 			for (int j = 0; j < count; j++)
 			{
-				this.m_itemGoList[j].transform.localPosition = new Vector3(num + (float)j * 110f, 0f, 0f);
+				this.m_itemGoList[j].transform.localPosition = new Vector3(firstX + (float)j * 110f, 0f, 0f);
 			}
 			float x = this.m_titleLabel.transform.localPosition.x;
 			// Stars sit 20 units outside each end of the title text.
-			float num2 = this.m_titleLabel.relativeSize.x * this.m_titleLabel.transform.localScale.x / 2f + 20f;
-			this.m_star1.transform.localPosition = new Vector3(x - num2, this.m_titleLabel.transform.localPosition.y, 0f);
-			this.m_star2.transform.localPosition = new Vector3(x + num2, this.m_titleLabel.transform.localPosition.y, 0f);
+			float starOffset = this.m_titleLabel.relativeSize.x * this.m_titleLabel.transform.localScale.x / 2f + 20f;
+			this.m_star1.transform.localPosition = new Vector3(x - starOffset, this.m_titleLabel.transform.localPosition.y, 0f);
+			this.m_star2.transform.localPosition = new Vector3(x + starOffset, this.m_titleLabel.transform.localPosition.y, 0f);
 		}
 	}
 
@@ -204,12 +204,12 @@ public class DHSalesPromotionWindow : MonoBehaviour
 
 	private GameObject createItem(BagItem pInfo)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.templateItem) as GameObject;
-		DHSalesItem component = gameObject.GetComponent<DHSalesItem>();
+		GameObject item = UnityEngine.Object.Instantiate(this.templateItem) as GameObject;
+		DHSalesItem component = item.GetComponent<DHSalesItem>();
 		component.setInfo(pInfo);
-		gameObject.transform.parent = this.grid.transform;
-		gameObject.transform.localScale = Vector3.one;
-		return gameObject;
+		item.transform.parent = this.grid.transform;
+		item.transform.localScale = Vector3.one;
+		return item;
 	}
 
 	private void clearItems()
