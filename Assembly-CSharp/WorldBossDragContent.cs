@@ -89,16 +89,7 @@ public class WorldBossDragContent : MonoBehaviour
             NGUITools.SetActive(lblCountdown.gameObject, false);
 
 
-            if (DHMain.playerFunction.GetLv() >= panelData.beginLv)
-            {
-                DHUtils.SetUIImageButtonUsable(btnChallenge, true);
-                lblCantChallenge.text = Localization.GetValue("WORLDBOSS_ACTIVITY_CHALLENGE");
-            }
-            else
-            {
-                DHUtils.SetUIImageButtonUsable(btnChallenge, false);
-                lblCantChallenge.text = Localization.GetValue("WORLDBOSS_ACTIVITY_LEVEL_ENOUGH_BUTTOM");
-            }
+            ApplyLevelLimit();
         }
         else
         {
@@ -119,8 +110,6 @@ public class WorldBossDragContent : MonoBehaviour
         lblGoon.text = Localization.GetValue("WORLDBOSS_ACTIVITY_GOON");
         NGUITools.SetActive(lblTimeDes.gameObject, false);
         NGUITools.SetActive(lblCountdown.gameObject, false);
-        DHUtils.SetUIImageButtonUsable(btnChallenge, true);
-        lblCantChallenge.text = Localization.GetValue("WORLDBOSS_ACTIVITY_CHALLENGE");
         ApplyLevelLimit();
     }
 
@@ -221,14 +210,17 @@ public class WorldBossDragContent : MonoBehaviour
 
     void WorldBossStart()
     {
-        DHUtils.SetUIImageButtonUsable(btnChallenge, true);
-        lblCantChallenge.text = Localization.GetValue("WORLDBOSS_ACTIVITY_CHALLENGE");
         ApplyLevelLimit();
     }
 
     private void ApplyLevelLimit()
     {
-        if (DHMain.playerFunction.GetLv() < beginLv)
+        if (DHMain.playerFunction.GetLv() >= beginLv)
+        {
+            DHUtils.SetUIImageButtonUsable(btnChallenge, true);
+            lblCantChallenge.text = Localization.GetValue("WORLDBOSS_ACTIVITY_CHALLENGE");
+        }
+        else
         {
             DHUtils.SetUIImageButtonUsable(btnChallenge, false);
             lblCantChallenge.text = Localization.GetValue("WORLDBOSS_ACTIVITY_LEVEL_ENOUGH_BUTTOM");
