@@ -136,7 +136,7 @@ public class DHSSBindAccountPanel : MonoBehaviour
 		if( AccountIsValid() )
 		{
 			string url = string.Format( "http://login.game.example:18081//istorm_login/modify.jsp?username={0}&password={1}&newname={2}&newpwd={3}&version={4}",
-			                           DHMain.App.getUserName(), DHMain.App.getPassword(), m_userNameText, m_passwordText, "1.8.0" );
+			                           System.Uri.EscapeDataString( DHMain.App.getUserName() ), DHMain.App.getPassword(), System.Uri.EscapeDataString( m_userNameText ), m_passwordText, "1.8.0" );
 			
 			DHMain.App.httpRequest( url, httpDataResponse );
 			
