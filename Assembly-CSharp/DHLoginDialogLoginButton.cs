@@ -131,7 +131,7 @@ public class DHLoginDialogLoginButton : MonoBehaviour
 		{
 			string url = string.Format("{0}?username={1}&password={2}",
 			                           DHLoginWindowMain.mStaLoginServerUrl,
-			                           m_userNameText,
+			                           System.Uri.EscapeDataString(m_userNameText),
 			                           m_passwordText);
 			string param = DHUtils.JsonSerialize<DHAppInfo.LoginServerInfo>(DHAppInfo.GetLoginServerInfoInstance());
 			DHMain.App.httpRequest(url, httpDataResponse, param);

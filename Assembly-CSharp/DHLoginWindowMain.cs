@@ -886,7 +886,7 @@ public class DHLoginWindowMain : MonoBehaviour
 		if (userName.Length!=0 && password.Length!=0)
 		{
 			
-			string url = string.Format(mStaLoginServerUrl+"?username={0}&password={1}&ver={2}", userName, password, "1.8.0");
+			string url = string.Format(mStaLoginServerUrl+"?username={0}&password={1}&ver={2}", System.Uri.EscapeDataString(userName), password, "1.8.0");
             string jsonStr = DHUtils.JsonSerialize<DHAppInfo.LoginServerInfo>(DHAppInfo.GetLoginServerInfoInstance());
 
 			DHMain.App.httpRequest(url, httpDataResponse, jsonStr);	
