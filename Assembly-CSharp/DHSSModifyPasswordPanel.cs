@@ -117,7 +117,7 @@ public class DHSSModifyPasswordPanel : MonoBehaviour
             {
                 // the login server's modify.jsp, as the bind panel sends it: the same name, the new password
                 string url = string.Format("http://login.game.example:18081//istorm_login/modify.jsp?username={0}&password={1}&newname={0}&newpwd={2}&version={3}",
-                                           DHMain.App.getUserName(), DHMain.App.getPassword(), DHUtils.GetMD5(m_NewPwdInputCT.text), "1.8.0");
+                                           Uri.EscapeDataString(DHMain.App.getUserName()), DHMain.App.getPassword(), DHUtils.GetMD5(m_NewPwdInputCT.text), "1.8.0");
                 DHMain.App.httpRequest(url, ModifyResponse);
                 DHUtils.OpenHalfWaitingWindow(null);
             }
