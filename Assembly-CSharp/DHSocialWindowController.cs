@@ -2041,6 +2041,7 @@ public class DHSocialWindowController : MonoBehaviour
             // Remembers which guild was asked for, so the apply button state can be checked
             // against it later.
             DHSocialDataController.instance.curWannaGetGuildDetailGID = pServerInfo.guildId;
+            DHMain.App.SendNetworkMsg<Cmd.GuildMemberGetList>(MsgNode.E_CMD.GuildMemberGetList, pServerInfo);
             DHUtils.OpenHalfWaitingWindow(string.Empty);
         }
         else
@@ -2064,6 +2065,7 @@ public class DHSocialWindowController : MonoBehaviour
             Cmd.GuildMemberGetList pServerInfo = new Cmd.GuildMemberGetList();
             pServerInfo.guildId = pGID;
             DHSocialDataController.instance.curWannaGetGuildDetailGID = pServerInfo.guildId;
+            DHMain.App.SendNetworkMsg<Cmd.GuildMemberGetList>(MsgNode.E_CMD.GuildMemberGetList, pServerInfo);
             DHUtils.OpenHalfWaitingWindow(string.Empty);
         }
         else
@@ -2088,6 +2090,7 @@ public class DHSocialWindowController : MonoBehaviour
             Cmd.GuildMemberGetList pServerInfo = new Cmd.GuildMemberGetList();
             pServerInfo.guildId = pGID;
             DHSocialDataController.instance.curWannaGetGuildDetailGID = pServerInfo.guildId;
+            DHMain.App.SendNetworkMsg<Cmd.GuildMemberGetList>(MsgNode.E_CMD.GuildMemberGetList, pServerInfo);
             DHUtils.OpenHalfWaitingWindow(string.Empty);
         }
         else

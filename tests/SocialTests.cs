@@ -258,8 +258,8 @@ public class SocialTests : IClassFixture<SocialTown>
         });
     }
 
-    // Silver Hand's master (Kestrel, another start process) agrees to Orrin's application; Orrin is told and
-    // finds himself among its members. Kestrel then appoints Orrin vice master, which Orrin's client takes, and
+    // Silver Hand's master (Kestrel, another start process) agrees to Orrin's application; Orrin is told (the
+    // social window's guild page asks for the guild's members) and finds himself among its members. Kestrel then appoints Orrin vice master, which Orrin's client takes, and
     // expels Ysolde.
     [Fact]
     public void T11_Guild_application_agreed_and_members_managed_by_its_master()
