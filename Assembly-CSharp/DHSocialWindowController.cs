@@ -2568,7 +2568,9 @@ public class DHSocialWindowController : MonoBehaviour
 
         clearUnionPlayersObject();
 
-        m_CurrentUnionDetailMaster = null;
+        m_CurrentUnionDetail = DHSocialDataController.instance.getGuildMemberDetail(pGID);
+        m_CurrentUnionDetailMaster = m_CurrentUnionDetail == null ? null
+                : m_CurrentUnionDetail.characterShow.Find(c => c.cid == m_CurrentUnionDetail.guildOwnerCid);
 
         if (m_CurrentUnionDetailMaster == null)
         {
@@ -2675,6 +2677,17 @@ public class DHSocialWindowController : MonoBehaviour
                     buttonOfUnionPlayersRight.SetActive(false);
                 }
             }
+        }
+
+        SortUnionDetail(m_CurrentUnionDetail, m_CurrentUnionDetailMaster.cid);
+        m_CurrentUnionDetailInstanceIndex = 0;
+        for (int int32Index = 0;
+                int32Index < m_CurrentUnionDetail.characterShow.Count && int32Index < 10;
+                int32Index++)
+        {
+            createUnionPlayerItem(m_CurrentUnionDetail.characterShow[int32Index],
+                    m_CurrentUnionDetail.lastOnline[int32Index], m_CurrentUnionDetailMaster.cid,
+                    DHMain.playerFunction.cid == m_CurrentUnionDetailMaster.cid);
         }
 
         // Item names are numeric indices, so sorting by number keeps row 10 after row 9.

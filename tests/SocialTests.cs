@@ -259,7 +259,8 @@ public class SocialTests : IClassFixture<SocialTown>
     }
 
     // Silver Hand's master (Kestrel, another start process) agrees to Orrin's application; Orrin is told (the
-    // social window's guild page asks for the guild's members) and finds himself among its members. Kestrel then appoints Orrin vice master, which Orrin's client takes, and
+    // social window's guild page, open, asks for the guild's members and shows them, its master first) and finds
+    // himself among its members. Kestrel then appoints Orrin vice master, which Orrin's client takes, and
     // expels Ysolde.
     [Fact]
     public void T11_Guild_application_agreed_and_members_managed_by_its_master()
@@ -276,6 +277,11 @@ public class SocialTests : IClassFixture<SocialTown>
             Assert.Contains("Kestrel", members);
             Assert.Equal(1, DHPlayer.GuildPid());
             Assert.DoesNotContain(mTown.State.FindGuild(1).members, m => m.cid == 3000004);
+            DHSocialWindowController social = DHSocialWindowController.instance;
+            Assert.Equal("Silver Hand", social.labelOfMyUnionName.text);
+            Assert.Equal("Kestrel", social.labelOfUnionMasterName.text);
+            Assert.Equal(new[] { "Kestrel", "Orrin", "Ysolde" }.Select(n => Character(n).player.cid),
+                    social.tableOfUnionPlayers.GetComponentsInChildren<DHSocialUnionPlayerItemCtr>(true).Select(r => r.CID));
         });
     }
 
