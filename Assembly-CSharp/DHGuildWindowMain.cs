@@ -45,6 +45,7 @@ public class DHGuildWindowMain : MonoBehaviour
         m_guildListPanel.gameObject.SetActive(false);
         // Static calls below reach the window through m_self and do nothing while it is null.
         m_self = this;
+        Messenger.AddListener("DELEGATE_NAME_CLOSE_ALL_WINDOW", CloseDHGuildWindow);
     }
 
     // Use this for initialization
@@ -111,7 +112,6 @@ public class DHGuildWindowMain : MonoBehaviour
 
     void OnEnable()
     {
-        Messenger.AddListener("DELEGATE_NAME_CLOSE_ALL_WINDOW", CloseDHGuildWindow);
         Messenger.AddListener<MsgNode>("Network", new Callback<MsgNode>(NetWorkMsgProc));
     }
 
