@@ -53,18 +53,16 @@ public class DHAuctionPushSwitch : MonoBehaviour {
 	
 	private void NetworkMsgProc(MsgNode node)
     {
-		// The flag makes only the first network message after a click count; any later message is
-		// ignored even if it is the switch reply.
+		// After a click the flag waits for the switch reply alone; other messages leave it set.
 		if(isAuctionPush)
 		{
-			isAuctionPush = false;
-		
 			MsgNode.E_CMD eMsgId = (MsgNode.E_CMD)node.msgType;
 		
 			switch(eMsgId)
 			{
 	    		case MsgNode.E_CMD.E_LC_MSG_RSP_SET_GCM_SWITCH:
 				{
+					isAuctionPush = false;
 					DHUtils.CloseHalfWaitingWindow();
 			
 					Cmd.OperateRes message = new Cmd.OperateRes();

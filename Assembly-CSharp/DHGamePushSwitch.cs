@@ -51,18 +51,16 @@ public class DHGamePushSwitch : MonoBehaviour {
 	
 	private void NetworkMsgProc(MsgNode node)
     {
-		// Only the first message after a click is handled, and the flag is reset even when that
-		// message is unrelated.
+		// After a click the flag waits for the switch reply alone; other messages leave it set.
 		if(isGamePush)
 		{
-			isGamePush = false;
-		
 			MsgNode.E_CMD eMsgId = (MsgNode.E_CMD)node.msgType;
 		
 			switch(eMsgId)
 			{
 	    		case MsgNode.E_CMD.E_LC_MSG_RSP_SET_GCM_SWITCH:
 				{
+					isGamePush = false;
 					DHUtils.CloseHalfWaitingWindow();
 			
 					Cmd.OperateRes message = new Cmd.OperateRes();

@@ -151,6 +151,31 @@ public class TownJobsTests : IClassFixture<Town>
         Assert.Equal(-1, PlayerPrefs.GetInt(DHMain.App.getUid() + "GameGCMSwitch"));
     }
 
+    // Another player's move that comes after a push switch's click, before its reply, is not the reply: each switch
+    // still takes its own, closes the waiting window and flips the setting it keeps.
+    [Fact]
+    public void Push_switches_take_their_reply_after_another_players_move()
+    {
+        string W = "\"UI Root/MainPanel/SystemSetting(Clone)";
+        using (Peer peer = Peer.IntoTown("peer14", "Corin"))
+        {
+            Assert.True(mTown.RunUntil(() => OtherPlayer("Corin") != null), "the other player is not shown");
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5", "press \"UI Root/MainPanel/MainUI/HallUI/settingBtn\"",
+                "wait 0.2", "press " + W + "/MainButtons/GoogleGcmBtn\"", "wait 0.2").Failure);
+            foreach (string push in new[] { "Game", "Auction" })
+            {
+                int was = PlayerPrefs.GetInt(DHMain.App.getUid() + push + "GCMSwitch");
+                peer.MoveTo(3, 1);
+                // the move waits in the client's link, taken in the frame after the click
+                Assert.True(SpinWait.SpinUntil(() => DHMain.App.getTcpLc().getRecvMsgQueueLen() > 0, 5000));
+                Assert.Null(mTown.Play("press " + W + "/GoogleGCM/" + push + "Push\"", "until -> E_LC_MSG_RSP_SET_GCM_SWITCH", "wait 0.2").Failure);
+                Assert.Equal(was == 0 ? -1 : 0, PlayerPrefs.GetInt(DHMain.App.getUid() + push + "GCMSwitch"));
+                Assert.Null(DHUtils.mStaHalfWaitingWindow);
+            }
+        }
+        Assert.Null(mTown.Play("press " + W + "/GoogleGCM/CloseBtn\"", "press " + W + "/CloseBtn\"", "press \"UI Root/MainPanel/MainUI/HallUI/foldBtn\"", "wait 0.5").Failure);
+    }
+
     // The battle's help from help.rc2, then a feedback sent from the settings window, kept with its answer.
     [Fact]
     public void Help_is_read_and_a_feedback_is_sent_and_listed()
