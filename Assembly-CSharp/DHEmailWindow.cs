@@ -150,7 +150,7 @@ public class DHEmailWindow : MonoBehaviour {
 			DHEmailContent emailContent = emailContentPanel.GetComponent<DHEmailContent>();
 			if(emailContent != null)
 			{
-				if(operateEmailResponse != null)
+				if(operateEmailResponse.emailContent != null)
 				{
 					emailContent.OpenEmailSuccHandler(operateEmailResponse);
 				}
