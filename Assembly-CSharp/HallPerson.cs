@@ -90,6 +90,8 @@ public class HallPerson
             controller.enabled = false;
         }
         DHMain.m_timerManager.StopAllTimerByTarget(this);
+        // The stopped update no longer holds later ones back: a model swap keeps this person.
+        waitToUpdate = false;
         if (gameObject != null)
         {
             GameObject.Destroy(gameObject);
