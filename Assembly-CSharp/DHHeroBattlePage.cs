@@ -153,7 +153,8 @@ public class DHHeroBattlePage : MonoBehaviour
 	/// <summary>
 	/// Formats the current remainTime as HH:MM:SS and then moves it one second toward zero while
 	/// keeping its sign. For example, -3661 shows 01:01:01 and becomes -3660. At zero it switches
-	/// the page to the ended state and returns an empty string.
+	/// the page to the ended state and returns an empty string; a countdown to the start that runs
+	/// out opens the event instead (-1, its end unknown here, so the counter stops).
 	/// </summary>
 	private string UpdateTimerStr ()
 	{
@@ -187,6 +188,16 @@ public class DHHeroBattlePage : MonoBehaviour
 		// tick would speed up the countdown.
 		t -= 1;
 		remainTime = s * t;
+		if (remainTime == 0 && s > 0)
+		{
+			remainTime = -1;
+			timerType = TimerType.playing;
+			m_startCounter = false;
+			DHUtils.SetUIImageButtonUsable(m_startBtn.gameObject, CheckIfFitPlayer());
+			lb_startBtn.text = Localization.GetValue(CheckIfFitPlayer() ? "HERO_BATTLE_BTN_START" : "HERO_BATTLE_BTN_LV_LIMIT");
+			m_remainingTimeLabel_prefix.text = string.Empty;
+			return Localization.GetValue("HERO_BATTLE_BTN_IN");
+		}
 		
 		
 		return v;

@@ -392,6 +392,31 @@ public class ArenaTests : IClassFixture<ArenaTests.Arena>
         Messenger.Broadcast<int>("DLG_NAME_RECEIVED_HERO_BATTLE_STATUS", -1800);
     }
 
+    // The hero battle's page opened 2 s before its bracket opens: its countdown that ends opens it (the start button
+    // takes a tap and says so), as a page opened on an open bracket is; the window closed again (as is the one U3 left
+    // on its rank page, first).
+    [Fact]
+    public void U5_the_hero_battle_pages_countdown_that_ends_opens_it()
+    {
+        while (DHHeroBattleWindowCtrl.Self != null && DHHeroBattleWindowCtrl.Self.m_rootPanel.activeSelf)
+        {
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/HeroBattleWindow(Clone)/Root/CloseBtn\"", "wait 0.5").Failure);
+        }
+        if (!DHActivityFoldBtn.Self.m_checkBox.isChecked)
+        {
+            Assert.Null(mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/Activity/foldBtn\"", "wait 0.5").Failure);
+        }
+        mTown.State.arena.heroBattles[0].remainTime = 2;
+        Steps steps = mTown.Play("press \"UI Root/MainPanel/MainUI/HallUI/Activity/heroBattleBtn\"", "until -> E_LC_MSG_HEROBATTLE_RSP_GET_INFO level 20-100 closed", "wait 3");
+        mTown.State.arena.heroBattles[0].remainTime = -1800;
+        Assert.Null(steps.Failure);
+        DHHeroBattlePage page = DHHeroBattleWindowCtrl.Self.mPages[0];
+        Assert.True(page.m_startBtn.GetComponent<Collider>().enabled);
+        Assert.Equal(Localization.GetValue("HERO_BATTLE_BTN_START"), page.lb_startBtn.text);
+        Assert.Null(mTown.Play("press \"UI Root/MainPanel/HeroBattleWindow(Clone)/Root/CloseBtn\"", "wait 0.5").Failure);
+        Messenger.Broadcast<int>("DLG_NAME_RECEIVED_HERO_BATTLE_STATUS", -1800);
+    }
+
     // The lines of a step file from the one that holds a text (the activity buttons are unfolded by the tests before).
     internal static string[] From(string file, string text)
     {
