@@ -7,7 +7,8 @@ using UnityEngine;
 public class DHLivenessAmount : MonoBehaviour
 {
     public UILabel AmountLabel;
-    private void Awake()
+    // In Start, after OnEnable has added the listener: a badge hidden in Awake would get no OnEnable.
+    private void Start()
     {
         SetAmount();
     }
