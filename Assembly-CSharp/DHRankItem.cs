@@ -101,7 +101,7 @@ public class DHRankItem : MonoBehaviour,IDynamicDraggableItem
             }
             else if (DHRankWindow.Self.curWindowType == DHRankWindow.WindowType.MONEY)
             {
-
+                labelOfValueName.text = "" + pCs.mostGold;
             }
             else if (DHRankWindow.Self.curWindowType == DHRankWindow.WindowType.DEF)
             {
