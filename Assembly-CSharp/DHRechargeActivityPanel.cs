@@ -68,6 +68,7 @@ public class DHRechargeActivityPanel : MonoBehaviour
     public void Show(Cmd.RechargeAcitivityData.Info info)
     {
         int selectItemIndex = -1;
+        mActivityId = info.actId;
         ClearAllDynamicGoList();
         mDragPanel.transform.localPosition = mOrgPos;
         mDragPanel.GetComponent<UIPanel>().clipRange = mPanelOrgClipRange;
